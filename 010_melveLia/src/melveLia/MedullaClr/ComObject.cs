@@ -1,0 +1,71 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using pdCom.Interface;
+
+using melveLia.MedullaClr;
+
+namespace melveLia.MedullaClr
+{
+    public partial class ComObject : IDisposable
+    {
+        /// <summary>
+        /// Native IUnknown pointer owned by this wrapper.
+        /// </summary>
+        private unsafe IUnknown* Object;
+
+        public unsafe static ComObject Create(Guid clsid)
+        {
+            // The flag true is passed to the two-argument Create.
+            return Create(clsid, true);
+        }
+
+        public unsafe object GetWrapperObject()
+        {
+            checked
+            {
+                nint intPtr;
+                IUnknown* unknown = Object;
+                if (unknown == null)
+                {
+                    throw new NullReferenceException("Object");
+                }
+                intPtr = new IntPtr((void*)unknown);
+                // GetObjectForIUnknown returns a runtime-callable wrapper. Callers such as
+                // Interface<T> hand it to ComInterface, which releases it.
+                object objectForIUnknown = Marshal.GetObjectForIUnknown(intPtr);
+                GC.KeepAlive(this);
+                return objectForIUnknown;
+            }
+        }
+
+        /// <summary>
+        /// The returned ComInterface owns the wrapper and must be disposed. A failed cast to T
+        /// throws InvalidCastException.
+        /// </summary>
+        public ComInterface<T> Interface<T>()
+        {
+            return new ComInterface<T>(GetWrapperObject());
+        }
+
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                DisposeManaged();
+            }
+            else
+            {
+                ReleaseNative();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+    }
+}

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
-using melveLia.MedullaClr.MediaClr.Forms;
 using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
 

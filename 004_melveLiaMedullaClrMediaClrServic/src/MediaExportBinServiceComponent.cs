@@ -14,7 +14,6 @@ using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
 using System.ComponentModel;
 using melveLia.pSystemClr.ContainerClr;
-using melveLia.pDataClr;
 using melveLia.MedullaClr.MediaClr.Service;
 using System.Text;
 

@@ -13,7 +13,6 @@ using melveLia;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
 using melveLia.pSystemClr.ContainerClr;
-using melveLia.pDataClr;
 using System.Collections.Generic;
 using System.Diagnostics;
 

@@ -1,5 +1,4 @@
 using System;
-using melveLia.MedullaClr.MediaClr.Element;
 
 namespace melveLia.MedullaClr.MediaClr.Service
 {

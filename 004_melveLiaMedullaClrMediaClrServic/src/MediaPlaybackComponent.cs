@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using melveLia.MedullaClr.MediaClr.Element;
 using melveLia.pSystemClr;
 
 namespace melveLia.MedullaClr.MediaClr.Service

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using melveLia.MedullaClr.MediaClr.Element;
 using System.IO;
 
 namespace melveLia.MedullaClr.MediaClr.Service

@@ -7,7 +7,6 @@ using System.Security.Permissions;
 using System.Windows.Forms;
 
 using melveLia;
-using MedullaMedia;
 
 namespace melveLia.MedullaClr.MediaClr.FormControls
 {

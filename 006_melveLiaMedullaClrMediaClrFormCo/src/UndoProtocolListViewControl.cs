@@ -1,4 +1,3 @@
-using melveLia.MedullaClr.System;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

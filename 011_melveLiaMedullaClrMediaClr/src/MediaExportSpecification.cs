@@ -1,7 +1,5 @@
 using System.Runtime.InteropServices;
 using System.Security;
-using melveLia.Medulla.Media;
-using melveLia.pSystemClr.System.Reflection;
 
 namespace melveLia.MedullaClr.MediaClr
 {

@@ -2,8 +2,6 @@ using System.Drawing;
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.MedullaClr.MediaClr.FormControls;
-using melveLia.UI.Controls.ValueSlider;
-using melveLia.MedullaClr.MediaClr.TimelineControls;
 
 namespace melveLia.MedullaClr.MediaClr.KryptonEx
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using melveLia.UI.Controls;
 using melveLia.MedullaClr.MediaClr.FormControls;
-using melveLia.MedullaClr.MediaClr.Krypton;
 using melveLia.pSystemClr;
 
 namespace melveLia.MedullaClr.MediaClr.KryptonEx {

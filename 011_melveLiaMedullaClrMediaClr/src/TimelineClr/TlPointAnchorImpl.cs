@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr.TimelineClr;
-using melveLia.MedullaClr.ProdSystemFileContainerClr;
 
 namespace melveLia.MedullaClr.MediaClr.TimelineClr {
 	//-------------------------------------------------------------------------

@@ -10,29 +10,6 @@ using melveLia.Math3D;
 
 namespace melveLia.MercalliUI
 {
-	public enum FlighAmatureStatus
-	{
-		Normal,
-		Active,
-		Warn,
-	}
-
-	public enum FlighAmatureType
-	{
-		None,
-		Test,
-		Roll,
-		Sensor,
-		CmosMap,
-		Vibrations,
-		PlaneTranslation,
-		Tilt,
-		GForce,
-		Suppress,
-		Wind,
-		LeftVolt,
-	}
-
 	public class FlighAmatureControl: UserControl
 	{
 

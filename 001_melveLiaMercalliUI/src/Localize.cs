@@ -14,7 +14,6 @@ using System.Windows.Forms;
 
 using melveLia;
 using melveLia.pSystemClr;
-using melveLia.pContainerClr;
 
 namespace melveLia.MercalliUI
 {
@@ -25,7 +24,7 @@ namespace melveLia.MercalliUI
   /// melveLia.pSystemClr.Localize, so that other class has to be written out in full inside this
   /// one.
   /// </summary>
-  public static class Localize
+  public static partial class Localize
   {
     //----------------------------------------------------------------------
     private static string[] mTextArray = null;

@@ -1,56 +1,6 @@
 using System;
-using System.Runtime.InteropServices;
-using System.Runtime.CompilerServices;
-using melveLia.MedullaClr.MediaClr;
-using melveLia.MedullaClr.ClipPropertiesClr;
 namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 {
-    public partial class MercalliService
-    {
-        /// <summary>
-        /// Profile list offered to callers; built once by the static constructor.
-        /// </summary>
-        private static Guid[] mProfiles;
-        /// <summary>
-        /// Cached GPU status: zero means not yet checked, above zero means usable, and any other
-        /// value means not usable.
-        /// </summary>
-        private static int    mGPUStatus = 0;
-        /// <summary>
-        /// Runs after the MercalliParam static constructor, because reading MercalliParam's static
-        /// fields triggers that constructor first; the profile IDs are therefore set by the time
-        /// they are copied here.
-        /// </summary>
-        static MercalliService()
-        {
-            // Only three of the six profile IDs are offered, in this order; Universal3D, Exp1 and
-            // Exp2 are left out.
-            mProfiles = new Guid[3] {  MercalliParam.Profile_Universal2D
-                                     , MercalliParam.Profile_AI_3D
-                                     , MercalliParam.Profile_AI_2D };
-        }
-        /// <summary>
-        /// Returns the shared array itself, so a caller that writes into it changes the list for
-        /// everyone.
-        /// </summary>
-        public static Guid[] Profiles
-        {
-            get { return mProfiles; }
-        }
-        /// <summary>
-        /// Checks the GPU lazily on the first read and reuses the cached result afterwards.
-        /// </summary>
-        public static bool GPUAvalable
-        {
-            // The check runs again on every read for as long as the status stays zero, so a result
-            // of zero never gets cached.
-            get { if ( mGPUStatus == 0 )
-                     UpdateGPUAvalableStatus();
-                  // A negative status reads as no GPU and is never rechecked.
-                  return ( mGPUStatus > 0 ); }
-        }
-    }
-
     /// <summary>
     /// Fixed identifiers for profiles, border modes, rolling-shutter modes, smoothing, border fill,
     /// parameter filters and undo texts; they are compared by value, so the numbers must not

@@ -62,14 +62,6 @@ namespace ProdrenalinApplication
 
     #region No-Media Overlay
 
-    enum OverlayControlType
-    { 
-      None,
-      NoMedia, 
-      AnalyzeRequiredFirst, 
-      NeedReAnalyze
-    }
-
     /// <summary>
     /// Removes the overlay from the viewer before disposing it, so no disposed control stays in the
     /// Controls collection.

@@ -16,7 +16,7 @@ namespace ProdrenalinApplication
     /// Holds no state except the cached table, so callers read the properties directly and never
     /// create or pass an instance.
     /// </summary>
-    public static class Localize
+    public static partial class Localize
     {
         /// <summary>
         /// The cached table: null until TextArray is first read, then the chosen language's 128

@@ -11,7 +11,7 @@ namespace melveLia.MercalliUI
 	/// <summary>
 	/// This is the metric for the time display.
 	/// </summary>
-	public static class TimeMetric
+	public static partial class TimeMetric
 	{
 #region Methods
 		public static double TimeStep(int pixWidth, int pixDistance, double displayStartTime, double displayEndTime, double noniusScale)

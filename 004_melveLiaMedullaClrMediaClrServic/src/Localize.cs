@@ -17,7 +17,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 	using melveLiaMedullaClr = melveLia.MedullaClr;
 
 	// Auto-Generated
-	public static class Localize
+	public static partial class Localize
 	{
 		//
 		//-----------------------------------------------------------------------------

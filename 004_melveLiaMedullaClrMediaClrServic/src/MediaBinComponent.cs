@@ -29,7 +29,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
     /// SelectedClipsChanged notifications; it does not replay events that were suppressed.
     /// </summary>
     [ToolboxItem(true)]
-    public class MediaBinComponent : Component, ISupportInitialize, IMediaClipBin
+    public partial class MediaBinComponent : Component, ISupportInitialize, IMediaClipBin
     {
         /*
          Bin:

@@ -27,7 +27,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
     /// no video stream. Dispose only empties the parts collection.
     /// </summary>
     [DebuggerDisplay("FileName: {FileName} Output: {OutputFileName} Video: {VideoSize} Status: {Status}")]
-    public class MediaClip : IDisposable
+    public partial class MediaClip : IDisposable
     {
         /// <summary>
         /// Stored output name; it may stay null or empty, in which case OutputFileName reports
@@ -604,10 +604,6 @@ namespace melveLia.MedullaClr.MediaClr.Service
                 }
             }
         }
-
-        // frei verwendbares Objekt
-        [XmlIgnore]
-        public object Tag { get; set; }
 
         // CryptType
         public Guid CryptType

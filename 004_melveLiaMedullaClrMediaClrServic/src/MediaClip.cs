@@ -605,6 +605,10 @@ namespace melveLia.MedullaClr.MediaClr.Service
             }
         }
 
+        // frei verwendbares Objekt
+        [XmlIgnore]
+        public object Tag { get; set; }
+
         // CryptType
         public Guid CryptType
         {

@@ -14,7 +14,6 @@ using System.Windows.Forms;
 
 using melveLia;
 using melveLia.pSystemClr;
-using melveLia.pContainerClr;
 
 namespace melveLia.MercalliUI
 {

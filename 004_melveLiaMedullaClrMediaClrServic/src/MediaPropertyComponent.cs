@@ -8,7 +8,6 @@ using melveLiaMedullaMediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
 using melveLia0Project;
 using melveLiaMedullaClr;
-using melveLiaSystemContainerClr;
 using System.Drawing;
 
 

@@ -1,4 +1,3 @@
-using melveLia.pSystemContainerClr;
 using melveLia.pSystemClr;
 
 using melveLia.MedullaClr;

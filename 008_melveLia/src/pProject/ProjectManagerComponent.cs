@@ -894,8 +894,9 @@ namespace melveLia.pProject
 				args.AppendProjectAligible = true;
 				// Save is only offered when there are changes and a file name exists; the
 				// AligibleStatus handlers may override any of these defaults before they are
-				// compared.
-				args.SaveProjectAligible = CurrentProjectModified && !string.IsNullOrEmpty(saveProjectFileDialog.FileName);
+				// compared. The changes are read from the touch counts, because the interactive
+				// actions call this before UpdateCurrentProjectModified.
+				args.SaveProjectAligible = CurrentProjectTouchCount != CurrentProjectLastSaveTouchCount && !string.IsNullOrEmpty(saveProjectFileDialog.FileName);
 				args.SaveProjectAsAligible = true;
 				args.ImportTeamProjectAligible = true;
 				args.ExportTeamProjectAligible = true;

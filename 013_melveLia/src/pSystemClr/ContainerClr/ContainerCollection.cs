@@ -114,7 +114,7 @@ namespace melveLia.pSystemClr.ContainerClr
         /// <summary>
         /// Inserts without counting a change; the events of the item are raised.
         /// </summary>
-        protected virtual void AtomicInsert(int index, T item)
+        private void AtomicInsert(int index, T item)
         {
             mItems.Insert(index, item);
             OnItemInserted(new ContainerCollectionItemEventArgs<T>(item));
@@ -184,22 +184,21 @@ namespace melveLia.pSystemClr.ContainerClr
         {
             if (items == null)
                 throw new ArgumentNullException("items");
-            bool touched = false;
+            // Each item is added through Add, so derived checks apply, and one Modifiled covers
+            // them all.
+            int startModifyCount = mModifyCount;
             try
             {
                 mDisableModifyEventCount++;
                 foreach (T item in items)
-                {
                     Add(item);
-                    touched = true;
-                }
             }
             finally
             {
                 mDisableModifyEventCount--;
             }
-            if (touched)
-                TouchModifies(true);
+            if (mModifyCount != startModifyCount && mDisableModifyEventCount == 0)
+                OnModifiled(EventArgs.Empty);
         }
 
         public virtual void Insert(int index, T item)
@@ -218,9 +217,14 @@ namespace melveLia.pSystemClr.ContainerClr
             return removed;
         }
 
+        /// <summary>
+        /// Removes the item at index alone; unlike Remove, which a derived collection may widen,
+        /// this takes out nothing else.
+        /// </summary>
         public void RemoveAt(int index)
         {
-            Remove(mItems[index]);
+            if (AtomicRemove(mItems[index]))
+                TouchModifies(true);
         }
 
         public bool RemoveIfExists(T item)
@@ -229,9 +233,10 @@ namespace melveLia.pSystemClr.ContainerClr
         }
 
         /// <summary>
-        /// Removes every item that matches and counts one change for all of them.
+        /// Removes every item that matches, each with its events, without counting a change; for
+        /// an AtomicClear that keeps some items.
         /// </summary>
-        public bool RemoveAll(Predicate<T> match)
+        protected bool RemoveAll(Predicate<T> match)
         {
             bool removed = false;
             for (int i = mItems.Count - 1; i >= 0; i--)
@@ -239,8 +244,6 @@ namespace melveLia.pSystemClr.ContainerClr
                 if (i < mItems.Count && match(mItems[i]) && AtomicRemove(mItems[i]))
                     removed = true;
             }
-            if (removed)
-                TouchModifies(true);
             return removed;
         }
 

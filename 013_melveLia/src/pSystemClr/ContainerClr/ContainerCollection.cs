@@ -273,7 +273,7 @@ namespace melveLia.pSystemClr.ContainerClr
         /// <summary>
         /// Removes the given items that are held and counts one change for all of them.
         /// </summary>
-        public virtual void RemoveRange(IEnumerable<T> items)
+        public void RemoveRange(IEnumerable<T> items)
         {
             if (items == null)
                 throw new ArgumentNullException("items");
@@ -355,8 +355,10 @@ namespace melveLia.pSystemClr.ContainerClr
                     if (!ordered.Contains(item))
                         ordered.Add(item);
                 }
+                // A derived collection may refuse a removal; then the held items are not the given
+                // ones and the order is left alone.
                 bool reordered = false;
-                for (int i = 0; i < mItems.Count; i++)
+                for (int i = 0; i < mItems.Count && mItems.Count == ordered.Count; i++)
                 {
                     if (!EqualityComparer<T>.Default.Equals(mItems[i], ordered[i]))
                         reordered = true;

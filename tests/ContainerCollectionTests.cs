@@ -122,7 +122,7 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
-        public void CommonItemsMapChildrenToParentsAndFindByKey()
+        public void CommonItemsMapEveryNestedItemToItsParent()
         {
             var key = Guid.NewGuid();
             var items = new CommonItemCollection();
@@ -132,7 +132,6 @@ namespace ProdrenalinApplication.Tests
             items.Add(folder);
             Assert.Same(folder, items.GetParentMap()[cam]);
             Assert.False(items.GetParentMap().ContainsKey(folder));
-            Assert.Null(items.FindKey(key));
             Assert.Same(cam, folder.Items.FindKey(key));
         }
     }

@@ -22,7 +22,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
     /// <summary>
     /// Control zur Darstellung einer MediaBin
     /// </summary>
-    public class MediaBinListViewControl : System.Windows.Forms.UserControl, System.ComponentModel.ISupportInitialize
+    public partial class MediaBinListViewControl : System.Windows.Forms.UserControl, System.ComponentModel.ISupportInitialize
     {
         /// <summary>
         /// Lock object held by the idle pass for its whole run and by the command handler while it
@@ -1988,7 +1988,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             }
             else if (clip.HasVideoStream)
             {
-                inTC = TimeCode.From(0, clip.VideoStreamInf.FrameRate);
+                inTC = TimeCode.From(0, clip.VideoStreamInf.FrameRate.Inverse);
             }
             else
             {

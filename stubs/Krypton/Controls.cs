@@ -1,0 +1,551 @@
+// Stand-in for the Krypton Suite (ComponentFactory.Krypton.Toolkit): the controls, each a plain
+// Windows Forms control with the members the project's files use, written from those callers.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace ComponentFactory.Krypton.Toolkit
+{
+    /// <summary>Hands out the palette all controls read their colours from.</summary>
+    public class KryptonManager : Component
+    {
+        private static readonly IPalette mPalette = new SystemPalette();
+
+        public KryptonManager() { }
+
+        public KryptonManager(IContainer container)
+        {
+            container.Add(this);
+        }
+
+        public static IPalette CurrentGlobalPalette { get { return mPalette; } }
+
+        public static event EventHandler GlobalPaletteChanged;
+
+        internal static void OnGlobalPaletteChanged()
+        {
+            GlobalPaletteChanged?.Invoke(null, EventArgs.Empty);
+        }
+    }
+
+    /// <summary>Text, extra text and image shown by a button.</summary>
+    [TypeConverter(typeof(ExpandableObjectConverter))]
+    public class ButtonValues : PaletteValues
+    {
+        private string mText = string.Empty, mExtraText = string.Empty;
+        private Image mImage;
+
+        internal ButtonValues(Action changed) : base(changed) { }
+
+        public string Text { get { return mText; } set { Set(ref mText, value); } }
+        public string ExtraText { get { return mExtraText; } set { Set(ref mExtraText, value); } }
+        public Image Image { get { return mImage; } set { Set(ref mImage, value); } }
+
+        internal string DisplayText
+        {
+            get { return string.IsNullOrEmpty(mExtraText) ? mText : mText + " " + mExtraText; }
+        }
+    }
+
+    public class KryptonForm : Form
+    {
+        public IPalette Palette { get; set; }
+    }
+
+    public class KryptonPanel : Panel
+    {
+        private PaletteBackStyle mPanelBackStyle = PaletteBackStyle.PanelClient;
+
+        public KryptonPanel()
+        {
+            StateCommon = new PaletteBack(ApplyPalette);
+            StateNormal = new PaletteBack(ApplyPalette);
+            ApplyPalette();
+        }
+
+        public PaletteBackStyle PanelBackStyle
+        {
+            get { return mPanelBackStyle; }
+            set { mPanelBackStyle = value; ApplyPalette(); }
+        }
+
+        public PaletteBack StateCommon { get; }
+        public PaletteBack StateNormal { get; }
+
+        private void ApplyPalette()
+        {
+            Color c = StateNormal.GetBackColor1(PaletteState.Normal);
+            if (c.IsEmpty)
+                c = StateCommon.GetBackColor1(PaletteState.Normal);
+            if (c.IsEmpty)
+                c = KryptonManager.CurrentGlobalPalette.GetBackColor1(mPanelBackStyle, PaletteState.Normal);
+            if (c != Color.Transparent)
+                BackColor = c;
+        }
+    }
+
+    public class KryptonSplitContainer : SplitContainer
+    {
+        public new KryptonPanel Panel1 { get; } = new KryptonPanel { Dock = DockStyle.Fill };
+        public new KryptonPanel Panel2 { get; } = new KryptonPanel { Dock = DockStyle.Fill };
+
+        public KryptonSplitContainer()
+        {
+            base.Panel1.Controls.Add(Panel1);
+            base.Panel2.Controls.Add(Panel2);
+        }
+    }
+
+    /// <summary>A one-pixel line in the border colour.</summary>
+    public class KryptonBorderEdge : Control
+    {
+        private Orientation mOrientation = Orientation.Horizontal;
+
+        public KryptonBorderEdge()
+        {
+            StateCommon = new PaletteBorder(Invalidate);
+            Size = new Size(50, 1);
+        }
+
+        public Orientation Orientation
+        {
+            get { return mOrientation; }
+            set { mOrientation = value; Invalidate(); }
+        }
+
+        public PaletteBorder StateCommon { get; }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            using (var pen = new Pen(StateCommon.GetBorderColor1(Enabled ? PaletteState.Normal : PaletteState.Disabled)))
+            {
+                if (mOrientation == Orientation.Horizontal)
+                    e.Graphics.DrawLine(pen, 0, 0, Width, 0);
+                else
+                    e.Graphics.DrawLine(pen, 0, 0, 0, Height);
+            }
+        }
+    }
+
+    public class KryptonHeader : Label
+    {
+        private HeaderStyle mHeaderStyle;
+
+        public KryptonHeader()
+        {
+            Values = new ButtonValues(ApplyValues);
+            ApplyValues();
+        }
+
+        public HeaderStyle HeaderStyle
+        {
+            get { return mHeaderStyle; }
+            set { mHeaderStyle = value; ApplyValues(); }
+        }
+
+        public ButtonValues Values { get; }
+
+        private void ApplyValues()
+        {
+            base.Text = Values.DisplayText;
+            Image = Values.Image;
+            ImageAlign = ContentAlignment.MiddleLeft;
+            TextAlign = ContentAlignment.MiddleLeft;
+            BackColor = KryptonManager.CurrentGlobalPalette.GetBackColor1(mHeaderStyle == HeaderStyle.Primary ? PaletteBackStyle.HeaderPrimary : PaletteBackStyle.HeaderSecondary, PaletteState.Normal);
+        }
+    }
+
+    public class KryptonLabel : Label
+    {
+        private LabelStyle mLabelStyle;
+
+        public KryptonLabel()
+        {
+            Values = new ButtonValues(ApplyPalette);
+            StateCommon = new PaletteContent(ApplyPalette);
+            StateNormal = new PaletteContent(ApplyPalette);
+            AutoSize = true;
+        }
+
+        public ButtonValues Values { get; }
+        public PaletteContent StateCommon { get; }
+        public PaletteContent StateNormal { get; }
+
+        public LabelStyle LabelStyle
+        {
+            get { return mLabelStyle; }
+            set { mLabelStyle = value; ApplyPalette(); }
+        }
+
+        public override string Text
+        {
+            get { return Values.Text; }
+            set { Values.Text = value; }
+        }
+
+        private void ApplyPalette()
+        {
+            base.Text = Values.DisplayText;
+            Image = Values.Image;
+            FontStyle style = mLabelStyle == LabelStyle.BoldControl || mLabelStyle == LabelStyle.TitleControl || mLabelStyle == LabelStyle.GroupBoxCaption ? FontStyle.Bold
+                : mLabelStyle == LabelStyle.ItalicControl || mLabelStyle == LabelStyle.ItalicPanel ? FontStyle.Italic : FontStyle.Regular;
+            if (Font.Style != style)
+                Font = new Font(Font, style);
+            PaletteApply.Text(this, StateCommon.ShortText, StateNormal.ShortText);
+            TextAlign = StateCommon.ShortText.Alignment(TextAlign);
+            if (StateCommon.Padding.All != -1)
+                Padding = StateCommon.Padding;
+        }
+    }
+
+    public class KryptonWrapLabel : Label
+    {
+        public KryptonWrapLabel()
+        {
+            StateCommon = new PaletteContentText(() => PaletteApply.Text(this, StateCommon, null));
+        }
+
+        public LabelStyle LabelStyle { get; set; }
+        public PaletteContentText StateCommon { get; }
+    }
+
+    public class KryptonLinkLabel : LinkLabel
+    {
+        public KryptonLinkLabel()
+        {
+            Values = new ButtonValues(() => { Text = Values.DisplayText; Image = Values.Image; });
+        }
+
+        public ButtonValues Values { get; }
+    }
+
+    /// <summary>Shared state objects of the Krypton buttons.</summary>
+    internal class ButtonPalette
+    {
+        public ButtonPalette(Action changed)
+        {
+            StateCommon = new PaletteTripleRedirect(changed);
+            StateNormal = new PaletteTripleRedirect(changed);
+            StateDisabled = new PaletteTripleRedirect(changed);
+            StateTracking = new PaletteTripleRedirect(changed);
+            StatePressed = new PaletteTripleRedirect(changed);
+            StateCheckedNormal = new PaletteTripleRedirect(changed);
+            OverrideDefault = new PaletteTripleRedirect(changed);
+            OverrideFocus = new PaletteTripleRedirect(changed);
+        }
+
+        public PaletteTripleRedirect StateCommon, StateNormal, StateDisabled, StateTracking, StatePressed, StateCheckedNormal, OverrideDefault, OverrideFocus;
+
+        public void Apply(ButtonBase b, ButtonValues values, bool isChecked)
+        {
+            b.Text = values.DisplayText;
+            b.Image = values.Image;
+            PaletteTripleRedirect state = !b.Enabled ? StateDisabled : isChecked ? StateCheckedNormal : StateNormal;
+            PaletteApply.Triple(b, StateCommon, state);
+            b.TextAlign = StateCommon.Content.ShortText.Alignment(b.TextAlign);
+        }
+    }
+
+    public class KryptonButton : Button
+    {
+        private readonly ButtonPalette mPalette;
+
+        public KryptonButton()
+        {
+            mPalette = new ButtonPalette(ApplyPalette);
+            Values = new ButtonValues(ApplyPalette);
+        }
+
+        public ButtonValues Values { get; }
+        public ButtonStyle ButtonStyle { get; set; }
+        public PaletteTripleRedirect StateCommon { get { return mPalette.StateCommon; } }
+        public PaletteTripleRedirect StateNormal { get { return mPalette.StateNormal; } }
+        public PaletteTripleRedirect StateDisabled { get { return mPalette.StateDisabled; } }
+        public PaletteTripleRedirect StateTracking { get { return mPalette.StateTracking; } }
+        public PaletteTripleRedirect StatePressed { get { return mPalette.StatePressed; } }
+        public PaletteTripleRedirect OverrideDefault { get { return mPalette.OverrideDefault; } }
+        public PaletteTripleRedirect OverrideFocus { get { return mPalette.OverrideFocus; } }
+
+        public override string Text
+        {
+            get { return Values.Text; }
+            set { Values.Text = value; }
+        }
+
+        private void ApplyPalette()
+        {
+            mPalette.Apply(this, Values, false);
+        }
+
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            ApplyPalette();
+            base.OnEnabledChanged(e);
+        }
+    }
+
+    public class KryptonCheckButton : CheckBox
+    {
+        private readonly ButtonPalette mPalette;
+
+        public KryptonCheckButton()
+        {
+            Appearance = Appearance.Button;
+            TextAlign = ContentAlignment.MiddleCenter;
+            mPalette = new ButtonPalette(ApplyPalette);
+            Values = new ButtonValues(ApplyPalette);
+        }
+
+        public ButtonValues Values { get; }
+        public ButtonStyle ButtonStyle { get; set; }
+        public PaletteTripleRedirect StateCommon { get { return mPalette.StateCommon; } }
+        public PaletteTripleRedirect StateNormal { get { return mPalette.StateNormal; } }
+        public PaletteTripleRedirect StateDisabled { get { return mPalette.StateDisabled; } }
+        public PaletteTripleRedirect StateTracking { get { return mPalette.StateTracking; } }
+        public PaletteTripleRedirect StatePressed { get { return mPalette.StatePressed; } }
+        public PaletteTripleRedirect StateCheckedNormal { get { return mPalette.StateCheckedNormal; } }
+        public PaletteTripleRedirect OverrideDefault { get { return mPalette.OverrideDefault; } }
+        public PaletteTripleRedirect OverrideFocus { get { return mPalette.OverrideFocus; } }
+
+        public override string Text
+        {
+            get { return Values.Text; }
+            set { Values.Text = value; }
+        }
+
+        private void ApplyPalette()
+        {
+            mPalette.Apply(this, Values, Checked);
+        }
+
+        protected override void OnCheckedChanged(EventArgs e)
+        {
+            ApplyPalette();
+            base.OnCheckedChanged(e);
+        }
+
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            ApplyPalette();
+            base.OnEnabledChanged(e);
+        }
+    }
+
+    /// <summary>A button that opens its KryptonContextMenu below itself when clicked.</summary>
+    public class KryptonDropButton : Button
+    {
+        private readonly ButtonPalette mPalette;
+
+        public KryptonDropButton()
+        {
+            mPalette = new ButtonPalette(ApplyPalette);
+            Values = new ButtonValues(ApplyPalette);
+        }
+
+        public ButtonValues Values { get; }
+        public ButtonStyle ButtonStyle { get; set; }
+        public KryptonContextMenu KryptonContextMenu { get; set; }
+        public VisualOrientation DropDownOrientation { get; set; } = VisualOrientation.Bottom;
+        public bool Splitter { get; set; } = true;
+        public PaletteTripleRedirect StateCommon { get { return mPalette.StateCommon; } }
+        public PaletteTripleRedirect StateNormal { get { return mPalette.StateNormal; } }
+        public PaletteTripleRedirect StateDisabled { get { return mPalette.StateDisabled; } }
+        public PaletteTripleRedirect StateTracking { get { return mPalette.StateTracking; } }
+        public PaletteTripleRedirect StatePressed { get { return mPalette.StatePressed; } }
+        public PaletteTripleRedirect OverrideDefault { get { return mPalette.OverrideDefault; } }
+        public PaletteTripleRedirect OverrideFocus { get { return mPalette.OverrideFocus; } }
+
+        /// <summary>The palette the button takes its colours from.</summary>
+        protected IPalette Redirector { get { return KryptonManager.CurrentGlobalPalette; } }
+
+        public override string Text
+        {
+            get { return Values.Text; }
+            set { Values.Text = value; }
+        }
+
+        public event EventHandler<ContextPositionMenuArgs> DropDown;
+
+        protected virtual void OnDropDown(ContextPositionMenuArgs e)
+        {
+            DropDown?.Invoke(this, e);
+        }
+
+        protected virtual void OnPaletteChanged(EventArgs e)
+        {
+            ApplyPalette();
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            if (KryptonContextMenu == null)
+                return;
+            var args = new ContextPositionMenuArgs(KryptonContextMenu,
+                DropDownOrientation == VisualOrientation.Right ? KryptonContextMenuPositionH.After : KryptonContextMenuPositionH.Left,
+                DropDownOrientation == VisualOrientation.Right ? KryptonContextMenuPositionV.Top : KryptonContextMenuPositionV.Below);
+            OnDropDown(args);
+            if (!args.Cancel && args.KryptonContextMenu != null)
+                args.KryptonContextMenu.Show(this, RectangleToScreen(ClientRectangle), args.PositionH, args.PositionV);
+        }
+
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            ApplyPalette();
+            base.OnEnabledChanged(e);
+        }
+
+        private void ApplyPalette()
+        {
+            mPalette.Apply(this, Values, false);
+        }
+    }
+
+    public class ColorEventArgs : EventArgs
+    {
+        public ColorEventArgs(Color color)
+        {
+            Color = color;
+        }
+
+        public Color Color { get; }
+    }
+
+    /// <summary>A button showing a colour swatch that lets the user pick a colour.</summary>
+    public class KryptonColorButton : Button
+    {
+        private Color mSelectedColor = Color.Empty;
+
+        public Color SelectedColor
+        {
+            get { return mSelectedColor; }
+            set
+            {
+                if (mSelectedColor != value)
+                {
+                    mSelectedColor = value;
+                    Invalidate();
+                    SelectedColorChanged?.Invoke(this, new ColorEventArgs(value));
+                }
+            }
+        }
+
+        public event EventHandler<ColorEventArgs> SelectedColorChanged;
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            using (var dlg = new ColorDialog { Color = mSelectedColor })
+                if (dlg.ShowDialog(FindForm()) == DialogResult.OK)
+                    SelectedColor = dlg.Color;
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            using (var brush = new SolidBrush(mSelectedColor.IsEmpty ? BackColor : mSelectedColor))
+                e.Graphics.FillRectangle(brush, 4, Height - 7, Width - 8, 3);
+        }
+    }
+
+    public class KryptonCheckBox : CheckBox
+    {
+        public KryptonCheckBox()
+        {
+            Values = new ButtonValues(ApplyPalette);
+            StateCommon = new PaletteContent(ApplyPalette);
+            AutoSize = true;
+        }
+
+        public ButtonValues Values { get; }
+        public PaletteContent StateCommon { get; }
+        public LabelStyle LabelStyle { get; set; }
+
+        public override string Text
+        {
+            get { return Values.Text; }
+            set { Values.Text = value; }
+        }
+
+        private void ApplyPalette()
+        {
+            base.Text = Values.DisplayText;
+            Image = Values.Image;
+            PaletteApply.Text(this, StateCommon.ShortText, null);
+        }
+    }
+
+    public class KryptonRadioButton : RadioButton
+    {
+        public KryptonRadioButton()
+        {
+            Values = new ButtonValues(ApplyPalette);
+            StateCommon = new PaletteContent(ApplyPalette);
+            AutoSize = true;
+        }
+
+        public ButtonValues Values { get; }
+        public PaletteContent StateCommon { get; }
+        public LabelStyle LabelStyle { get; set; }
+
+        public override string Text
+        {
+            get { return Values.Text; }
+            set { Values.Text = value; }
+        }
+
+        private void ApplyPalette()
+        {
+            base.Text = Values.DisplayText;
+            Image = Values.Image;
+            PaletteApply.Text(this, StateCommon.ShortText, null);
+        }
+    }
+
+    /// <summary>Back, border and content of an input control.</summary>
+    public class PaletteInputControlTripleStates : PaletteTripleRedirect
+    {
+        internal PaletteInputControlTripleStates(Action changed) : base(changed) { }
+    }
+
+    public class KryptonTextBox : TextBox
+    {
+        public KryptonTextBox()
+        {
+            StateCommon = new PaletteInputControlTripleStates(ApplyPalette);
+            StateNormal = new PaletteInputControlTripleStates(ApplyPalette);
+            StateDisabled = new PaletteInputControlTripleStates(ApplyPalette);
+        }
+
+        public InputControlStyle InputControlStyle { get; set; }
+        public PaletteInputControlTripleStates StateCommon { get; }
+        public PaletteInputControlTripleStates StateNormal { get; }
+        public PaletteInputControlTripleStates StateDisabled { get; }
+
+        private void ApplyPalette()
+        {
+            PaletteApply.Triple(this, StateCommon, Enabled ? StateNormal : StateDisabled);
+        }
+    }
+
+    public class KryptonNumericUpDown : NumericUpDown
+    {
+        public KryptonNumericUpDown()
+        {
+            StateCommon = new PaletteInputControlTripleStates(ApplyPalette);
+            StateNormal = new PaletteInputControlTripleStates(ApplyPalette);
+            StateDisabled = new PaletteInputControlTripleStates(ApplyPalette);
+        }
+
+        public InputControlStyle InputControlStyle { get; set; }
+        public PaletteInputControlTripleStates StateCommon { get; }
+        public PaletteInputControlTripleStates StateNormal { get; }
+        public PaletteInputControlTripleStates StateDisabled { get; }
+
+        private void ApplyPalette()
+        {
+            PaletteApply.Triple(this, StateCommon, Enabled ? StateNormal : StateDisabled);
+        }
+    }
+}

@@ -1,0 +1,591 @@
+// Stand-in for the Krypton Suite (ComponentFactory.Krypton.Ribbon): a ribbon with an application
+// button and its menu, tabs, groups and group items. Written from the project's callers on plain
+// Windows Forms: each item builds a WinForms control that shows its text/image and raises its
+// Click / CheckedChanged events, and property changes made later are passed on to that control.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+
+namespace ComponentFactory.Krypton.Ribbon
+{
+    public enum GroupButtonType { Push, Check, Split, DropDown }
+    public enum GroupItemSize { Small, Medium, Large }
+    public enum PaletteRibbonBackStyle { RibbonGroupArea, RibbonContextTab }
+
+    public class ButtonSpecAppMenu : ButtonSpec
+    {
+    }
+
+    /// <summary>An entry of the application menu's recent documents list.</summary>
+    [ToolboxItem(false)]
+    public class KryptonRibbonRecentDoc : Component
+    {
+        public string Text { get; set; } = "Recent Document";
+        public string ExtraText { get; set; } = string.Empty;
+        public Image Image { get; set; }
+        public object Tag { get; set; }
+
+        public event EventHandler Click;
+
+        internal void PerformClick()
+        {
+            Click?.Invoke(this, EventArgs.Empty);
+        }
+    }
+
+    /// <summary>The application button: its text and the menu it opens.</summary>
+    public class RibbonAppButton
+    {
+        private readonly KryptonRibbon mRibbon;
+        private string mText = "File";
+
+        internal RibbonAppButton(KryptonRibbon ribbon)
+        {
+            mRibbon = ribbon;
+        }
+
+        public string AppButtonText
+        {
+            get { return mText; }
+            set { mText = value; mRibbon.SyncAppButton(); }
+        }
+
+        public KryptonContextMenuCollection AppButtonMenuItems { get; } = new KryptonContextMenuCollection();
+        public TypedCollection<ButtonSpecAppMenu> AppButtonSpecs { get; } = new TypedCollection<ButtonSpecAppMenu>();
+        public TypedCollection<KryptonRibbonRecentDoc> AppButtonRecentDocs { get; } = new TypedCollection<KryptonRibbonRecentDoc>();
+    }
+
+    /// <summary>Base of everything placed inside a ribbon group; keeps the control it is shown by.</summary>
+    [ToolboxItem(false)]
+    public abstract class KryptonRibbonGroupItem : Component
+    {
+        private bool mVisible = true;
+        private bool mEnabled = true;
+
+        public bool Visible
+        {
+            get { return mVisible; }
+            set { mVisible = value; Sync(); }
+        }
+
+        public bool Enabled
+        {
+            get { return mEnabled; }
+            set { mEnabled = value; Sync(); }
+        }
+
+        public object Tag { get; set; }
+
+        /// <summary>The control currently showing this item, if the ribbon has built it.</summary>
+        internal Control Shown { get; private set; }
+
+        internal Control Build(GroupItemSize size)
+        {
+            Shown = CreateControl(size);
+            Sync();
+            return Shown;
+        }
+
+        protected abstract Control CreateControl(GroupItemSize size);
+
+        /// <summary>Passes the item's state on to its control.</summary>
+        internal virtual void Sync()
+        {
+            if (Shown != null)
+            {
+                Shown.Visible = mVisible;
+                Shown.Enabled = mEnabled;
+            }
+        }
+    }
+
+    /// <summary>Base of the group containers (triples, lines, clusters, separators).</summary>
+    public abstract class KryptonRibbonGroupContainer : KryptonRibbonGroupItem
+    {
+        public TypedCollection<KryptonRibbonGroupItem> Items { get; } = new TypedCollection<KryptonRibbonGroupItem>();
+        public GroupItemSize MaximumSize { get; set; } = GroupItemSize.Large;
+        public GroupItemSize MinimumSize { get; set; } = GroupItemSize.Small;
+
+        protected FlowLayoutPanel Panel(FlowDirection direction, bool wrap)
+        {
+            var panel = new FlowLayoutPanel { FlowDirection = direction, WrapContents = wrap, AutoSize = true, Margin = new Padding(1), Padding = Padding.Empty };
+            return panel;
+        }
+    }
+
+    /// <summary>Up to three items one above the other; a lone item is shown large.</summary>
+    public class KryptonRibbonGroupTriple : KryptonRibbonGroupContainer
+    {
+        protected override Control CreateControl(GroupItemSize size)
+        {
+            FlowLayoutPanel panel = Panel(FlowDirection.TopDown, false);
+            GroupItemSize itemSize = Items.Count == 1 && MaximumSize == GroupItemSize.Large ? GroupItemSize.Large
+                : MaximumSize == GroupItemSize.Small ? GroupItemSize.Small : GroupItemSize.Medium;
+            foreach (KryptonRibbonGroupItem item in Items)
+                panel.Controls.Add(item.Build(itemSize));
+            return panel;
+        }
+    }
+
+    /// <summary>Items in two lines.</summary>
+    public class KryptonRibbonGroupLines : KryptonRibbonGroupContainer
+    {
+        protected override Control CreateControl(GroupItemSize size)
+        {
+            FlowLayoutPanel panel = Panel(FlowDirection.TopDown, true);
+            panel.AutoSize = false;
+            panel.MaximumSize = new Size(0, 80);
+            foreach (KryptonRibbonGroupItem item in Items)
+                panel.Controls.Add(item.Build(MaximumSize == GroupItemSize.Small ? GroupItemSize.Small : GroupItemSize.Medium));
+            panel.Size = panel.GetPreferredSize(new Size(0, 80));
+            panel.AutoSize = true;
+            return panel;
+        }
+    }
+
+    /// <summary>Small image buttons side by side.</summary>
+    public class KryptonRibbonGroupCluster : KryptonRibbonGroupContainer
+    {
+        protected override Control CreateControl(GroupItemSize size)
+        {
+            FlowLayoutPanel panel = Panel(FlowDirection.LeftToRight, false);
+            foreach (KryptonRibbonGroupItem item in Items)
+                panel.Controls.Add(item.Build(GroupItemSize.Small));
+            return panel;
+        }
+    }
+
+    public class KryptonRibbonGroupSeparator : KryptonRibbonGroupContainer
+    {
+        protected override Control CreateControl(GroupItemSize size)
+        {
+            return new Label { BorderStyle = BorderStyle.Fixed3D, AutoSize = false, Size = new Size(2, 70), Margin = new Padding(3, 2, 3, 2) };
+        }
+    }
+
+    /// <summary>Shows a control of the program's inside a group.</summary>
+    public class KryptonRibbonGroupCustomControl : KryptonRibbonGroupItem
+    {
+        public Control CustomControl { get; set; }
+
+        protected override Control CreateControl(GroupItemSize size)
+        {
+            return CustomControl ?? new Panel { Size = Size.Empty };
+        }
+    }
+
+    /// <summary>Text, images and tooltip shared by the ribbon's buttons.</summary>
+    public abstract class KryptonRibbonGroupButtonBase : KryptonRibbonGroupItem
+    {
+        private string mTextLine1 = string.Empty, mTextLine2 = string.Empty;
+        private Image mImageSmall, mImageLarge;
+        private readonly ToolTip mToolTip = new ToolTip();
+        private GroupItemSize mSize;
+
+        public string TextLine1 { get { return mTextLine1; } set { mTextLine1 = value; Sync(); } }
+        public string TextLine2 { get { return mTextLine2; } set { mTextLine2 = value; Sync(); } }
+        public Image ImageSmall { get { return mImageSmall; } set { mImageSmall = value; Sync(); } }
+        public Image ImageLarge { get { return mImageLarge; } set { mImageLarge = value; Sync(); } }
+        public string KeyTip { get; set; }
+        public Keys ShortcutKeys { get; set; }
+        public string ToolTipTitle { get; set; } = string.Empty;
+        public string ToolTipBody { get; set; } = string.Empty;
+
+        protected ButtonBase Button(ButtonBase button, GroupItemSize size)
+        {
+            mSize = size;
+            button.AutoSize = true;
+            button.FlatStyle = FlatStyle.Flat;
+            button.FlatAppearance.BorderSize = 0;
+            button.Margin = new Padding(1);
+            return button;
+        }
+
+        internal override void Sync()
+        {
+            base.Sync();
+            if (Shown is ButtonBase b)
+            {
+                string text = string.IsNullOrEmpty(mTextLine2) ? mTextLine1 : mTextLine1 + (mSize == GroupItemSize.Large ? "\n" : " ") + mTextLine2;
+                b.Text = mSize == GroupItemSize.Small && (mImageSmall != null) && this is KryptonRibbonGroupClusterButton ? string.Empty : text;
+                b.Image = mSize == GroupItemSize.Large ? (mImageLarge ?? mImageSmall) : (mImageSmall ?? mImageLarge);
+                b.TextImageRelation = mSize == GroupItemSize.Large ? TextImageRelation.ImageAboveText : TextImageRelation.ImageBeforeText;
+                string tip = string.IsNullOrEmpty(ToolTipBody) ? ToolTipTitle : ToolTipTitle + "\n" + ToolTipBody;
+                mToolTip.SetToolTip(b, tip);
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                mToolTip.Dispose();
+            base.Dispose(disposing);
+        }
+    }
+
+    /// <summary>A push, check, split or drop-down button of a group.</summary>
+    public class KryptonRibbonGroupButton : KryptonRibbonGroupButtonBase
+    {
+        private bool mChecked;
+
+        public GroupButtonType ButtonType { get; set; }
+        public KryptonContextMenu KryptonContextMenu { get; set; }
+
+        public bool Checked
+        {
+            get { return mChecked; }
+            set
+            {
+                if (mChecked != value)
+                {
+                    mChecked = value;
+                    Sync();
+                    CheckedChanged?.Invoke(this, EventArgs.Empty);
+                }
+            }
+        }
+
+        public event EventHandler Click;
+        public event EventHandler CheckedChanged;
+        public event EventHandler<ContextMenuArgs> DropDown;
+
+        /// <summary>What a click on the button does: toggle a check button, open a drop-down's menu, raise Click.</summary>
+        public void PerformClick()
+        {
+            if (!Enabled)
+                return;
+            if (ButtonType == GroupButtonType.DropDown)
+            {
+                OpenMenu();
+                return;
+            }
+            if (ButtonType == GroupButtonType.Check)
+                Checked = !Checked;
+            Click?.Invoke(this, EventArgs.Empty);
+        }
+
+        private void OpenMenu()
+        {
+            var e = new ContextMenuArgs(KryptonContextMenu);
+            DropDown?.Invoke(this, e);
+            if (!e.Cancel && e.KryptonContextMenu != null && Shown != null)
+                e.KryptonContextMenu.Show(this, Shown.RectangleToScreen(Shown.ClientRectangle), KryptonContextMenuPositionH.Left, KryptonContextMenuPositionV.Below);
+        }
+
+        protected override Control CreateControl(GroupItemSize size)
+        {
+            var button = (CheckBox)Button(new CheckBox { Appearance = Appearance.Button, AutoCheck = false }, size);
+            button.MouseUp += (s, e) =>
+            {
+                if (e.Button != MouseButtons.Left || !button.ClientRectangle.Contains(e.Location))
+                    return;
+                if (ButtonType == GroupButtonType.Split && e.X > button.Width - 14)
+                    OpenMenu();
+                else
+                    PerformClick();
+            };
+            return button;
+        }
+
+        internal override void Sync()
+        {
+            base.Sync();
+            if (Shown is CheckBox b)
+            {
+                b.Checked = mChecked;
+                if (ButtonType == GroupButtonType.Split || ButtonType == GroupButtonType.DropDown)
+                    b.Text += " \u25BE";
+            }
+        }
+    }
+
+    public class ContextMenuArgs : CancelEventArgs
+    {
+        public ContextMenuArgs(KryptonContextMenu menu)
+        {
+            KryptonContextMenu = menu;
+        }
+
+        public KryptonContextMenu KryptonContextMenu { get; set; }
+    }
+
+    public class KryptonRibbonGroupClusterButton : KryptonRibbonGroupButton
+    {
+    }
+
+    /// <summary>A check box of a group.</summary>
+    public class KryptonRibbonGroupCheckBox : KryptonRibbonGroupButtonBase
+    {
+        private CheckState mCheckState;
+
+        public bool Checked
+        {
+            get { return mCheckState != CheckState.Unchecked; }
+            set { CheckState = value ? CheckState.Checked : CheckState.Unchecked; }
+        }
+
+        public CheckState CheckState
+        {
+            get { return mCheckState; }
+            set
+            {
+                if (mCheckState != value)
+                {
+                    bool wasChecked = Checked;
+                    mCheckState = value;
+                    Sync();
+                    if (wasChecked != Checked)
+                        CheckedChanged?.Invoke(this, EventArgs.Empty);
+                }
+            }
+        }
+
+        public event EventHandler Click;
+        public event EventHandler CheckedChanged;
+
+        public void PerformClick()
+        {
+            if (!Enabled)
+                return;
+            Checked = !Checked;
+            Click?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected override Control CreateControl(GroupItemSize size)
+        {
+            var box = (CheckBox)Button(new CheckBox { AutoCheck = false }, GroupItemSize.Medium);
+            box.FlatStyle = FlatStyle.Standard;
+            box.Click += (s, e) => PerformClick();
+            return box;
+        }
+
+        internal override void Sync()
+        {
+            base.Sync();
+            if (Shown is CheckBox b)
+                b.CheckState = mCheckState;
+        }
+    }
+
+    /// <summary>A titled group of containers on a tab.</summary>
+    [ToolboxItem(false)]
+    public class KryptonRibbonGroup : Component
+    {
+        private bool mVisible = true;
+
+        public TypedCollection<KryptonRibbonGroupContainer> Items { get; } = new TypedCollection<KryptonRibbonGroupContainer>();
+        public string TextLine1 { get; set; } = "Group";
+        public string TextLine2 { get; set; } = string.Empty;
+        public bool AllowCollapsed { get; set; } = true;
+        public bool DialogBoxLauncher { get; set; } = true;
+        public Image Image { get; set; }
+        public string KeyTipDialogLauncher { get; set; }
+
+        public bool Visible
+        {
+            get { return mVisible; }
+            set { mVisible = value; if (Shown != null) Shown.Visible = value; }
+        }
+
+        public event EventHandler DialogBoxLauncherClick;
+
+        internal Control Shown { get; private set; }
+
+        internal Control Build()
+        {
+            var group = new TableLayoutPanel { ColumnCount = 1, RowCount = 2, AutoSize = true, Margin = new Padding(2, 0, 2, 0), Visible = mVisible, CellBorderStyle = TableLayoutPanelCellBorderStyle.None };
+            group.RowStyles.Add(new RowStyle(SizeType.Absolute, 84));
+            group.RowStyles.Add(new RowStyle(SizeType.AutoSize));
+            var items = new FlowLayoutPanel { AutoSize = true, WrapContents = false, Margin = Padding.Empty, Dock = DockStyle.Fill };
+            foreach (KryptonRibbonGroupContainer container in Items)
+                items.Controls.Add(container.Build(container.MaximumSize));
+            group.Controls.Add(items, 0, 0);
+            var caption = new FlowLayoutPanel { AutoSize = true, WrapContents = false, Margin = Padding.Empty, Anchor = AnchorStyles.None };
+            caption.Controls.Add(new Label { Text = string.IsNullOrEmpty(TextLine2) ? TextLine1 : TextLine1 + " " + TextLine2, AutoSize = true, ForeColor = SystemColors.GrayText, Margin = Padding.Empty });
+            if (DialogBoxLauncher)
+            {
+                var launcher = new Button { Text = "\u2198", FlatStyle = FlatStyle.Flat, Size = new Size(16, 16), Margin = Padding.Empty };
+                launcher.FlatAppearance.BorderSize = 0;
+                launcher.Click += (s, e) => DialogBoxLauncherClick?.Invoke(this, EventArgs.Empty);
+                caption.Controls.Add(launcher);
+            }
+            group.Controls.Add(caption, 0, 1);
+            Shown = group;
+            return group;
+        }
+    }
+
+    [ToolboxItem(false)]
+    public class KryptonRibbonTab : Component
+    {
+        private bool mVisible = true;
+
+        public TypedCollection<KryptonRibbonGroup> Groups { get; } = new TypedCollection<KryptonRibbonGroup>();
+        public string Text { get; set; } = "Tab";
+        public string KeyTip { get; set; }
+
+        public bool Visible
+        {
+            get { return mVisible; }
+            set { mVisible = value; Ribbon?.Rebuild(); }
+        }
+
+        internal KryptonRibbon Ribbon { get; set; }
+    }
+
+    /// <summary>The ribbon: application button and tab headers above the selected tab's groups.</summary>
+    public class KryptonRibbon : Control, ISupportInitialize
+    {
+        private readonly FlowLayoutPanel mHeader;
+        private readonly FlowLayoutPanel mGroups;
+        private readonly Button mAppButton;
+        private KryptonRibbonTab mSelectedTab;
+        private KryptonContextMenu mAppMenu;
+        private int mInit;
+        private bool mNeedLayout;
+
+        public KryptonRibbon()
+        {
+            RibbonAppButton = new RibbonAppButton(this);
+            Dock = DockStyle.Top;
+            Height = 124;
+            mGroups = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, BackColor = KryptonManager.CurrentGlobalPalette.GetBackColor1(PaletteBackStyle.PanelClient, PaletteState.Normal) };
+            mHeader = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, WrapContents = false };
+            mAppButton = new Button { AutoSize = true, FlatStyle = FlatStyle.Flat, BackColor = SystemColors.Highlight, ForeColor = SystemColors.HighlightText };
+            mAppButton.Click += (s, e) => ShowAppMenu();
+            Controls.Add(mGroups);
+            Controls.Add(mHeader);
+            RibbonTabs.Changed += (s, e) => Rebuild();
+            SyncAppButton();
+        }
+
+        public RibbonAppButton RibbonAppButton { get; }
+        public TypedCollection<KryptonRibbonTab> RibbonTabs { get; } = new TypedCollection<KryptonRibbonTab>();
+        public bool AllowFormIntegrate { get; set; }
+        public bool InDesignHelperMode { get; set; }
+        public string SelectedContext { get; set; }
+
+        public KryptonRibbonTab SelectedTab
+        {
+            get { return mSelectedTab; }
+            set
+            {
+                if (mSelectedTab != value)
+                {
+                    mSelectedTab = value;
+                    Rebuild();
+                    SelectedTabChanged?.Invoke(this, EventArgs.Empty);
+                }
+            }
+        }
+
+        public event EventHandler SelectedTabChanged;
+        public event CancelEventHandler AppButtonMenuOpening;
+
+        /// <summary>Lays the groups out again if something changed while layout was suspended.</summary>
+        public void CheckPerformLayout()
+        {
+            if (mNeedLayout)
+                Rebuild();
+            PerformLayout();
+        }
+
+        internal void SyncAppButton()
+        {
+            mAppButton.Text = RibbonAppButton.AppButtonText;
+        }
+
+        /// <summary>Opens the application menu: its items, the recent documents, then the button specs.</summary>
+        private void ShowAppMenu()
+        {
+            var cancel = new CancelEventArgs();
+            AppButtonMenuOpening?.Invoke(this, cancel);
+            if (cancel.Cancel)
+                return;
+            mAppMenu?.Dispose();
+            mAppMenu = new KryptonContextMenu();
+            mAppMenu.Items.AddRange(RibbonAppButton.AppButtonMenuItems.ToArray());
+            var extra = new List<ToolStripItem>();
+            if (RibbonAppButton.AppButtonRecentDocs.Count > 0)
+                extra.Add(new ToolStripSeparator());
+            foreach (KryptonRibbonRecentDoc doc in RibbonAppButton.AppButtonRecentDocs)
+            {
+                KryptonRibbonRecentDoc d = doc;
+                extra.Add(new ToolStripMenuItem(d.Text, d.Image, (s, e) => d.PerformClick()));
+            }
+            if (RibbonAppButton.AppButtonSpecs.Any(b => b.Visible))
+                extra.Add(new ToolStripSeparator());
+            foreach (ButtonSpecAppMenu spec in RibbonAppButton.AppButtonSpecs.Where(b => b.Visible))
+            {
+                ButtonSpecAppMenu b = spec;
+                extra.Add(new ToolStripMenuItem(b.Text, b.Image, (s, e) => b.PerformClick()));
+            }
+            mAppMenu.Show(this, mAppButton.RectangleToScreen(mAppButton.ClientRectangle), KryptonContextMenuPositionH.Left, KryptonContextMenuPositionV.Below, extra);
+        }
+
+        /// <summary>Builds the tab headers and the selected tab's groups again.</summary>
+        internal void Rebuild()
+        {
+            if (mInit > 0)
+            {
+                mNeedLayout = true;
+                return;
+            }
+            mNeedLayout = false;
+            foreach (KryptonRibbonTab tab in RibbonTabs)
+                tab.Ribbon = this;
+            if (mSelectedTab == null || !RibbonTabs.Contains(mSelectedTab) || !mSelectedTab.Visible)
+                mSelectedTab = RibbonTabs.FirstOrDefault(t => t.Visible);
+            SuspendLayout();
+            foreach (Control c in mHeader.Controls.Cast<Control>().Where(c => c != mAppButton).ToList())
+                c.Dispose();
+            mHeader.Controls.Clear();
+            mHeader.Controls.Add(mAppButton);
+            foreach (KryptonRibbonTab tab in RibbonTabs.Where(t => t.Visible))
+            {
+                KryptonRibbonTab t = tab;
+                var header = new RadioButton { Appearance = Appearance.Button, AutoSize = true, Text = t.Text, Checked = t == mSelectedTab, FlatStyle = FlatStyle.Flat };
+                header.FlatAppearance.BorderSize = 0;
+                header.Click += (s, e) => SelectedTab = t;
+                mHeader.Controls.Add(header);
+            }
+            // Custom controls live on in the program after a rebuild; only the ribbon's own panels go.
+            foreach (Control c in mGroups.Controls.Cast<Control>().ToList())
+            {
+                mGroups.Controls.Remove(c);
+                ReleaseCustom(c);
+                c.Dispose();
+            }
+            if (mSelectedTab != null)
+                foreach (KryptonRibbonGroup group in mSelectedTab.Groups)
+                    mGroups.Controls.Add(group.Build());
+            ResumeLayout();
+        }
+
+        private static void ReleaseCustom(Control c)
+        {
+            foreach (Control child in c.Controls.Cast<Control>().ToList())
+            {
+                if (child is FlowLayoutPanel || child is TableLayoutPanel)
+                    ReleaseCustom(child);
+                else if (!(child is ButtonBase) && !(child is Label))
+                    c.Controls.Remove(child);
+            }
+        }
+
+        void ISupportInitialize.BeginInit()
+        {
+            mInit++;
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+            if (--mInit == 0)
+                Rebuild();
+        }
+    }
+}

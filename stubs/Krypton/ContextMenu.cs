@@ -165,6 +165,7 @@ namespace ComponentFactory.Krypton.Toolkit
         }
 
         public event CancelEventHandler Opening;
+        public event EventHandler Opened;
         public event CancelEventHandler Closing;
         public event ToolStripDropDownClosedEventHandler Closed;
 
@@ -215,6 +216,7 @@ namespace ComponentFactory.Krypton.Toolkit
                 : vert == KryptonContextMenuPositionV.Above ? screenRect.Top - size.Height
                 : vert == KryptonContextMenuPositionV.Bottom ? screenRect.Bottom - size.Height : screenRect.Top;
             strip.Show(new Point(x, y));
+            Opened?.Invoke(this, EventArgs.Empty);
             return true;
         }
 

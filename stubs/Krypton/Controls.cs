@@ -50,7 +50,21 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public class KryptonForm : Form
     {
+        private PaletteBackStyle mGroupBackStyle = PaletteBackStyle.ControlClient;
+
         public IPalette Palette { get; set; }
+        public PaletteBorderStyle GroupBorderStyle { get; set; }
+
+        /// <summary>Style of the client area's background.</summary>
+        public PaletteBackStyle GroupBackStyle
+        {
+            get { return mGroupBackStyle; }
+            set
+            {
+                mGroupBackStyle = value;
+                BackColor = (Palette ?? KryptonManager.CurrentGlobalPalette).GetBackColor1(value, PaletteState.Normal);
+            }
+        }
     }
 
     public class KryptonPanel : Panel
@@ -101,6 +115,7 @@ namespace ComponentFactory.Krypton.Toolkit
     public class KryptonBorderEdge : Control
     {
         private Orientation mOrientation = Orientation.Horizontal;
+        private PaletteBorderStyle mBorderStyle = PaletteBorderStyle.HeaderSecondary;
 
         public KryptonBorderEdge()
         {
@@ -116,9 +131,16 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public PaletteBorder StateCommon { get; }
 
+        public PaletteBorderStyle BorderStyle
+        {
+            get { return mBorderStyle; }
+            set { mBorderStyle = value; Invalidate(); }
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
-            using (var pen = new Pen(StateCommon.GetBorderColor1(Enabled ? PaletteState.Normal : PaletteState.Disabled)))
+            Color color = StateCommon.Color1.IsEmpty ? KryptonManager.CurrentGlobalPalette.GetBorderColor1(mBorderStyle, Enabled ? PaletteState.Normal : PaletteState.Disabled) : StateCommon.Color1;
+            using (var pen = new Pen(color))
             {
                 if (mOrientation == Orientation.Horizontal)
                     e.Graphics.DrawLine(pen, 0, 0, Width, 0);
@@ -128,13 +150,27 @@ namespace ComponentFactory.Krypton.Toolkit
         }
     }
 
+    /// <summary>Heading, description and image of a header.</summary>
+    public class HeaderValues : PaletteValues
+    {
+        private string mHeading = "Heading", mDescription = "Description";
+        private Image mImage;
+
+        internal HeaderValues(Action changed) : base(changed) { }
+
+        public string Heading { get { return mHeading; } set { Set(ref mHeading, value); } }
+        public string Description { get { return mDescription; } set { Set(ref mDescription, value); } }
+        public Image Image { get { return mImage; } set { Set(ref mImage, value); } }
+    }
+
     public class KryptonHeader : Label
     {
         private HeaderStyle mHeaderStyle;
 
         public KryptonHeader()
         {
-            Values = new ButtonValues(ApplyValues);
+            Values = new HeaderValues(ApplyValues);
+            StateCommon = new PaletteTripleRedirect(ApplyValues);
             ApplyValues();
         }
 
@@ -144,15 +180,17 @@ namespace ComponentFactory.Krypton.Toolkit
             set { mHeaderStyle = value; ApplyValues(); }
         }
 
-        public ButtonValues Values { get; }
+        public HeaderValues Values { get; }
+        public PaletteTripleRedirect StateCommon { get; }
 
         private void ApplyValues()
         {
-            base.Text = Values.DisplayText;
+            base.Text = string.IsNullOrEmpty(Values.Description) ? Values.Heading : Values.Heading + "  " + Values.Description;
             Image = Values.Image;
             ImageAlign = ContentAlignment.MiddleLeft;
-            TextAlign = ContentAlignment.MiddleLeft;
+            TextAlign = StateCommon.Content.ShortText.Alignment(ContentAlignment.MiddleLeft);
             BackColor = KryptonManager.CurrentGlobalPalette.GetBackColor1(mHeaderStyle == HeaderStyle.Primary ? PaletteBackStyle.HeaderPrimary : PaletteBackStyle.HeaderSecondary, PaletteState.Normal);
+            PaletteApply.Triple(this, StateCommon, null);
         }
     }
 
@@ -210,14 +248,23 @@ namespace ComponentFactory.Krypton.Toolkit
         public PaletteContentText StateCommon { get; }
     }
 
-    public class KryptonLinkLabel : LinkLabel
+    /// <summary>A label drawn as a link that raises LinkClicked when clicked.</summary>
+    public class KryptonLinkLabel : KryptonLabel
     {
         public KryptonLinkLabel()
         {
-            Values = new ButtonValues(() => { Text = Values.DisplayText; Image = Values.Image; });
+            Cursor = Cursors.Hand;
+            ForeColor = SystemColors.HotTrack;
+            Font = new Font(Font, FontStyle.Underline);
         }
 
-        public ButtonValues Values { get; }
+        public event EventHandler LinkClicked;
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            LinkClicked?.Invoke(this, EventArgs.Empty);
+        }
     }
 
     /// <summary>Shared state objects of the Krypton buttons.</summary>
@@ -255,6 +302,13 @@ namespace ComponentFactory.Krypton.Toolkit
         {
             mPalette = new ButtonPalette(ApplyPalette);
             Values = new ButtonValues(ApplyPalette);
+        }
+
+        /// <summary>Whether the button takes the focus when clicked or tabbed to.</summary>
+        public new bool CanFocus
+        {
+            get { return GetStyle(ControlStyles.Selectable) && base.CanFocus; }
+            set { SetStyle(ControlStyles.Selectable, value); }
         }
 
         public ButtonValues Values { get; }
@@ -297,6 +351,13 @@ namespace ComponentFactory.Krypton.Toolkit
             Values = new ButtonValues(ApplyPalette);
         }
 
+        /// <summary>Whether the button takes the focus when clicked or tabbed to.</summary>
+        public new bool CanFocus
+        {
+            get { return GetStyle(ControlStyles.Selectable) && base.CanFocus; }
+            set { SetStyle(ControlStyles.Selectable, value); }
+        }
+
         public ButtonValues Values { get; }
         public ButtonStyle ButtonStyle { get; set; }
         public PaletteTripleRedirect StateCommon { get { return mPalette.StateCommon; } }
@@ -307,6 +368,21 @@ namespace ComponentFactory.Krypton.Toolkit
         public PaletteTripleRedirect StateCheckedNormal { get { return mPalette.StateCheckedNormal; } }
         public PaletteTripleRedirect OverrideDefault { get { return mPalette.OverrideDefault; } }
         public PaletteTripleRedirect OverrideFocus { get { return mPalette.OverrideFocus; } }
+
+        /// <summary>Whether a click on the checked button unchecks it.</summary>
+        public bool AllowUncheck { get; set; } = true;
+
+        protected override void OnClick(EventArgs e)
+        {
+            if (Checked && !AllowUncheck)
+            {
+                AutoCheck = false;
+                base.OnClick(e);
+                AutoCheck = true;
+            }
+            else
+                base.OnClick(e);
+        }
 
         public override string Text
         {
@@ -415,7 +491,22 @@ namespace ComponentFactory.Krypton.Toolkit
     /// <summary>A button showing a colour swatch that lets the user pick a colour.</summary>
     public class KryptonColorButton : Button
     {
-        private Color mSelectedColor = Color.Empty;
+        private readonly ButtonPalette mPalette;
+        private Color mSelectedColor = Color.Red;
+
+        public KryptonColorButton()
+        {
+            mPalette = new ButtonPalette(ApplyPalette);
+            Values = new ButtonValues(ApplyPalette);
+        }
+
+        public ButtonValues Values { get; }
+        public ButtonStyle ButtonStyle { get; set; }
+        public bool Splitter { get; set; } = true;
+        public bool VisibleNoColor { get; set; } = true;
+        public bool VisibleRecent { get; set; } = true;
+        public PaletteTripleRedirect StateCommon { get { return mPalette.StateCommon; } }
+        public PaletteTripleRedirect StateDisabled { get { return mPalette.StateDisabled; } }
 
         public Color SelectedColor
         {
@@ -447,6 +538,11 @@ namespace ComponentFactory.Krypton.Toolkit
             using (var brush = new SolidBrush(mSelectedColor.IsEmpty ? BackColor : mSelectedColor))
                 e.Graphics.FillRectangle(brush, 4, Height - 7, Width - 8, 3);
         }
+
+        private void ApplyPalette()
+        {
+            mPalette.Apply(this, Values, false);
+        }
     }
 
     public class KryptonCheckBox : CheckBox
@@ -461,6 +557,23 @@ namespace ComponentFactory.Krypton.Toolkit
         public ButtonValues Values { get; }
         public PaletteContent StateCommon { get; }
         public LabelStyle LabelStyle { get; set; }
+
+        /// <summary>Side of the text the check mark is on.</summary>
+        public VisualOrientation CheckPosition
+        {
+            get
+            {
+                return CheckAlign == ContentAlignment.MiddleRight ? VisualOrientation.Right
+                    : CheckAlign == ContentAlignment.TopCenter ? VisualOrientation.Top
+                    : CheckAlign == ContentAlignment.BottomCenter ? VisualOrientation.Bottom : VisualOrientation.Left;
+            }
+            set
+            {
+                CheckAlign = value == VisualOrientation.Right ? ContentAlignment.MiddleRight
+                    : value == VisualOrientation.Top ? ContentAlignment.TopCenter
+                    : value == VisualOrientation.Bottom ? ContentAlignment.BottomCenter : ContentAlignment.MiddleLeft;
+            }
+        }
 
         public override string Text
         {
@@ -519,6 +632,7 @@ namespace ComponentFactory.Krypton.Toolkit
         }
 
         public InputControlStyle InputControlStyle { get; set; }
+        public bool AlwaysActive { get; set; } = true;
         public PaletteInputControlTripleStates StateCommon { get; }
         public PaletteInputControlTripleStates StateNormal { get; }
         public PaletteInputControlTripleStates StateDisabled { get; }
@@ -539,6 +653,7 @@ namespace ComponentFactory.Krypton.Toolkit
         }
 
         public InputControlStyle InputControlStyle { get; set; }
+        public bool AlwaysActive { get; set; } = true;
         public PaletteInputControlTripleStates StateCommon { get; }
         public PaletteInputControlTripleStates StateNormal { get; }
         public PaletteInputControlTripleStates StateDisabled { get; }

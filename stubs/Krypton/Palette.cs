@@ -31,6 +31,7 @@ namespace ComponentFactory.Krypton.Toolkit
         FormAlternate, GridHeaderColumnList, HeaderPrimary, HeaderSecondary, HeaderAlternate,
         PanelClient, PanelStandalone, RibbonContextTab
     }
+    public enum PaletteRibbonBackStyle { RibbonGroupArea, RibbonContextTab }
     public enum PaletteBorderStyle { InputControlStandalone, ButtonInputControl, ButtonLowProfile, HeaderSecondary }
     public enum PaletteContentStyle
     {
@@ -46,6 +47,7 @@ namespace ComponentFactory.Krypton.Toolkit
         Color GetContentShortTextColor1(PaletteContentStyle style, PaletteState state);
         Color GetContentLongTextColor1(PaletteContentStyle style, PaletteState state);
         Font GetContentShortTextFont(PaletteContentStyle style, PaletteState state);
+        Color GetRibbonBackColor3(PaletteRibbonBackStyle style, PaletteState state);
     }
 
     /// <summary>The system-colour palette that KryptonManager hands out.</summary>
@@ -89,6 +91,11 @@ namespace ComponentFactory.Krypton.Toolkit
         public Font GetContentShortTextFont(PaletteContentStyle style, PaletteState state)
         {
             return SystemFonts.MessageBoxFont ?? Control.DefaultFont;
+        }
+
+        public Color GetRibbonBackColor3(PaletteRibbonBackStyle style, PaletteState state)
+        {
+            return style == PaletteRibbonBackStyle.RibbonContextTab ? SystemColors.GradientInactiveCaption : SystemColors.ControlLight;
         }
     }
 

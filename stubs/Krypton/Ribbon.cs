@@ -14,7 +14,6 @@ namespace ComponentFactory.Krypton.Ribbon
 {
     public enum GroupButtonType { Push, Check, Split, DropDown }
     public enum GroupItemSize { Small, Medium, Large }
-    public enum PaletteRibbonBackStyle { RibbonGroupArea, RibbonContextTab }
 
     public class ButtonSpecAppMenu : ButtonSpec
     {

@@ -284,9 +284,9 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public PaletteTripleRedirect StateCommon, StateNormal, StateDisabled, StateTracking, StatePressed, StateCheckedNormal, OverrideDefault, OverrideFocus;
 
+        /// <summary>Applies image and palette; the caller sets the text, as its Text stands for Values.Text.</summary>
         public void Apply(ButtonBase b, ButtonValues values, bool isChecked)
         {
-            b.Text = values.DisplayText;
             b.Image = values.Image;
             PaletteTripleRedirect state = !b.Enabled ? StateDisabled : isChecked ? StateCheckedNormal : StateNormal;
             PaletteApply.Triple(b, StateCommon, state);
@@ -329,6 +329,7 @@ namespace ComponentFactory.Krypton.Toolkit
 
         private void ApplyPalette()
         {
+            base.Text = Values.DisplayText;
             mPalette.Apply(this, Values, false);
         }
 
@@ -392,6 +393,7 @@ namespace ComponentFactory.Krypton.Toolkit
 
         private void ApplyPalette()
         {
+            base.Text = Values.DisplayText;
             mPalette.Apply(this, Values, Checked);
         }
 
@@ -474,6 +476,7 @@ namespace ComponentFactory.Krypton.Toolkit
 
         private void ApplyPalette()
         {
+            base.Text = Values.DisplayText;
             mPalette.Apply(this, Values, false);
         }
     }
@@ -541,6 +544,7 @@ namespace ComponentFactory.Krypton.Toolkit
 
         private void ApplyPalette()
         {
+            base.Text = Values.DisplayText;
             mPalette.Apply(this, Values, false);
         }
     }

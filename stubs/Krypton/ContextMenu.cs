@@ -12,8 +12,8 @@ using System.Windows.Forms;
 
 namespace ComponentFactory.Krypton.Toolkit
 {
-    public enum KryptonContextMenuPositionH { Left, Right, Before, After }
-    public enum KryptonContextMenuPositionV { Auto, Top, Bottom, Above, Below }
+    public enum KryptonContextMenuPositionH { Left, Before, After }
+    public enum KryptonContextMenuPositionV { Auto, Top, Below }
 
     public class ContextPositionMenuArgs : CancelEventArgs
     {
@@ -57,11 +57,9 @@ namespace ComponentFactory.Krypton.Toolkit
         internal PaletteContextMenuRedirect(Action changed) : base(changed)
         {
             Heading = new PaletteTripleRedirect(changed);
-            ItemTextStandard = new PaletteContent(changed);
         }
 
         public PaletteTripleRedirect Heading { get; }
-        public PaletteContent ItemTextStandard { get; }
     }
 
     /// <summary>What an item's view needs from the menu that shows it.</summary>
@@ -151,7 +149,7 @@ namespace ComponentFactory.Krypton.Toolkit
         }
 
         public KryptonContextMenuCollection Items { get; } = new KryptonContextMenuCollection();
-        public PaletteContextMenuRedirect StateCommon { get; } = new PaletteContextMenuRedirect(null);
+        internal PaletteContextMenuRedirect StateCommon { get; } = new PaletteContextMenuRedirect(null);
 
         public double Opacity
         {
@@ -166,7 +164,6 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public event CancelEventHandler Opening;
         public event EventHandler Opened;
-        public event CancelEventHandler Closing;
         public event ToolStripDropDownClosedEventHandler Closed;
 
         internal bool IsOpen { get { return mStrip != null && mStrip.Visible; } }
@@ -195,12 +192,6 @@ namespace ComponentFactory.Krypton.Toolkit
             foreach (ToolStripItem item in KryptonContextMenuItemBase.StripItems(Items, this).Concat(extra).ToList())
                 mStrip.Items.Add(item);
             ContextMenuStrip strip = mStrip;
-            strip.Closing += (s, e) =>
-            {
-                var c = new CancelEventArgs();
-                Closing?.Invoke(this, c);
-                e.Cancel = c.Cancel;
-            };
             strip.Closed += (s, e) =>
             {
                 Closed?.Invoke(this, e);
@@ -210,11 +201,8 @@ namespace ComponentFactory.Krypton.Toolkit
             };
             Size size = strip.GetPreferredSize(Size.Empty);
             int x = horz == KryptonContextMenuPositionH.After ? screenRect.Right
-                : horz == KryptonContextMenuPositionH.Before ? screenRect.Left - size.Width
-                : horz == KryptonContextMenuPositionH.Right ? screenRect.Right - size.Width : screenRect.Left;
-            int y = vert == KryptonContextMenuPositionV.Below ? screenRect.Bottom
-                : vert == KryptonContextMenuPositionV.Above ? screenRect.Top - size.Height
-                : vert == KryptonContextMenuPositionV.Bottom ? screenRect.Bottom - size.Height : screenRect.Top;
+                : horz == KryptonContextMenuPositionH.Before ? screenRect.Left - size.Width : screenRect.Left;
+            int y = vert == KryptonContextMenuPositionV.Below ? screenRect.Bottom : screenRect.Top;
             strip.Show(new Point(x, y));
             Opened?.Invoke(this, EventArgs.Empty);
             return true;
@@ -230,11 +218,6 @@ namespace ComponentFactory.Krypton.Toolkit
             mStrip?.Close(reason);
         }
 
-        internal void RaiseClosing(CancelEventArgs e)
-        {
-            Closing?.Invoke(this, e);
-        }
-
         protected override void Dispose(bool disposing)
         {
             if (disposing)
@@ -246,13 +229,6 @@ namespace ComponentFactory.Krypton.Toolkit
     /// <summary>A group of items shown one after another.</summary>
     public class KryptonContextMenuItems : KryptonContextMenuItemBase
     {
-        public KryptonContextMenuItems() { }
-
-        public KryptonContextMenuItems(KryptonContextMenuItemBase[] children)
-        {
-            Items.AddRange(children);
-        }
-
         public KryptonContextMenuCollection Items { get; } = new KryptonContextMenuCollection();
         public bool StandardStyle { get; set; } = true;
         public bool ImageColumn { get; set; } = true;
@@ -294,7 +270,6 @@ namespace ComponentFactory.Krypton.Toolkit
     /// <summary>A clickable menu entry, optionally checked, optionally with a sub-menu.</summary>
     public class KryptonContextMenuItem : KryptonContextMenuItemBase
     {
-        private bool mChecked;
         private string mText = "MenuItem";
 
         public KryptonContextMenuItem() { }
@@ -320,48 +295,18 @@ namespace ComponentFactory.Krypton.Toolkit
         public string ExtraText { get; set; } = string.Empty;
         public Image Image { get; set; }
         public bool Enabled { get; set; } = true;
-        public bool CheckOnClick { get; set; }
-        public bool AutoClose { get; set; } = true;
         public Keys ShortcutKeys { get; set; }
-        public string ToolTipText { get; set; }
         public KryptonContextMenuCollection Items { get; } = new KryptonContextMenuCollection();
         public PaletteContextMenuItemState StateNormal { get; } = new PaletteContextMenuItemState(null);
 
-        public bool Checked
-        {
-            get { return mChecked; }
-            set
-            {
-                if (mChecked != value)
-                {
-                    mChecked = value;
-                    OnCheckedChanged(EventArgs.Empty);
-                }
-            }
-        }
-
-        public CheckState CheckState
-        {
-            get { return mChecked ? CheckState.Checked : CheckState.Unchecked; }
-            set { Checked = value != CheckState.Unchecked; }
-        }
+        public bool Checked { get; set; }
 
         public event EventHandler Click;
-        public event EventHandler CheckedChanged;
 
-        protected virtual void OnCheckedChanged(EventArgs e)
+        internal void PerformClick()
         {
-            CheckedChanged?.Invoke(this, e);
-        }
-
-        /// <summary>What a choice of this item does: toggle when CheckOnClick, then raise Click.</summary>
-        public void PerformClick()
-        {
-            if (!Enabled)
-                return;
-            if (CheckOnClick)
-                Checked = !Checked;
-            Click?.Invoke(this, EventArgs.Empty);
+            if (Enabled)
+                Click?.Invoke(this, EventArgs.Empty);
         }
 
         public override int ItemChildCount { get { return Items.Count; } }
@@ -390,9 +335,7 @@ namespace ComponentFactory.Krypton.Toolkit
             {
                 Enabled = Enabled,
                 Checked = Checked,
-                ShortcutKeys = ShortcutKeys,
-                ToolTipText = ToolTipText,
-                Tag = this
+                ShortcutKeys = ShortcutKeys
             };
             Color fore = StateNormal.ItemTextStandard.ShortText.Color1;
             if (!fore.IsEmpty)
@@ -402,12 +345,7 @@ namespace ComponentFactory.Krypton.Toolkit
             foreach (ToolStripItem sub in StripItems(Items, menu).ToList())
                 item.DropDownItems.Add(sub);
             if (item.DropDownItems.Count == 0)
-            {
                 item.Click += (s, e) => PerformClick();
-                if (!AutoClose)
-                    item.MouseDown += (s, e) => { if (menu != null && item.Owner is ToolStripDropDown d) d.AutoClose = false; };
-                item.MouseUp += (s, e) => { if (item.Owner is ToolStripDropDown d && !d.AutoClose) { d.AutoClose = true; item.Checked = Checked; } };
-            }
             yield return item;
         }
     }
@@ -445,8 +383,6 @@ namespace ComponentFactory.Krypton.Toolkit
         }
 
         public string Text { get { return mText; } set { mText = value; } }
-        public string ExtraText { get; set; } = string.Empty;
-        public Image Image { get; set; }
         public PaletteTripleRedirect StateNormal { get; }
 
         /// <summary>Sets the palette that values not set in StateNormal come from.</summary>
@@ -471,7 +407,7 @@ namespace ComponentFactory.Krypton.Toolkit
                 return base.CreateStripItems(menu);
             if (!Visible)
                 return Enumerable.Empty<ToolStripItem>();
-            var label = new ToolStripLabel(Text, Image) { Font = new Font(Control.DefaultFont, FontStyle.Bold) };
+            var label = new ToolStripLabel(Text) { Font = new Font(Control.DefaultFont, FontStyle.Bold) };
             Color back = StateNormal.Back.Color1;
             label.BackColor = back.IsEmpty ? KryptonManager.CurrentGlobalPalette.GetBackColor1(PaletteBackStyle.HeaderSecondary, PaletteState.Normal) : back;
             return new ToolStripItem[] { label };
@@ -482,25 +418,21 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public class ViewLayoutContext
     {
-        internal ViewLayoutContext(Control control, Rectangle displayRectangle)
+        internal ViewLayoutContext(Rectangle displayRectangle)
         {
-            Control = control;
             DisplayRectangle = displayRectangle;
         }
 
-        public Control Control { get; }
         public Rectangle DisplayRectangle { get; set; }
     }
 
     public class RenderContext
     {
-        internal RenderContext(Control control, Graphics graphics)
+        internal RenderContext(Graphics graphics)
         {
-            Control = control;
             Graphics = graphics;
         }
 
-        public Control Control { get; }
         public Graphics Graphics { get; }
     }
 
@@ -508,7 +440,7 @@ namespace ComponentFactory.Krypton.Toolkit
     public abstract class ViewBase : IDisposable
     {
         public Rectangle ClientRectangle { get; set; }
-        public ViewBase Parent { get; internal set; }
+        internal ViewBase Parent { get; set; }
         internal Control Owner;
 
         /// <summary>The control this view is drawn on.</summary>
@@ -556,7 +488,7 @@ namespace ComponentFactory.Krypton.Toolkit
         private readonly List<ViewBase> mChildren = new List<ViewBase>();
 
         internal override IEnumerable<ViewBase> Children { get { return mChildren; } }
-        protected List<ViewBase> ChildList { get { return mChildren; } }
+        internal List<ViewBase> ChildList { get { return mChildren; } }
 
         public void Add(ViewBase child)
         {
@@ -586,7 +518,7 @@ namespace ComponentFactory.Krypton.Toolkit
         {
             base.Layout(context);
             foreach (ViewBase child in mChildren)
-                child.Layout(new ViewLayoutContext(context.Control, ClientRectangle));
+                child.Layout(new ViewLayoutContext(ClientRectangle));
         }
 
         public override void Render(RenderContext context)
@@ -634,7 +566,7 @@ namespace ComponentFactory.Krypton.Toolkit
             {
                 Size s = child.GetPreferredSize(context);
                 Rectangle cr = mHorizontal ? new Rectangle(pos, r.Y, s.Width, r.Height) : new Rectangle(r.X, pos, r.Width, s.Height);
-                child.Layout(new ViewLayoutContext(context.Control, cr));
+                child.Layout(new ViewLayoutContext(cr));
                 pos += mHorizontal ? s.Width : s.Height;
             }
         }
@@ -763,13 +695,10 @@ namespace ComponentFactory.Krypton.Toolkit
             if (!mItem.Enabled)
                 return;
             mItem.PerformClick();
-            if (mItem.AutoClose)
-            {
-                var cancel = new CancelEventArgs();
-                mProvider.OnClosing(cancel);
-                if (!cancel.Cancel)
-                    mProvider.OnClose(new CloseReasonEventArgs(ToolStripDropDownCloseReason.ItemClicked));
-            }
+            var cancel = new CancelEventArgs();
+            mProvider.OnClosing(cancel);
+            if (!cancel.Cancel)
+                mProvider.OnClose(new CloseReasonEventArgs(ToolStripDropDownCloseReason.ItemClicked));
         }
     }
 
@@ -798,7 +727,7 @@ namespace ComponentFactory.Krypton.Toolkit
         {
             if (mRoot == null)
                 return;
-            var context = new ViewLayoutContext(this, ClientRectangle);
+            var context = new ViewLayoutContext(ClientRectangle);
             if (!keepBounds)
             {
                 Size s = mRoot.GetPreferredSize(context);
@@ -814,13 +743,13 @@ namespace ComponentFactory.Krypton.Toolkit
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
-            mRoot?.Layout(new ViewLayoutContext(this, ClientRectangle));
+            mRoot?.Layout(new ViewLayoutContext(ClientRectangle));
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            mRoot?.Render(new RenderContext(this, e.Graphics));
+            mRoot?.Render(new RenderContext(e.Graphics));
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
@@ -879,9 +808,9 @@ namespace ComponentFactory.Krypton.Toolkit
             }
         }
 
+        /// <summary>The menus take no Closing handlers here, so nothing refuses the close.</summary>
         public void OnClosing(CancelEventArgs e)
         {
-            mMenu?.RaiseClosing(e);
         }
 
         public void OnClose(CloseReasonEventArgs e)

@@ -12,8 +12,6 @@ namespace ComponentFactory.Krypton.Toolkit
     {
         private static readonly IPalette mPalette = new SystemPalette();
 
-        public KryptonManager() { }
-
         public KryptonManager(IContainer container)
         {
             container.Add(this);
@@ -21,12 +19,8 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public static IPalette CurrentGlobalPalette { get { return mPalette; } }
 
-        public static event EventHandler GlobalPaletteChanged;
-
-        internal static void OnGlobalPaletteChanged()
-        {
-            GlobalPaletteChanged?.Invoke(null, EventArgs.Empty);
-        }
+        /// <summary>The stand-in's palette never changes, so this is never raised.</summary>
+        public static event EventHandler GlobalPaletteChanged { add { } remove { } }
     }
 
     /// <summary>Text, extra text and image shown by a button.</summary>
@@ -67,14 +61,12 @@ namespace ComponentFactory.Krypton.Toolkit
         }
     }
 
-    public class KryptonPanel : Panel
+    public class KryptonPanel : Panel, ISupportInitialize
     {
         private PaletteBackStyle mPanelBackStyle = PaletteBackStyle.PanelClient;
 
         public KryptonPanel()
         {
-            StateCommon = new PaletteBack(ApplyPalette);
-            StateNormal = new PaletteBack(ApplyPalette);
             ApplyPalette();
         }
 
@@ -84,22 +76,16 @@ namespace ComponentFactory.Krypton.Toolkit
             set { mPanelBackStyle = value; ApplyPalette(); }
         }
 
-        public PaletteBack StateCommon { get; }
-        public PaletteBack StateNormal { get; }
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
 
         private void ApplyPalette()
         {
-            Color c = StateNormal.GetBackColor1(PaletteState.Normal);
-            if (c.IsEmpty)
-                c = StateCommon.GetBackColor1(PaletteState.Normal);
-            if (c.IsEmpty)
-                c = KryptonManager.CurrentGlobalPalette.GetBackColor1(mPanelBackStyle, PaletteState.Normal);
-            if (c != Color.Transparent)
-                BackColor = c;
+            BackColor = KryptonManager.CurrentGlobalPalette.GetBackColor1(mPanelBackStyle, PaletteState.Normal);
         }
     }
 
-    public class KryptonSplitContainer : SplitContainer
+    public class KryptonSplitContainer : SplitContainer, ISupportInitialize
     {
         public new KryptonPanel Panel1 { get; } = new KryptonPanel { Dock = DockStyle.Fill };
         public new KryptonPanel Panel2 { get; } = new KryptonPanel { Dock = DockStyle.Fill };
@@ -109,6 +95,9 @@ namespace ComponentFactory.Krypton.Toolkit
             base.Panel1.Controls.Add(Panel1);
             base.Panel2.Controls.Add(Panel2);
         }
+
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
     }
 
     /// <summary>A one-pixel line in the border colour.</summary>
@@ -119,7 +108,6 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public KryptonBorderEdge()
         {
-            StateCommon = new PaletteBorder(Invalidate);
             Size = new Size(50, 1);
         }
 
@@ -129,8 +117,6 @@ namespace ComponentFactory.Krypton.Toolkit
             set { mOrientation = value; Invalidate(); }
         }
 
-        public PaletteBorder StateCommon { get; }
-
         public PaletteBorderStyle BorderStyle
         {
             get { return mBorderStyle; }
@@ -139,7 +125,7 @@ namespace ComponentFactory.Krypton.Toolkit
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            Color color = StateCommon.Color1.IsEmpty ? KryptonManager.CurrentGlobalPalette.GetBorderColor1(mBorderStyle, Enabled ? PaletteState.Normal : PaletteState.Disabled) : StateCommon.Color1;
+            Color color = KryptonManager.CurrentGlobalPalette.GetBorderColor1(mBorderStyle, Enabled ? PaletteState.Normal : PaletteState.Disabled);
             using (var pen = new Pen(color))
             {
                 if (mOrientation == Orientation.Horizontal)
@@ -202,13 +188,11 @@ namespace ComponentFactory.Krypton.Toolkit
         {
             Values = new ButtonValues(ApplyPalette);
             StateCommon = new PaletteContent(ApplyPalette);
-            StateNormal = new PaletteContent(ApplyPalette);
             AutoSize = true;
         }
 
         public ButtonValues Values { get; }
         public PaletteContent StateCommon { get; }
-        public PaletteContent StateNormal { get; }
 
         public LabelStyle LabelStyle
         {
@@ -230,7 +214,7 @@ namespace ComponentFactory.Krypton.Toolkit
                 : mLabelStyle == LabelStyle.ItalicControl || mLabelStyle == LabelStyle.ItalicPanel ? FontStyle.Italic : FontStyle.Regular;
             if (Font.Style != style)
                 Font = new Font(Font, style);
-            PaletteApply.Text(this, StateCommon.ShortText, StateNormal.ShortText);
+            PaletteApply.Text(this, StateCommon.ShortText, null);
             TextAlign = StateCommon.ShortText.Alignment(TextAlign);
             if (StateCommon.Padding.All != -1)
                 Padding = StateCommon.Padding;
@@ -239,13 +223,7 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public class KryptonWrapLabel : Label
     {
-        public KryptonWrapLabel()
-        {
-            StateCommon = new PaletteContentText(() => PaletteApply.Text(this, StateCommon, null));
-        }
-
         public LabelStyle LabelStyle { get; set; }
-        public PaletteContentText StateCommon { get; }
     }
 
     /// <summary>A label drawn as a link that raises LinkClicked when clicked.</summary>
@@ -276,13 +254,12 @@ namespace ComponentFactory.Krypton.Toolkit
             StateNormal = new PaletteTripleRedirect(changed);
             StateDisabled = new PaletteTripleRedirect(changed);
             StateTracking = new PaletteTripleRedirect(changed);
-            StatePressed = new PaletteTripleRedirect(changed);
             StateCheckedNormal = new PaletteTripleRedirect(changed);
             OverrideDefault = new PaletteTripleRedirect(changed);
             OverrideFocus = new PaletteTripleRedirect(changed);
         }
 
-        public PaletteTripleRedirect StateCommon, StateNormal, StateDisabled, StateTracking, StatePressed, StateCheckedNormal, OverrideDefault, OverrideFocus;
+        public PaletteTripleRedirect StateCommon, StateNormal, StateDisabled, StateTracking, StateCheckedNormal, OverrideDefault, OverrideFocus;
 
         /// <summary>Applies image and palette; the caller sets the text, as its Text stands for Values.Text.</summary>
         public void Apply(ButtonBase b, ButtonValues values, bool isChecked)
@@ -314,12 +291,6 @@ namespace ComponentFactory.Krypton.Toolkit
         public ButtonValues Values { get; }
         public ButtonStyle ButtonStyle { get; set; }
         public PaletteTripleRedirect StateCommon { get { return mPalette.StateCommon; } }
-        public PaletteTripleRedirect StateNormal { get { return mPalette.StateNormal; } }
-        public PaletteTripleRedirect StateDisabled { get { return mPalette.StateDisabled; } }
-        public PaletteTripleRedirect StateTracking { get { return mPalette.StateTracking; } }
-        public PaletteTripleRedirect StatePressed { get { return mPalette.StatePressed; } }
-        public PaletteTripleRedirect OverrideDefault { get { return mPalette.OverrideDefault; } }
-        public PaletteTripleRedirect OverrideFocus { get { return mPalette.OverrideFocus; } }
 
         public override string Text
         {
@@ -362,13 +333,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public ButtonValues Values { get; }
         public ButtonStyle ButtonStyle { get; set; }
         public PaletteTripleRedirect StateCommon { get { return mPalette.StateCommon; } }
-        public PaletteTripleRedirect StateNormal { get { return mPalette.StateNormal; } }
-        public PaletteTripleRedirect StateDisabled { get { return mPalette.StateDisabled; } }
-        public PaletteTripleRedirect StateTracking { get { return mPalette.StateTracking; } }
-        public PaletteTripleRedirect StatePressed { get { return mPalette.StatePressed; } }
         public PaletteTripleRedirect StateCheckedNormal { get { return mPalette.StateCheckedNormal; } }
-        public PaletteTripleRedirect OverrideDefault { get { return mPalette.OverrideDefault; } }
-        public PaletteTripleRedirect OverrideFocus { get { return mPalette.OverrideFocus; } }
 
         /// <summary>Whether a click on the checked button unchecks it.</summary>
         public bool AllowUncheck { get; set; } = true;
@@ -428,9 +393,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public bool Splitter { get; set; } = true;
         public PaletteTripleRedirect StateCommon { get { return mPalette.StateCommon; } }
         public PaletteTripleRedirect StateNormal { get { return mPalette.StateNormal; } }
-        public PaletteTripleRedirect StateDisabled { get { return mPalette.StateDisabled; } }
         public PaletteTripleRedirect StateTracking { get { return mPalette.StateTracking; } }
-        public PaletteTripleRedirect StatePressed { get { return mPalette.StatePressed; } }
         public PaletteTripleRedirect OverrideDefault { get { return mPalette.OverrideDefault; } }
         public PaletteTripleRedirect OverrideFocus { get { return mPalette.OverrideFocus; } }
 
@@ -554,12 +517,10 @@ namespace ComponentFactory.Krypton.Toolkit
         public KryptonCheckBox()
         {
             Values = new ButtonValues(ApplyPalette);
-            StateCommon = new PaletteContent(ApplyPalette);
             AutoSize = true;
         }
 
         public ButtonValues Values { get; }
-        public PaletteContent StateCommon { get; }
         public LabelStyle LabelStyle { get; set; }
 
         /// <summary>Side of the text the check mark is on.</summary>
@@ -589,7 +550,6 @@ namespace ComponentFactory.Krypton.Toolkit
         {
             base.Text = Values.DisplayText;
             Image = Values.Image;
-            PaletteApply.Text(this, StateCommon.ShortText, null);
         }
     }
 
@@ -598,12 +558,10 @@ namespace ComponentFactory.Krypton.Toolkit
         public KryptonRadioButton()
         {
             Values = new ButtonValues(ApplyPalette);
-            StateCommon = new PaletteContent(ApplyPalette);
             AutoSize = true;
         }
 
         public ButtonValues Values { get; }
-        public PaletteContent StateCommon { get; }
         public LabelStyle LabelStyle { get; set; }
 
         public override string Text
@@ -616,7 +574,6 @@ namespace ComponentFactory.Krypton.Toolkit
         {
             base.Text = Values.DisplayText;
             Image = Values.Image;
-            PaletteApply.Text(this, StateCommon.ShortText, null);
         }
     }
 
@@ -628,43 +585,25 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public class KryptonTextBox : TextBox
     {
-        public KryptonTextBox()
-        {
-            StateCommon = new PaletteInputControlTripleStates(ApplyPalette);
-            StateNormal = new PaletteInputControlTripleStates(ApplyPalette);
-            StateDisabled = new PaletteInputControlTripleStates(ApplyPalette);
-        }
-
-        public InputControlStyle InputControlStyle { get; set; }
         public bool AlwaysActive { get; set; } = true;
-        public PaletteInputControlTripleStates StateCommon { get; }
-        public PaletteInputControlTripleStates StateNormal { get; }
-        public PaletteInputControlTripleStates StateDisabled { get; }
-
-        private void ApplyPalette()
-        {
-            PaletteApply.Triple(this, StateCommon, Enabled ? StateNormal : StateDisabled);
-        }
     }
 
     public class KryptonNumericUpDown : NumericUpDown
     {
         public KryptonNumericUpDown()
         {
-            StateCommon = new PaletteInputControlTripleStates(ApplyPalette);
             StateNormal = new PaletteInputControlTripleStates(ApplyPalette);
             StateDisabled = new PaletteInputControlTripleStates(ApplyPalette);
         }
 
         public InputControlStyle InputControlStyle { get; set; }
         public bool AlwaysActive { get; set; } = true;
-        public PaletteInputControlTripleStates StateCommon { get; }
         public PaletteInputControlTripleStates StateNormal { get; }
         public PaletteInputControlTripleStates StateDisabled { get; }
 
         private void ApplyPalette()
         {
-            PaletteApply.Triple(this, StateCommon, Enabled ? StateNormal : StateDisabled);
+            PaletteApply.Triple(this, null, Enabled ? StateNormal : StateDisabled);
         }
     }
 }

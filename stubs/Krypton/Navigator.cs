@@ -31,7 +31,6 @@ namespace ComponentFactory.Krypton.Navigator
         public int Flags { get; set; }
         public bool LastVisibleSet { get; set; }
         public Size AutoHiddenSlideSize { get; set; }
-        public Image ImageSmall { get; set; }
 
         private bool mVisible = true;
 
@@ -71,14 +70,12 @@ namespace ComponentFactory.Krypton.Navigator
 
     public class KryptonPageCancelEventArgs : CancelEventArgs
     {
-        public KryptonPageCancelEventArgs(KryptonPage page, int index)
+        public KryptonPageCancelEventArgs(KryptonPage page)
         {
             Item = page;
-            Index = index;
         }
 
         public KryptonPage Item { get; }
-        public int Index { get; }
     }
 
     public class ButtonSpecNavigator : ButtonSpec
@@ -147,7 +144,6 @@ namespace ComponentFactory.Krypton.Navigator
             set { mMode = value; UpdateBar(); }
         }
 
-        public event EventHandler SelectedPageChanged;
         public event EventHandler<KryptonPageCancelEventArgs> Selecting;
 
         public KryptonPage SelectedPage
@@ -159,7 +155,7 @@ namespace ComponentFactory.Krypton.Navigator
                     return;
                 if (value != null)
                 {
-                    var e = new KryptonPageCancelEventArgs(value, Pages.IndexOf(value));
+                    var e = new KryptonPageCancelEventArgs(value);
                     Selecting?.Invoke(this, e);
                     if (e.Cancel)
                         return;
@@ -168,7 +164,6 @@ namespace ComponentFactory.Krypton.Navigator
                 foreach (KryptonPage page in Pages)
                     page.Display(page == value);
                 UpdateBar();
-                SelectedPageChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -212,15 +207,13 @@ namespace ComponentFactory.Krypton.Navigator
                         Appearance = Appearance.Button,
                         AutoSize = true,
                         Text = p.Text,
-                        Image = p.ImageSmall,
-                        TextImageRelation = TextImageRelation.ImageBeforeText,
                         Checked = p == mSelectedPage,
                         Enabled = p.Enabled
                     };
                     button.Click += (s, e) => { SelectedPage = p; ((CheckBox)s).Checked = p == mSelectedPage; };
                     mBar.Controls.Add(button);
                 }
-            foreach (ButtonSpecNavigator spec in Button.ButtonSpecs.Where(b => b.Visible))
+            foreach (ButtonSpecNavigator spec in Button.ButtonSpecs)
             {
                 ButtonSpecNavigator s = spec;
                 var button = new System.Windows.Forms.Button { Text = s.DisplayText, Image = s.Image, AutoSize = true, FlatStyle = FlatStyle.Flat };

@@ -12,7 +12,7 @@ using ComponentFactory.Krypton.Toolkit;
 
 namespace ComponentFactory.Krypton.Ribbon
 {
-    public enum GroupButtonType { Push, Check, Split, DropDown }
+    public enum GroupButtonType { Push, Check, Split }
     public enum GroupItemSize { Small, Medium, Large }
 
     public class ButtonSpecAppMenu : ButtonSpec
@@ -24,9 +24,6 @@ namespace ComponentFactory.Krypton.Ribbon
     public class KryptonRibbonRecentDoc : Component
     {
         public string Text { get; set; } = "Recent Document";
-        public string ExtraText { get; set; } = string.Empty;
-        public Image Image { get; set; }
-        public object Tag { get; set; }
 
         public event EventHandler Click;
 
@@ -76,8 +73,6 @@ namespace ComponentFactory.Krypton.Ribbon
             get { return mEnabled; }
             set { mEnabled = value; Sync(); }
         }
-
-        public object Tag { get; set; }
 
         /// <summary>The control currently showing this item, if the ribbon has built it.</summary>
         internal Control Shown { get; private set; }
@@ -180,18 +175,16 @@ namespace ComponentFactory.Krypton.Ribbon
     /// <summary>Text, images and tooltip shared by the ribbon's buttons.</summary>
     public abstract class KryptonRibbonGroupButtonBase : KryptonRibbonGroupItem
     {
-        private string mTextLine1 = string.Empty, mTextLine2 = string.Empty;
+        private string mTextLine1 = string.Empty;
         private Image mImageSmall, mImageLarge;
         private readonly ToolTip mToolTip = new ToolTip();
         private GroupItemSize mSize;
 
         public string TextLine1 { get { return mTextLine1; } set { mTextLine1 = value; Sync(); } }
-        public string TextLine2 { get { return mTextLine2; } set { mTextLine2 = value; Sync(); } }
         public Image ImageSmall { get { return mImageSmall; } set { mImageSmall = value; Sync(); } }
         public Image ImageLarge { get { return mImageLarge; } set { mImageLarge = value; Sync(); } }
         public string KeyTip { get; set; }
         public Keys ShortcutKeys { get; set; }
-        public string ToolTipTitle { get; set; } = string.Empty;
         public string ToolTipBody { get; set; } = string.Empty;
 
         protected ButtonBase Button(ButtonBase button, GroupItemSize size)
@@ -209,12 +202,10 @@ namespace ComponentFactory.Krypton.Ribbon
             base.Sync();
             if (Shown is ButtonBase b)
             {
-                string text = string.IsNullOrEmpty(mTextLine2) ? mTextLine1 : mTextLine1 + (mSize == GroupItemSize.Large ? "\n" : " ") + mTextLine2;
-                b.Text = mSize == GroupItemSize.Small && (mImageSmall != null) && this is KryptonRibbonGroupClusterButton ? string.Empty : text;
+                b.Text = mSize == GroupItemSize.Small && (mImageSmall != null) && this is KryptonRibbonGroupClusterButton ? string.Empty : mTextLine1;
                 b.Image = mSize == GroupItemSize.Large ? (mImageLarge ?? mImageSmall) : (mImageSmall ?? mImageLarge);
                 b.TextImageRelation = mSize == GroupItemSize.Large ? TextImageRelation.ImageAboveText : TextImageRelation.ImageBeforeText;
-                string tip = string.IsNullOrEmpty(ToolTipBody) ? ToolTipTitle : ToolTipTitle + "\n" + ToolTipBody;
-                mToolTip.SetToolTip(b, tip);
+                mToolTip.SetToolTip(b, ToolTipBody);
             }
         }
 
@@ -232,7 +223,6 @@ namespace ComponentFactory.Krypton.Ribbon
         private bool mChecked;
 
         public GroupButtonType ButtonType { get; set; }
-        public KryptonContextMenu KryptonContextMenu { get; set; }
 
         public bool Checked
         {
@@ -250,43 +240,21 @@ namespace ComponentFactory.Krypton.Ribbon
 
         public event EventHandler Click;
         public event EventHandler CheckedChanged;
-        public event EventHandler<ContextMenuArgs> DropDown;
 
-        /// <summary>What a click on the button does: toggle a check button, open a drop-down's menu, raise Click.</summary>
-        public void PerformClick()
+        /// <summary>What a click on the button does: toggle a check button, then raise Click.</summary>
+        internal void PerformClick()
         {
             if (!Enabled)
                 return;
-            if (ButtonType == GroupButtonType.DropDown)
-            {
-                OpenMenu();
-                return;
-            }
             if (ButtonType == GroupButtonType.Check)
                 Checked = !Checked;
             Click?.Invoke(this, EventArgs.Empty);
         }
 
-        private void OpenMenu()
-        {
-            var e = new ContextMenuArgs(KryptonContextMenu);
-            DropDown?.Invoke(this, e);
-            if (!e.Cancel && e.KryptonContextMenu != null && Shown != null)
-                e.KryptonContextMenu.Show(this, Shown.RectangleToScreen(Shown.ClientRectangle), KryptonContextMenuPositionH.Left, KryptonContextMenuPositionV.Below);
-        }
-
         protected override Control CreateControl(GroupItemSize size)
         {
             var button = (CheckBox)Button(new CheckBox { Appearance = Appearance.Button, AutoCheck = false }, size);
-            button.MouseUp += (s, e) =>
-            {
-                if (e.Button != MouseButtons.Left || !button.ClientRectangle.Contains(e.Location))
-                    return;
-                if (ButtonType == GroupButtonType.Split && e.X > button.Width - 14)
-                    OpenMenu();
-                else
-                    PerformClick();
-            };
+            button.Click += (s, e) => PerformClick();
             return button;
         }
 
@@ -294,22 +262,8 @@ namespace ComponentFactory.Krypton.Ribbon
         {
             base.Sync();
             if (Shown is CheckBox b)
-            {
                 b.Checked = mChecked;
-                if (ButtonType == GroupButtonType.Split || ButtonType == GroupButtonType.DropDown)
-                    b.Text += " \u25BE";
-            }
         }
-    }
-
-    public class ContextMenuArgs : CancelEventArgs
-    {
-        public ContextMenuArgs(KryptonContextMenu menu)
-        {
-            KryptonContextMenu = menu;
-        }
-
-        public KryptonContextMenu KryptonContextMenu { get; set; }
     }
 
     public class KryptonRibbonGroupClusterButton : KryptonRibbonGroupButton
@@ -319,26 +273,18 @@ namespace ComponentFactory.Krypton.Ribbon
     /// <summary>A check box of a group.</summary>
     public class KryptonRibbonGroupCheckBox : KryptonRibbonGroupButtonBase
     {
-        private CheckState mCheckState;
+        private bool mChecked;
 
         public bool Checked
         {
-            get { return mCheckState != CheckState.Unchecked; }
-            set { CheckState = value ? CheckState.Checked : CheckState.Unchecked; }
-        }
-
-        public CheckState CheckState
-        {
-            get { return mCheckState; }
+            get { return mChecked; }
             set
             {
-                if (mCheckState != value)
+                if (mChecked != value)
                 {
-                    bool wasChecked = Checked;
-                    mCheckState = value;
+                    mChecked = value;
                     Sync();
-                    if (wasChecked != Checked)
-                        CheckedChanged?.Invoke(this, EventArgs.Empty);
+                    CheckedChanged?.Invoke(this, EventArgs.Empty);
                 }
             }
         }
@@ -346,7 +292,7 @@ namespace ComponentFactory.Krypton.Ribbon
         public event EventHandler Click;
         public event EventHandler CheckedChanged;
 
-        public void PerformClick()
+        internal void PerformClick()
         {
             if (!Enabled)
                 return;
@@ -366,7 +312,7 @@ namespace ComponentFactory.Krypton.Ribbon
         {
             base.Sync();
             if (Shown is CheckBox b)
-                b.CheckState = mCheckState;
+                b.Checked = mChecked;
         }
     }
 
@@ -374,29 +320,14 @@ namespace ComponentFactory.Krypton.Ribbon
     [ToolboxItem(false)]
     public class KryptonRibbonGroup : Component
     {
-        private bool mVisible = true;
-
         public TypedCollection<KryptonRibbonGroupContainer> Items { get; } = new TypedCollection<KryptonRibbonGroupContainer>();
         public string TextLine1 { get; set; } = "Group";
-        public string TextLine2 { get; set; } = string.Empty;
         public bool AllowCollapsed { get; set; } = true;
         public bool DialogBoxLauncher { get; set; } = true;
-        public Image Image { get; set; }
-        public string KeyTipDialogLauncher { get; set; }
-
-        public bool Visible
-        {
-            get { return mVisible; }
-            set { mVisible = value; if (Shown != null) Shown.Visible = value; }
-        }
-
-        public event EventHandler DialogBoxLauncherClick;
-
-        internal Control Shown { get; private set; }
 
         internal Control Build()
         {
-            var group = new TableLayoutPanel { ColumnCount = 1, RowCount = 2, AutoSize = true, Margin = new Padding(2, 0, 2, 0), Visible = mVisible, CellBorderStyle = TableLayoutPanelCellBorderStyle.None };
+            var group = new TableLayoutPanel { ColumnCount = 1, RowCount = 2, AutoSize = true, Margin = new Padding(2, 0, 2, 0), CellBorderStyle = TableLayoutPanelCellBorderStyle.None };
             group.RowStyles.Add(new RowStyle(SizeType.Absolute, 84));
             group.RowStyles.Add(new RowStyle(SizeType.AutoSize));
             var items = new FlowLayoutPanel { AutoSize = true, WrapContents = false, Margin = Padding.Empty, Dock = DockStyle.Fill };
@@ -404,16 +335,8 @@ namespace ComponentFactory.Krypton.Ribbon
                 items.Controls.Add(container.Build(container.MaximumSize));
             group.Controls.Add(items, 0, 0);
             var caption = new FlowLayoutPanel { AutoSize = true, WrapContents = false, Margin = Padding.Empty, Anchor = AnchorStyles.None };
-            caption.Controls.Add(new Label { Text = string.IsNullOrEmpty(TextLine2) ? TextLine1 : TextLine1 + " " + TextLine2, AutoSize = true, ForeColor = SystemColors.GrayText, Margin = Padding.Empty });
-            if (DialogBoxLauncher)
-            {
-                var launcher = new Button { Text = "\u2198", FlatStyle = FlatStyle.Flat, Size = new Size(16, 16), Margin = Padding.Empty };
-                launcher.FlatAppearance.BorderSize = 0;
-                launcher.Click += (s, e) => DialogBoxLauncherClick?.Invoke(this, EventArgs.Empty);
-                caption.Controls.Add(launcher);
-            }
+            caption.Controls.Add(new Label { Text = TextLine1, AutoSize = true, ForeColor = SystemColors.GrayText, Margin = Padding.Empty });
             group.Controls.Add(caption, 0, 1);
-            Shown = group;
             return group;
         }
     }
@@ -421,19 +344,8 @@ namespace ComponentFactory.Krypton.Ribbon
     [ToolboxItem(false)]
     public class KryptonRibbonTab : Component
     {
-        private bool mVisible = true;
-
         public TypedCollection<KryptonRibbonGroup> Groups { get; } = new TypedCollection<KryptonRibbonGroup>();
         public string Text { get; set; } = "Tab";
-        public string KeyTip { get; set; }
-
-        public bool Visible
-        {
-            get { return mVisible; }
-            set { mVisible = value; Ribbon?.Rebuild(); }
-        }
-
-        internal KryptonRibbon Ribbon { get; set; }
     }
 
     /// <summary>The ribbon: application button and tab headers above the selected tab's groups.</summary>
@@ -477,12 +389,10 @@ namespace ComponentFactory.Krypton.Ribbon
                 {
                     mSelectedTab = value;
                     Rebuild();
-                    SelectedTabChanged?.Invoke(this, EventArgs.Empty);
                 }
             }
         }
 
-        public event EventHandler SelectedTabChanged;
         public event CancelEventHandler AppButtonMenuOpening;
 
         /// <summary>Lays the groups out again if something changed while layout was suspended.</summary>
@@ -514,11 +424,11 @@ namespace ComponentFactory.Krypton.Ribbon
             foreach (KryptonRibbonRecentDoc doc in RibbonAppButton.AppButtonRecentDocs)
             {
                 KryptonRibbonRecentDoc d = doc;
-                extra.Add(new ToolStripMenuItem(d.Text, d.Image, (s, e) => d.PerformClick()));
+                extra.Add(new ToolStripMenuItem(d.Text, null, (s, e) => d.PerformClick()));
             }
-            if (RibbonAppButton.AppButtonSpecs.Any(b => b.Visible))
+            if (RibbonAppButton.AppButtonSpecs.Count > 0)
                 extra.Add(new ToolStripSeparator());
-            foreach (ButtonSpecAppMenu spec in RibbonAppButton.AppButtonSpecs.Where(b => b.Visible))
+            foreach (ButtonSpecAppMenu spec in RibbonAppButton.AppButtonSpecs)
             {
                 ButtonSpecAppMenu b = spec;
                 extra.Add(new ToolStripMenuItem(b.Text, b.Image, (s, e) => b.PerformClick()));
@@ -535,16 +445,14 @@ namespace ComponentFactory.Krypton.Ribbon
                 return;
             }
             mNeedLayout = false;
-            foreach (KryptonRibbonTab tab in RibbonTabs)
-                tab.Ribbon = this;
-            if (mSelectedTab == null || !RibbonTabs.Contains(mSelectedTab) || !mSelectedTab.Visible)
-                mSelectedTab = RibbonTabs.FirstOrDefault(t => t.Visible);
+            if (mSelectedTab == null || !RibbonTabs.Contains(mSelectedTab))
+                mSelectedTab = RibbonTabs.FirstOrDefault();
             SuspendLayout();
             foreach (Control c in mHeader.Controls.Cast<Control>().Where(c => c != mAppButton).ToList())
                 c.Dispose();
             mHeader.Controls.Clear();
             mHeader.Controls.Add(mAppButton);
-            foreach (KryptonRibbonTab tab in RibbonTabs.Where(t => t.Visible))
+            foreach (KryptonRibbonTab tab in RibbonTabs)
             {
                 KryptonRibbonTab t = tab;
                 var header = new RadioButton { Appearance = Appearance.Button, AutoSize = true, Text = t.Text, Checked = t == mSelectedTab, FlatStyle = FlatStyle.Flat };

@@ -59,7 +59,6 @@ namespace ComponentFactory.Krypton.Toolkit
         public PaletteButtonSpecStyle Type { get; set; }
         public PaletteRelativeEdgeAlign Edge { get; set; }
         public PaletteButtonStyle Style { get; set; }
-        public bool Visible { get; set; } = true;
 
         public event EventHandler Click;
 

@@ -15,13 +15,11 @@ namespace ComponentFactory.Krypton.Workspace
 {
     public class ActiveCellChangedEventArgs : EventArgs
     {
-        public ActiveCellChangedEventArgs(KryptonWorkspaceCell oldCell, KryptonWorkspaceCell newCell)
+        public ActiveCellChangedEventArgs(KryptonWorkspaceCell newCell)
         {
-            OldCell = oldCell;
             NewCell = newCell;
         }
 
-        public KryptonWorkspaceCell OldCell { get; }
         public KryptonWorkspaceCell NewCell { get; }
     }
 
@@ -115,28 +113,15 @@ namespace ComponentFactory.Krypton.Workspace
 
         public KryptonWorkspaceSequence Root { get; }
 
-        public KryptonWorkspaceCell ActiveCell
-        {
-            get { return mActiveCell; }
-            set { SetActiveCell(value); }
-        }
-
         public event EventHandler<ActiveCellChangedEventArgs> ActiveCellChanged;
 
         internal void SetActiveCell(KryptonWorkspaceCell cell)
         {
             if (cell != mActiveCell)
             {
-                KryptonWorkspaceCell old = mActiveCell;
                 mActiveCell = cell;
-                ActiveCellChanged?.Invoke(this, new ActiveCellChangedEventArgs(old, cell));
+                ActiveCellChanged?.Invoke(this, new ActiveCellChangedEventArgs(cell));
             }
-        }
-
-        /// <summary>The cells of the tree, in order.</summary>
-        public IEnumerable<KryptonWorkspaceCell> AllCells()
-        {
-            return Cells(Root);
         }
 
         private static IEnumerable<KryptonWorkspaceCell> Cells(KryptonWorkspaceSequence sequence)
@@ -154,7 +139,7 @@ namespace ComponentFactory.Krypton.Workspace
             if (mInit > 0)
                 return;
             Root.ParentSequence = null;
-            List<KryptonWorkspaceCell> cells = AllCells().ToList();
+            List<KryptonWorkspaceCell> cells = Cells(Root).ToList();
             SuspendLayout();
             foreach (Control c in Controls.OfType<KryptonWorkspaceCell>().Except(cells).ToList())
                 Controls.Remove(c);

@@ -110,8 +110,6 @@ namespace ComponentFactory.Krypton.Toolkit
             mChanged = changed;
         }
 
-        internal Action Changed { get { return mChanged; } }
-
         protected void Set<T>(ref T field, T value)
         {
             field = value;

@@ -32,7 +32,7 @@ namespace ComponentFactory.Krypton.Toolkit
 
         internal ButtonValues(Action changed) : base(changed) { }
 
-        public string Text { get { return mText; } set { Set(ref mText, value); } }
+        public string Text { get { return mText; } set { Set(ref mText, value ?? string.Empty); } }
         public string ExtraText { get { return mExtraText; } set { Set(ref mExtraText, value); } }
         public Image Image { get { return mImage; } set { Set(ref mImage, value); } }
 

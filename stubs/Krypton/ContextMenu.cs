@@ -3,7 +3,6 @@
 // a KryptonContextMenu opens as a ContextMenuStrip; plain items become ToolStrip items, and any
 // other item shows the view its GenerateView returns, hosted in a VisualContextMenu control.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -124,8 +123,9 @@ namespace ComponentFactory.Krypton.Toolkit
             if (!Visible)
                 yield break;
             var canvas = new VisualContextMenu(menu);
+            canvas.Host = new ToolStripControlHost(canvas) { AutoSize = false, Margin = Padding.Empty, Padding = Padding.Empty };
             canvas.SetView(GenerateView(canvas, this, new ViewLayoutStack(false), true, true));
-            yield return new ToolStripControlHost(canvas) { AutoSize = false, Size = canvas.Size, Margin = Padding.Empty, Padding = Padding.Empty };
+            yield return canvas.Host;
         }
 
         internal static IEnumerable<ToolStripItem> StripItems(IEnumerable<KryptonContextMenuItemBase> items, KryptonContextMenu menu)
@@ -713,7 +713,8 @@ namespace ComponentFactory.Krypton.Toolkit
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint, true);
         }
 
-        internal ViewBase Root { get { return mRoot; } }
+        /// <summary>The menu entry this control is shown in, sized with it.</summary>
+        internal ToolStripControlHost Host;
 
         internal void SetView(ViewBase root)
         {
@@ -732,8 +733,11 @@ namespace ComponentFactory.Krypton.Toolkit
             {
                 Size s = mRoot.GetPreferredSize(context);
                 Size = new Size(Math.Max(s.Width, 20), Math.Max(s.Height, 1));
-                if (Parent is ToolStripDropDown)
-                    ((ToolStripDropDown)Parent).PerformLayout();
+                if (Host != null)
+                {
+                    Host.Size = Size;
+                    Host.Owner?.PerformLayout();
+                }
                 context.DisplayRectangle = ClientRectangle;
             }
             mRoot.Layout(context);

@@ -214,7 +214,7 @@ namespace ComponentFactory.Krypton.Toolkit
                 : mLabelStyle == LabelStyle.ItalicControl || mLabelStyle == LabelStyle.ItalicPanel ? FontStyle.Italic : FontStyle.Regular;
             if (Font.Style != style)
                 Font = new Font(Font, style);
-            PaletteApply.Text(this, StateCommon.ShortText, null);
+            PaletteApply.Text(this, StateCommon, null);
             TextAlign = StateCommon.ShortText.Alignment(TextAlign);
             if (StateCommon.Padding.All != -1)
                 Padding = StateCommon.Padding;
@@ -262,10 +262,10 @@ namespace ComponentFactory.Krypton.Toolkit
         public PaletteTripleRedirect StateCommon, StateNormal, StateDisabled, StateTracking, StateCheckedNormal, OverrideDefault, OverrideFocus;
 
         /// <summary>Applies image and palette; the caller sets the text, as its Text stands for Values.Text.</summary>
-        public void Apply(ButtonBase b, ButtonValues values, bool isChecked)
+        public void Apply(ButtonBase b, ButtonValues values, bool isChecked, bool tracking = false)
         {
             b.Image = values.Image;
-            PaletteTripleRedirect state = !b.Enabled ? StateDisabled : isChecked ? StateCheckedNormal : StateNormal;
+            PaletteTripleRedirect state = !b.Enabled ? StateDisabled : isChecked ? StateCheckedNormal : tracking ? StateTracking : StateNormal;
             PaletteApply.Triple(b, StateCommon, state);
             b.TextAlign = StateCommon.Content.ShortText.Alignment(b.TextAlign);
         }
@@ -418,10 +418,14 @@ namespace ComponentFactory.Krypton.Toolkit
             ApplyPalette();
         }
 
+        private const int ArrowWidth = 12;
+        private bool mTracking;
+
+        /// <summary>Opens the menu; with Splitter only a click on the arrow part at the right does.</summary>
         protected override void OnClick(EventArgs e)
         {
             base.OnClick(e);
-            if (KryptonContextMenu == null)
+            if (KryptonContextMenu == null || (Splitter && PointToClient(MousePosition).X < Width - ArrowWidth))
                 return;
             var args = new ContextPositionMenuArgs(KryptonContextMenu,
                 DropDownOrientation == VisualOrientation.Right ? KryptonContextMenuPositionH.After : KryptonContextMenuPositionH.Left,
@@ -437,10 +441,33 @@ namespace ComponentFactory.Krypton.Toolkit
             base.OnEnabledChanged(e);
         }
 
+        protected override void OnMouseEnter(EventArgs e)
+        {
+            mTracking = true;
+            ApplyPalette();
+            base.OnMouseEnter(e);
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            mTracking = false;
+            ApplyPalette();
+            base.OnMouseLeave(e);
+        }
+
+        /// <summary>Draws the drop-down arrow at the right.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            int x = Width - ArrowWidth + 2, y = Height / 2 - 2;
+            using (var brush = new SolidBrush(Enabled ? ForeColor : SystemColors.GrayText))
+                e.Graphics.FillPolygon(brush, new[] { new Point(x, y), new Point(x + 7, y), new Point(x + 3, y + 4) });
+        }
+
         private void ApplyPalette()
         {
             base.Text = Values.DisplayText;
-            mPalette.Apply(this, Values, false);
+            mPalette.Apply(this, Values, false, mTracking);
         }
     }
 

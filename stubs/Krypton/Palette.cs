@@ -261,30 +261,34 @@ namespace ComponentFactory.Krypton.Toolkit
     {
         public static void Triple(Control c, PaletteTripleRedirect common, PaletteTripleRedirect state)
         {
-            Color back = First(state?.Back.Color1, common?.Back.Color1);
-            if (!back.IsEmpty)
+            Color back = state != null ? state.Back.GetBackColor1(PaletteState.Normal) : Color.Empty;
+            if (back.IsEmpty && common != null)
+                back = common.Back.GetBackColor1(PaletteState.Normal);
+            // Only buttons and labels can show through to their parent.
+            if (!back.IsEmpty && (back.A == 255 || c is ButtonBase || c is Label))
                 c.BackColor = back;
-            Text(c, common?.Content.ShortText, state?.Content.ShortText);
+            Text(c, common?.Content, state?.Content);
             Padding pad = common != null ? common.Content.Padding : new Padding(-1);
             if (pad.All != -1)
                 c.Padding = pad;
         }
 
-        public static void Text(Control c, PaletteContentText common, PaletteContentText state)
+        public static void Text(Control c, PaletteContent common, PaletteContent state)
         {
-            Font font = state?.Font ?? common?.Font;
+            Font font = state?.ShortText.Font ?? state?.LongText.Font ?? common?.ShortText.Font ?? common?.LongText.Font;
             if (font != null)
                 c.Font = font;
-            Color fore = First(state?.Color1, common?.Color1);
+            Color fore = First(state?.ShortText.Color1, state?.LongText.Color1, common?.ShortText.Color1, common?.LongText.Color1);
             if (!fore.IsEmpty)
                 c.ForeColor = fore;
         }
 
-        private static Color First(Color? a, Color? b)
+        private static Color First(params Color?[] colors)
         {
-            if (a.HasValue && !a.Value.IsEmpty)
-                return a.Value;
-            return b ?? Color.Empty;
+            foreach (Color? color in colors)
+                if (color.HasValue && !color.Value.IsEmpty)
+                    return color.Value;
+            return Color.Empty;
         }
     }
 }

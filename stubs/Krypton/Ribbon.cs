@@ -460,28 +460,76 @@ namespace ComponentFactory.Krypton.Ribbon
                 header.Click += (s, e) => SelectedTab = t;
                 mHeader.Controls.Add(header);
             }
-            // Custom controls live on in the program after a rebuild; only the ribbon's own panels go.
+            // The program's own controls live on after a rebuild; only the ribbon's panels go.
+            foreach (Control custom in AllItems().OfType<KryptonRibbonGroupCustomControl>().Select(i => i.CustomControl))
+                custom?.Parent?.Controls.Remove(custom);
             foreach (Control c in mGroups.Controls.Cast<Control>().ToList())
-            {
-                mGroups.Controls.Remove(c);
-                ReleaseCustom(c);
                 c.Dispose();
-            }
             if (mSelectedTab != null)
                 foreach (KryptonRibbonGroup group in mSelectedTab.Groups)
                     mGroups.Controls.Add(group.Build());
             ResumeLayout();
         }
 
-        private static void ReleaseCustom(Control c)
+        private IEnumerable<KryptonRibbonGroupItem> AllItems()
         {
-            foreach (Control child in c.Controls.Cast<Control>().ToList())
+            return RibbonTabs.SelectMany(t => t.Groups).SelectMany(g => g.Items).SelectMany(Flatten);
+        }
+
+        private static IEnumerable<KryptonRibbonGroupItem> Flatten(KryptonRibbonGroupItem item)
+        {
+            yield return item;
+            if (item is KryptonRibbonGroupContainer container)
+                foreach (KryptonRibbonGroupItem child in container.Items.SelectMany(Flatten))
+                    yield return child;
+        }
+
+        /// <summary>
+        /// Watches key presses while the ribbon's form is active: a key matching the ShortcutKeys of
+        /// an application menu item or of a ribbon button clicks it.
+        /// </summary>
+        private class ShortcutFilter : IMessageFilter
+        {
+            private const int WM_KEYDOWN = 0x100, WM_SYSKEYDOWN = 0x104;
+            private readonly KryptonRibbon mRibbon;
+
+            public ShortcutFilter(KryptonRibbon ribbon)
             {
-                if (child is FlowLayoutPanel || child is TableLayoutPanel)
-                    ReleaseCustom(child);
-                else if (!(child is ButtonBase) && !(child is Label))
-                    c.Controls.Remove(child);
+                mRibbon = ribbon;
             }
+
+            public bool PreFilterMessage(ref Message m)
+            {
+                if ((m.Msg != WM_KEYDOWN && m.Msg != WM_SYSKEYDOWN) || Form.ActiveForm == null || Form.ActiveForm != mRibbon.FindForm())
+                    return false;
+                Keys keyData = (Keys)(int)m.WParam | ModifierKeys;
+                return mRibbon.ProcessShortcut(keyData);
+            }
+        }
+
+        private ShortcutFilter mShortcutFilter;
+
+        internal bool ProcessShortcut(Keys keyData)
+        {
+            if (RibbonAppButton.AppButtonMenuItems.Any(i => i.Visible && i.ProcessShortcut(keyData)))
+                return true;
+            KryptonRibbonGroupButton button = AllItems().OfType<KryptonRibbonGroupButton>()
+                .FirstOrDefault(b => b.ShortcutKeys == keyData && b.Visible && b.Enabled);
+            button?.PerformClick();
+            return button != null;
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            mShortcutFilter = new ShortcutFilter(this);
+            Application.AddMessageFilter(mShortcutFilter);
+        }
+
+        protected override void OnHandleDestroyed(EventArgs e)
+        {
+            Application.RemoveMessageFilter(mShortcutFilter);
+            base.OnHandleDestroyed(e);
         }
 
         void ISupportInitialize.BeginInit()

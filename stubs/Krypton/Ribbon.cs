@@ -84,7 +84,7 @@ namespace ComponentFactory.Krypton.Ribbon
             return Shown;
         }
 
-        protected abstract Control CreateControl(GroupItemSize size);
+        internal abstract Control CreateControl(GroupItemSize size);
 
         /// <summary>Passes the item's state on to its control.</summary>
         internal virtual void Sync()
@@ -104,7 +104,7 @@ namespace ComponentFactory.Krypton.Ribbon
         public GroupItemSize MaximumSize { get; set; } = GroupItemSize.Large;
         public GroupItemSize MinimumSize { get; set; } = GroupItemSize.Small;
 
-        protected FlowLayoutPanel Panel(FlowDirection direction, bool wrap)
+        internal FlowLayoutPanel Panel(FlowDirection direction, bool wrap)
         {
             var panel = new FlowLayoutPanel { FlowDirection = direction, WrapContents = wrap, AutoSize = true, Margin = new Padding(1), Padding = Padding.Empty };
             return panel;
@@ -114,7 +114,7 @@ namespace ComponentFactory.Krypton.Ribbon
     /// <summary>Up to three items one above the other; a lone item is shown large.</summary>
     public class KryptonRibbonGroupTriple : KryptonRibbonGroupContainer
     {
-        protected override Control CreateControl(GroupItemSize size)
+        internal override Control CreateControl(GroupItemSize size)
         {
             FlowLayoutPanel panel = Panel(FlowDirection.TopDown, false);
             GroupItemSize itemSize = Items.Count == 1 && MaximumSize == GroupItemSize.Large ? GroupItemSize.Large
@@ -128,7 +128,7 @@ namespace ComponentFactory.Krypton.Ribbon
     /// <summary>Items in two lines.</summary>
     public class KryptonRibbonGroupLines : KryptonRibbonGroupContainer
     {
-        protected override Control CreateControl(GroupItemSize size)
+        internal override Control CreateControl(GroupItemSize size)
         {
             FlowLayoutPanel panel = Panel(FlowDirection.TopDown, true);
             panel.AutoSize = false;
@@ -144,7 +144,7 @@ namespace ComponentFactory.Krypton.Ribbon
     /// <summary>Small image buttons side by side.</summary>
     public class KryptonRibbonGroupCluster : KryptonRibbonGroupContainer
     {
-        protected override Control CreateControl(GroupItemSize size)
+        internal override Control CreateControl(GroupItemSize size)
         {
             FlowLayoutPanel panel = Panel(FlowDirection.LeftToRight, false);
             foreach (KryptonRibbonGroupItem item in Items)
@@ -155,7 +155,7 @@ namespace ComponentFactory.Krypton.Ribbon
 
     public class KryptonRibbonGroupSeparator : KryptonRibbonGroupContainer
     {
-        protected override Control CreateControl(GroupItemSize size)
+        internal override Control CreateControl(GroupItemSize size)
         {
             return new Label { BorderStyle = BorderStyle.Fixed3D, AutoSize = false, Size = new Size(2, 70), Margin = new Padding(3, 2, 3, 2) };
         }
@@ -166,7 +166,7 @@ namespace ComponentFactory.Krypton.Ribbon
     {
         public Control CustomControl { get; set; }
 
-        protected override Control CreateControl(GroupItemSize size)
+        internal override Control CreateControl(GroupItemSize size)
         {
             return CustomControl ?? new Panel { Size = Size.Empty };
         }
@@ -187,7 +187,7 @@ namespace ComponentFactory.Krypton.Ribbon
         public Keys ShortcutKeys { get; set; }
         public string ToolTipBody { get; set; } = string.Empty;
 
-        protected ButtonBase Button(ButtonBase button, GroupItemSize size)
+        internal ButtonBase Button(ButtonBase button, GroupItemSize size)
         {
             mSize = size;
             button.AutoSize = true;
@@ -251,7 +251,7 @@ namespace ComponentFactory.Krypton.Ribbon
             Click?.Invoke(this, EventArgs.Empty);
         }
 
-        protected override Control CreateControl(GroupItemSize size)
+        internal override Control CreateControl(GroupItemSize size)
         {
             var button = (CheckBox)Button(new CheckBox { Appearance = Appearance.Button, AutoCheck = false }, size);
             button.Click += (s, e) => PerformClick();
@@ -300,7 +300,7 @@ namespace ComponentFactory.Krypton.Ribbon
             Click?.Invoke(this, EventArgs.Empty);
         }
 
-        protected override Control CreateControl(GroupItemSize size)
+        internal override Control CreateControl(GroupItemSize size)
         {
             var box = (CheckBox)Button(new CheckBox { AutoCheck = false }, GroupItemSize.Medium);
             box.FlatStyle = FlatStyle.Standard;

@@ -118,6 +118,7 @@ namespace ComponentFactory.Krypton.Navigator
         private readonly Panel mPageArea;
         private KryptonPage mSelectedPage;
         private NavigatorMode mMode = NavigatorMode.BarCheckButtonGroupOnly;
+        private PaletteBackStyle mPageBackStyle;
         private int mInit;
 
         public KryptonNavigator()
@@ -134,7 +135,16 @@ namespace ComponentFactory.Krypton.Navigator
         public NavigatorButton Button { get; } = new NavigatorButton();
         public NavigatorBar Bar { get; } = new NavigatorBar();
         public NavigatorGroup Group { get; } = new NavigatorGroup();
-        public PaletteBackStyle PageBackStyle { get; set; }
+        /// <summary>Style of the background behind the pages.</summary>
+        public PaletteBackStyle PageBackStyle
+        {
+            get { return mPageBackStyle; }
+            set
+            {
+                mPageBackStyle = value;
+                mPageArea.BackColor = KryptonManager.CurrentGlobalPalette.GetBackColor1(value, PaletteState.Normal);
+            }
+        }
         public bool AllowPageReorder { get; set; }
         public bool AllowTabFocus { get; set; }
 

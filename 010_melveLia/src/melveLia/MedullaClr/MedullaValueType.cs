@@ -542,7 +542,7 @@ namespace melveLia.MedullaClr
 			if (pUnknown == null)
 				throw Medulla.NewExceptionHR(unchecked((int)0x80070005), "not created"); // E_ACCESSDENIED
 
-			ComObject result = NativeModule.WrapComObject((IUnknown*)pUnknown);
+			ComObject result = Module1.WrapComObject((IUnknown*)pUnknown);
 
 			// Keeps this wrapper reachable until the native pointer has been wrapped. Otherwise
 			// the finalizer could release mValueSet mid-call.
@@ -568,7 +568,7 @@ namespace melveLia.MedullaClr
 			}
 			else
 			{
-				NativeModule.DebugPrintValueSet(mValueSet, 0, indent);
+				Module1.DebugPrintValueSet(mValueSet, 0, indent);
 			}
 			GC.KeepAlive(this);
 		}

@@ -1,0 +1,113 @@
+using System;
+using System.IO;
+
+namespace melveLia.MedullaClr
+{
+    /// <summary>
+    /// The native half of MedullaSerialization. A serializer is a page with meta values, element
+    /// values and child pages; a writer's pages become bytes, a reader is built from them.
+    /// </summary>
+    public unsafe partial class MedullaSerialization
+    {
+        public static MedullaSerialization CreateBinaryWriter()
+        {
+            var writer = new MedullaSerialization();
+            writer.mValueSerializer = Module1.SerializerCreate();
+            return writer;
+        }
+
+        public static MedullaSerialization BinaryLoadFromObject(ComObject obj)
+        {
+            if (obj == null)
+                throw new NullReferenceException("obj");
+            var reader = new MedullaSerialization();
+            reader.mValueSerializer = Module1.SerializerFromBytes(Module1.BlobBytes(obj.NativePointer));
+            return reader;
+        }
+
+        public static MedullaSerialization LoadBinaryFile(string fileName)
+        {
+            return BinaryLoadFromObject(StreamFromBytes(File.ReadAllBytes(fileName)));
+        }
+
+        public static ComObject StreamFromBytes(byte[] data)
+        {
+            IUnknown* blob = Module1.BlobCreate(data);
+            ComObject result = Module1.WrapComObject(blob);
+            Module1.ReleaseNativeObject(blob);
+            return result;
+        }
+
+        public static byte[] ToBytes(ComObject obj)
+        {
+            if (obj == null)
+                throw new NullReferenceException("obj");
+            return Module1.BlobBytes(obj.NativePointer);
+        }
+
+        /// <summary>The written pages as one stream object.</summary>
+        public ComObject SaveToObject()
+        {
+            return StreamFromBytes(Module1.SerializerToBytes(Serializer));
+        }
+
+        private melveLia.Medulla.IValueSerializer* Serializer
+        {
+            get
+            {
+                if (mValueSerializer == null)
+                    throw new NullReferenceException("MedullaSerialization: not created");
+                return mValueSerializer;
+            }
+        }
+
+        public void CommitFinished()
+        {
+            Module1.SerializerCommit(Serializer);
+        }
+
+        public ComObject ObtainMetaObject()
+        {
+            melveLia.Medulla.IValueSet* p = Module1.SerializerMetas(Serializer);
+            ComObject result = Module1.WrapComObject((IUnknown*)p);
+            Module1.ReleaseNativeObject(p);
+            return result;
+        }
+
+        public ComObject ObtainElementObject()
+        {
+            melveLia.Medulla.IValueSet* p = Module1.SerializerElements(Serializer);
+            ComObject result = Module1.WrapComObject((IUnknown*)p);
+            Module1.ReleaseNativeObject(p);
+            return result;
+        }
+
+        /// <summary>Starts a child page with the given id under parent's page.</summary>
+        public void CreateEnum(MedullaSerialization parent, Guid pageID)
+        {
+            ReleaseNative();
+            mValueSerializer = Module1.SerializerCreateChild(parent.Serializer, pageID);
+        }
+
+        public bool OpenIfExist(MedullaSerialization parent, Guid pageID)
+        {
+            melveLia.Medulla.IValueSerializer* child = Module1.SerializerFindChild(parent.Serializer, pageID);
+            if (child == null)
+                return false;
+            ReleaseNative();
+            mValueSerializer = child;
+            return true;
+        }
+
+        private void DisposeManaged()
+        {
+            ReleaseNative();
+        }
+
+        private void ReleaseNative()
+        {
+            Module1.ReleaseNativeObject(mValueSerializer);
+            mValueSerializer = null;
+        }
+    }
+}

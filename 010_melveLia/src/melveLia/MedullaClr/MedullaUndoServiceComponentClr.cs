@@ -88,7 +88,7 @@ public partial class MedullaUndoServiceComponentClr : Component,
 
     #region Inner Class : FlatMementoCollection
     
-    public class FlatMementoCollection
+    public partial class FlatMementoCollection
     {
         internal MedullaUndoServiceComponentClr Base;
 

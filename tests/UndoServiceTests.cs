@@ -1,0 +1,67 @@
+using System;
+using melveLia.MedullaClr;
+using Xunit;
+
+namespace ProdrenalinApplication.Tests
+{
+    public class UndoServiceTests
+    {
+        private sealed class Holder
+        {
+            public int Value;
+        }
+
+        /// <summary>Swaps the held value with the recorded one, as the project's mementos do.</summary>
+        private sealed class SwapMemento : IUndoMementoWrapperClr
+        {
+            private readonly Holder holder;
+            private int stored;
+
+            public SwapMemento(Holder holder) { this.holder = holder; }
+            public void Distroy() { }
+            public int Initialize() { stored = holder.Value; return 0; }
+            public int Undo() { return Swap(); }
+            public int Redo() { return Swap(); }
+            public int EqualTarget(IUndoMementoWrapperClr v) { return 1; }
+
+            private int Swap()
+            {
+                int live = holder.Value;
+                holder.Value = stored;
+                stored = live;
+                return 0;
+            }
+        }
+
+        private static MedullaUndoServiceComponentClr NewService()
+        {
+            var service = new MedullaUndoServiceComponentClr();
+            service.BeginInit();
+            service.EndInit();
+            return service;
+        }
+
+        [Fact]
+        public void UndoAndRedoRestoreTheValueAroundARecordedChange()
+        {
+            using (var service = NewService())
+            {
+                var holder = new Holder { Value = 1 };
+                service.BeginSection("Set value");
+                service.AddTextCmd(Medulla.UndoText_Comment, "value 2");
+                service.AddMementoWrapper(new SwapMemento(holder));
+                holder.Value = 2;
+                service.CommitSection();
+                Assert.True(service.UndoEnabled);
+
+                service.Undo();
+                Assert.Equal(1, holder.Value);
+                Assert.True(service.RedoEnabled);
+
+                service.Redo();
+                Assert.Equal(2, holder.Value);
+                Assert.Equal("value 2", service.FlatMementos.MementoAt(1).Text);
+            }
+        }
+    }
+}

@@ -40,6 +40,15 @@ namespace NativeEngine
         private long done;
         private long total;
         public volatile bool Pending;
+        public volatile bool AbortRequested;
+        public System.Threading.Thread Thread;
+
+        /// <summary>Asks the work to stop and waits for its thread.</summary>
+        public void Stop()
+        {
+            AbortRequested = true;
+            Thread?.Join();
+        }
 
         public long Total
         {

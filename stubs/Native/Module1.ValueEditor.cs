@@ -58,6 +58,11 @@ internal static unsafe class NativeGlobals
     {
         return *(Guid*)g;
     }
+
+    internal static melveLia.MedullaClr.ComObject ToComObject(IUnknown* p)
+    {
+        return p == null ? null : new melveLia.MedullaClr.ComObject(p);
+    }
 }
 
 namespace NativeEngine

@@ -40,7 +40,8 @@ namespace melveLia.MedullaClr
         public enum FilterType
         {
             None,
-            OnlyValidStatus
+            OnlyValidStatus,
+            NotInDesigner
         }
 
         private IContainer components;

@@ -20,8 +20,17 @@ namespace melveLia.MedullaClr
                 mDispatcher = Module1.CommandRegister(CmdID, mCommand);
         }
 
+        /// <summary>
+        /// Unregisters and releases the engine command, and ends the operation that PrvInit
+        /// started on the creating thread's context (posted calls are dropped from here on).
+        /// </summary>
         private void PrvDispose()
         {
+            if (AsyncCommandOperation != null)
+            {
+                AsyncCommandOperation.OperationCompleted();
+                AsyncCommandOperation = null;
+            }
             if (mDispatcher != null)
                 Module1.CommandUnregister(mDispatcher);
             Module1.ReleaseNativeObject(mCommand);
@@ -37,7 +46,7 @@ namespace melveLia.MedullaClr
         /// </summary>
         public virtual void OnCommand(CommandEventArgs e)
         {
-            if (ThreadCrossCallEnabled && (uint)Thread.CurrentThread.ManagedThreadId != mThreadID_v)
+            if (ThreadCrossCallEnabled && AsyncCommandOperation != null && (uint)Thread.CurrentThread.ManagedThreadId != mThreadID_v)
                 AsyncCommandOperation.Post(MainThreadCallOnCommand, e);
             else
                 raise_Command(this, e);

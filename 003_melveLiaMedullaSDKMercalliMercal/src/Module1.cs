@@ -159,38 +159,6 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static ComObject WrapComObject(IUnknown* unkObject)
-	{
-		// A null pointer raises NullReferenceException here rather than producing a wrapper around
-		// a null handle.
-		if (unkObject == null)
-		{
-			throw new System.NullReferenceException("unkObject");
-		}
-		System.IntPtr intPtr = new System.IntPtr(unkObject);
-		return new ComObject(intPtr);
-	}
-
-	internal unsafe static melveLia.MedullaClr.ValueEditor WrapValueEditor(IUnknown* unkObject)
-	{
-		if (unkObject == null)
-		{
-			throw new System.NullReferenceException("unkObject");
-		}
-		System.IntPtr intPtr = new System.IntPtr(unkObject);
-		return new melveLia.MedullaClr.ValueEditor(intPtr);
-	}
-
-	internal unsafe static AsyncTaskProgress WrapAsyncTaskProgress(IUnknown* unkObject)
-	{
-		if (unkObject == null)
-		{
-			throw new System.NullReferenceException("unkObject");
-		}
-		System.IntPtr intPtr = new System.IntPtr(unkObject);
-		return new AsyncTaskProgress(intPtr);
-	}
-
 	internal static DateTime_Type ToNativeDateTime(ref System.DateTime v)
 	{
 		// A managed DateTime carries no flags or GMT offset, so both go to the native side as

@@ -67,51 +67,6 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Hands out a COM interface for a managed wrapper. A null wrapper returns E_POINTER and clears
-    /// the out pointer, so native callers never read a stale value.
-    /// </summary>
-    internal unsafe static int QueryComObjectInterface(ComObject? obj, _GUID* iid, void** ppv)
-    {
-        checked
-        {
-            int result;
-            if (obj == null)
-            {
-                // -2147467261 is E_POINTER (0x80004003).
-                result = -2147467261;
-                *(long*)ppv = 0L;
-            }
-            else
-            {
-                IntPtr target = (IntPtr)ppv;
-                result = obj.QueryInterface(ajv(iid), ref target);
-            }
-
-            return result;
-        }
-    }
-
-    internal unsafe static int QueryValueEditorInterface(ValueEditor? obj, _GUID* iid, void** ppv)
-    {
-        checked
-        {
-            int result;
-            if (obj == null)
-            {
-                result = -2147467261;
-                *(long*)ppv = 0L;
-            }
-            else
-            {
-                IntPtr target = (IntPtr)ppv;
-                result = obj.QueryInterface(ajv(iid), ref target);
-            }
-
-            return result;
-        }
-    }
-
-    /// <summary>
     /// A value set must first yield a COM object. If it yields none, E_FAIL (-2147467259) is
     /// returned and the out pointer is cleared.
     /// </summary>
@@ -142,40 +97,6 @@ internal partial class Module1
 
             return result;
         }
-    }
-
-    /// <summary>
-    /// Wraps a native IUnknown in a managed ComObject. A null pointer throws instead of producing a
-    /// wrapper around nothing.
-    /// </summary>
-    internal unsafe static ComObject? WrapComObject(IUnknown* unkObject)
-    {
-        if ((nint)unkObject == 0L)
-        {
-            throw new NullReferenceException("unkObject");
-        }
-
-        return new ComObject((IntPtr)unkObject);
-    }
-
-    internal unsafe static ValueEditor? WrapValueEditor(IUnknown* unkObject)
-    {
-        if ((nint)unkObject == 0L)
-        {
-            throw new NullReferenceException("unkObject");
-        }
-
-        return new ValueEditor((IntPtr)unkObject);
-    }
-
-    internal unsafe static AsyncTaskProgress? WrapAsyncTaskProgress(IUnknown* unkObject)
-    {
-        if ((nint)unkObject == 0L)
-        {
-            throw new NullReferenceException("unkObject");
-        }
-
-        return new AsyncTaskProgress((IntPtr)unkObject);
     }
 
     internal static melveLia.Medulla.DateTime_Type ToNativeDateTime(ref DateTime v)
@@ -293,11 +214,6 @@ internal partial class Module1
     internal unsafe static ComInterface<T>? WrapComInterface<T>(IUnknown* unkObject)
     {
         return new ComInterface<T>(((nint)unkObject != 0L) ? Marshal.GetObjectForIUnknown((IntPtr)unkObject) : null);
-    }
-
-    internal unsafe static object? GetObjectForUnknown(IUnknown* p)
-    {
-        return ((nint)p != 0L) ? Marshal.GetObjectForIUnknown((IntPtr)p) : null;
     }
 
     /// <summary>

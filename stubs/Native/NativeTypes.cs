@@ -146,9 +146,6 @@ namespace melveLia.pSystem.pThreads
     public struct IThread { }
 }
 
-namespace pdCom.Interface
-{
-}
 
 namespace std
 {

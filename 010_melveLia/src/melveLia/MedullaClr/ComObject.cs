@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
-using pdCom.Interface;
 
 using melveLia.MedullaClr;
 

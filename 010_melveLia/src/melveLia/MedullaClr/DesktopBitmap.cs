@@ -2,7 +2,6 @@ using System;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Drawing;
-using melveLia.Medulla;
 using melveLia.MedullaClr;
 
 namespace melveLia.MedullaClr

@@ -1,9 +1,7 @@
 using System;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
-using melveLia.Medulla;
 
-using melveLia.Medulla.MedullaDevices;
 
 namespace melveLia.MedullaClr
 {

@@ -7,9 +7,6 @@ using System.Threading;
 
 using Kind = System.Guid;
 
-using pdCom.Interface;
-using melveLia.Medulla;
-using melveLia.Medulla.MedullaDevices;
 
 namespace melveLia.MedullaClr
 {

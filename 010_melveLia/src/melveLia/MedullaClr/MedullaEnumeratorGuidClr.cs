@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
-using melveLia.Medulla;
 
 namespace melveLia.MedullaClr
 {

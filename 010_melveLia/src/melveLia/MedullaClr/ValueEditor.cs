@@ -1,9 +1,6 @@
 using System;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
-using pdCom.Interface;
-using melveLia.Medulla;
-using melveLia.Medulla.MedullaDevices;
 
 using melveLia.MedullaClr;
 

@@ -6,6 +6,8 @@ using System;
 using System.Runtime.InteropServices;
 using melveLia.Medulla;
 
+#pragma warning disable CS0649 // LanguageSupport is written through pointers only
+
 namespace d
 {
     /// <summary>First 8 bytes: the GCHandle slot that holds the failure message.</summary>
@@ -16,7 +18,6 @@ namespace d
 
     internal struct Progress
     {
-        public int Value;
     }
 
     internal sealed class ThisModule

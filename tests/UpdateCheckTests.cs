@@ -1,0 +1,47 @@
+using System;
+using System.IO;
+using System.Threading;
+using melveLia.MedullaClr;
+using Xunit;
+
+namespace ProdrenalinApplication.Tests
+{
+    public class UpdateCheckTests
+    {
+        [Fact]
+        public void ParseDwlTextReadsVersionAndLinksAndRejectsEmptyText()
+        {
+            var data = new MedullaUpdateCheckClr.CData();
+            string text = "# update file\n$FORMAT: 1.0\n$APP: Mercalli\n$VER: 6.1.2\n$WSETUP64: https://downloads.example/setup.exe\n";
+
+            Assert.True(MedullaUpdateCheckClr.ParseDwlText(text, data));
+            Assert.Equal("Mercalli", data.Application);
+            Assert.Equal("https://downloads.example/setup.exe", data.DownloadPath);
+            Assert.True(data.Version > new Version(6, 0));
+            Assert.False(data.Version > new Version(6, 2));
+
+            Assert.False(MedullaUpdateCheckClr.ParseDwlText("", new MedullaUpdateCheckClr.CData()));
+        }
+
+        [Fact]
+        public void CheckerReadsTheVersionFileNamedInDownloadPath()
+        {
+            string file = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllText(file, "$FORMAT: 1.0\n$APP: Mercalli\n$VER: 7.0\n");
+                using (var checker = new MedullaUpdateCheckClr { DownloadPath = file })
+                {
+                    checker.AsyncStartReading();
+                    // The bound only stops a broken reader from hanging the run.
+                    Assert.True(SpinWait.SpinUntil(() => checker.ValidData, TimeSpan.FromMinutes(1)));
+                    Assert.Equal(new Version(7, 0), checker.Data.Version);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+    }
+}

@@ -1087,7 +1087,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
         private void DeserializeTimeSlices(ValueSet elements)
         {
             // Loads into the existing collection rather than a new one.
-            if (elements.ContainsGuid(MediaParam.MediaObjectValue_TimeSliceCollection))
+            if (elements.Contains(MediaParam.MediaObjectValue_TimeSliceCollection))
             {
                 using (ValueSet vs = elements.GetValueSet(MediaParam.MediaObjectValue_TimeSliceCollection))
                 {
@@ -1114,7 +1114,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
         // ClipParts deserialisieren
         private void DeserializeClipParts(ValueSet elements)
         {
-            if (elements.ContainsGuid(MediaParam.MediaObjectValue_MediaClipPartCollection))
+            if (elements.Contains(MediaParam.MediaObjectValue_MediaClipPartCollection))
             {
                 using (ValueSet vs = elements.GetValueSet(MediaParam.MediaObjectValue_MediaClipPartCollection))
                 {

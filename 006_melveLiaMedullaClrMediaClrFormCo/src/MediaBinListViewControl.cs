@@ -667,7 +667,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
         }
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public System.Collections.Generic.ICollection<melveLia.MedullaClr.MediaClr.Service.IListViewColumnService> ListViewColumnService
+        public System.Collections.Generic.ICollection<IListViewColumnService> ListViewColumnService
         {
             // Hosts add their own column services here. They appear after the built-in columns
             // once EndInit has chained this collection.

@@ -9,7 +9,6 @@
  */
 using melveLia;
 using melveLia.MedullaClr;
-using melveLia.Data;
 using System;
 using System.IO;
 using System.Collections.Generic;
@@ -17,7 +16,6 @@ using System.Xml.Serialization;
 using System.ComponentModel;
 using System.Drawing;
 using System.Diagnostics;
-using melveLia.MedullaClr.Services;
 
 namespace melveLia.MedullaClr.MediaClr.Service
 {

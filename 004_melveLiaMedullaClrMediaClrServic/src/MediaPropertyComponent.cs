@@ -4,10 +4,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Text;
 using melveLia.MedullaClr;
-using melveLiaMedullaMediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
-using melveLia0Project;
-using melveLiaMedullaClr;
 using System.Drawing;
 
 

@@ -2,7 +2,6 @@ using melveLia.pSystemClr;
 
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr.ExportClr;
-using melveLia.MedullaClr.MediaClr.Export3Clr;
 
 using System;
 using System.Collections.Generic;

@@ -14,7 +14,6 @@ using melveLia;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
-using melveLia.MedullaClr.MediaClr.MonoVidEditor;
 
 namespace melveLia.MedullaClr.MediaClr.FormControls
 {

@@ -8,12 +8,8 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using melveLia.MedullaClr;
-using melveLia.MedullaClr.Config;
-using melveLia.MedullaClr.Container;
-using melveLia.MedullaClr.Media;
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
-using melveLia.SystemClr.Drawing;
 
 namespace melveLia.MedullaClr.MediaClr.FormControls
 {

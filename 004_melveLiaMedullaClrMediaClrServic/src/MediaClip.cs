@@ -1308,7 +1308,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
                 // The type tests run in the order string, SINT32, FLOAT32, FLOAT64, Guid and the
                 // first match wins; existing map entries are overwritten, and the map is never
                 // cleared first.
-                if (elements.GetValue(key) != null)
+                if (elements.Contains(key))
                 {
                     // The key is tested first so that the packed value is unpacked instead of
                     // stored as a plain SINT32; 81927500 gives longitude 1.5 and latitude 0.25.

@@ -139,7 +139,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 				// The "(" must not be the first character, ")" must be last, and c-o <= 6 allows
 				// at most five characters inside, as in "Movie (12345)".
 				if (0 < o && c == fn.Length - 1 && (c-o <= 6))
-					fn = fn.Substring(0, o); //remove (n)
+					fn = fn.Substring(0, o).TrimEnd(); //remove (n)
 			}
 
 			// Numbering starts at 2, so a clash on "C:\x\Movie.mp4" first tries "C:\x\Movie

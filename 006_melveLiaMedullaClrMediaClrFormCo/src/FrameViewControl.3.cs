@@ -564,7 +564,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             // timecode is reset to MaxValue so the next paint refetches the frame.
             if (!IsPlayback || !PlayThreadEnabled)
             {
-                if (InvalidateMode == FrameInvalidateMode.Normal)
+                if (InvalidateMode == InvalidateModeType.NewRenderFrame)
                 {
                     DisplayFrameTimeCode = double.MaxValue;
                 }

@@ -214,7 +214,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
                 error = exc.Message;
             }
 
-            PrvSetMedia(media, true, media != null ? clip.GID : Guid.Empty, clip.FileName);
+            PrvSetMedia(media, true, media != null ? clip.GID : Guid.Empty, clip.FileName, true);
             PrvSetError(error, extension);
             return media != null ? MediaClip.StatusType.Ready : MediaClip.StatusType.Error;
         }
@@ -222,7 +222,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
         /// <summary>Takes media opened elsewhere; it stays the caller's to close.</summary>
         public void OpenMedia(ISuperMedia media)
         {
-            PrvSetMedia(media, false, Guid.Empty, media != null ? media.Path : string.Empty);
+            PrvSetMedia(media, false, Guid.Empty, media != null ? media.Path : string.Empty, true);
             PrvSetError(null, ErrorExtensionType.None);
         }
 
@@ -244,11 +244,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
         /// </summary>
         public void Close(bool closeMedia)
         {
-            ISuperMedia media = mMedia;
-            bool owns = mOwnsMedia;
-            PrvSetMedia(null, false, Guid.Empty, mFileName);
-            if (closeMedia && owns && media != null)
-                media.Close();
+            PrvSetMedia(null, false, Guid.Empty, mFileName, closeMedia);
             PrvSetError(null, ErrorExtensionType.None);
         }
 
@@ -261,7 +257,11 @@ namespace melveLia.MedullaClr.MediaClr.Service
                 + Environment.NewLine + mFileName, ErrorExtensionType.None);
         }
 
-        private void PrvSetMedia(ISuperMedia media, bool ownsMedia, Guid mediaID, string fileName)
+        /// <summary>
+        /// Holds the given media in place of the current one; with closeOld the media that this
+        /// service opened itself is closed when it is let go.
+        /// </summary>
+        private void PrvSetMedia(ISuperMedia media, bool ownsMedia, Guid mediaID, string fileName, bool closeOld)
         {
             ISuperMedia old = mMedia;
             bool oldOwned = mOwnsMedia;
@@ -272,10 +272,10 @@ namespace melveLia.MedullaClr.MediaClr.Service
             propertyTimer.Enabled = media != null && !DesignMode;
             if (old != media)
             {
-                // Media opened here is closed when it is replaced by other media.
-                if (old != null && oldOwned && media != null)
-                    old.Close();
+                // Listeners let go of the old media first, then it is closed.
                 OnMediaChanged(EventArgs.Empty);
+                if (closeOld && oldOwned && old != null)
+                    old.Close();
             }
         }
 

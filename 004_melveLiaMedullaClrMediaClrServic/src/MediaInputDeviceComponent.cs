@@ -7,9 +7,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
 {
     /// <summary>
     /// Links an input device (joystick, MIDI controller) to the program: controls register an
-    /// event item per device control by ID, and each value the device reports for that ID is set
-    /// on the item and raises its Changed event. The device is opened for MainForm, which receives
-    /// its input; Restart opens it again after MainForm changed.
+    /// event item per device control by ID, to be set and raised when the device reports a value
+    /// for that ID. The device is started for MainForm; Restart starts it again after MainForm
+    /// changed, which clears the values held by the items.
     /// </summary>
     public class MediaInputDeviceComponent : Component, ISupportInitialize
     {
@@ -55,7 +55,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
             set { mMainForm = value; }
         }
 
-        /// <summary>The media whose playback the device steers.</summary>
+        /// <summary>The media properties that the main form links to the device.</summary>
         [DefaultValue(null)]
         public MediaPropertyComponent MediaProperty
         {

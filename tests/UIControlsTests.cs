@@ -71,14 +71,16 @@ namespace ProdrenalinApplication.Tests
         [Fact]
         public void ZoomSliderHoldsAFactorBeyondItsRangeAtTheNearestEnd()
         {
-            var zoom = new ToolStripZoomSlider { Maximum = 10m, Minimum = 0.1m, Value = 1m };
-            int changes = 0;
-            zoom.ValueChanged += (s, e) => changes++;
+            using (var zoom = new ToolStripZoomSlider { Maximum = 10m, Minimum = 0.1m, Value = 1m })
+            {
+                int changes = 0;
+                zoom.ValueChanged += (s, e) => changes++;
 
-            zoom.Value = 25m;
+                zoom.Value = 25m;
 
-            Assert.Equal(10m, zoom.Value);
-            Assert.Equal(1, changes);
+                Assert.Equal(10m, zoom.Value);
+                Assert.Equal(1, changes);
+            }
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.MedullaClr.MediaClr.FormControls;
-using melveLia.UI.Controls.ValueSlider;
 namespace melveLia.MedullaClr.MediaClr.KryptonEx
 {
     /// <summary>

@@ -1,8 +1,6 @@
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.MedullaClr.MediaClr.FormControls;
-using melveLia.UI.Controls.ValueSlider;
-using melveLia.MedullaClr.MediaClr.TimelineControls;
 using melveLia.pSystemClr;
 
 namespace melveLia.MedullaClr.MediaClr.KryptonEx

@@ -6,7 +6,6 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
 	using System;
 	using ComponentFactory.Krypton.Toolkit;
 	using melveLia.pSystemClr;
-	using melveLia.MedullaClr.MediaClr.Instant;
 	using melveLia.MedullaClr;
 
 	/// <summary>

@@ -2,7 +2,11 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using melveLia.MedullaClr;
+using System.IO;
+using ComponentFactory.Krypton.Toolkit;
+using melveLia.MedullaClr.MediaClr.Krypton;
 using melveLia.MedullaClr.MediaClr.KryptonEx;
+using melveLia.pSystemClr.ContainerClr;
 using melveLia.pSystemClr;
 using melveLia.UI.Controls;
 using melveLia.UI.Controls.ZoomSlider;
@@ -98,6 +102,56 @@ namespace ProdrenalinApplication.Tests
             again.CollapseControlA = other;
             again.EndInit();
             Assert.True(other.Visible);
+        }
+
+        [Fact]
+        public void PaletteActivatesTheSchemeReadFromItsFileOnTheRegisteredControls()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+            File.WriteAllText(file, "<KryptonCustomPalette><Color name=\"Window\" value=\"#102030\"/><Color name=\"Text\" value=\"#F0E0D0\"/></KryptonCustomPalette>");
+            try
+            {
+                var palette = new KryptonCustomPalette { XmlFileName = file };
+                var list = new ListView();
+                var panel = new Panel();
+                palette.AddStyleControl(list);
+                palette.AddStyleControl(panel);
+
+                palette.LoadXmlAndActivate();
+
+                Assert.Equal(Color.FromArgb(0x10, 0x20, 0x30).ToArgb(), list.BackColor.ToArgb());
+                Assert.Equal(palette.BackColor, panel.BackColor);
+                Assert.Equal(Color.FromArgb(0xF0, 0xE0, 0xD0).ToArgb(), palette.GetContentShortTextColor1(PaletteContentStyle.ButtonForm, PaletteState.Normal).ToArgb());
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void ContextMenuBuilderMakesAnEntryPerItemWithItsChildrenAsSubMenu()
+        {
+            var items = new CommonItemCollection();
+            var low = new CommonItem("Low", Guid.NewGuid());
+            var more = new CommonItem("More", Guid.NewGuid());
+            more.Items.Add(new CommonItem("High", Guid.NewGuid()));
+            items.Add(low);
+            items.Add(more);
+            var menu = new KryptonContextMenuCollection();
+
+            using (var builder = new CommonItemContextMenuBuilder())
+            {
+                builder.ItemState += (s, e) => e.CheckState = e.Item == low ? CheckState.Checked : CheckState.Unchecked;
+                builder.Make(menu, items);
+            }
+
+            var first = (KryptonContextMenuItem)menu[0];
+            var second = (KryptonContextMenuItem)menu[1];
+            Assert.True(first.Checked);
+            Assert.False(second.Checked);
+            var sub = (KryptonContextMenuItems)second.Items[0];
+            Assert.Equal("High", ((KryptonContextMenuItem)sub.Items[0]).Text);
         }
 
         [Fact]

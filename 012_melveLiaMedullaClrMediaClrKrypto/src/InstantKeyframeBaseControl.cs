@@ -10,9 +10,7 @@ using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
 using melveLia.pSystemClr;
 
-using Alert = melveLia.MedullaClr.MediaClr.Krypton.Alert;
 
-using Face = melveLia.MedullaClr.MediaClr.Krypton.Face;
 
 using ComponentFactory.Krypton.Toolkit;
 using melveLia.UI.Controls;

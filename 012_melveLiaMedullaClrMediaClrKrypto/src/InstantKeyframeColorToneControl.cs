@@ -11,14 +11,10 @@ using melveLia.MedullaClr.MediaClr.FormControls;
 using melveLia.MedullaClr.MediaClr.KryptonEx.Properties;
 
 using Controls = melveLia.UI.Controls;
-using ProMediaClr = melveLia.MedullaClr.MediaClr;
 using ProFormControls = melveLia.MedullaClr.MediaClr.FormControls;
-using ProFormControlsMain = melveLia.MedullaClr.MediaClr.FormControls.Main;
 using ProSystemClr = melveLia.pSystemClr;
 using ProMediaSystemClr = melveLia.MedullaClr;
-using ProMediaSystemClrService = melveLia.MedullaClr.MediaClr.MediaSystemClrService;
 using ProKrypton = melveLia.MedullaClr.MediaClr.Krypton;
-using ProKryptonEx = melveLia.MedullaClr.MediaClr.KryptonEx;
 
 namespace melveLia.MedullaClr.MediaClr.KryptonEx
 {

@@ -207,7 +207,7 @@ namespace ProdrenalinApplication.Tests
         [Fact]
         public void ZoomSliderHoldsAFactorBeyondItsRangeAtTheNearestEnd()
         {
-            using (var zoom = new ToolStripZoomSlider { Maximum = 10m, Minimum = 0.1m, Value = 1m })
+            using (var zoom = new ToolStripZoomSlider { BackColor = Color.Transparent, Maximum = 10m, Minimum = 0.1m, Value = 1m })
             {
                 int changes = 0;
                 zoom.ValueChanged += (s, e) => changes++;

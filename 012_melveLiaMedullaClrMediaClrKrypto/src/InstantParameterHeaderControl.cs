@@ -213,7 +213,8 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
 				mCollapseControlA.Visible = !mCollapsed;
 
 			glyphLabel.Text = mCollapsed ? "\u25B8" : "\u25BE";
-			titleLabel.Font = new Font(Font, mMainHeader ? FontStyle.Bold : FontStyle.Regular);
+			if (titleLabel.Font.Bold != mMainHeader)
+				titleLabel.Font = new Font(Font, mMainHeader ? FontStyle.Bold : FontStyle.Regular);
 
 			bool resetVisible = mResetButtonVisible == ButtonVisible.Always
 				|| (mResetButtonVisible == ButtonVisible.Collapsed && mCollapsed);

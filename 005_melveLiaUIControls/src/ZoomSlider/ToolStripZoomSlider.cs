@@ -24,8 +24,17 @@ namespace melveLia.UI.Controls.ZoomSlider {
 			SyncTrackBar();
 		}
 
+		/// <summary>
+		/// A track bar that lets the strip's colour show through (the designer sets Transparent).
+		/// </summary>
+		class ZoomTrackBar : TrackBar {
+			public ZoomTrackBar() {
+				SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+			}
+		}
+
 		static TrackBar CreateTrackBar() {
-			TrackBar bar = new TrackBar();
+			TrackBar bar = new ZoomTrackBar();
 			bar.AutoSize = false;
 			bar.Minimum = 0;
 			bar.Maximum = Steps;

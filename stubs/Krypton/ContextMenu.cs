@@ -124,6 +124,9 @@ namespace ComponentFactory.Krypton.Toolkit
                 yield break;
             var canvas = new VisualContextMenu(menu);
             canvas.Host = new ToolStripControlHost(canvas) { AutoSize = false, Margin = Padding.Empty, Padding = Padding.Empty };
+            // Mono's ToolStripControlHost disposes its control from the finalizer too, which at exit
+            // reaches a display already closed; the host is disposed with its menu instead.
+            GC.SuppressFinalize(canvas.Host);
             canvas.SetView(GenerateView(canvas, this, new ViewLayoutStack(false), true, true));
             yield return canvas.Host;
         }

@@ -4,14 +4,9 @@ using System.Windows.Forms;
 
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr;
-using melveLia.MedullaClr.Service;
 using melveLia.MedullaClr.MediaClr.KryptonEx;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
-using melveLia.MedullaClr.MediaClr.XMP_SDK;
-using melveLia.MedullaClr.XMP_SDK;
 using melveLia.MedullaClr.MediaClr.Service;
-using melveLia.MedullaClr.XMP_SDK.Tiff;
-using melveLia.MedullaClr.XMP_SDK.Iptc;
 using melveLia.pSystemClr.ContainerClr;
 using melveLia.Medulla.SDK.Mercalli;
 using ComponentFactory.Krypton.Toolkit;

@@ -10,7 +10,6 @@ using ComponentFactory.Krypton.Ribbon;
 using ComponentFactory.Krypton.Toolkit;
 using ComponentFactory.Krypton.Navigator;
 
-using InterpolationMode = melveLia.Medulla.SDK.Mercalli.MercalliServiceClr.InterpolationMode;
 using Color = System.Drawing.Color;
 
 namespace ProdrenalinApplication

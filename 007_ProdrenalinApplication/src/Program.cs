@@ -1,4 +1,3 @@
-using melveLia;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -14,7 +13,7 @@ namespace ProdrenalinApplication
         /// <summary>
         /// Глобальный класс текстов приложения
         /// </summary>
-        private class TextLocalizer : MedullaClr.ITextLocalizerClr
+        private class TextLocalizer : melveLia.MedullaClr.ITextLocalizerClr
         {
             /// <summary>
             /// Словарь id -> string

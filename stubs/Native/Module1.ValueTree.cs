@@ -50,6 +50,18 @@ internal unsafe partial class Module1
         }
     }
 
+    /// <summary>The keys of the nodes directly below parentKey, in insertion order.</summary>
+    internal static Guid[] TreeChildren(IValueTree* tree, Guid parentKey)
+    {
+        return NativeObjects.Require<ValueTreeStore>(tree).Children(parentKey);
+    }
+
+    /// <summary>Removes the node with its whole subtree; an unknown key does nothing.</summary>
+    internal static void TreeRemove(IValueTree* tree, Guid nodeKey)
+    {
+        NativeObjects.Require<ValueTreeStore>(tree).Remove(nodeKey);
+    }
+
     internal static void TreeSave(IValueTree* tree, string fileName, Guid fileID, string rootName, int revision)
     {
         using (var w = new BinaryWriter(File.Create(fileName)))
@@ -115,6 +127,20 @@ namespace NativeEngine
             nodes[nodeKey] = node = new Node { Parent = parentKey };
             parent.Children.Add(nodeKey);
             return node.Values;
+        }
+
+        public Guid[] Children(Guid key)
+        {
+            return nodes.TryGetValue(key, out Node node) ? node.Children.ToArray() : new Guid[0];
+        }
+
+        public void Remove(Guid key)
+        {
+            if (key == rootKey || !nodes.TryGetValue(key, out Node node))
+                return;
+            RemoveChildren(key);
+            nodes[node.Parent].Children.Remove(key);
+            nodes.Remove(key);
         }
 
         private void RemoveChildren(Guid key)

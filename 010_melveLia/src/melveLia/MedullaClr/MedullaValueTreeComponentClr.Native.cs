@@ -54,6 +54,19 @@ namespace melveLia.MedullaClr
             RaiseModifiedEvent();
         }
 
+        /// <summary>The keys of the nodes directly below parentKey.</summary>
+        public Guid[] GetChildKeys(Guid parentKey)
+        {
+            return Module1.TreeChildren(Tree, parentKey);
+        }
+
+        /// <summary>Removes the node with everything below it and reports the change.</summary>
+        public void RemoveItem(Guid nodeKey)
+        {
+            Module1.TreeRemove(Tree, nodeKey);
+            RaiseModifiedEvent();
+        }
+
         public void SaveToFile(string fileName)
         {
             Module1.TreeSave(Tree, fileName, FileID, RootName, MasterPresetRevision);

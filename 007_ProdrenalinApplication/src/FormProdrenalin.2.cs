@@ -72,7 +72,7 @@ namespace ProdrenalinApplication
             this.mediaTranscodeService.NewFileNameExtension = this.mediaAnalyseTranscodeService.TryoutFileNameExtension;
             // A file dialog filter is a "description|pattern" pair. This one yields
             // "<Project>|*.mercalli", the same extension used for tryout and new output files.
-            this.projectManager.ProjectFileDialogFilter = this.Localize.Standard_Project_6579A3CF10694AB8AF7183CF3841A230 + "|*." + this.mediaAnalyseTranscodeService.TryoutFileNameExtension;
+            this.projectManager.ProjectFileDialogFilter = Localize.Standard_Project_6579A3CF10694AB8AF7183CF3841A230 + "|*." + this.mediaAnalyseTranscodeService.TryoutFileNameExtension;
 
             // frame view
             this.frameView.FrameView.MediaDisplayAllowed = true;
@@ -106,52 +106,52 @@ namespace ProdrenalinApplication
             this.videoScopeView.TriggerFrameView = this.frameView.FrameView;
 
             // translate menu
-            this.kryptonRibbon.RibbonAppButton.AppButtonText = this.Localize.Standard_Project_6579A3CF10694AB8AF7183CF3841A230;
-            this.kryptonRibbonGroup5.TextLine1 = this.Localize.Title_ViewMode_C132DBAB88844B24A750E26902D98786;
-            this.kryptonRibbonGroup1.TextLine1 = this.Localize.Title_MediaBin_FF358E8E9DAC4F2C9541E213EE7EE090;
-            this.sourceIconMediaBinPage.Text = this.Localize.Title_MediaBin_FF358E8E9DAC4F2C9541E213EE7EE090;
-            this.cameraRibbonGroup.TextLine1 = this.Localize.Title_Camera_5F4B0E615D534247AF8F851E7FB61B70;
-            this.startRibbonTab.Text = this.Localize.Ribbon_Start_32A47C07C8954B778F499E331D8CC44B;
-            this.analyseAllRibbonGroupButton.TextLine1 = this.Localize.Button_AnalyzeAllMedia_9728938DCA9B41FDA5A397BCA13ADDE4;
-            this.analyseAllRibbonGroupButton.ToolTipBody = this.Localize.ToolTip_AnalyzeAllCheckedMedia_4D4BD750C06E4D9AB542B041D526C105;
-            this.ccd90RibbonGroupClusterButton.ToolTipBody = this.Localize.ToolTip_Rotate90CCW_362EF02E16874E11A483960F45478D8C;
-            this.cd90RibbonGroupClusterButton.ToolTipBody = this.Localize.ToolTip_Rotate90CW_DB8B95F468AA46FDBC73B0F646716BAD;
-            this.presetsPage.Text = this.Localize.Standard_Presets_F8BF455BCDED4B7A925DF6C37B4186E7;
-            this.videoScopePage.Text = this.Localize.Standard_Histogram_46441B742C0748DC903EACEEB1AAD3D6;
-            this.effectMediaPage.Text = this.Localize.Standard_Effects_AD78B756754F41FEAAAF8EDBECBE3ADC;
+            this.kryptonRibbon.RibbonAppButton.AppButtonText = Localize.Standard_Project_6579A3CF10694AB8AF7183CF3841A230;
+            this.kryptonRibbonGroup5.TextLine1 = Localize.Title_ViewMode_C132DBAB88844B24A750E26902D98786;
+            this.kryptonRibbonGroup1.TextLine1 = Localize.Title_MediaBin_FF358E8E9DAC4F2C9541E213EE7EE090;
+            this.sourceIconMediaBinPage.Text = Localize.Title_MediaBin_FF358E8E9DAC4F2C9541E213EE7EE090;
+            this.cameraRibbonGroup.TextLine1 = Localize.Title_Camera_5F4B0E615D534247AF8F851E7FB61B70;
+            this.startRibbonTab.Text = Localize.Ribbon_Start_32A47C07C8954B778F499E331D8CC44B;
+            this.analyseAllRibbonGroupButton.TextLine1 = Localize.Button_AnalyzeAllMedia_9728938DCA9B41FDA5A397BCA13ADDE4;
+            this.analyseAllRibbonGroupButton.ToolTipBody = Localize.ToolTip_AnalyzeAllCheckedMedia_4D4BD750C06E4D9AB542B041D526C105;
+            this.ccd90RibbonGroupClusterButton.ToolTipBody = Localize.ToolTip_Rotate90CCW_362EF02E16874E11A483960F45478D8C;
+            this.cd90RibbonGroupClusterButton.ToolTipBody = Localize.ToolTip_Rotate90CW_DB8B95F468AA46FDBC73B0F646716BAD;
+            this.presetsPage.Text = Localize.Standard_Presets_F8BF455BCDED4B7A925DF6C37B4186E7;
+            this.videoScopePage.Text = Localize.Standard_Histogram_46441B742C0748DC903EACEEB1AAD3D6;
+            this.effectMediaPage.Text = Localize.Standard_Effects_AD78B756754F41FEAAAF8EDBECBE3ADC;
 
-            this.stabiSettingsPage.Text = this.Localize.Title_Stabilization_7B0B18D5AE2B48BE8AE916A6E78CED7E;
-            this.infoMediaPage.Text = this.Localize.Standard_Information_48E4A228109549079B216C24235CDBCB;
-            this.inputDevicePage.Text = this.Localize.Standard_InputDevice_AA0D180C082841DEB482CE1C4B36C479;
-            this.sourceMediaBinPage.Text = this.Localize.Standard_SourceMedia_C29D1A5AACA34F088AAAE66367DCFD30;
-            this.targetMediaBinPage.Text = this.Localize.Standard_TargetMedia_3A3537D76BD54BD591614CBB0B7617F8;
-            this.toolsRibbonGroup.TextLine1 = this.Localize.Standard_Tools_4228E5758EB445AB96855695B8A201A1;
-            this.snapShotRibbonGroupButton.TextLine1 = this.Localize.Button_Snapshot_F91DE3AD6DE24A7CB14BA24810032007;
-            this.snapShotRibbonGroupButton.ToolTipBody = this.Localize.ToolTip_Snapshot_5E271F10D78340FEAD26F6F61E9EA5BB;
-            this.enhancementRibbon.TextLine1 = this.Localize.Standard_ColorEnhancers_61482708B28D41F98B936260494D8B8B;
-            this.enhancerStdRibbonGroupButton.TextLine1 = this.Localize.Button_Activate_8DEA67D1E4464A17A44699485EC8EA31;
-            this.enhancerStdRibbonGroupButton.ToolTipBody = this.Localize.ToolTip_ActivateColorEnhancer_125DBE9F593D40D8B049CCC3CE82B6D5;
-            this.enhancerStrongRibbonGroupButton.TextLine1 = this.Localize.Button_Intensive_279E5FF38E194AB68C8C182D0AFD5C8B;
-            this.enhancerStrongRibbonGroupButton.ToolTipBody = this.Localize.ToolTip_ActivateStrongerColorEnhancer_AFC0C39B0CC14DC1827BAF406F660B05;
-            this.enhancerDisableRibbonGroupButton.TextLine1 = this.Localize.Button_Deactivate_98C93815431841B9A456FA72C997ADE7;
-            this.enhancerDisableRibbonGroupButton.ToolTipBody = this.Localize.ToolTip_DeactivateColorEnhancer_D1118BE7147C481683D92BD314B31AAB;
-            this.settingsButtonSpecAppMenu.Text = this.Localize.Standard_ProjectSettings_37C81F9F1B0649D1AC555DF592153337;
-            this.InstantMagnifierRibbonGroupButton.TextLine1 = this.Localize.Button_Magnifier_11228E5F772340E68FB1A7B497941D9C;
-            this.InstantMagnifierRibbonGroupButton.ToolTipBody = this.Localize.ToolTip_Magnifier_8811298116A54BCFA6A50D8C0CCE5202;
-            this.superLoupeRibbonGroupButton.TextLine1 = this.Localize.Button_ImageDetails_403BCE0BF239448797AC1D0A7B9381D0;
-            this.superLoupeRibbonGroupButton.ToolTipBody = this.Localize.ToolTip_ImageDetails_E542F82F85AE435A8873F3325284E8FC;
-            this.protocolPage.Text = this.Localize.Standard_Logging_27A92865583F4171AF9DCC17866C5481;
-            this.loggingContextMenuItem.Text = this.Localize.Standard_Logging_27A92865583F4171AF9DCC17866C5481;
-            this.displayImageContextMenuItem.Text = this.Localize.Title_DisplayedImage_38BE73A187274990BCC5FA159B82CF68;
-            this.imageSaveSnapshotContextMenuItem.Text = this.Localize.Button_Save_37A3CBE1C41D4EE59F6C52672EEE1FFC + "...";
-            this.printImageDialogContextMenuItem.Text = this.Localize.Button_Print_C06A6F1DF38942ED915DCE47B534658F;
-            this.printImagePreviewContextMenuItem.Text = this.Localize.Button_PrintPreview_C0EF4F9E023C44778F773F7F2E281146 + "...";
-            this.uiMediaBinRibbonGroupCheckBox.TextLine1 = this.Localize.Title_MediaBin_FF358E8E9DAC4F2C9541E213EE7EE090;
-            this.uiPresetsRibbonGroupCheckBox.TextLine1 = this.Localize.Standard_Presets_F8BF455BCDED4B7A925DF6C37B4186E7;
-            this.uiLoggingRibbonGroupCheckBox.TextLine1 = this.Localize.Standard_Logging_27A92865583F4171AF9DCC17866C5481;
-            this.uiHistogramRibbonGroupCheckBox.TextLine1 = this.Localize.Standard_Histogram_46441B742C0748DC903EACEEB1AAD3D6;
-            this.uiInputDeviceRibbonGroupCheckBox.TextLine1 = this.Localize.Standard_InputDevice_AA0D180C082841DEB482CE1C4B36C479;
-            this.amaturesRibbonTab.Text = this.Localize.Standard_Armatures_162B01A8C58F4F25825D352475F722D5;
+            this.stabiSettingsPage.Text = Localize.Title_Stabilization_7B0B18D5AE2B48BE8AE916A6E78CED7E;
+            this.infoMediaPage.Text = Localize.Standard_Information_48E4A228109549079B216C24235CDBCB;
+            this.inputDevicePage.Text = Localize.Standard_InputDevice_AA0D180C082841DEB482CE1C4B36C479;
+            this.sourceMediaBinPage.Text = Localize.Standard_SourceMedia_C29D1A5AACA34F088AAAE66367DCFD30;
+            this.targetMediaBinPage.Text = Localize.Standard_TargetMedia_3A3537D76BD54BD591614CBB0B7617F8;
+            this.toolsRibbonGroup.TextLine1 = Localize.Standard_Tools_4228E5758EB445AB96855695B8A201A1;
+            this.snapShotRibbonGroupButton.TextLine1 = Localize.Button_Snapshot_F91DE3AD6DE24A7CB14BA24810032007;
+            this.snapShotRibbonGroupButton.ToolTipBody = Localize.ToolTip_Snapshot_5E271F10D78340FEAD26F6F61E9EA5BB;
+            this.enhancementRibbon.TextLine1 = Localize.Standard_ColorEnhancers_61482708B28D41F98B936260494D8B8B;
+            this.enhancerStdRibbonGroupButton.TextLine1 = Localize.Button_Activate_8DEA67D1E4464A17A44699485EC8EA31;
+            this.enhancerStdRibbonGroupButton.ToolTipBody = Localize.ToolTip_ActivateColorEnhancer_125DBE9F593D40D8B049CCC3CE82B6D5;
+            this.enhancerStrongRibbonGroupButton.TextLine1 = Localize.Button_Intensive_279E5FF38E194AB68C8C182D0AFD5C8B;
+            this.enhancerStrongRibbonGroupButton.ToolTipBody = Localize.ToolTip_ActivateStrongerColorEnhancer_AFC0C39B0CC14DC1827BAF406F660B05;
+            this.enhancerDisableRibbonGroupButton.TextLine1 = Localize.Button_Deactivate_98C93815431841B9A456FA72C997ADE7;
+            this.enhancerDisableRibbonGroupButton.ToolTipBody = Localize.ToolTip_DeactivateColorEnhancer_D1118BE7147C481683D92BD314B31AAB;
+            this.settingsButtonSpecAppMenu.Text = Localize.Standard_ProjectSettings_37C81F9F1B0649D1AC555DF592153337;
+            this.InstantMagnifierRibbonGroupButton.TextLine1 = Localize.Button_Magnifier_11228E5F772340E68FB1A7B497941D9C;
+            this.InstantMagnifierRibbonGroupButton.ToolTipBody = Localize.ToolTip_Magnifier_8811298116A54BCFA6A50D8C0CCE5202;
+            this.superLoupeRibbonGroupButton.TextLine1 = Localize.Button_ImageDetails_403BCE0BF239448797AC1D0A7B9381D0;
+            this.superLoupeRibbonGroupButton.ToolTipBody = Localize.ToolTip_ImageDetails_E542F82F85AE435A8873F3325284E8FC;
+            this.protocolPage.Text = Localize.Standard_Logging_27A92865583F4171AF9DCC17866C5481;
+            this.loggingContextMenuItem.Text = Localize.Standard_Logging_27A92865583F4171AF9DCC17866C5481;
+            this.displayImageContextMenuItem.Text = Localize.Title_DisplayedImage_38BE73A187274990BCC5FA159B82CF68;
+            this.imageSaveSnapshotContextMenuItem.Text = Localize.Button_Save_37A3CBE1C41D4EE59F6C52672EEE1FFC + "...";
+            this.printImageDialogContextMenuItem.Text = Localize.Button_Print_C06A6F1DF38942ED915DCE47B534658F;
+            this.printImagePreviewContextMenuItem.Text = Localize.Button_PrintPreview_C0EF4F9E023C44778F773F7F2E281146 + "...";
+            this.uiMediaBinRibbonGroupCheckBox.TextLine1 = Localize.Title_MediaBin_FF358E8E9DAC4F2C9541E213EE7EE090;
+            this.uiPresetsRibbonGroupCheckBox.TextLine1 = Localize.Standard_Presets_F8BF455BCDED4B7A925DF6C37B4186E7;
+            this.uiLoggingRibbonGroupCheckBox.TextLine1 = Localize.Standard_Logging_27A92865583F4171AF9DCC17866C5481;
+            this.uiHistogramRibbonGroupCheckBox.TextLine1 = Localize.Standard_Histogram_46441B742C0748DC903EACEEB1AAD3D6;
+            this.uiInputDeviceRibbonGroupCheckBox.TextLine1 = Localize.Standard_InputDevice_AA0D180C082841DEB482CE1C4B36C479;
+            this.amaturesRibbonTab.Text = Localize.Standard_Armatures_162B01A8C58F4F25825D352475F722D5;
 
             // middleware defaults
             this.mercalliMediaService.SetDefaultProfile(MercalliParam.Profile_Universal2D);
@@ -274,67 +274,67 @@ namespace ProdrenalinApplication
             this.presetTreeView.TextLocalizer = this.Localizer;
 
             // basic titles
-            this.Localizer.Add("24FDA80B-F8C0-4835-B450-C4456D874896", this.Localize.ParamTitle_Tint_24FDA80BF8C04835B450C4456D874896);
-            this.Localizer.Add("BE2F651E-F188-44A6-B626-C6C2054308F5", this.Localize.ParamTitle_SplitToning_BE2F651EF18844A6B626C6C2054308F5);
-            this.Localizer.Add("F230B126-85B5-44B3-9BF6-16E60FC12330", this.Localize.ParamTitle_Tune_F230B12685B544B39BF616E60FC12330);
-            this.Localizer.Add("2F16B443-2490-4222-A77D-FE1608522782", this.Localize.ParamTitle_DenoiseSharpen_2F16B44324904222A77DFE1608522782);
-            this.Localizer.Add("7AB31A4B-6FB4-4F97-A9C1-A0BAEF860015", this.Localize.ParamTitle_ToneCurve_7AB31A4B6FB44F97A9C1A0BAEF860015);
-            this.Localizer.Add("9871325A-666B-4BAF-8EB6-763D57808FF1", this.Localize.ParamTitle_Layout_9871325A666B4BAF8EB6763D57808FF1);
-            this.Localizer.Add("45D24A5D-5E95-45E3-BEDA-75E3742152DC", this.Localize.ParamTitle_Enhancer_45D24A5D5E9545E3BEDA75E3742152DC);
-            this.Localizer.Add("F8ECAB6E-7119-4D9D-A96F-BBEC5575E0D9", this.Localize.ParamTitle_Channel_F8ECAB6E71194D9DA96FBBEC5575E0D9);
-            this.Localizer.Add("54C50482-4DCE-441A-A9B9-0A0411635189", this.Localize.ParamTitle_Color_54C504824DCE441AA9B90A0411635189);
-            this.Localizer.Add("4433389B-16CC-4B21-B1DE-D4EA9E3130A8", this.Localize.ParamTitle_Vignette_4433389B16CC4B21B1DED4EA9E3130A8);
-            this.Localizer.Add("009E42B3-C324-426F-BD58-1F0FBE4F558E", this.Localize.ParamTitle_ColorEnhancers_009E42B3C324426FBD581F0FBE4F558E);
-            this.Localizer.Add("B3DAEEB6-B1DC-44E1-A934-421BF700E321", this.Localize.ParamTitle_BasicColors_B3DAEEB6B1DC44E1A934421BF700E321);
-            this.Localizer.Add("15C34ABB-EA1F-4B63-845A-D08933459618", this.Localize.ParamTitle_BasicValues_15C34ABBEA1F4B63845AD08933459618);
-            this.Localizer.Add("0E0893D5-CEFA-4B7D-BA54-2F33E1E5B4FE", this.Localize.ParamTitle_Location_0E0893D5CEFA4B7DBA542F33E1E5B4FE);
-            this.Localizer.Add("82D829E9-F92D-475C-82EA-9EDB301D2FBB", this.Localize.ParamTitle_Spotlight_82D829E9F92D475C82EA9EDB301D2FBB);
-            this.Localizer.Add("4C1049EB-1418-450F-B01A-81410361EF99", this.Localize.ParamTitle_Optics_4C1049EB1418450FB01A81410361EF99);
+            this.Localizer.Add("24FDA80B-F8C0-4835-B450-C4456D874896", Localize.ParamTitle_Tint_24FDA80BF8C04835B450C4456D874896);
+            this.Localizer.Add("BE2F651E-F188-44A6-B626-C6C2054308F5", Localize.ParamTitle_SplitToning_BE2F651EF18844A6B626C6C2054308F5);
+            this.Localizer.Add("F230B126-85B5-44B3-9BF6-16E60FC12330", Localize.ParamTitle_Tune_F230B12685B544B39BF616E60FC12330);
+            this.Localizer.Add("2F16B443-2490-4222-A77D-FE1608522782", Localize.ParamTitle_DenoiseSharpen_2F16B44324904222A77DFE1608522782);
+            this.Localizer.Add("7AB31A4B-6FB4-4F97-A9C1-A0BAEF860015", Localize.ParamTitle_ToneCurve_7AB31A4B6FB44F97A9C1A0BAEF860015);
+            this.Localizer.Add("9871325A-666B-4BAF-8EB6-763D57808FF1", Localize.ParamTitle_Layout_9871325A666B4BAF8EB6763D57808FF1);
+            this.Localizer.Add("45D24A5D-5E95-45E3-BEDA-75E3742152DC", Localize.ParamTitle_Enhancer_45D24A5D5E9545E3BEDA75E3742152DC);
+            this.Localizer.Add("F8ECAB6E-7119-4D9D-A96F-BBEC5575E0D9", Localize.ParamTitle_Channel_F8ECAB6E71194D9DA96FBBEC5575E0D9);
+            this.Localizer.Add("54C50482-4DCE-441A-A9B9-0A0411635189", Localize.ParamTitle_Color_54C504824DCE441AA9B90A0411635189);
+            this.Localizer.Add("4433389B-16CC-4B21-B1DE-D4EA9E3130A8", Localize.ParamTitle_Vignette_4433389B16CC4B21B1DED4EA9E3130A8);
+            this.Localizer.Add("009E42B3-C324-426F-BD58-1F0FBE4F558E", Localize.ParamTitle_ColorEnhancers_009E42B3C324426FBD581F0FBE4F558E);
+            this.Localizer.Add("B3DAEEB6-B1DC-44E1-A934-421BF700E321", Localize.ParamTitle_BasicColors_B3DAEEB6B1DC44E1A934421BF700E321);
+            this.Localizer.Add("15C34ABB-EA1F-4B63-845A-D08933459618", Localize.ParamTitle_BasicValues_15C34ABBEA1F4B63845AD08933459618);
+            this.Localizer.Add("0E0893D5-CEFA-4B7D-BA54-2F33E1E5B4FE", Localize.ParamTitle_Location_0E0893D5CEFA4B7DBA542F33E1E5B4FE);
+            this.Localizer.Add("82D829E9-F92D-475C-82EA-9EDB301D2FBB", Localize.ParamTitle_Spotlight_82D829E9F92D475C82EA9EDB301D2FBB);
+            this.Localizer.Add("4C1049EB-1418-450F-B01A-81410361EF99", Localize.ParamTitle_Optics_4C1049EB1418450FB01A81410361EF99);
             
             // RibbonTabEffect
-            this.Localizer.Add("AD78B756-754F-41FE-AAAF-8EDBECBE3ADC", this.Localize.Standard_Effects_AD78B756754F41FEAAAF8EDBECBE3ADC);
+            this.Localizer.Add("AD78B756-754F-41FE-AAAF-8EDBECBE3ADC", Localize.Standard_Effects_AD78B756754F41FEAAAF8EDBECBE3ADC);
             
             // TitleCamera
-            this.Localizer.Add("5F4B0E61-5D53-4247-AF8F-851E7FB61B70", this.Localize.Title_Camera_5F4B0E615D534247AF8F851E7FB61B70);
+            this.Localizer.Add("5F4B0E61-5D53-4247-AF8F-851E7FB61B70", Localize.Title_Camera_5F4B0E615D534247AF8F851E7FB61B70);
             
             // LblWhiteBalance
-            this.Localizer.Add("4953A976-CD22-459E-9444-D0ADB3A3448B", this.Localize.Param_WhiteBalance_4953A976CD22459E9444D0ADB3A3448B);
+            this.Localizer.Add("4953A976-CD22-459E-9444-D0ADB3A3448B", Localize.Param_WhiteBalance_4953A976CD22459E9444D0ADB3A3448B);
             
             // LblExposure
-            this.Localizer.Add("3F528B79-5250-4406-A8D1-0FF55431AE7B", this.Localize.Param_Exposure_3F528B7952504406A8D10FF55431AE7B);
+            this.Localizer.Add("3F528B79-5250-4406-A8D1-0FF55431AE7B", Localize.Param_Exposure_3F528B7952504406A8D10FF55431AE7B);
             
             // LblColorShift
-            this.Localizer.Add("67C643A7-DF7D-4F02-B271-877089093661", this.Localize.Param_ColorShift_67C643A7DF7D4F02B271877089093661);
+            this.Localizer.Add("67C643A7-DF7D-4F02-B271-877089093661", Localize.Param_ColorShift_67C643A7DF7D4F02B271877089093661);
             
             // LblSaturation
-            this.Localizer.Add("1F3ABEAD-7822-4E67-9DC1-BD6CAC2B1240", this.Localize.Param_Saturation_1F3ABEAD78224E679DC1BD6CAC2B1240);
+            this.Localizer.Add("1F3ABEAD-7822-4E67-9DC1-BD6CAC2B1240", Localize.Param_Saturation_1F3ABEAD78224E679DC1BD6CAC2B1240);
             
             // LblBrightness
-            this.Localizer.Add("9DBB18AF-8712-4D46-B79B-BBA25EF5A84D", this.Localize.Param_Brightness_9DBB18AF87124D46B79BBBA25EF5A84D);
+            this.Localizer.Add("9DBB18AF-8712-4D46-B79B-BBA25EF5A84D", Localize.Param_Brightness_9DBB18AF87124D46B79BBBA25EF5A84D);
             
             // LblSharpness
-            this.Localizer.Add("45C383D1-B80F-487F-872C-E9FFAB30FEC8", this.Localize.Standard_Sharpness_45C383D1B80F487F872CE9FFAB30FEC8);
+            this.Localizer.Add("45C383D1-B80F-487F-872C-E9FFAB30FEC8", Localize.Standard_Sharpness_45C383D1B80F487F872CE9FFAB30FEC8);
             
             // TitleStabilization
-            this.Localizer.Add("7B0B18D5-AE2B-48BE-8AE9-16A6E78CED7E", this.Localize.Title_Stabilization_7B0B18D5AE2B48BE8AE916A6E78CED7E);
+            this.Localizer.Add("7B0B18D5-AE2B-48BE-8AE9-16A6E78CED7E", Localize.Title_Stabilization_7B0B18D5AE2B48BE8AE916A6E78CED7E);
             
             // TitleCameraOptics
-            this.Localizer.Add("80E1ECEF-A727-4D87-BE27-94FDF458088A", this.Localize.Title_CameraOptics_80E1ECEFA7274D87BE2794FDF458088A);
+            this.Localizer.Add("80E1ECEF-A727-4D87-BE27-94FDF458088A", Localize.Title_CameraOptics_80E1ECEFA7274D87BE2794FDF458088A);
             
             // LblBorder
-            this.Localizer.Add("1306EFF8-092F-4437-AC32-0A1D1D8AC178", this.Localize.Param_Border_1306EFF8092F4437AC320A1D1D8AC178);
+            this.Localizer.Add("1306EFF8-092F-4437-AC32-0A1D1D8AC178", Localize.Param_Border_1306EFF8092F4437AC320A1D1D8AC178);
 
             // TitleLooksCold
-            this.Localizer.Add("2FA2B119-B10E-4353-A0EB-B2F67B945FF4", this.Localize.Title_LooksCold_2FA2B119B10E4353A0EBB2F67B945FF4);
+            this.Localizer.Add("2FA2B119-B10E-4353-A0EB-B2F67B945FF4", Localize.Title_LooksCold_2FA2B119B10E4353A0EBB2F67B945FF4);
 
             // TitleLooksWarm
-            this.Localizer.Add("A044758B-0496-4CCA-9E00-62519812D0C5", this.Localize.Title_LooksWarm_A044758B04964CCA9E0062519812D0C5);
+            this.Localizer.Add("A044758B-0496-4CCA-9E00-62519812D0C5", Localize.Title_LooksWarm_A044758B04964CCA9E0062519812D0C5);
            
             // TxtResetCamera
-            this.Localizer.Add("EFFF2EBA-9531-4916-A141-AF33A539407A", @" [ " + this.Localize.Title_Camera_5F4B0E615D534247AF8F851E7FB61B70 + @" ]  " + this.Localize.Standard_Reset_83D71C9C2DB84826A215D37A87233CF7);
+            this.Localizer.Add("EFFF2EBA-9531-4916-A141-AF33A539407A", @" [ " + Localize.Title_Camera_5F4B0E615D534247AF8F851E7FB61B70 + @" ]  " + Localize.Standard_Reset_83D71C9C2DB84826A215D37A87233CF7);
 
             // BtnResetEffect
-            this.Localizer.Add("7E9D3F34-258E-4b7b-9894-1A42C3F74ADF", @" [ " + this.Localize.Standard_Effects_AD78B756754F41FEAAAF8EDBECBE3ADC + @" ]  " + this.Localize.Standard_Reset_83D71C9C2DB84826A215D37A87233CF7);
+            this.Localizer.Add("7E9D3F34-258E-4b7b-9894-1A42C3F74ADF", @" [ " + Localize.Standard_Effects_AD78B756754F41FEAAAF8EDBECBE3ADC + @" ]  " + Localize.Standard_Reset_83D71C9C2DB84826A215D37A87233CF7);
         }
 
         #endregion
@@ -448,7 +448,7 @@ namespace ProdrenalinApplication
             int iRenderScale = (int)Math.Round((double)(1.0f / fRenderScale));
             if (iRenderScale != 1)
             {
-                sLabel += String.Format("   (1/{0}  {1})", iRenderScale, this.Localize.Standard_Resolution_0A42003AF8CC4661A4DF75D606C6F79D);
+                sLabel += String.Format("   (1/{0}  {1})", iRenderScale, Localize.Standard_Resolution_0A42003AF8CC4661A4DF75D606C6F79D);
             }
             this.viewerPage.Text = sLabel;
             // The undocked viewer form exists only while the frame view is undocked. When it does
@@ -744,14 +744,14 @@ namespace ProdrenalinApplication
                 pageBasics.EditTimeCodeOffset = true;
                 pageBasics.EditFilePath = true;
                 pageBasics.EditCutRange = true;
-                pageBasics.Text = this.Localize.Standard_MediaFile_9F8FB9DC1BA14EB5B8D88FCF964A1797;
+                pageBasics.Text = Localize.Standard_MediaFile_9F8FB9DC1BA14EB5B8D88FCF964A1797;
 
                 pageBasics.MediaBin = this.sourceMediaBin;
                 pageAdvanced.Clips = clips;
                 pageAdvanced.EditTitle = true;
                 pageAdvanced.EditDescription = true;
                 pageAdvanced.EditPrivacy = true;
-                pageAdvanced.Text = this.Localize.Standard_Description_A21C6B8BFDA0431E8C6417E5EB193575;
+                pageAdvanced.Text = Localize.Standard_Description_A21C6B8BFDA0431E8C6417E5EB193575;
 
                 pageImage.Clips = clips;
                 pageImage.MediaProperty = this.mediaProperty;
@@ -775,8 +775,8 @@ namespace ProdrenalinApplication
                     formTabProperties.ShowApplyButton = true;
                     // Changes made in the dialog go through the undo service.
                     formTabProperties.UndoService = this.medullaUndoService;
-                    pageBasics.Text = this.Localize.Standard_Basics_B05594F8A07A4E558735C815E910CA8F;
-                    pageImage.Text = this.Localize.Status_Video_60FC82C9018647CDABE68F0E2D490F1B;
+                    pageBasics.Text = Localize.Standard_Basics_B05594F8A07A4E558735C815E910CA8F;
+                    pageImage.Text = Localize.Status_Video_60FC82C9018647CDABE68F0E2D490F1B;
                     formTabProperties.Pages.Add(pageBasics);
                     formTabProperties.Pages.Add(pageImage);
                     formTabProperties.Pages.Add(pageAdvanced);

@@ -7,9 +7,7 @@ using melveLia.pSystemClr.ContainerClr;
 using melveLia.pProject;
 using melveLia.MedullaClr.MediaClr.Krypton;
 
-using pTimelineModelService = melveLia.MedullaClr.MediaClr.Service.TimelineModelService;
 
-using Attribute = melveLia.MedullaClr.MediaClr.Service.Attribute;
 
 namespace ProdrenalinApplication
 {
@@ -24,14 +22,14 @@ namespace ProdrenalinApplication
       private void PerformAppProperties(AppPropID id)
       {
         var IProjectPage = new melveLia.MedullaClr.MediaClr.Krypton.PropPageMediaProject();
-        var projectPageItem = new CommonItem(Localize.Standard_TimeCode);
+        var projectPageItem = new CommonItem(Localize.Standard_TimeCode_F6F41AFEF0964495A907753D4C5CDC55);
         // Each page is found by the dialog through the item's property bag, keyed by the GUID of
         // the page interface type.
         projectPageItem.Properties[typeof(melveLia.MedullaClr.MediaClr.Service.IPropertryPage).GUID] = IProjectPage;
         IProjectPage.EditTimecodeFormat = true;
 
         var IProjectAutoSavePage = new melveLia.MedullaClr.MediaClr.Krypton.PropPageMediaProject();
-        var projectAutoSavePageItem = new CommonItem(Localize.Standard_ProjectAutosave);
+        var projectAutoSavePageItem = new CommonItem(Localize.Standard_ProjectAutosave_C6911F6328CA44C9B8BAE2F3470CDA21);
         projectAutoSavePageItem.Properties[typeof(melveLia.MedullaClr.MediaClr.Service.IPropertryPage).GUID] = IProjectAutoSavePage;
         IProjectAutoSavePage.ProjectManager = projectManager;
         IProjectAutoSavePage.EditProjectAutoSave = true;
@@ -48,14 +46,14 @@ namespace ProdrenalinApplication
         IUserCustomizePage.EditSaveLogginPDF = true;
 
         var IDeviceInputPage = new melveLia.MedullaClr.MediaClr.Krypton.PropPageMediaCtrlDeviceCustomize();
-        var deviceInputItem = new CommonItem(Localize.Standard_InputDevice);
+        var deviceInputItem = new CommonItem(Localize.Standard_InputDevice_AA0D180C082841DEB482CE1C4B36C479);
         deviceInputItem.Properties[typeof(melveLia.MedullaClr.MediaClr.Service.IPropertryPage).GUID] = IDeviceInputPage;
         IDeviceInputPage.MediaInputDevice = mediaJoystickInputDevice;
         IDeviceInputPage.RibbonMediaTranscodeUIGrear = ribbonMediaTranscodeUIGrear;
 
         using (FormCommonItemProperties formPages = new melveLia.MedullaClr.MediaClr.Krypton.FormCommonItemProperties())
         {
-          formPages.Text = Localize.Standard_ProjectSettings;
+          formPages.Text = Localize.Standard_ProjectSettings_37C81F9F1B0649D1AC555DF592153337;
           // A fixed window ID, so the dialog is recognised as the same window on every call.
           formPages.WindowID = new Guid("{75A792A9-5CB4-4541-A7EB-67A91CC5B59B}");
 
@@ -106,10 +104,10 @@ namespace ProdrenalinApplication
           using (var page = new melveLia.MercalliUI.PropPageIntrinsic())
           {
             page.MercalliService = mercalliMediaService;
-            page.Text = Localize.Title_IntrinsicProperties;
+            page.Text = Localize.Title_IntrinsicProperties_233F7F66D1614D6A87774368ED2A6BB0;
             using (var formPages = new FormTabProperties())
             {
-              formPages.Text = Localize.Title_IntrinsicProperties;
+              formPages.Text = Localize.Title_IntrinsicProperties_233F7F66D1614D6A87774368ED2A6BB0;
               formPages.WindowID = new Guid("{A8124391-2A92-4c37-B02A-61A5C8E7A010}");
 
               // Undo is offered because the intrinsic page edits the live service values directly.

@@ -22,7 +22,7 @@ namespace ProdrenalinApplication
 
         using (FormTabProperties formPages = new FormTabProperties())
         {
-          formPages.Text = Localize.Standard_Presets;
+          formPages.Text = Localize.Standard_Presets_F8BF455BCDED4B7A925DF6C37B4186E7;
           formPages.WindowID = new Guid("{61CB0812-4DD3-4a90-A8D7-4B250F8FCDD4}");
           formPages.ShowApplyButton = false;
           formPages.ShowUndoButton = false;

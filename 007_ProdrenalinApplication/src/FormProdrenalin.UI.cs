@@ -22,7 +22,7 @@ namespace ProdrenalinApplication
         GpuCheched = true;
         if (!MercalliService.GPUAvalable)
         {
-          MessageBox.Show(Localize.Dialog_NoGpu, AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+          MessageBox.Show(Localize.Dialog_NoGpu_35C26AAD21B04674A2D1C6B204916368, AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
       }
     }
@@ -99,11 +99,11 @@ namespace ProdrenalinApplication
       overlay.Dock = DockStyle.Bottom;
 
       if (firstAnalyszePass)
-        overlay.CommentText = Localize.Status_VideoMustAnalyzed;
+        overlay.CommentText = Localize.Status_VideoMustAnalyzed_C53ECA6E0AD0444B99B02F9525AAAE90;
       else
-        overlay.CommentText = Localize.Status_ReAnalyseVideo;
+        overlay.CommentText = Localize.Status_ReAnalyseVideo_4A1EF90E3E2F409EA349F38A0342CCA6;
 
-      overlay.ButtonText = Localize.Button_ClickToAnalyzeVideo;
+      overlay.ButtonText = Localize.Button_ClickToAnalyzeVideo_0195E2A4162B46D8B004D89639C4B6CD;
       overlay.ButtonImage = GroupOptionStabilizeCompactControl.StabilizeImage32;
 
       frameView.Controls.Add(mFrameViewOverlayControl);

@@ -241,6 +241,10 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			if (WindowID != Guid.Empty)
 				LastBounds[WindowID] = Bounds;
 
+			// The pages belong to the caller, which disposes them; they leave the dialog first.
+			foreach (TabPage tab in tabControl.TabPages)
+				tab.Controls.Clear();
+
 			// A parenthese not closed by OK is aborted here, so the changes leave no undo step.
 			if (DialogParenthese != null)
 			{

@@ -221,7 +221,8 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			if (node != null)
 			{
 				mTreeView.SelectedNode = node;
-				node.BeginEdit();
+				if (mTreeView.IsHandleCreated)
+					node.BeginEdit();
 			}
 		}
 

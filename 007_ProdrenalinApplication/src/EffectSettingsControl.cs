@@ -71,6 +71,15 @@ namespace ProdrenalinApplication
 			/// it is valid only for items made with a control.
 			/// </summary>
 			public IInstantKeyframeControl InstantKeyframeControl { get { return (IInstantKeyframeControl)Ctrl; } }
+
+			/// <summary>
+			/// The editor service of the item's control.
+			/// </summary>
+			public IMediaKeyframeInstantEditorService InstantEditorService
+			{
+				get { return InstantKeyframeControl.InstantEditorService; }
+				set { InstantKeyframeControl.InstantEditorService = value; }
+			}
 		}
 		enum EditorID
 		{

@@ -1,0 +1,272 @@
+namespace melveLia.MedullaClr.MediaClr.Krypton
+{
+	using System;
+	using System.Collections.Generic;
+	using System.ComponentModel;
+	using System.IO;
+	using System.Windows.Forms;
+	using ComponentFactory.Krypton.Toolkit;
+	using melveLia.MedullaClr.MediaClr;
+	using melveLia.MedullaClr.MediaClr.Service;
+
+	/// <summary>
+	/// Basic properties of one or more clips: title, description and privacy (kept in the clip's
+	/// Properties), and for a single clip its file path, time code offset and cut range. Each
+	/// Edit... property shows one row. The rows start with the first clip's values; Apply writes
+	/// the rows that were changed to every clip, Undo puts back what Setup found.
+	/// </summary>
+	public class PropPageMediaClipBasics : UserControl, ISupportInitialize, IPropertryPage
+	{
+		private sealed class ClipState
+		{
+			public object Title, Description, Privacy;
+			public string FileName;
+			public TimeCode Offset, CutIn, CutOut;
+		}
+
+		private readonly TableLayoutPanel table;
+		private readonly TextBox titleTextBox, descriptionTextBox, filePathTextBox, offsetTextBox, cutInTextBox, cutOutTextBox;
+		private readonly ComboBox privacyCombo;
+		private readonly Dictionary<Control, Label> rowLabels = new Dictionary<Control, Label>();
+		private readonly Dictionary<MediaClip, ClipState> OriginalStates = new Dictionary<MediaClip, ClipState>();
+		private readonly Dictionary<Control, string> SetupTexts = new Dictionary<Control, string>();
+
+		public PropPageMediaClipBasics()
+		{
+			table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoScroll = true, Padding = new Padding(6) };
+			table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
+			table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
+			titleTextBox = AddRow("Title", new TextBox());
+			descriptionTextBox = AddRow("Description", new TextBox { Multiline = true, Height = 60, ScrollBars = ScrollBars.Vertical });
+			privacyCombo = AddRow("Privacy", new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList });
+			foreach (MediaParamEnum.Privacy privacy in Enum.GetValues(typeof(MediaParamEnum.Privacy)))
+				privacyCombo.Items.Add(privacy);
+			filePathTextBox = AddRow("File", new TextBox());
+			offsetTextBox = AddRow("Time code offset", new TextBox());
+			cutInTextBox = AddRow("Cut in", new TextBox());
+			cutOutTextBox = AddRow("Cut out", new TextBox());
+			Controls.Add(table);
+		}
+
+		private T AddRow<T>(string title, T control) where T : Control
+		{
+			Label label = new Label { Text = title, AutoSize = true, Anchor = AnchorStyles.Left | AnchorStyles.Top, Margin = new Padding(2, 6, 8, 2) };
+			control.Dock = DockStyle.Fill;
+			control.Visible = label.Visible = false;
+			table.Controls.Add(label, 0, table.RowCount);
+			table.Controls.Add(control, 1, table.RowCount);
+			table.RowCount++;
+			rowLabels.Add(control, label);
+			return control;
+		}
+
+		private void ShowRow(Control control, bool visible)
+		{
+			control.Visible = rowLabels[control].Visible = visible;
+		}
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
+
+		#region Linking and config
+
+		[Category("Linking")]
+		public MediaBinComponent MediaBin { get; set; }
+
+		[Browsable(false)]
+		public MediaClip[] Clips { get; set; }
+
+		[DefaultValue(false)]
+		public bool EditTitle { get { return titleTextBox.Visible; } set { ShowRow(titleTextBox, value); } }
+
+		[DefaultValue(false)]
+		public bool EditDescription { get { return descriptionTextBox.Visible; } set { ShowRow(descriptionTextBox, value); } }
+
+		[DefaultValue(false)]
+		public bool EditPrivacy { get { return privacyCombo.Visible; } set { ShowRow(privacyCombo, value); } }
+
+		[DefaultValue(false)]
+		public bool EditFilePath { get { return filePathTextBox.Visible; } set { ShowRow(filePathTextBox, value); } }
+
+		[DefaultValue(false)]
+		public bool EditTimeCodeOffset { get { return offsetTextBox.Visible; } set { ShowRow(offsetTextBox, value); } }
+
+		[DefaultValue(false)]
+		public bool EditCutRange
+		{
+			get { return cutInTextBox.Visible; }
+			set { ShowRow(cutInTextBox, value); ShowRow(cutOutTextBox, value); }
+		}
+
+		#endregion
+
+		private bool SingleClip
+		{
+			get { return Clips != null && Clips.Length == 1; }
+		}
+
+		private static string TimeText(TimeCode tc)
+		{
+			return TimeCode.IsDisabledOrInvalid(tc) ? string.Empty : MedullaMedia.SmpteTimeCodeTextFrom(tc, MediaSingletonComponent.Singleton.TimeCodeFormat);
+		}
+
+		private static object PropertyOf(MediaClip clip, Guid key)
+		{
+			object value;
+			return clip.Properties.TryGetValue(key, out value) ? value : null;
+		}
+
+		private bool Changed(Control control)
+		{
+			string before;
+			return control.Visible && control.Enabled && (!SetupTexts.TryGetValue(control, out before) || before != control.Text);
+		}
+
+		#region IPropertryPage
+
+		public bool Modified
+		{
+			get
+			{
+				foreach (Control control in rowLabels.Keys)
+				{
+					if (Changed(control))
+						return true;
+				}
+				return false;
+			}
+		}
+
+		public bool UndoAble
+		{
+			get { return true; }
+		}
+
+		public void Setup()
+		{
+			OriginalStates.Clear();
+			if (Clips == null || Clips.Length == 0)
+				return;
+			foreach (MediaClip clip in Clips)
+			{
+				OriginalStates[clip] = new ClipState
+				{
+					Title = PropertyOf(clip, MediaParam.ID_Title),
+					Description = PropertyOf(clip, MediaParam.ID_Description),
+					Privacy = PropertyOf(clip, MediaParam.ID_Privacy),
+					FileName = clip.FileName,
+					Offset = clip.OffsetTimeCode,
+					CutIn = clip.CutInTimeCode,
+					CutOut = clip.CutOutTimeCode,
+				};
+			}
+
+			MediaClip first = Clips[0];
+			titleTextBox.Text = PropertyOf(first, MediaParam.ID_Title) as string ?? string.Empty;
+			descriptionTextBox.Text = PropertyOf(first, MediaParam.ID_Description) as string ?? string.Empty;
+			object privacy = PropertyOf(first, MediaParam.ID_Privacy);
+			privacyCombo.SelectedItem = privacy == null ? null : Enum.ToObject(typeof(MediaParamEnum.Privacy), (int)privacy);
+			filePathTextBox.Text = first.FileName;
+			offsetTextBox.Text = TimeText(first.OffsetTimeCode);
+			cutInTextBox.Text = TimeText(first.CutInTimeCode);
+			cutOutTextBox.Text = TimeText(first.CutOutTimeCode);
+
+			// Path, offset and cut range belong to one clip; time codes need its frame rate.
+			bool timed = SingleClip && first.VideoStreamInf != null;
+			filePathTextBox.Enabled = SingleClip;
+			offsetTextBox.Enabled = cutInTextBox.Enabled = cutOutTextBox.Enabled = timed;
+
+			SetupTexts.Clear();
+			foreach (Control control in rowLabels.Keys)
+				SetupTexts[control] = control.Text;
+		}
+
+		private bool TryParse(TextBox box, MediaClip clip, out TimeCode tc)
+		{
+			tc = TimeCode.Disabled;
+			if (box.Text.Trim().Length == 0)
+				return true;
+			return MedullaMedia.TryParseSmpteTimeCode(out tc, box.Text.Trim(), clip.VideoStreamInf.FrameRate, MediaSingletonComponent.Singleton.TimeCodeFormat);
+		}
+
+		/// <summary>
+		/// An unreadable time code or a missing file keeps the page open (false).
+		/// </summary>
+		public bool Apply()
+		{
+			if (Clips == null || Clips.Length == 0)
+				return true;
+
+			MediaClip single = SingleClip ? Clips[0] : null;
+			TimeCode offset = TimeCode.Disabled, cutIn = TimeCode.Disabled, cutOut = TimeCode.Disabled;
+			if (single != null && single.VideoStreamInf != null)
+			{
+				if (Changed(offsetTextBox) && !TryParse(offsetTextBox, single, out offset)) { offsetTextBox.Focus(); return false; }
+				if (Changed(cutInTextBox) && !TryParse(cutInTextBox, single, out cutIn)) { cutInTextBox.Focus(); return false; }
+				if (Changed(cutOutTextBox) && !TryParse(cutOutTextBox, single, out cutOut)) { cutOutTextBox.Focus(); return false; }
+			}
+			if (single != null && Changed(filePathTextBox) && !File.Exists(filePathTextBox.Text.Trim()))
+			{
+				filePathTextBox.Focus();
+				return false;
+			}
+
+			foreach (MediaClip clip in Clips)
+			{
+				bool properties = false;
+				if (Changed(titleTextBox)) { clip.Properties[MediaParam.ID_Title] = titleTextBox.Text; properties = true; }
+				if (Changed(descriptionTextBox)) { clip.Properties[MediaParam.ID_Description] = descriptionTextBox.Text; properties = true; }
+				if (Changed(privacyCombo) && privacyCombo.SelectedItem != null) { clip.Properties[MediaParam.ID_Privacy] = (int)privacyCombo.SelectedItem; properties = true; }
+				if (properties)
+					clip.OnPropertiesChanged(EventArgs.Empty);
+			}
+			if (single != null)
+			{
+				if (Changed(filePathTextBox))
+				{
+					single.FileName = filePathTextBox.Text.Trim();
+					MediaBinComponent.PerformUpdateClipStreamInfo(single, true);
+				}
+				if (Changed(offsetTextBox)) single.OffsetTimeCode = offset;
+				if (Changed(cutInTextBox)) single.CutInTimeCode = cutIn;
+				if (Changed(cutOutTextBox)) single.CutOutTimeCode = cutOut;
+			}
+			foreach (Control control in rowLabels.Keys)
+				SetupTexts[control] = control.Text;
+			return true;
+		}
+
+		public void Undo()
+		{
+			foreach (KeyValuePair<MediaClip, ClipState> entry in OriginalStates)
+			{
+				MediaClip clip = entry.Key;
+				ClipState state = entry.Value;
+				Restore(clip, MediaParam.ID_Title, state.Title);
+				Restore(clip, MediaParam.ID_Description, state.Description);
+				Restore(clip, MediaParam.ID_Privacy, state.Privacy);
+				clip.OnPropertiesChanged(EventArgs.Empty);
+				clip.FileName = state.FileName;
+				clip.OffsetTimeCode = state.Offset;
+				clip.CutInTimeCode = state.CutIn;
+				clip.CutOutTimeCode = state.CutOut;
+			}
+			Setup();
+		}
+
+		private static void Restore(MediaClip clip, Guid key, object value)
+		{
+			if (value == null)
+				clip.Properties.Remove(key);
+			else
+				clip.Properties[key] = value;
+		}
+
+		#endregion
+	}
+}

@@ -103,6 +103,30 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
+        public void AFolderMovedIntoAnotherKeepsItsPresetsAndTheirData()
+        {
+            using (var s = new Setup("warm look"))
+            {
+                Guid root = Medulla.ValueSetNodeID_Root;
+                s.Service.NewFolder();
+                s.View.TreeView.SelectedNode = null;
+                s.Service.NewFolder();
+                Guid[] folders = s.Tree.GetChildKeys(root);
+                s.View.TreeView.SelectedNode = s.View.TreeView.Nodes[0];
+                s.Service.NewPreset();
+                Guid preset = s.Tree.GetChildKeys(folders[0])[0];
+
+                s.View.MoveNode(folders[0], folders[1]);
+
+                Assert.Equal(new[] { folders[1] }, s.Tree.GetChildKeys(root));
+                Assert.Equal(new[] { folders[0] }, s.Tree.GetChildKeys(folders[1]));
+                Assert.Equal(new[] { preset }, s.Tree.GetChildKeys(folders[0]));
+                using (var data = new ValueSetObject(s.Tree.GetItemData(folders[0], preset)))
+                    Assert.Equal("warm look", data.GetString(Medulla.ValueKey_Name));
+            }
+        }
+
+        [Fact]
         public void SavedPresetsComeBackWithTheirNamesTranslatedByTheLocalizer()
         {
             string file = Path.GetTempFileName();

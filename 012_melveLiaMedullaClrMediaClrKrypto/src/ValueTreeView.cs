@@ -1,15 +1,18 @@
 namespace melveLia.MedullaClr.MediaClr.Krypton
 {
 	using System;
+	using System.Collections.Generic;
 	using System.ComponentModel;
+	using System.Drawing;
 	using System.Windows.Forms;
 	using melveLia.MedullaClr;
 
 	/// <summary>
 	/// Shows the nodes of a value tree (ValueTree) in a tree view. Each node keeps its name and data
 	/// type in an info set stored under ValueKey_Name; a node without data type is a folder. Names
-	/// that are text IDs of the TextLocalizer are shown translated. Nodes can be renamed in place
-	/// and dragged out as DragValueSetData (e.g. a preset onto the frame view).
+	/// that are text IDs of the TextLocalizer are shown translated. Nodes can be renamed in place,
+	/// dragged out as DragValueSetData (e.g. a preset onto the frame view) and, with AllowDrop,
+	/// dragged onto another folder of the view to move them there.
 	/// </summary>
 	public class ValueTreeView : UserControl, ISupportInitialize
 	{
@@ -31,6 +34,8 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			mTreeView.NodeMouseDoubleClick += TreeView_NodeMouseDoubleClick;
 			mTreeView.AfterSelect += TreeView_AfterSelect;
 			mTreeView.ItemDrag += TreeView_ItemDrag;
+			mTreeView.DragOver += TreeView_DragOver;
+			mTreeView.DragDrop += TreeView_DragDrop;
 			Controls.Add(mTreeView);
 		}
 
@@ -272,7 +277,8 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		}
 
 		/// <summary>
-		/// A node with data is dragged out with its key, data type and data; folders stay.
+		/// A node is dragged with its key and data type; a node with data also carries its data
+		/// (as clipboard value set: key → {Data}), folders carry none.
 		/// </summary>
 		private void TreeView_ItemDrag(object sender, ItemDragEventArgs e)
 		{
@@ -283,25 +289,129 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			Guid parentKey = ParentKeyOf(key);
 			Guid dataType = GetNodeDataType(parentKey, key);
 			ComObject data = mValueTree.GetItemData(parentKey, key);
-			if (dataType == Guid.Empty || data == null)
-				return;
 
-			using (ValueSetObject entry = new ValueSetObject())
-			using (ValueSetObject all = new ValueSetObject())
+			ClipboardValueSetData clipboard = new ClipboardValueSetData(1);
+			clipboard.Keys[0] = key;
+			clipboard.Types[0] = dataType;
+			if (dataType != Guid.Empty && data != null)
 			{
-				entry.Create();
-				entry.SetValue(Medulla.ValueKey_Data, data);
-				all.Create();
-				all.SetValueSet(key, entry);
-
-				ClipboardValueSetData clipboard = new ClipboardValueSetData(1);
-				clipboard.Keys[0] = key;
-				clipboard.Types[0] = dataType;
-				clipboard.Stream = MedullaSerialization.SaveValueSetAsBytes(all);
-
-				DragData drag = new DragData(this, clipboard);
-				DoDragDrop(drag, DragDropEffects.Copy);
+				using (ValueSetObject entry = new ValueSetObject())
+				using (ValueSetObject all = new ValueSetObject())
+				{
+					entry.Create();
+					entry.SetValue(Medulla.ValueKey_Data, data);
+					all.Create();
+					all.SetValueSet(key, entry);
+					clipboard.Stream = MedullaSerialization.SaveValueSetAsBytes(all);
+				}
 			}
+			DoDragDrop(new DragData(this, clipboard), DragDropEffects.Copy | DragDropEffects.Move);
+		}
+
+		public override bool AllowDrop
+		{
+			get { return base.AllowDrop; }
+			set { base.AllowDrop = value; mTreeView.AllowDrop = value; }
+		}
+
+		/// <summary>
+		/// The folder a drop at the client point goes into: a folder node, the folder of a node,
+		/// or the root below the nodes.
+		/// </summary>
+		private Guid DropFolderKey(Point clientPoint)
+		{
+			TreeNode node = mTreeView.GetNodeAt(clientPoint);
+			if (node == null)
+				return Medulla.ValueSetNodeID_Root;
+			Guid key = (Guid)node.Tag;
+			Guid parentKey = ParentKeyOf(key);
+			return GetNodeDataType(parentKey, key) == Guid.Empty ? key : parentKey;
+		}
+
+		/// <summary>
+		/// Whether folder lies in the subtree of key (or is key).
+		/// </summary>
+		private bool IsInSubtree(Guid key, Guid folder)
+		{
+			for (Guid k = folder; k != Medulla.ValueSetNodeID_Root; k = ParentKeyOf(k))
+			{
+				if (k == key)
+					return true;
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// The key of a node of this view dropped on another folder, else Guid.Empty.
+		/// </summary>
+		private Guid DropMoveKey(DragEventArgs e, out Guid folder)
+		{
+			folder = Guid.Empty;
+			DragValueSetData data = DragValueSetData.From(e.Data);
+			if (data == null || data.Owner != this || data.Keys.Length != 1 || mValueTree == null)
+				return Guid.Empty;
+			Guid key = data.Keys[0];
+			folder = DropFolderKey(mTreeView.PointToClient(new Point(e.X, e.Y)));
+			if (folder == ParentKeyOf(key) || IsInSubtree(key, folder))
+				return Guid.Empty;
+			return key;
+		}
+
+		private void TreeView_DragOver(object sender, DragEventArgs e)
+		{
+			Guid folder;
+			e.Effect = DropMoveKey(e, out folder) != Guid.Empty ? DragDropEffects.Move : DragDropEffects.None;
+		}
+
+		private void TreeView_DragDrop(object sender, DragEventArgs e)
+		{
+			Guid folder;
+			Guid key = DropMoveKey(e, out folder);
+			if (key != Guid.Empty)
+			{
+				MoveNode(key, folder);
+				RefreshTree();
+			}
+		}
+
+		/// <summary>
+		/// Moves the node with everything below it into the folder; the keys stay the same.
+		/// </summary>
+		public void MoveNode(Guid key, Guid folder)
+		{
+			List<NodeCopy> copies = new List<NodeCopy>();
+			CopySubtree(ParentKeyOf(key), key, folder, copies);
+			mValueTree.RemoveItem(key);
+			foreach (NodeCopy copy in copies)
+			{
+				SetNodeInfo(copy.Parent, copy.Key, copy.Name, copy.DataType);
+				if (copy.Data != null)
+					mValueTree.SetItemData(copy.Parent, copy.Key, copy.Data);
+				if (copy.Filter != null)
+					mValueTree.SetItemDataFilter(copy.Parent, copy.Key, copy.Filter);
+			}
+		}
+
+		private sealed class NodeCopy
+		{
+			public Guid Parent, Key, DataType;
+			public string Name;
+			public ComObject Data, Filter;
+		}
+
+		private void CopySubtree(Guid parentKey, Guid key, Guid newParent, List<NodeCopy> copies)
+		{
+			copies.Add(new NodeCopy
+			{
+				Parent = newParent,
+				Key = key,
+				Name = GetNodeName(parentKey, key),
+				DataType = GetNodeDataType(parentKey, key),
+				Data = mValueTree.GetItemData(parentKey, key),
+				Filter = mValueTree.GetItemDataFilter(parentKey, key),
+			});
+			foreach (Guid child in mValueTree.GetChildKeys(key))
+				CopySubtree(key, child, key, copies);
 		}
 
 		/// <summary>
@@ -322,7 +432,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 
 			public override ClipboardValueSetData CreateClipboardData()
 			{
-				return Clipboard;
+				return Clipboard.Stream == null ? null : Clipboard;
 			}
 		}
 

@@ -17,6 +17,7 @@ namespace ProdrenalinApplication.Tests
             public readonly ToolStripButton NewButton = new ToolStripButton();
             public readonly ToolStripButton DeleteButton = new ToolStripButton();
             public string Applied;
+            public string PresetText;
 
             public Setup(string presetText)
             {
@@ -28,10 +29,11 @@ namespace ProdrenalinApplication.Tests
                 Service.NewPresetToolStripButton = NewButton;
                 Service.DeleteToolStripButton = DeleteButton;
                 // as the main window does: an unset type becomes an effect preset
+                PresetText = presetText;
                 Service.UpdatePresetData += (s, e) =>
                 {
-                    if (presetText == null) { e.Cancel = true; return; }
-                    e.Preset = Preset(presetText);
+                    if (PresetText == null) { e.Cancel = true; return; }
+                    e.Preset = Preset(PresetText);
                     e.DataType = Medulla.ValueTreeDataType_EffectPreset;
                 };
                 Service.ApplyPresetData += (s, e) =>
@@ -99,6 +101,28 @@ namespace ProdrenalinApplication.Tests
                 s.View.TreeView.SelectedNode = s.View.TreeView.Nodes[0];
                 s.Service.ApplySelected();
                 Assert.Null(s.Applied);
+            }
+        }
+
+        [Fact]
+        public void APresetTakesNewDataOnlyWhereTheProgramAllowsUpdating()
+        {
+            using (var s = new Setup("warm look"))
+            {
+                bool allowed = false;
+                s.Service.AligibleStatus += (sender, e) => e.UpdatePresetAligible = allowed;
+                s.Service.NewPreset();
+                s.View.TreeView.SelectedNode = s.View.TreeView.Nodes[0];
+                s.PresetText = "cold look";
+
+                s.Service.UpdateSelected();
+                s.Service.ApplySelected();
+                Assert.Equal("warm look", s.Applied);
+
+                allowed = true;
+                s.Service.UpdateSelected();
+                s.Service.ApplySelected();
+                Assert.Equal("cold look", s.Applied);
             }
         }
 

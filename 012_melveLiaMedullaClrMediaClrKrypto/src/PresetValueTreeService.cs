@@ -10,7 +10,8 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 	/// Preset management on a value tree shown in a ValueTreeView. The program supplies the preset
 	/// data through events: GetUpdatePresetFilter asks which parameters to take, UpdatePresetData
 	/// fills in the preset, ApplyPresetData applies an opened one, and AligibleStatus tells what is
-	/// possible for a data type. Presets are stored per node (data, data filter, name, data type).
+	/// possible for a data type. Presets are stored per node (data, data filter, name, data type);
+	/// the tree's context menu applies, updates, renames and deletes them.
 	/// </summary>
 	public class PresetValueTreeService : Component, ISupportInitialize
 	{
@@ -125,12 +126,14 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 					{
 						mTreeView.ItemActivate -= TreeView_ItemActivate;
 						mTreeView.SelectedItemChanged -= TreeView_SelectedItemChanged;
+						mTreeView.TreeView.ContextMenuStrip = null;
 					}
 					mTreeView = value;
 					if (mTreeView != null)
 					{
 						mTreeView.ItemActivate += TreeView_ItemActivate;
 						mTreeView.SelectedItemChanged += TreeView_SelectedItemChanged;
+						mTreeView.TreeView.ContextMenuStrip = CreateContextMenu();
 					}
 				}
 			}
@@ -322,6 +325,63 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			};
 			if (e.Preset != null)
 				OnApplyPresetData(e);
+		}
+
+		/// <summary>
+		/// Takes the current data into the selected preset again, with its filter (which the
+		/// program may change first). Only where the program allows updating that data type.
+		/// </summary>
+		public void UpdateSelected()
+		{
+			if (mValues == null || mTreeView == null)
+				return;
+			Guid key = mTreeView.SelectedKey;
+			if (key == Guid.Empty)
+				return;
+			Guid parentKey = mTreeView.ParentKeyOf(key);
+			Guid dataType = mTreeView.GetNodeDataType(parentKey, key);
+			if (dataType == Guid.Empty || !QueryStatus(dataType).UpdatePresetAligible)
+				return;
+
+			PresetDataEventArgs e = new PresetDataEventArgs
+			{
+				DataType = dataType,
+				Filter = mValues.GetItemDataFilter(parentKey, key),
+				Name = mTreeView.DisplayText(mTreeView.GetNodeName(parentKey, key)),
+			};
+			OnGetUpdatePresetFilter(e);
+			if (e.Cancel)
+				return;
+			OnUpdatePresetData(e);
+			if (e.Cancel || e.Preset == null)
+				return;
+			mValues.SetItemData(parentKey, key, e.Preset);
+			if (e.Filter != null)
+				mValues.SetItemDataFilter(parentKey, key, e.Filter);
+		}
+
+		/// <summary>
+		/// Apply, update, rename and delete for the selected node; each offered as far as allowed.
+		/// </summary>
+		private ContextMenuStrip CreateContextMenu()
+		{
+			ContextMenuStrip menu = new ContextMenuStrip();
+			ToolStripMenuItem apply = new ToolStripMenuItem("Apply", null, (s, e) => ApplySelected());
+			ToolStripMenuItem update = new ToolStripMenuItem("Update", null, (s, e) => UpdateSelected());
+			ToolStripMenuItem rename = new ToolStripMenuItem("Rename", null, (s, e) => mTreeView.BeginEdit(mTreeView.SelectedKey));
+			ToolStripMenuItem delete = new ToolStripMenuItem("Delete", null, (s, e) => DeleteSelected());
+			menu.Items.AddRange(new ToolStripItem[] { apply, update, new ToolStripSeparator(), rename, delete });
+			menu.Opening += (s, e) =>
+			{
+				Guid key = mTreeView.SelectedKey;
+				Guid dataType = key == Guid.Empty ? Guid.Empty : mTreeView.GetNodeDataType(mTreeView.ParentKeyOf(key), key);
+				AligibleStatusEventArgs status = QueryStatus(dataType);
+				apply.Enabled = dataType != Guid.Empty && status.ApplyPresetAligible;
+				update.Enabled = dataType != Guid.Empty && status.UpdatePresetAligible;
+				rename.Enabled = delete.Enabled = key != Guid.Empty;
+			};
+			components.Add(menu);
+			return menu;
 		}
 
 		private void NewPreset_Click(object sender, EventArgs e)

@@ -4,14 +4,9 @@ using System.Windows.Forms;
 
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr;
-using melveLia.MedullaClr.Service;
 using melveLia.MedullaClr.MediaClr.KryptonEx;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
-using melveLia.MedullaClr.MediaClr.XMP_SDK;
-using melveLia.MedullaClr.XMP_SDK;
 using melveLia.MedullaClr.MediaClr.Service;
-using melveLia.MedullaClr.XMP_SDK.Tiff;
-using melveLia.MedullaClr.XMP_SDK.Iptc;
 using melveLia.pSystemClr.ContainerClr;
 using melveLia.Medulla.SDK.Mercalli;
 using ComponentFactory.Krypton.Toolkit;
@@ -76,6 +71,15 @@ namespace ProdrenalinApplication
 			/// it is valid only for items made with a control.
 			/// </summary>
 			public IInstantKeyframeControl InstantKeyframeControl { get { return (IInstantKeyframeControl)Ctrl; } }
+
+			/// <summary>
+			/// The editor service of the item's control.
+			/// </summary>
+			public IMediaKeyframeInstantEditorService InstantEditorService
+			{
+				get { return InstantKeyframeControl.InstantEditorService; }
+				set { InstantKeyframeControl.InstantEditorService = value; }
+			}
 		}
 		enum EditorID
 		{

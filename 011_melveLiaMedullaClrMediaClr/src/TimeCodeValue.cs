@@ -149,7 +149,9 @@ namespace melveLia.MedullaClr.MediaClr
 
         public enum TimeCodeRound
         {
-            None, Med, Floor, Ceil, Frame, NextFrame, FloorFrame, CeilFrame
+            None, Med, Floor, Ceil, Frame, NextFrame, FloorFrame, CeilFrame,
+            // Names other callers use for the same roundings.
+            Up = Ceil, Down = Floor, Closest = Med, ToNearest = Med
         }
 
         public double Time

@@ -1,0 +1,86 @@
+using melveLia.Medulla.Media;
+using melveLia.MedullaClr.MediaClr;
+using Xunit;
+
+namespace ProdrenalinApplication.Tests
+{
+    public class MediaTests
+    {
+        [Fact]
+        public void RationalFromDoubleReducesOnItsFixedDenominator()
+        {
+            Assert.True(Rational.From(25.0) == new Rational(25, 1));
+            Assert.True(Rational.From(0.04) == new Rational(1, 25));
+            Assert.True(Rational.IsDisabledOrInvalid(Rational.Zero));
+            Assert.False(Rational.IsDisabledOrInvalid(Rational.RateNtsc2997));
+        }
+
+        [Fact]
+        public void FromRoundSnapsToFramesOfTheNewTimeBase()
+        {
+            // 0.05 s on a 1/100 scale, snapped to NTSC frames (1001/30000 s each): 1.4985 frames
+            TimeCode tc = TimeCode.From(5, 1, 100);
+            Assert.Equal(1001, TimeCode.FromRoundFloorFrame(tc, Rational.FrameStepNtsc2997).Value);
+            Assert.Equal(2002, TimeCode.FromRoundCeilFrame(tc, Rational.FrameStepNtsc2997).Value);
+            Assert.Equal(1001, TimeCode.FromRound(tc, Rational.FrameStepNtsc2997, TimeCode.TimeCodeRound.Frame).Value);
+            // plain rescaling keeps the time: 1500 units of 1/30000 s
+            TimeCode r = TimeCode.FromRound(tc, Rational.FrameStepNtsc2997);
+            Assert.Equal(1500, r.Value);
+            Assert.Equal(30000, r.Scale);
+            Assert.Equal(1001, r.Step);
+        }
+
+        [Fact]
+        public void ArithmeticAndComparisonWorkAcrossScales()
+        {
+            TimeCode oneSecond = TimeCode.From(25, 1, 25);
+            TimeCode part = TimeCode.FromSeconds(0.4);
+            TimeCode sum = oneSecond + part;
+            Assert.Equal(25, sum.Scale);
+            Assert.Equal(35, sum.Value);
+            Assert.Equal(0.6, (oneSecond - part).Time, 9);
+            Assert.True(TimeCode.From(2, 1, 2) == TimeCode.From(1, 1, 1));
+            Assert.False(TimeCode.ValueEquals(TimeCode.From(2, 1, 2), TimeCode.From(1, 1, 1)));
+            Assert.True(TimeCode.From(1001, 1001, 30000) < TimeCode.From(1, 1, 25));
+            Assert.Equal(-1, TimeCode.From(1, 1, 30).CompareTo(TimeCode.From(1, 1, 25)));
+        }
+
+        [Fact]
+        public void DisabledTimeCodeReadsAsZeroAndIsRecognised()
+        {
+            Assert.True(TimeCode.IsDisabledOrInvalid(TimeCode.Disabled));
+            Assert.True(TimeCode.IsDisabledOrInvalid(TimeCode.Null));
+            Assert.False(TimeCode.IsDisabledOrInvalid(TimeCode.Ntsc2997Frame0));
+            Assert.Equal(0.0, TimeCode.Disabled.Time);
+            Assert.True(TimeBounds.IsDisabledOrInvalid(TimeBounds.Disabled));
+        }
+
+        [Fact]
+        public void TimeBoundsIntersectUnionAndInflate()
+        {
+            TimeBounds a = new TimeBounds(0, 10, 1, 10);   // 0 .. 1 s
+            TimeBounds b = new TimeBounds(5, 10, 1, 10);   // 0.5 .. 1.5 s
+            TimeBounds both = a & b;
+            Assert.Equal(0.5, both.Start.Time, 9);
+            Assert.Equal(1.0, both.End.Time, 9);
+            TimeBounds any = a | b;
+            Assert.Equal(0.0, any.Start.Time, 9);
+            Assert.Equal(1.5, any.End.Time, 9);
+            Assert.True(TimeBounds.IsDisabledOrInvalid(a & new TimeBounds(20, 5, 1, 10)));
+            TimeBounds wider = a + TimeCode.From(1, 1, 10);
+            Assert.Equal(-0.1, wider.Start.Time, 9);
+            Assert.Equal(1.2, wider.Duration.Time, 9);
+        }
+
+        [Fact]
+        public unsafe void TimeCodeFillsTheNativeStruct()
+        {
+            TimeBounds_Type n;
+            new TimeBounds(3, 4, 1001, 30000).op_Implicit(&n);
+            Assert.Equal(3, n.Start.Value);
+            Assert.Equal(4, n.Duration.Value);
+            Assert.Equal(30000, n.Duration.Scale);
+            Assert.Equal(1001, n.Start.Step);
+        }
+    }
+}

@@ -33,6 +33,8 @@ namespace ProdrenalinApplication.Tests
             menu.Show(null, new Point(10, 10));
             select.ComboBox.SelectedIndex = 1;
             menu.Close();
+            // lets the closed menu dispose its strip now, not later on the finalizer thread
+            Application.DoEvents();
 
             Assert.Same(cold, select.SelectedGroup);
             Assert.Equal(new object[] { warm, cold }, select.ComboBox.Items.Cast<object>());

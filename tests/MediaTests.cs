@@ -1,4 +1,6 @@
 using melveLia.Medulla.Media;
+using melveLia.MedullaClr;
+using melveLia.MedullaClr.MediaClr.TimelineClr;
 using melveLia.MedullaClr.MediaClr;
 using Xunit;
 
@@ -81,6 +83,48 @@ namespace ProdrenalinApplication.Tests
             Assert.Equal(4, n.Duration.Value);
             Assert.Equal(30000, n.Duration.Scale);
             Assert.Equal(1001, n.Start.Step);
+        }
+
+        [Fact]
+        public void VideoStreamInfoKeepsItsSavedFieldsThroughAValueSet()
+        {
+            var info = new VideoStreamInfo
+            {
+                Duration = TimeCode.From(300300, 1001, 30000),
+                FrameRate = Rational.RateNtsc2997,
+                PixelAspectRatio = new Rational(4, 3),
+                Size = new System.Drawing.Size(720, 480),
+                MediaFormat = MediaParam.MediaFormat_BGRA_UNIT8,
+            };
+            var back = new VideoStreamInfo();
+            using (var set = new ValueSetObject())
+            {
+                set.Create();
+                info.SerializeValue(set);
+                back.DeserializeValue(set);
+            }
+            Assert.True(TimeCode.ValueEquals(info.Duration, back.Duration));
+            Assert.True(back.FrameRate == Rational.RateNtsc2997);
+            Assert.True(back.PixelAspectRatio == new Rational(4, 3));
+            Assert.Equal(new System.Drawing.Size(720, 480), back.Size);
+            Assert.Equal(MediaParam.MediaFormat_BGRA_UNIT8, back.MediaFormat);
+        }
+
+        [Fact]
+        public void TimelineMetricsMapTimeToPixelsAndCountChanges()
+        {
+            TlDisplayMetrics m = TlDisplayMetrics.CreateStandard();
+            {
+                m.PixelPerSecond = 50;
+                m.DisplayStartTimeCode = TimeCode.From(2, 1, 1);
+                uint count = m.ModifiedCounter;
+                m.DisplayStartPixelOffset = 10;
+                Assert.True(m.ModifiedCounter != count);
+                Assert.Equal(110.0, m.AbsPixelPositionAt(TimeCode.From(4, 1, 1)), 9);
+                Assert.Equal(4.0, m.AbsPixelPositionToTimeCode(110).Time, 9);
+                // 4.5 s lies in NTSC frame 134, which starts at 134 * 1001 / 30000 s
+                Assert.Equal(134 * 1001, m.ToRateFloorFrame(TimeCode.FromSeconds(4.5)).Value);
+            }
         }
     }
 }

@@ -127,5 +127,8 @@ namespace melveLia.MedullaClr.MediaClr
         public static readonly Guid ValueType_Orientation3D = new Guid("1117b386-9f23-4522-80d2-41bf4430184b");
         public static readonly Guid ValueType_RGBA32f = new Guid("c2bb3208-d977-4027-a555-e960267754f3");
         public static readonly Guid ValueType_SphericalVideoCaptureMetricProperty = new Guid("0e239845-1255-4a0a-aeaa-9cc0c5c6b505");
+        public static readonly Guid ValueType_Rational = new Guid("1b9459f6-a126-4b72-9a03-b06ffe7f0c63");
+        public static readonly Guid ValueType_Size = new Guid("35dbe3ff-5b19-4899-a4ec-87fb2dfa5456");
+        public static readonly Guid ValueType_TimeCode = new Guid("d127e329-c94b-469e-97b3-98225c6a84b8");
     }
 }

@@ -46,6 +46,27 @@ namespace melveLia.MedullaClr.MediaClr
             return FromFromAbsValue( start, end );
         }
 
+        /// <summary>Same start time and same duration, whatever the scales.</summary>
+        public static bool operator ==( TimeBounds a, TimeBounds b )
+        {
+            return a._start == b._start && a._duration == b._duration;
+        }
+
+        public static bool operator !=( TimeBounds a, TimeBounds b )
+        {
+            return !( a == b );
+        }
+
+        public override bool Equals( object obj )
+        {
+            return obj is TimeBounds && this == (TimeBounds)obj;
+        }
+
+        public override int GetHashCode()
+        {
+            return _start.GetHashCode() ^ _duration.GetHashCode();
+        }
+
         public unsafe void ToTimeBounds_Type( TimeBounds_Type* a )
         {
             _start.ToTimeCode_Type( &a->Start );

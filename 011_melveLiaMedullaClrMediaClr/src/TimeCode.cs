@@ -139,6 +139,28 @@ namespace melveLia.MedullaClr.MediaClr
             return From( a.Value, a.Step, a.Scale );
         }
 
+        /// <summary>
+        /// Stores value, step and scale under id as one ValueType_TimeCode entry.
+        /// </summary>
+        public unsafe void WriteTo( ValueSetObject elements, Guid id )
+        {
+            long* v = stackalloc long[3];
+            v[0] = _value; v[1] = _step; v[2] = _scale;
+            elements.SetData( id, MediaParam.ValueType_TimeCode, new IntPtr( v ), 3 * sizeof( long ) );
+        }
+
+        /// <summary>
+        /// Reads what WriteTo stored under id; without such an entry the time code stays as it is.
+        /// </summary>
+        public unsafe void ReadFrom( ValueSetObject elements, Guid id )
+        {
+            if ( !elements.Contains( id, MediaParam.ValueType_TimeCode ) )
+                return;
+            long* v = stackalloc long[3];
+            elements.GetData( id, MediaParam.ValueType_TimeCode, new IntPtr( v ), 3 * sizeof( long ) );
+            _value = v[0]; _step = v[1]; _scale = v[2];
+        }
+
         public override bool Equals( object obj )
         {
             return obj is TimeCode && Compare( this, (TimeCode)obj ) == 0;

@@ -17,3 +17,23 @@ internal unsafe partial class Module1
         return a != 0 ? a : 1;
     }
 }
+
+internal unsafe partial class Module1
+{
+    /// <summary>Copies a native value (one pointer-sized slot) and takes a reference on the native object it names.</summary>
+    internal static void arl(melveLia.Medulla.NativeValue* target, melveLia.Medulla.NativeValue* source)
+    {
+        long v = source != null ? *(long*)source : 0L;
+        *(long*)target = v;
+        NativeObjects.AddRef((void*)v);
+    }
+
+    /// <summary>Drops the reference a native value holds and clears it.</summary>
+    internal static void arm(melveLia.Medulla.NativeValue* value)
+    {
+        if (value == null)
+            return;
+        NativeObjects.Free((void*)*(long*)value);
+        *(long*)value = 0L;
+    }
+}

@@ -36,6 +36,15 @@ namespace melveLia.MedullaClr.MediaClr.TimelineClr {
         public void SetDefaults01([MarshalAs(UnmanagedType.U1)] bool overwrite) {
             this.SetBool_Overwrite(TlParam.MetaID_Visibled, /* default */ true, overwrite);
         }
+
+        /// <summary>
+        /// Sets value when overwrite is true or when no bool is stored under id yet.
+        /// </summary>
+        public void SetBool_Overwrite(Guid id, [MarshalAs(UnmanagedType.U1)] bool value, [MarshalAs(UnmanagedType.U1)] bool overwrite) {
+            if(overwrite || !this.ContainsSINT8(id)) {
+                this.SetBool(id, value);
+            }
+        }
     }
 
     public abstract class TlRangeAnchor : TlValueSet {

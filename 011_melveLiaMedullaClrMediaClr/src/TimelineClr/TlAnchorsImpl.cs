@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr.TimelineClr;
-using melveLia.MedullaClr.ProdSystemFileContainerClr;
 
 namespace melveLia.MedullaClr.MediaClr.TimelineClr {
 	//-------------------------------------------------------------------------
@@ -12,6 +11,12 @@ namespace melveLia.MedullaClr.MediaClr.TimelineClr {
 		private TlRangeAnchorCollection mRanges;
 		private IModifiedServiceClr mModifiedService;
 		private Boolean mDisboseModifiedService;
+
+		public TlAnchorsImpl(Boolean deleteMS, IModifiedServiceClr ms, TlRangeAnchorCollection ranges, TlPointAnchorCollection points) {
+			mDisboseModifiedService = deleteMS;
+			mModifiedService = ms;
+			mRanges = ranges;
+			mPoints = points;}
 
 		protected override void Dispose(Boolean disposing) {
 			try {

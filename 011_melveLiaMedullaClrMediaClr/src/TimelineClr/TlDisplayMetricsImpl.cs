@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr.TimelineClr;
-using melveLia.MedullaClr.ProdSystemFileContainerClr;
 
 namespace melveLia.MedullaClr.MediaClr.TimelineClr {
 	//-------------------------------------------------------------------------
@@ -21,6 +20,19 @@ namespace melveLia.MedullaClr.MediaClr.TimelineClr {
 		private TimeCode mViewStart;
 		private TimeBounds mViewTimeRange;
 		private Rational mRate;
+
+		/// <summary>
+		/// Starts at 100 pixels per second with a 10 pixel snap distance, at time zero and the NTSC
+		/// rate.
+		/// </summary>
+		public TlDisplayMetricsImpl(Boolean deleteMS, IModifiedServiceClr ms) {
+			mDisboseModifiedService = deleteMS;
+			mModifiedService = ms;
+			mPixelPerSecond = 100.0;
+			mMaximumPixelSnapDistance = 10.0;
+			mViewStart = TimeCode.Zero;
+			mViewTimeRange = TimeBounds.Zero;
+			mRate = Rational.RateNtsc2997;}
 
 		protected override void Dispose(Boolean disposing) {
 			try {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr.TimelineClr;
-using melveLia.MedullaClr.ProdSystemFileContainerClr;
 
 namespace melveLia.MedullaClr.MediaClr.TimelineClr {
 	//-------------------------------------------------------------------------
@@ -17,6 +16,10 @@ namespace melveLia.MedullaClr.MediaClr.TimelineClr {
 		private Dictionary<Guid, TlRangeAnchor> mList;
 		private IModifiedServiceClr mModifiedService;
 		private Boolean mDisboseModifiedService;
+
+		public TlRangeAnchorCollectionImpl(IModifiedServiceClr ms) {
+			mList = new Dictionary<Guid, TlRangeAnchor>();
+			mModifiedService = ms;}
 
 		/// <summary>
 		/// Both the disposing and finalizer paths run Clear, and base.Dispose always runs

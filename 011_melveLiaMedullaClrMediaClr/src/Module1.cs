@@ -67,55 +67,6 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// A value set must first yield a COM object. If it yields none, E_FAIL (-2147467259) is
-    /// returned and the out pointer is cleared.
-    /// </summary>
-    internal unsafe static int QueryValueSetInterface(ValueSetObject? obj, _GUID* iid, void** ppv)
-    {
-        checked
-        {
-            int result;
-            if (obj == null)
-            {
-                result = -2147467261;
-                *(long*)ppv = 0L;
-            }
-            else
-            {
-                ComObject? comObject = obj.ToComObject();
-                if (comObject == null)
-                {
-                    result = -2147467259;
-                    *(long*)ppv = 0L;
-                }
-                else
-                {
-                    IntPtr target = (IntPtr)ppv;
-                    result = comObject.QueryInterface(ajv(iid), ref target);
-                }
-            }
-
-            return result;
-        }
-    }
-
-    internal static melveLia.Medulla.DateTime_Type ToNativeDateTime(ref DateTime v)
-    {
-        // Only ticks are passed; flags and GMT offset are zero, so the value carries no zone
-        // information.
-        return apk(v.Ticks, 0u, 0L);
-    }
-
-    /// <summary>
-    /// Reads the first 64 bits of the native value as ticks and marks the result as UTC, whatever
-    /// kind the source had.
-    /// </summary>
-    internal unsafe static DateTime FromNativeDateTime(melveLia.Medulla.DateTime_Type* v)
-    {
-        return new DateTime(*(long*)v, DateTimeKind.Utc);
-    }
-
-    /// <summary>
     /// Unlike the DateTime overload, this keeps the flags and GMT offset of the MedullaDateTime.
     /// </summary>
     internal static melveLia.Medulla.DateTime_Type ToNativeMedullaDateTime(ref MedullaDateTime v)
@@ -208,15 +159,6 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// A null pointer gives a wrapper whose inner object is null rather than an exception, unlike
-    /// the Wrap* helpers above.
-    /// </summary>
-    internal unsafe static ComInterface<T>? WrapComInterface<T>(IUnknown* unkObject)
-    {
-        return new ComInterface<T>(((nint)unkObject != 0L) ? Marshal.GetObjectForIUnknown((IntPtr)unkObject) : null);
-    }
-
-    /// <summary>
     /// Same contract as QueryComObjectInterface: a null wrapper gives E_POINTER and a cleared out
     /// pointer.
     /// </summary>
@@ -237,20 +179,6 @@ internal partial class Module1
             }
 
             return result;
-        }
-    }
-
-    /// <summary>
-    /// Step and scale are widened to long before conversion; the checked block turns any overflow
-    /// into an exception.
-    /// </summary>
-    internal unsafe static melveLia.Medulla.Media.TimeCode_Type ToNativeTimeCode(melveLia.MedullaClr.MediaClr.TimeCode tc)
-    {
-        checked
-        {
-            long step = tc.Step;
-            long scale = tc.Scale;
-            return ati(tc.Value, step, scale);
         }
     }
 
@@ -415,16 +343,6 @@ internal partial class Module1
     internal unsafe static void DestroyMedullaJt(jt* ptr)
     {
         bcr((melveLia.Medulla.ju*)ptr);
-    }
-
-    internal unsafe static MediaTimeRegion? WrapMediaTimeRegion(IUnknown* unkObject)
-    {
-        if ((nint)unkObject == 0L)
-        {
-            throw new NullReferenceException("unkObject");
-        }
-
-        return new MediaTimeRegion((IntPtr)unkObject);
     }
 
     internal static melveLia.Medulla.Media.TimeCode_Type ToNativeTimeCodeRecord(melveLia.MedullaClr.MediaClr.TimeCode tc)

@@ -1,6 +1,8 @@
 using melveLia.Medulla.Media;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr.TimelineClr;
+using System.Diagnostics;
+using System.IO;
 using melveLia.MedullaClr.MediaClr;
 using Xunit;
 
@@ -124,6 +126,50 @@ namespace ProdrenalinApplication.Tests
                 Assert.Equal(4.0, m.AbsPixelPositionToTimeCode(110).Time, 9);
                 // 4.5 s lies in NTSC frame 134, which starts at 134 * 1001 / 30000 s
                 Assert.Equal(134 * 1001, m.ToRateFloorFrame(TimeCode.FromSeconds(4.5)).Value);
+            }
+        }
+
+        [Fact]
+        public void SmpteTextCountsDropFramesAndParsesBack()
+        {
+            TimeCode minute = TimeCode.From(1800 * 1001, Rational.FrameStepNtsc2997);
+            Assert.Equal("00:01:00;02", MedullaMedia.SmpteTimeCodeTextFrom(minute));
+            Assert.True(MedullaMedia.TryParseSmpteTimeCode(out TimeCode back, "00:01:00;02", Rational.RateNtsc2997));
+            Assert.Equal(1800, back.FrameNumber);
+            Assert.Equal("01:01:01:03", MedullaMedia.SmpteTimeCodeTextFrom(TimeCode.From(3661 * 25 + 3, 1, 25)));
+            Assert.False(MedullaMedia.TryParseSmpteTimeCode(out back, "00:00:01:30", Rational.RatePal25));
+        }
+
+        [Fact]
+        public void OpensAClipAndReadsItsStreamInfoAndAFrame()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string clip = Path.Combine(dir, "red.mov");
+            try
+            {
+                using (Process p = Process.Start(new ProcessStartInfo("ffmpeg",
+                    "-v error -f lavfi -i color=c=red:s=64x48:r=25:d=2 -c:v qtrle \"" + clip + "\"") { UseShellExecute = false }))
+                    p.WaitForExit();
+                using (SuperMedia media = SuperMedia.FromPath(clip))
+                {
+                    VideoStreamInfo info = media.VideoStreamInf;
+                    Assert.Equal(new System.Drawing.Size(64, 48), info.Size);
+                    Assert.True(info.FrameRate == new Rational(25, 1));
+                    Assert.Equal(50, info.Duration.FrameNumber);
+                    using (var frame = (SuperVidFrame)media.GetVideoFrame(1.0, MediaParam.MediaFormat_BGRA_UNIT8))
+                    using (System.Drawing.Bitmap bitmap = frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
+                    {
+                        Assert.Equal(25, frame.VideoFrameInf.TimeCode.FrameNumber);
+                        System.Drawing.Color c = bitmap.GetPixel(10, 10);
+                        Assert.True(c.R > 200 && c.G < 50 && c.B < 50, c.ToString());
+                    }
+                }
+                Assert.Null(SuperMedia.FromPath(Path.Combine(dir, "missing.mov")));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
             }
         }
     }

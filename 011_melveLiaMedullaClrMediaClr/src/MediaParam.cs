@@ -130,5 +130,8 @@ namespace melveLia.MedullaClr.MediaClr
         public static readonly Guid ValueType_Rational = new Guid("1b9459f6-a126-4b72-9a03-b06ffe7f0c63");
         public static readonly Guid ValueType_Size = new Guid("35dbe3ff-5b19-4899-a4ec-87fb2dfa5456");
         public static readonly Guid ValueType_TimeCode = new Guid("d127e329-c94b-469e-97b3-98225c6a84b8");
+        public static readonly Guid ID_SampleRate = new Guid("6adafcef-e91e-43e5-9554-71927ac7ed40");
+        public static readonly Guid ID_TimeCode = new Guid("1d5b20fc-5a79-4ef8-98df-286c52ae3f5b");
+        public static readonly Guid ValueType_TimeBounds = new Guid("288a70cd-e2cb-467e-bc6d-1f2fa0c3ee65");
     }
 }

@@ -252,22 +252,22 @@ public partial class MedullaMedia
         return newBitmap;
     }
 
-	public static IValueSet GetValueSet(IMediaSettings settings)
+	public static ValueSetObject GetValueSet(IMediaSettings settings)
 	{
 		Object value = null;
 		if (settings != null)
 			settings.GetValueSet(out value);
 		// Null when settings is null or it returned no value set; the cast throws if the returned
-		// object is not an IValueSet.
-		return (IValueSet)value;
+		// object is not a value set.
+		return (ValueSetObject)value;
 	}
 
 	public static String GetString(IMediaSettings settings, Guid paramKey)
 	{
-		IValueSet vs = GetValueSet(settings);
+		ValueSetObject vs = GetValueSet(settings);
 		if (vs == null)
 			return null;
-		return Medulla.GetString(vs, paramKey);
+		return vs.GetString(paramKey);
 	}
 
 	public static String GetPath(IMediaSettings settings)

@@ -36,7 +36,7 @@ namespace melveLia.MedullaClr.MediaClr
 			IMediaFrame frame = mFrame;
 			if (frame != null)
 			{
-				Marshal.ReleaseComObject(frame);
+				Module1.ReleaseMediaObject(frame);
 				mFrame = null;
 			}
 		}
@@ -113,7 +113,7 @@ namespace melveLia.MedullaClr.MediaClr
 			IMediaFrame frame = mFrame;
 			if (frame != null)
 			{
-				Marshal.ReleaseComObject(frame);
+				Module1.ReleaseMediaObject(frame);
 				mFrame = null;
 			}
 
@@ -343,7 +343,7 @@ namespace melveLia.MedullaClr.MediaClr
 			Object mediaObject = mMediaObject;
 			if (mediaObject != null)
 			{
-				Marshal.ReleaseComObject(mediaObject);
+				Module1.ReleaseMediaObject(mediaObject);
 				mMediaObject = null;
 			}
 		}

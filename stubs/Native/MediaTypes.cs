@@ -21,6 +21,8 @@ namespace melveLia.Medulla.Media
         public TimeCode_Type Duration;
     }
 
+    public struct IMediaTimeRegion { }
+
     /// <summary>Native rational: numerator over denominator.</summary>
     public struct Rational_Type
     {

@@ -172,5 +172,13 @@ namespace ProdrenalinApplication.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        [Fact]
+        public void ExportSpecificationOffersTheEncodersTheEngineHas()
+        {
+            var spec = new MediaExportSpecification();
+            Assert.True(spec.EncCodecAC3_Availabale);
+            Assert.False(spec.EncCodecCanopusHQX_Availabale);
+        }
     }
 }

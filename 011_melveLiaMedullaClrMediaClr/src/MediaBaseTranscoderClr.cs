@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 using System.Security;
 using melveLia.Medulla.Media;
-using melveLia.pSystemClr.System.Reflection;
 
 
 namespace melveLia.MedullaClr.MediaClr

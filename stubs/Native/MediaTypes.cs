@@ -22,6 +22,12 @@ namespace melveLia.Medulla.Media
     }
 
     public struct IMediaTimeRegion { }
+    public struct IMediaDisplay { }
+    public struct IMediaDisplaySphericalMetric { }
+    public struct IMediaDXGraphicsMS { }
+    public struct IMediaDXGraphicsViewTools { }
+    public struct IMediaAsyncSceneDetector { }
+    public struct IExportMediaShell { }
 
     /// <summary>Native rational: numerator over denominator.</summary>
     public struct Rational_Type

@@ -192,3 +192,34 @@ internal unsafe partial class Module1
         return false;
     }
 }
+
+internal unsafe partial class Module1
+{
+    private static System.Collections.Generic.HashSet<string> sMediaEncoders;
+
+    /// <summary>The names of the encoders ffmpeg offers ("ffmpeg -encoders"); empty without ffmpeg.</summary>
+    internal static System.Collections.Generic.ICollection<string> GetMediaEncoderNames()
+    {
+        if (sMediaEncoders != null)
+            return sMediaEncoders;
+        var names = new System.Collections.Generic.HashSet<string>();
+        byte[] text = null;
+        try
+        {
+            text = NativeEngine.FfmpegTools.Run(NativeEngine.FfmpegTools.FfmpegPath, "-hide_banner -encoders");
+        }
+        catch (System.ComponentModel.Win32Exception)
+        {
+        }
+        bool list = false;
+        foreach (string line in System.Text.Encoding.UTF8.GetString(text ?? new byte[0]).Split('\n'))
+        {
+            string[] parts = line.Trim().Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries);
+            if (list && parts.Length >= 2)
+                names.Add(parts[1]);
+            else if (parts.Length == 1 && parts[0].StartsWith("---"))
+                list = true;
+        }
+        return sMediaEncoders = names;
+    }
+}

@@ -7,8 +7,6 @@ using System.Reflection;
 using melveLia.Medulla;
 using melveLia.Medulla.Media;
 using melveLia.pSystemClr.ContainerClr;
-using melveLia.pSystemClr.System.Reflection;
-using melveLia.pSystemClr.System.pInvoke;
 
 namespace melveLia.MedullaClr.MediaClr.ExportClr
 {

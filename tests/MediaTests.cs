@@ -140,6 +140,13 @@ namespace ProdrenalinApplication.Tests
             Assert.False(MedullaMedia.TryParseSmpteTimeCode(out back, "00:00:01:30", Rational.RatePal25));
         }
 
+        private static void MakeRedClip(string clip, int seconds)
+        {
+            using (Process p = Process.Start(new ProcessStartInfo("ffmpeg",
+                "-v error -f lavfi -i color=c=red:s=64x48:r=25:d=" + seconds + " -c:v qtrle \"" + clip + "\"") { UseShellExecute = false }))
+                p.WaitForExit();
+        }
+
         [Fact]
         public void OpensAClipAndReadsItsStreamInfoAndAFrame()
         {
@@ -148,9 +155,7 @@ namespace ProdrenalinApplication.Tests
             string clip = Path.Combine(dir, "red.mov");
             try
             {
-                using (Process p = Process.Start(new ProcessStartInfo("ffmpeg",
-                    "-v error -f lavfi -i color=c=red:s=64x48:r=25:d=2 -c:v qtrle \"" + clip + "\"") { UseShellExecute = false }))
-                    p.WaitForExit();
+                MakeRedClip(clip, 2);
                 using (SuperMedia media = SuperMedia.FromPath(clip))
                 {
                     VideoStreamInfo info = media.VideoStreamInf;
@@ -179,6 +184,77 @@ namespace ProdrenalinApplication.Tests
             var spec = new MediaExportSpecification();
             Assert.True(spec.EncCodecAC3_Availabale);
             Assert.False(spec.EncCodecCanopusHQX_Availabale);
+        }
+
+        private sealed class InvertOperator : IMediaRenderFrameOperatorClr
+        {
+            public System.Drawing.Bitmap RenderFrame(TimeCode tc, System.Drawing.Bitmap[] inputs)
+            {
+                var result = new System.Drawing.Bitmap(inputs[0]);
+                for (int y = 0; y < result.Height; y++)
+                    for (int x = 0; x < result.Width; x++)
+                    {
+                        System.Drawing.Color c = result.GetPixel(x, y);
+                        result.SetPixel(x, y, System.Drawing.Color.FromArgb(255 - c.R, 255 - c.G, 255 - c.B));
+                    }
+                return result;
+            }
+        }
+
+        private sealed class InvertingTranscoder : MediaBaseTranscoderClr
+        {
+            public InvertingTranscoder(MediaTranscoderConfigClr config) : base(config) { }
+
+            protected override void CreateAndAddVideoStream(ExportSetupSpan span)
+            {
+                var op = new ComInterface<IMediaRenderFrameOperatorClr>(new InvertOperator());
+                span.AddOperatorStream(AutoComposeSplitscreenStream(ComposeVideoStream(op, SourceVideoStream())));
+            }
+        }
+
+        [Fact]
+        public void TranscodesACutOfTheSourceThroughARenderOperator()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string source = Path.Combine(dir, "red.mov"), target = Path.Combine(dir, "out.mp4");
+            try
+            {
+                MakeRedClip(source, 2);
+                var config = new MediaTranscoderConfigClr
+                {
+                    SourceFileName = source,
+                    TargetFileName = target,
+                    VideoEnabled = true,
+                    CutIn = TimeCode.From(5, 1, 25),
+                    CutOut = TimeCode.From(15, 1, 25),
+                    SplitscreenMode = MediaParam.MediaSplitscreenValue_OnlyTarget,
+                };
+                using (IMediaTranscoderClr transcoder = new InvertingTranscoder(config))
+                {
+                    Assert.Equal(0, transcoder.Create());
+                    Assert.Equal(0, transcoder.Begin());
+                    while (transcoder.NextFrame() == 0) { }
+                    transcoder.GetProgress(out long head, out long tail);
+                    Assert.Equal(10, tail);
+                    Assert.Equal(tail, head);
+                    Assert.Equal(0, transcoder.Finish());
+                }
+                using (SuperMedia media = SuperMedia.FromPath(target))
+                {
+                    Assert.Equal(10, media.VideoStreamInf.Duration.FrameNumber);
+                    using (var frame = (SuperVidFrame)media.GetVideoFrame(0.2))
+                    using (System.Drawing.Bitmap bitmap = frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
+                    {
+                        System.Drawing.Color c = bitmap.GetPixel(30, 20);
+                        Assert.True(c.R < 60 && c.G > 190 && c.B > 190, c.ToString());
+                    }
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
         }
     }
 }

@@ -18,7 +18,7 @@ namespace melveLia.MedullaClr.MediaClr
     /// Owns a native constructor and exporter for a single export setup. Cleanup deletes them and
     /// nulls the fields, so a second dispose does nothing.
     /// </summary>
-    protected unsafe class ExportSetupSpan : IDisposable
+    protected unsafe partial class ExportSetupSpan : IDisposable
     {
       internal MediaExportConstruction2021.CConstructor* Constructor;
       internal MediaExportConstruction2021.CMediaExporter* MediaExporter;

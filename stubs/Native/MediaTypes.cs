@@ -28,11 +28,30 @@ namespace melveLia.Medulla.Media
     public struct IMediaDXGraphicsViewTools { }
     public struct IMediaAsyncSceneDetector { }
     public struct IExportMediaShell { }
+    public struct IMediaFileExportService { }
+    public struct IMedia { }
+    public struct IMediaFrameFactory { }
+    public struct IMediaTranscoderProcess { }
+    public struct IMediaExportTranscoder { }
+    public struct CMediaExportParam { }
 
     /// <summary>Native rational: numerator over denominator.</summary>
     public struct Rational_Type
     {
         public long Num;
         public long Den;
+    }
+}
+
+namespace melveLia.Medulla.Media
+{
+    /// <summary>The engine's export construction scope (a C++ namespace, seen as a type).</summary>
+    public static class MediaExportConstruction2021
+    {
+        /// <summary>Export parameters of one transcoder run (an ExportSettings object).</summary>
+        public struct CConstructor { }
+
+        /// <summary>The exporter writing the target file (an FfmpegExporter object).</summary>
+        public struct CMediaExporter { }
     }
 }

@@ -1,0 +1,104 @@
+// Stand-in for the native export calls of the media transcoder wrapper (MediaBaseTranscoderClr):
+// export constructor and exporter objects, the render graph and the exporter's frame loop, on
+// the ffmpeg exporter of FfmpegExport.cs.
+using melveLia.Medulla.Media;
+using static melveLia.Medulla.Media.MediaExportConstruction2021;
+using melveLia.MedullaClr.MediaClr;
+using NativeEngine;
+
+internal unsafe partial class Module1
+{
+    private const int MediaExportFailed = unchecked((int)0x80004005);
+
+    /// <summary>Destructor of the exporter: stops what still runs.</summary>
+    internal static void arf(CMediaExporter* exporter)
+    {
+        NativeObjects.Get<FfmpegExporter>(exporter)?.Abort();
+    }
+
+    /// <summary>Destructor of the export parameters; their block goes with delete.</summary>
+    internal static void are(CMediaExportParam* param)
+    {
+    }
+
+    /// <summary>Frees an engine object made by one of the Create calls below.</summary>
+    internal static void delete(void* p, ulong size)
+    {
+        NativeObjects.Free(p);
+    }
+
+    internal static IMedia* ObtainNativeMedia(object media)
+    {
+        return NativeObjects.Create<IMedia>(media);
+    }
+
+    internal static CConstructor* CreateMediaExportConstructor(MediaTranscoderConfigClr config)
+    {
+        var settings = new ExportSettings
+        {
+            TargetFileName = config.TargetFileName,
+            CutIn = config.CutIn,
+            CutOut = config.CutOut,
+            VideoCodec = config.VideoCodec,
+            PixelSize = config.PixelSize,
+            KeepSourceResolution = config.KeepSourceResolution,
+            AudioEnabled = config.AudioEnabled,
+        };
+        return NativeObjects.Create<CConstructor>(settings);
+    }
+
+    internal static object GetSourceGraphStream(IMedia* media, System.Guid streamType)
+    {
+        var source = NativeObjects.Get<FfmpegMedia>(media);
+        FfmpegStream stream = source == null ? null : streamType == MediaParam.StreamType_Video ? source.Video : streamType == MediaParam.StreamType_Audio ? source.Audio : null;
+        return stream == null ? null : new GraphStream { StreamType = streamType, Source = stream };
+    }
+
+    internal static object ComposeGraphStream(System.Guid streamType, IMediaRenderFrameOperatorClr renderOperator, IMediaStreamClr[] inputs)
+    {
+        return new GraphStream { StreamType = streamType, Operator = renderOperator, Inputs = inputs };
+    }
+
+    internal static object CreateSplitscreenFrameOperator()
+    {
+        return new SplitscreenOperator();
+    }
+
+    /// <summary>The exporter for the video graph; null without export parameters or source.</summary>
+    internal static CMediaExporter* CreateMediaExporter(CConstructor* constructor, IMediaStreamClr video, IMedia* source)
+    {
+        var settings = NativeObjects.Get<ExportSettings>(constructor);
+        var media = NativeObjects.Get<FfmpegMedia>(source);
+        if (settings == null || media == null)
+            return null;
+        return NativeObjects.Create<CMediaExporter>(new FfmpegExporter(settings, video as GraphStream, media));
+    }
+
+    internal static int MediaExporterBegin(CMediaExporter* exporter)
+    {
+        return NativeObjects.Get<FfmpegExporter>(exporter)?.Begin() ?? MediaExportFailed;
+    }
+
+    internal static int MediaExporterNextFrame(CMediaExporter* exporter)
+    {
+        return NativeObjects.Get<FfmpegExporter>(exporter)?.NextFrame() ?? MediaExportFailed;
+    }
+
+    internal static int MediaExporterFinish(CMediaExporter* exporter)
+    {
+        return NativeObjects.Get<FfmpegExporter>(exporter)?.Finish() ?? MediaExportFailed;
+    }
+
+    internal static int MediaExporterAbort(CMediaExporter* exporter)
+    {
+        return NativeObjects.Get<FfmpegExporter>(exporter)?.Abort() ?? 0;
+    }
+
+    internal static int MediaExporterGetProgress(CMediaExporter* exporter, out long head, out long tail)
+    {
+        var e = NativeObjects.Get<FfmpegExporter>(exporter);
+        head = e?.Head ?? 0;
+        tail = e?.Tail ?? 0;
+        return e != null ? 0 : MediaExportFailed;
+    }
+}

@@ -1,5 +1,6 @@
 using melveLia.Medulla.Media;
 using melveLia.MedullaClr;
+using melveLia.MedullaClr.MediaClr.ExportClr;
 using melveLia.MedullaClr.MediaClr.TimelineClr;
 using System.Diagnostics;
 using System.IO;
@@ -254,6 +255,32 @@ namespace ProdrenalinApplication.Tests
             finally
             {
                 Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void ExportFormatsOfferEngineTemplatesAndKeepUserTemplatesInTheEnvarc()
+        {
+            using (var service = new MediaFileExportService())
+            {
+                Assert.Equal(MediaCLSID.ExportFormatMP4H264, service.PreferedCommonID);
+                ExportFileFormat mp4 = service.PreferedCommonFileFormat;
+                Assert.True(mp4.ReadOnly);
+                Assert.Equal(".mp4", mp4.Container.Suffix);
+                ExportFileFormat mine = mp4.Duplicate();
+                service.CommonFileFormats.Add(mine);
+                service.SelectedCommonID = mine.ID;
+                service.SaveToEnvarc();
+                using (var again = new MediaFileExportService())
+                {
+                    again.LoadFromEnvarc();
+                    ExportFileFormat back = again.SelectedCommonFileFormat;
+                    Assert.Equal(mine.Name, back.Name);
+                    Assert.False(back.ReadOnly);
+                    Assert.Equal(".mp4", back.Container.Suffix);
+                    Assert.Equal(MediaParam.MediaCodec_H264, back.VideoCodec.ID);
+                    Assert.Equal(service.CommonFileFormats.Count, again.CommonFileFormats.Count);
+                }
             }
         }
     }

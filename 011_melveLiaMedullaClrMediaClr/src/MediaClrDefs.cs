@@ -468,6 +468,13 @@ namespace melveLia.MedullaClr.MediaClr
         public static Guid FFmpegMediaVideoCpuRandomFrameDecoder = new Guid(0x399A5B8E, 0x0612, 0x49D9, 0x84, 0x3D, 0x8D, 0x33, 0x3F, 0xEB, 0xDA, 0x4C);
         public static Guid FFmpegMediaVideoCpuFrame = new Guid(0x35B1722C, 0x8E35, 0x4554, 0xBF, 0xEE, 0x67, 0xD4, 0x2E, 0x69, 0x6D, 0x58);
         public static Guid FFmpegMediaFileImportService = new Guid(0x3E3D482E, 0x5760, 0x4A02, 0x8C, 0x37, 0x41, 0x4F, 0x03, 0x0B, 0xDC, 0xED);
+        // Templates of the export file formats (MediaFileExportService)
+        public static Guid ExportFormatMP4H264 = new Guid("c152d065-72a6-4a29-a7de-60c1c166d16b");
+        public static Guid ExportFormatMovH264 = new Guid("8a195d8a-82ec-47ef-84ff-19c5fb115291");
+        public static Guid ExportFormatMP4Xavc = new Guid("41068822-1ff8-46d9-9659-3aec2c72fa4d");
+        public static Guid ExportFormatAviXDcam = new Guid("3e857888-f391-416e-8768-c87e20306db1");
+        public static Guid ExportFormatMov_MJPEG_PCM = new Guid("6e89060d-0993-4fac-bfd2-2b77d4a8c180");
+        public static Guid ExportFormatAvi_MJPEG_PCM = new Guid("134fb6f6-d0ad-4d8f-9824-9d000ccc253a");
 
         /// <summary>
         /// Private constructor; the class only holds static identifiers and is never instantiated.

@@ -102,3 +102,17 @@ internal unsafe partial class Module1
         return e != null ? 0 : MediaExportFailed;
     }
 }
+
+// The export file format service.
+internal unsafe partial class Module1
+{
+    internal static IMediaFileExportService* CreateMediaFileExportService()
+    {
+        return NativeObjects.Create<IMediaFileExportService>(ExportCatalog.FromEncoders(GetMediaEncoderNames()));
+    }
+
+    internal static ExportCatalog GetExportCatalog(IMediaFileExportService* service)
+    {
+        return NativeObjects.Require<ExportCatalog>(service);
+    }
+}

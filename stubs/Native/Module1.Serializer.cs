@@ -1,6 +1,6 @@
 // Stand-in for the native engine's value serializer (IValueSerializer, CWriteValueSerializer,
-// CReadValueSerializer): a page holds a meta set, an element set and child pages by id, and the
-// whole tree is written as bytes.
+// CReadValueSerializer): a page holds a meta set, an element set, child pages by id and a list of
+// committed items, and the whole tree is written as bytes.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -62,6 +62,23 @@ internal unsafe partial class Module1
         NativeObjects.Require<SerializerPage>(s).Committed = true;
     }
 
+    /// <summary>Closes the page's current values as one item and starts an empty one.</summary>
+    internal static void SerializerCommitItem(IValueSerializer* s)
+    {
+        NativeObjects.Require<SerializerPage>(s).CommitItem();
+    }
+
+    internal static int SerializerItemCount(IValueSerializer* s)
+    {
+        return NativeObjects.Require<SerializerPage>(s).Items.Count;
+    }
+
+    /// <summary>Makes item index the page's current values (metas, elements, child pages).</summary>
+    internal static void SerializerSelectItem(IValueSerializer* s, int index)
+    {
+        NativeObjects.Require<SerializerPage>(s).SelectItem(index);
+    }
+
     internal static IUnknown* BlobCreate(byte[] data)
     {
         return NativeObjects.Create<IUnknown>(new SerializedBlob { Bytes = data });
@@ -85,7 +102,27 @@ namespace NativeEngine
         public ValueStore Metas = new ValueStore();
         public ValueStore Elements = new ValueStore();
         public readonly List<KeyValuePair<Guid, SerializerPage>> Children = new List<KeyValuePair<Guid, SerializerPage>>();
+        public readonly List<SerializerPage> Items = new List<SerializerPage>();
         public bool Committed;
+
+        public void CommitItem()
+        {
+            var item = new SerializerPage { Metas = Metas, Elements = Elements, Committed = true };
+            item.Children.AddRange(Children);
+            Items.Add(item);
+            Metas = new ValueStore();
+            Elements = new ValueStore();
+            Children.Clear();
+        }
+
+        public void SelectItem(int index)
+        {
+            SerializerPage item = Items[index];
+            Metas = item.Metas;
+            Elements = item.Elements;
+            Children.Clear();
+            Children.AddRange(item.Children);
+        }
 
         public void Write(BinaryWriter w)
         {
@@ -98,6 +135,9 @@ namespace NativeEngine
                 w.Write(child.Key.ToByteArray());
                 child.Value.Write(w);
             }
+            w.Write(Items.Count);
+            foreach (SerializerPage item in Items)
+                item.Write(w);
         }
 
         public static SerializerPage Read(BinaryReader r)
@@ -109,6 +149,9 @@ namespace NativeEngine
                 Guid id = new Guid(r.ReadBytes(16));
                 page.Children.Add(new KeyValuePair<Guid, SerializerPage>(id, Read(r)));
             }
+            int items = r.ReadInt32();
+            for (int i = 0; i < items; i++)
+                page.Items.Add(Read(r));
             return page;
         }
     }

@@ -684,7 +684,7 @@ namespace melveLia.MedullaClr.MediaClr.ExportClr
     /// Represents a template of a complete file export setup (e.g. Container & Codec & Format for audio and video part - or Preset and Profile)
     /// </summary>
     [DebuggerDisplay("Name:{Name} ID:{ID}")]
-    public class ExportFileFormat
+    public partial class ExportFileFormat
     {
         private Guid mModuleType;
         private Guid mID;

@@ -20,19 +20,14 @@ using global::System.Xml;
 
 using global::melveLia.Medulla;
 
-using global::melveLia.Medulla.Container2016;
-
 using global::melveLia.Medulla.Media;
 
 using global::melveLia.MedullaClr;
-
-using global::melveLia.MedullaClr.ContainerClr;
 
 using global::melveLia.MedullaClr.MediaClr;
 
 using global::std;
 
-using global::melveLia.Medulla.Media.MediaExportConstruction2021;
 
 internal partial class Module1
 {

@@ -34,6 +34,32 @@ namespace melveLia.Medulla.Media
     public struct IMediaTranscoderProcess { }
     public struct IMediaExportTranscoder { }
     public struct CMediaExportParam { }
+    public struct CMediaSettings { }
+    public struct CMediaFileExportService { }
+    public struct COpenMediaParam { }
+    public struct CGetVideoFrameParam { }
+    public struct CSerializerElements { }
+    public struct bg { }
+    public struct bh { }
+    public struct gh { }
+    public struct gi { }
+    public struct gj { }
+    public struct gk { }
+    public struct gl { }
+    public struct gm { }
+    public struct ig { }
+    public struct ih { }
+    public struct ii { }
+    public struct ij { }
+    public struct je { }
+    public struct js { }
+    public struct jt { }
+    public struct ke { }
+    public struct kf { }
+    public struct kg { }
+    public struct kh { }
+    public struct ki { }
+    public struct kn { }
 
     /// <summary>Native rational: numerator over denominator.</summary>
     public struct Rational_Type
@@ -54,4 +80,53 @@ namespace melveLia.Medulla.Media
         /// <summary>The exporter writing the target file (an FfmpegExporter object).</summary>
         public struct CMediaExporter { }
     }
+}
+
+namespace melveLia.Medulla
+{
+    public struct CSerializerValues { }
+    public struct dz { }
+    public struct ea { }
+    public struct eb { }
+    public struct ec { }
+    public struct ed { }
+    public struct ef { }
+    public struct eg { }
+    public struct ek { }
+    public struct fk { }
+    public struct fq { }
+    public struct fy { }
+    public struct go { }
+    public struct gr { }
+    public struct gs { }
+    public struct hf { }
+    public struct hg { }
+    public struct hh { }
+    public struct hk { }
+    public struct ic { }
+    public struct il { }
+    public struct im { }
+    public struct ir { }
+    public struct it { }
+    public struct jf { }
+    public struct ju { }
+    public struct jw { }
+    public struct kj { }
+    public struct kl { }
+    public struct km { }
+    public struct ko { }
+}
+
+namespace std
+{
+    /// <summary>A wide string of the engine (a NativeString object).</summary>
+    public struct StdString { }
+
+    /// <summary>A narrow string of the engine (a NativeString object).</summary>
+    public struct StdStringA { }
+
+    public struct cr { internal struct _Bxty { } }
+    public struct cv { }
+    public struct cx { internal struct _Bxty { } }
+    public struct db { }
 }

@@ -283,5 +283,39 @@ namespace ProdrenalinApplication.Tests
                 }
             }
         }
+
+        [Fact]
+        public void SimpleTranscoderCutsTheSourceIntoTheTarget()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string source = Path.Combine(dir, "red.mov"), target = Path.Combine(dir, "cut.mp4");
+            try
+            {
+                MakeRedClip(source, 2);
+                using (var transcoder = new MediaSimpleTranscoderClr
+                {
+                    SourceFileName = source,
+                    TargetFileName = target,
+                    AudioEnabled = false,
+                    CutIn = TimeCode.From(10, 1, 25),
+                    CutOut = TimeCode.From(30, 1, 25),
+                })
+                {
+                    Assert.Equal(0, transcoder.Begin());
+                    while (transcoder.NextFrame() == 0) { }
+                    transcoder.GetProgress(out long head, out long tail);
+                    Assert.Equal(20, tail);
+                    Assert.Equal(tail, head);
+                    Assert.Equal(0, transcoder.Finish());
+                }
+                using (SuperMedia media = SuperMedia.FromPath(target))
+                    Assert.Equal(20, media.VideoStreamInf.Duration.FrameNumber);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }

@@ -116,3 +116,39 @@ internal unsafe partial class Module1
         return NativeObjects.Require<ExportCatalog>(service);
     }
 }
+
+// The direct transcoder process.
+internal unsafe partial class Module1
+{
+    /// <summary>Starts a direct transcode; null when the source can't be read.</summary>
+    internal static IMediaTranscoderProcess* StartTranscoderProcess(string source, string target, TimeCode cutIn, TimeCode cutOut, bool video, bool audio, System.Guid videoCodec, System.Drawing.Size pixelSize)
+    {
+        var process = new FfmpegTranscodeProcess();
+        if (!process.Start(source, target, cutIn, cutOut, video, audio, videoCodec, pixelSize))
+            return null;
+        return NativeObjects.Create<IMediaTranscoderProcess>(process);
+    }
+
+    internal static int TranscoderProcessNext(IMediaTranscoderProcess* p)
+    {
+        return NativeObjects.Get<FfmpegTranscodeProcess>(p)?.Next() ?? unchecked((int)0x8000FFFF);
+    }
+
+    internal static int TranscoderProcessFinish(IMediaTranscoderProcess* p)
+    {
+        return NativeObjects.Get<FfmpegTranscodeProcess>(p)?.Finish() ?? unchecked((int)0x8000FFFF);
+    }
+
+    internal static int TranscoderProcessAbort(IMediaTranscoderProcess* p)
+    {
+        return NativeObjects.Get<FfmpegTranscodeProcess>(p)?.Abort() ?? 0;
+    }
+
+    internal static int TranscoderProcessProgress(IMediaTranscoderProcess* p, out long head, out long tail)
+    {
+        var process = NativeObjects.Get<FfmpegTranscodeProcess>(p);
+        head = process?.Head ?? 0;
+        tail = process?.Tail ?? 0;
+        return process != null ? 0 : unchecked((int)0x8000FFFF);
+    }
+}

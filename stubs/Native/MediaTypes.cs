@@ -35,6 +35,8 @@ namespace melveLia.Medulla.Media
     public struct IMediaExportTranscoder { }
     public struct CMediaExportParam { }
     public struct CMediaSettings { }
+    public struct IMediaKeyframeInstantEditor { }
+    public struct IMediaKeyframeTimeBoundsEditor { }
     public struct CMediaFileExportService { }
     public struct COpenMediaParam { }
     public struct CGetVideoFrameParam { }

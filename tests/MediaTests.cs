@@ -172,6 +172,8 @@ namespace ProdrenalinApplication.Tests
                     }
                 }
                 Assert.Null(SuperMedia.FromPath(Path.Combine(dir, "missing.mov")));
+                Assert.True(SuperMedia.TryOpenMedia(out ComInterface<melveLia.Medulla.IMedia> opened, new OpenMediaParam { FileName = clip }));
+                opened.Dispose();
             }
             finally
             {

@@ -26,7 +26,10 @@ namespace melveLia.MedullaClr
             Object mWrapperObject = WrapperObject;
             if (mWrapperObject != null)
             {
-                Marshal.ReleaseComObject(mWrapperObject);
+                // Only runtime-callable wrappers hold a COM reference; engine objects of the
+                // stand-in are managed and left to the collector.
+                if (Marshal.IsComObject(mWrapperObject))
+                    Marshal.ReleaseComObject(mWrapperObject);
                 // Cleared after release so a second Dispose does not release the wrapper twice.
                 WrapperObject = null;
             }
@@ -49,7 +52,7 @@ namespace melveLia.MedullaClr
             }
             finally
             {
-                if (wrapperObject != null)
+                if (wrapperObject != null && Marshal.IsComObject(wrapperObject))
                 {
                     Marshal.ReleaseComObject(wrapperObject);
                 }

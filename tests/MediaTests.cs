@@ -170,6 +170,17 @@ namespace ProdrenalinApplication.Tests
                         System.Drawing.Color c = bitmap.GetPixel(10, 10);
                         Assert.True(c.R > 200 && c.G < 50 && c.B < 50, c.ToString());
                     }
+                    using (var frame = (SuperVidFrame)media.GetVideoFrame(1.0, MediaParam.MediaFormat_BGRA_UNIT8))
+                    using (var canvas = new System.Drawing.Bitmap(32, 24))
+                    {
+                        using (var g = System.Drawing.Graphics.FromImage(canvas))
+                        {
+                            System.IntPtr hdc = g.GetHdc();
+                            MedullaMedia.DrawBitmap(frame.Frame, MedullaMedia.DeinterlaceModeType.None, hdc, new System.Drawing.Rectangle(0, 0, 32, 24));
+                            g.ReleaseHdc(hdc);
+                        }
+                        Assert.True(canvas.GetPixel(16, 12).R > 200);
+                    }
                 }
                 Assert.Null(SuperMedia.FromPath(Path.Combine(dir, "missing.mov")));
                 Assert.True(SuperMedia.TryOpenMedia(out ComInterface<melveLia.Medulla.IMedia> opened, new OpenMediaParam { FileName = clip }));

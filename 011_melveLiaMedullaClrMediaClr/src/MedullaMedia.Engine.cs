@@ -141,6 +141,49 @@ public partial class MedullaMedia
         return CreateBitmap(frame, fields);
     }
 
+    /// <summary>
+    /// Draws the frame, scaled into bounds, on the device context hdc.
+    /// </summary>
+    public static void DrawBitmap(IMediaFrame frame, DeinterlaceModeType fields, IntPtr hdc, Rectangle bounds)
+    {
+        using (Bitmap bitmap = CreateBitmap(frame, fields))
+        {
+            if (bitmap == null)
+                return;
+            using (Graphics g = Graphics.FromHdc(hdc))
+                g.DrawImage(bitmap, bounds);
+        }
+    }
+
+    /// <summary>
+    /// Name of a video pixel format for display; empty for formats the engine doesn't name.
+    /// </summary>
+    public static String VideoFormatStaticText(Guid mediaFormat)
+    {
+        if (mediaFormat == MediaParam.MediaFormat_BGRA_UNIT8)
+            return "BGRA 8 bit";
+        if (mediaFormat == MediaParam.MediaFormat_BGR_UNIT8)
+            return "BGR 8 bit";
+        return "";
+    }
+
+    /// <summary>
+    /// Name of an audio sample format for display; the engine names none, so it is empty.
+    /// </summary>
+    public static String AudioFormatStaticText(Guid mediaFormat)
+    {
+        return "";
+    }
+
+    /// <summary>
+    /// Writes the wanted output frame size into a settings object (such as a frame worker's).
+    /// </summary>
+    public static void WriteVideoFrameSizeProperty(ComObject settings, Size size)
+    {
+        using (ValueSetObject vs = new ValueSetObject(settings))
+            MediaProperty.SizeWriteTo(size, vs, MediaParam.ID_FrameSize);
+    }
+
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool UpdateVideoProperty(IntPtr videoStream, ValueItem[] props)
     {

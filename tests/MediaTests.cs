@@ -330,5 +330,34 @@ namespace ProdrenalinApplication.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        [Fact]
+        public void FieldModesTakeOneFieldOrBlendBoth()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string clip = Path.Combine(dir, "fields.mov");
+            try
+            {
+                // even rows red, odd rows blue
+                using (Process p = Process.Start(new ProcessStartInfo("ffmpeg",
+                    "-v error -f lavfi -i color=c=black:s=8x8:r=25:d=1,format=rgb24,geq=r=255*(1-Y+2*floor(Y/2)):g=0:b=255*(Y-2*floor(Y/2)) -c:v qtrle \"" + clip + "\"") { UseShellExecute = false }))
+                    p.WaitForExit();
+                using (SuperMedia media = SuperMedia.FromPath(clip))
+                using (var frame = (SuperVidFrame)media.GetVideoFrame(0.0, MediaParam.MediaFormat_BGRA_UNIT8))
+                {
+                    using (System.Drawing.Bitmap top = frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.OnlyTopField))
+                        Assert.True(top.GetPixel(3, 1).R > 200 && top.GetPixel(3, 1).B < 50);
+                    using (System.Drawing.Bitmap bottom = frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.OnlyBottomField))
+                        Assert.True(bottom.GetPixel(3, 0).B > 200 && bottom.GetPixel(3, 0).R < 50);
+                    using (System.Drawing.Bitmap blend = frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.DeMix_Frame))
+                        Assert.InRange(blend.GetPixel(3, 2).R, 100, 156);
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }

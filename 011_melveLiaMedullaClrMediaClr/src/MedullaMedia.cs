@@ -41,6 +41,15 @@ public partial class MedullaMedia
         None = 0,
         OnlyTopField = 1,
         OnlyBottomField = 2,
+        // Both fields blended line by line.
+        Average = 3,
+        // Names other callers use for the same modes.
+        Weave = None,
+        DeinterlaceNone = None,
+        DeMix_Field_1 = OnlyTopField,
+        DeMix_Field_2 = OnlyBottomField,
+        DeMix_Frame = Average,
+        DeinterlaceMerge = Average,
     }
 
     [return: MarshalAs(UnmanagedType.U1)]

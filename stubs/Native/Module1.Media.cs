@@ -84,7 +84,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// A bitmap of the frame's pixels. fieldMode 1 repeats the top field's lines (even rows),
-    /// 2 the bottom field's (odd rows); 0 copies all rows.
+    /// 2 the bottom field's (odd rows), 3 blends each row pair of the two fields; 0 copies all rows.
     /// </summary>
     internal static System.Drawing.Bitmap CopyFrameToBitmap(melveLia.Medulla.IMediaFrame frame, int fieldMode)
     {
@@ -96,10 +96,17 @@ internal unsafe partial class Module1
         var data = bitmap.LockBits(new System.Drawing.Rectangle(System.Drawing.Point.Empty, f.Size), System.Drawing.Imaging.ImageLockMode.WriteOnly, format);
         try
         {
+            byte[] row = new byte[f.Stride];
             for (int y = 0; y < f.Size.Height; y++)
             {
-                int source = fieldMode == 1 ? y & ~1 : fieldMode == 2 ? System.Math.Min(y | 1, f.Size.Height - 1) : y;
-                System.Runtime.InteropServices.Marshal.Copy(f.Pixels, source * f.Stride, data.Scan0 + y * data.Stride, f.Stride);
+                int top = y & ~1, bottom = System.Math.Min(y | 1, f.Size.Height - 1);
+                int source = fieldMode == 1 ? top : fieldMode == 2 ? bottom : y;
+                if (fieldMode == 3)
+                    for (int i = 0; i < f.Stride; i++)
+                        row[i] = (byte)((f.Pixels[top * f.Stride + i] + f.Pixels[bottom * f.Stride + i] + 1) / 2);
+                else
+                    System.Array.Copy(f.Pixels, source * f.Stride, row, 0, f.Stride);
+                System.Runtime.InteropServices.Marshal.Copy(row, 0, data.Scan0 + y * data.Stride, f.Stride);
             }
         }
         finally

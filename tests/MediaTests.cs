@@ -1,0 +1,363 @@
+using melveLia.Medulla.Media;
+using melveLia.MedullaClr;
+using melveLia.MedullaClr.MediaClr.ExportClr;
+using melveLia.MedullaClr.MediaClr.TimelineClr;
+using System.Diagnostics;
+using System.IO;
+using melveLia.MedullaClr.MediaClr;
+using Xunit;
+
+namespace ProdrenalinApplication.Tests
+{
+    public class MediaTests
+    {
+        [Fact]
+        public void RationalFromDoubleReducesOnItsFixedDenominator()
+        {
+            Assert.True(Rational.From(25.0) == new Rational(25, 1));
+            Assert.True(Rational.From(0.04) == new Rational(1, 25));
+            Assert.True(Rational.IsDisabledOrInvalid(Rational.Zero));
+            Assert.False(Rational.IsDisabledOrInvalid(Rational.RateNtsc2997));
+        }
+
+        [Fact]
+        public void FromRoundSnapsToFramesOfTheNewTimeBase()
+        {
+            // 0.05 s on a 1/100 scale, snapped to NTSC frames (1001/30000 s each): 1.4985 frames
+            TimeCode tc = TimeCode.From(5, 1, 100);
+            Assert.Equal(1001, TimeCode.FromRoundFloorFrame(tc, Rational.FrameStepNtsc2997).Value);
+            Assert.Equal(2002, TimeCode.FromRoundCeilFrame(tc, Rational.FrameStepNtsc2997).Value);
+            Assert.Equal(1001, TimeCode.FromRound(tc, Rational.FrameStepNtsc2997, TimeCode.TimeCodeRound.Frame).Value);
+            // plain rescaling keeps the time: 1500 units of 1/30000 s
+            TimeCode r = TimeCode.FromRound(tc, Rational.FrameStepNtsc2997);
+            Assert.Equal(1500, r.Value);
+            Assert.Equal(30000, r.Scale);
+            Assert.Equal(1001, r.Step);
+        }
+
+        [Fact]
+        public void ArithmeticAndComparisonWorkAcrossScales()
+        {
+            TimeCode oneSecond = TimeCode.From(25, 1, 25);
+            TimeCode part = TimeCode.FromSeconds(0.4);
+            TimeCode sum = oneSecond + part;
+            Assert.Equal(25, sum.Scale);
+            Assert.Equal(35, sum.Value);
+            Assert.Equal(0.6, (oneSecond - part).Time, 9);
+            Assert.True(TimeCode.From(2, 1, 2) == TimeCode.From(1, 1, 1));
+            Assert.False(TimeCode.ValueEquals(TimeCode.From(2, 1, 2), TimeCode.From(1, 1, 1)));
+            Assert.True(TimeCode.From(1001, 1001, 30000) < TimeCode.From(1, 1, 25));
+            Assert.Equal(-1, TimeCode.From(1, 1, 30).CompareTo(TimeCode.From(1, 1, 25)));
+        }
+
+        [Fact]
+        public void DisabledTimeCodeReadsAsZeroAndIsRecognised()
+        {
+            Assert.True(TimeCode.IsDisabledOrInvalid(TimeCode.Disabled));
+            Assert.True(TimeCode.IsDisabledOrInvalid(TimeCode.Null));
+            Assert.False(TimeCode.IsDisabledOrInvalid(TimeCode.Ntsc2997Frame0));
+            Assert.Equal(0.0, TimeCode.Disabled.Time);
+            Assert.True(TimeBounds.IsDisabledOrInvalid(TimeBounds.Disabled));
+        }
+
+        [Fact]
+        public void TimeBoundsIntersectUnionAndInflate()
+        {
+            TimeBounds a = new TimeBounds(0, 10, 1, 10);   // 0 .. 1 s
+            TimeBounds b = new TimeBounds(5, 10, 1, 10);   // 0.5 .. 1.5 s
+            TimeBounds both = a & b;
+            Assert.Equal(0.5, both.Start.Time, 9);
+            Assert.Equal(1.0, both.End.Time, 9);
+            TimeBounds any = a | b;
+            Assert.Equal(0.0, any.Start.Time, 9);
+            Assert.Equal(1.5, any.End.Time, 9);
+            Assert.True(TimeBounds.IsDisabledOrInvalid(a & new TimeBounds(20, 5, 1, 10)));
+            TimeBounds wider = a + TimeCode.From(1, 1, 10);
+            Assert.Equal(-0.1, wider.Start.Time, 9);
+            Assert.Equal(1.2, wider.Duration.Time, 9);
+        }
+
+        [Fact]
+        public unsafe void TimeCodeFillsTheNativeStruct()
+        {
+            TimeBounds_Type n;
+            new TimeBounds(3, 4, 1001, 30000).op_Implicit(&n);
+            Assert.Equal(3, n.Start.Value);
+            Assert.Equal(4, n.Duration.Value);
+            Assert.Equal(30000, n.Duration.Scale);
+            Assert.Equal(1001, n.Start.Step);
+        }
+
+        [Fact]
+        public void VideoStreamInfoKeepsItsSavedFieldsThroughAValueSet()
+        {
+            var info = new VideoStreamInfo
+            {
+                Duration = TimeCode.From(300300, 1001, 30000),
+                FrameRate = Rational.RateNtsc2997,
+                PixelAspectRatio = new Rational(4, 3),
+                Size = new System.Drawing.Size(720, 480),
+                MediaFormat = MediaParam.MediaFormat_BGRA_UNIT8,
+            };
+            var back = new VideoStreamInfo();
+            using (var set = new ValueSetObject())
+            {
+                set.Create();
+                info.SerializeValue(set);
+                back.DeserializeValue(set);
+            }
+            Assert.True(TimeCode.ValueEquals(info.Duration, back.Duration));
+            Assert.True(back.FrameRate == Rational.RateNtsc2997);
+            Assert.True(back.PixelAspectRatio == new Rational(4, 3));
+            Assert.Equal(new System.Drawing.Size(720, 480), back.Size);
+            Assert.Equal(MediaParam.MediaFormat_BGRA_UNIT8, back.MediaFormat);
+        }
+
+        [Fact]
+        public void TimelineMetricsMapTimeToPixelsAndCountChanges()
+        {
+            TlDisplayMetrics m = TlDisplayMetrics.CreateStandard();
+            {
+                m.PixelPerSecond = 50;
+                m.DisplayStartTimeCode = TimeCode.From(2, 1, 1);
+                uint count = m.ModifiedCounter;
+                m.DisplayStartPixelOffset = 10;
+                Assert.True(m.ModifiedCounter != count);
+                Assert.Equal(110.0, m.AbsPixelPositionAt(TimeCode.From(4, 1, 1)), 9);
+                Assert.Equal(4.0, m.AbsPixelPositionToTimeCode(110).Time, 9);
+                // 4.5 s lies in NTSC frame 134, which starts at 134 * 1001 / 30000 s
+                Assert.Equal(134 * 1001, m.ToRateFloorFrame(TimeCode.FromSeconds(4.5)).Value);
+            }
+        }
+
+        [Fact]
+        public void SmpteTextCountsDropFramesAndParsesBack()
+        {
+            TimeCode minute = TimeCode.From(1800 * 1001, Rational.FrameStepNtsc2997);
+            Assert.Equal("00:01:00;02", MedullaMedia.SmpteTimeCodeTextFrom(minute));
+            Assert.True(MedullaMedia.TryParseSmpteTimeCode(out TimeCode back, "00:01:00;02", Rational.RateNtsc2997));
+            Assert.Equal(1800, back.FrameNumber);
+            Assert.Equal("01:01:01:03", MedullaMedia.SmpteTimeCodeTextFrom(TimeCode.From(3661 * 25 + 3, 1, 25)));
+            Assert.False(MedullaMedia.TryParseSmpteTimeCode(out back, "00:00:01:30", Rational.RatePal25));
+        }
+
+        private static void MakeRedClip(string clip, int seconds)
+        {
+            using (Process p = Process.Start(new ProcessStartInfo("ffmpeg",
+                "-v error -f lavfi -i color=c=red:s=64x48:r=25:d=" + seconds + " -c:v qtrle \"" + clip + "\"") { UseShellExecute = false }))
+                p.WaitForExit();
+        }
+
+        [Fact]
+        public void OpensAClipAndReadsItsStreamInfoAndAFrame()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string clip = Path.Combine(dir, "red.mov");
+            try
+            {
+                MakeRedClip(clip, 2);
+                using (SuperMedia media = SuperMedia.FromPath(clip))
+                {
+                    VideoStreamInfo info = media.VideoStreamInf;
+                    Assert.Equal(new System.Drawing.Size(64, 48), info.Size);
+                    Assert.True(info.FrameRate == new Rational(25, 1));
+                    Assert.Equal(50, info.Duration.FrameNumber);
+                    using (var frame = (SuperVidFrame)media.GetVideoFrame(1.0, MediaParam.MediaFormat_BGRA_UNIT8))
+                    using (System.Drawing.Bitmap bitmap = frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
+                    {
+                        Assert.Equal(25, frame.VideoFrameInf.TimeCode.FrameNumber);
+                        System.Drawing.Color c = bitmap.GetPixel(10, 10);
+                        Assert.True(c.R > 200 && c.G < 50 && c.B < 50, c.ToString());
+                    }
+                    using (var frame = (SuperVidFrame)media.GetVideoFrame(1.0, MediaParam.MediaFormat_BGRA_UNIT8))
+                    using (var canvas = new System.Drawing.Bitmap(32, 24))
+                    {
+                        using (var g = System.Drawing.Graphics.FromImage(canvas))
+                        {
+                            System.IntPtr hdc = g.GetHdc();
+                            MedullaMedia.DrawBitmap(frame.Frame, MedullaMedia.DeinterlaceModeType.None, hdc, new System.Drawing.Rectangle(0, 0, 32, 24));
+                            g.ReleaseHdc(hdc);
+                        }
+                        Assert.True(canvas.GetPixel(16, 12).R > 200);
+                    }
+                }
+                Assert.Null(SuperMedia.FromPath(Path.Combine(dir, "missing.mov")));
+                Assert.True(SuperMedia.TryOpenMedia(out ComInterface<melveLia.Medulla.IMedia> opened, new OpenMediaParam { FileName = clip }));
+                opened.Dispose();
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void ExportSpecificationOffersTheEncodersTheEngineHas()
+        {
+            var spec = new MediaExportSpecification();
+            Assert.True(spec.EncCodecAC3_Availabale);
+            Assert.False(spec.EncCodecCanopusHQX_Availabale);
+        }
+
+        private sealed class InvertOperator : IMediaRenderFrameOperatorClr
+        {
+            public System.Drawing.Bitmap RenderFrame(TimeCode tc, System.Drawing.Bitmap[] inputs)
+            {
+                var result = new System.Drawing.Bitmap(inputs[0]);
+                for (int y = 0; y < result.Height; y++)
+                    for (int x = 0; x < result.Width; x++)
+                    {
+                        System.Drawing.Color c = result.GetPixel(x, y);
+                        result.SetPixel(x, y, System.Drawing.Color.FromArgb(255 - c.R, 255 - c.G, 255 - c.B));
+                    }
+                return result;
+            }
+        }
+
+        private sealed class InvertingTranscoder : MediaBaseTranscoderClr
+        {
+            public InvertingTranscoder(MediaTranscoderConfigClr config) : base(config) { }
+
+            protected override void CreateAndAddVideoStream(ExportSetupSpan span)
+            {
+                var op = new ComInterface<IMediaRenderFrameOperatorClr>(new InvertOperator());
+                span.AddOperatorStream(AutoComposeSplitscreenStream(ComposeVideoStream(op, SourceVideoStream())));
+            }
+        }
+
+        [Fact]
+        public void TranscodesACutOfTheSourceThroughARenderOperator()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string source = Path.Combine(dir, "red.mov"), target = Path.Combine(dir, "out.mp4");
+            try
+            {
+                MakeRedClip(source, 2);
+                var config = new MediaTranscoderConfigClr
+                {
+                    SourceFileName = source,
+                    TargetFileName = target,
+                    VideoEnabled = true,
+                    CutIn = TimeCode.From(5, 1, 25),
+                    CutOut = TimeCode.From(15, 1, 25),
+                    SplitscreenMode = MediaParam.MediaSplitscreenValue_OnlyTarget,
+                };
+                using (IMediaTranscoderClr transcoder = new InvertingTranscoder(config))
+                {
+                    Assert.Equal(0, transcoder.Create());
+                    Assert.Equal(0, transcoder.Begin());
+                    while (transcoder.NextFrame() == 0) { }
+                    transcoder.GetProgress(out long head, out long tail);
+                    Assert.Equal(10, tail);
+                    Assert.Equal(tail, head);
+                    Assert.Equal(0, transcoder.Finish());
+                }
+                using (SuperMedia media = SuperMedia.FromPath(target))
+                {
+                    Assert.Equal(10, media.VideoStreamInf.Duration.FrameNumber);
+                    using (var frame = (SuperVidFrame)media.GetVideoFrame(0.2))
+                    using (System.Drawing.Bitmap bitmap = frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
+                    {
+                        System.Drawing.Color c = bitmap.GetPixel(30, 20);
+                        Assert.True(c.R < 60 && c.G > 190 && c.B > 190, c.ToString());
+                    }
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void ExportFormatsOfferEngineTemplatesAndKeepUserTemplatesInTheEnvarc()
+        {
+            using (var service = new MediaFileExportService())
+            {
+                Assert.Equal(MediaCLSID.ExportFormatMP4H264, service.PreferedCommonID);
+                ExportFileFormat mp4 = service.PreferedCommonFileFormat;
+                Assert.True(mp4.ReadOnly);
+                Assert.Equal(".mp4", mp4.Container.Suffix);
+                ExportFileFormat mine = mp4.Duplicate();
+                service.CommonFileFormats.Add(mine);
+                service.SelectedCommonID = mine.ID;
+                service.SaveToEnvarc();
+                using (var again = new MediaFileExportService())
+                {
+                    again.LoadFromEnvarc();
+                    ExportFileFormat back = again.SelectedCommonFileFormat;
+                    Assert.Equal(mine.Name, back.Name);
+                    Assert.False(back.ReadOnly);
+                    Assert.Equal(".mp4", back.Container.Suffix);
+                    Assert.Equal(MediaParam.MediaCodec_H264, back.VideoCodec.ID);
+                    Assert.Equal(service.CommonFileFormats.Count, again.CommonFileFormats.Count);
+                }
+            }
+        }
+
+        [Fact]
+        public void SimpleTranscoderCutsTheSourceIntoTheTarget()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string source = Path.Combine(dir, "red.mov"), target = Path.Combine(dir, "cut.mp4");
+            try
+            {
+                MakeRedClip(source, 2);
+                using (var transcoder = new MediaSimpleTranscoderClr
+                {
+                    SourceFileName = source,
+                    TargetFileName = target,
+                    AudioEnabled = false,
+                    CutIn = TimeCode.From(10, 1, 25),
+                    CutOut = TimeCode.From(30, 1, 25),
+                })
+                {
+                    Assert.Equal(0, transcoder.Begin());
+                    while (transcoder.NextFrame() == 0) { }
+                    transcoder.GetProgress(out long head, out long tail);
+                    Assert.Equal(20, tail);
+                    Assert.Equal(tail, head);
+                    Assert.Equal(0, transcoder.Finish());
+                }
+                using (SuperMedia media = SuperMedia.FromPath(target))
+                    Assert.Equal(20, media.VideoStreamInf.Duration.FrameNumber);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void FieldModesTakeOneFieldOrBlendBoth()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string clip = Path.Combine(dir, "fields.mov");
+            try
+            {
+                // even rows red, odd rows blue
+                using (Process p = Process.Start(new ProcessStartInfo("ffmpeg",
+                    "-v error -f lavfi -i color=c=black:s=8x8:r=25:d=1,format=rgb24,geq=r=255*(1-Y+2*floor(Y/2)):g=0:b=255*(Y-2*floor(Y/2)) -c:v qtrle \"" + clip + "\"") { UseShellExecute = false }))
+                    p.WaitForExit();
+                using (SuperMedia media = SuperMedia.FromPath(clip))
+                using (var frame = (SuperVidFrame)media.GetVideoFrame(0.0, MediaParam.MediaFormat_BGRA_UNIT8))
+                {
+                    using (System.Drawing.Bitmap top = frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.OnlyTopField))
+                        Assert.True(top.GetPixel(3, 1).R > 200 && top.GetPixel(3, 1).B < 50);
+                    using (System.Drawing.Bitmap bottom = frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.OnlyBottomField))
+                        Assert.True(bottom.GetPixel(3, 0).B > 200 && bottom.GetPixel(3, 0).R < 50);
+                    using (System.Drawing.Bitmap blend = frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.DeMix_Frame))
+                        Assert.InRange(blend.GetPixel(3, 2).R, 100, 156);
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}

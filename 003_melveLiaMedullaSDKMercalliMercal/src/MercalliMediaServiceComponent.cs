@@ -29,6 +29,8 @@ using System.Windows.Forms;
 
 using System.Drawing;
 
+using static melveLia.Medulla.SDK.Mercalli.CDeshakerNative;
+
 public partial class MercalliMediaServiceComponent
 
 	: Component

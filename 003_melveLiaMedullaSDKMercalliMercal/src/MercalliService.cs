@@ -4,11 +4,6 @@
  * still zero.
  */
 using System;
-using System.Runtime.InteropServices;
-
-using melveLia.MedullaClr;
-using melveLia.MedullaClr.MediaClr.Service;
-using melveLia.pProject;
 
 namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 {

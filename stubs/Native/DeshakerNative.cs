@@ -1,0 +1,165 @@
+// Stand-in for the native stabilizer interface: the object types behind the wrapper's pointers
+// (CDeshakerV4 and its analysis iterator, the render engine, the camera intrinsic service) and the
+// CDeshaker_ functions, which MercalliMediaServiceComponent reaches through `using static`. The
+// work is done by NativeEngine.DeshakerEngine; the blocks are registered in NativeObjects.
+using System;
+using System.Runtime.InteropServices;
+using NativeEngine;
+
+namespace melveLia.Medulla.SDK.Mercalli
+{
+    public enum InheritBool_Enum
+    {
+        Inherit,
+        Okay,
+    }
+
+    public unsafe struct CDeshakerV4
+    {
+        public unsafe struct AnalysisIterator
+        {
+            /// <summary>Share of the frames analysed so far, 0 to 1.</summary>
+            public float Progress()
+            {
+                fixed (AnalysisIterator* p = &this)
+                    return NativeObjects.Require<DeshakerAnalysis>(p).Progress;
+            }
+
+            /// <summary>Analyses one frame: 0 while frames remain, 1 at the end, below 0 on error.</summary>
+            public int MoveNext()
+            {
+                fixed (AnalysisIterator* p = &this)
+                    return NativeObjects.Require<DeshakerAnalysis>(p).MoveNext();
+            }
+        }
+    }
+
+    public struct IMercalliEngineV4 { }
+
+    public struct CCameraIntrinsicService { }
+
+    internal static unsafe class CDeshakerNative
+    {
+        private static bool sDefaultOperationEnabled = true;
+        private static InheritBool_Enum sDefaultRollingShutterEnabled = InheritBool_Enum.Inherit;
+        private static readonly _GUID* sDefaultProfile = NewGuid(MercalliServiceClr.MercalliParam.Profile_Universal2D);
+        // The stand-in knows no camera models, so both intrinsic defaults are the empty id.
+        private static readonly _GUID* sDefaultCameraIntrinsic = NewGuid(Guid.Empty);
+
+        private static _GUID* NewGuid(Guid g)
+        {
+            _GUID* p = (_GUID*)Marshal.AllocHGlobal(sizeof(Guid));
+            *(Guid*)p = g;
+            return p;
+        }
+
+        internal static CDeshakerV4* CDeshaker_Create()
+        {
+            return NativeObjects.Create<CDeshakerV4>(new DeshakerEngine { OperationEnabled = sDefaultOperationEnabled });
+        }
+
+        internal static void CDeshaker_Release(CDeshakerV4* d)
+        {
+            NativeObjects.Free(d);
+        }
+
+        internal static CDeshakerV4.AnalysisIterator* CDeshaker_CreateAnalysisIterator(CDeshakerV4* d, IDeshakerFrameSource source)
+        {
+            return NativeObjects.Create<CDeshakerV4.AnalysisIterator>(new DeshakerAnalysis(NativeObjects.Require<DeshakerEngine>(d), source));
+        }
+
+        internal static void CDeshaker_ReleaseAnalysisIterator(CDeshakerV4.AnalysisIterator* it)
+        {
+            NativeObjects.Free(it);
+        }
+
+        internal static uint CDeshaker_GetMercalliCompModifiedCounter(CDeshakerV4* d)
+        {
+            return NativeObjects.Require<DeshakerEngine>(d).ModifiedCounter;
+        }
+
+        internal static int CDeshaker_GetAnalyzedFieldCount(CDeshakerV4* d)
+        {
+            return NativeObjects.Require<DeshakerEngine>(d).AnalyzedFieldCount;
+        }
+
+        internal static void CDeshaker_SetOperationEnabled(CDeshakerV4* d, bool value)
+        {
+            DeshakerEngine e = NativeObjects.Require<DeshakerEngine>(d);
+            e.OperationEnabled = value;
+            e.Touch();
+        }
+
+        internal static void CDeshaker_SetVideoSharpIntensity(CDeshakerV4* d, float value)
+        {
+            DeshakerEngine e = NativeObjects.Require<DeshakerEngine>(d);
+            e.VideoSharpIntensity = value;
+            e.Touch();
+        }
+
+        internal static void CDeshaker_SetSuperLoupe(CDeshakerV4* d, bool value)
+        {
+            DeshakerEngine e = NativeObjects.Require<DeshakerEngine>(d);
+            e.SuperLoupe = value;
+            e.Touch();
+        }
+
+        internal static void CDeshaker_AddZAxisRotationOffset(CDeshakerV4* d, float deltaRad, bool quadrant)
+        {
+            NativeObjects.Require<DeshakerEngine>(d).AddZAxisRotationOffset(deltaRad, quadrant);
+        }
+
+        internal static void CDeshaker_SetZAxisRotationOffset(CDeshakerV4* d, float rad)
+        {
+            DeshakerEngine e = NativeObjects.Require<DeshakerEngine>(d);
+            e.ZAxisRotationOffset = rad;
+            e.Touch();
+        }
+
+        internal static bool CDeshaker_GetDefaultOperationEnabled()
+        {
+            return sDefaultOperationEnabled;
+        }
+
+        internal static void CDeshaker_SetDefaultOperationEnabled(bool value)
+        {
+            sDefaultOperationEnabled = value;
+        }
+
+        internal static InheritBool_Enum CDeshaker_GetDefaultRollingShutterEnabled()
+        {
+            return sDefaultRollingShutterEnabled;
+        }
+
+        internal static void CDeshaker_SetDefaultRollingShutterEnabled(InheritBool_Enum value)
+        {
+            sDefaultRollingShutterEnabled = value;
+        }
+
+        internal static _GUID* CDeshaker_GetDefaultProfile()
+        {
+            return sDefaultProfile;
+        }
+
+        internal static _GUID* CDeshaker_GetDefaultSourceCameraIntrinsic()
+        {
+            return sDefaultCameraIntrinsic;
+        }
+
+        internal static _GUID* CDeshaker_GetDefaultTargetCameraIntrinsic()
+        {
+            return sDefaultCameraIntrinsic;
+        }
+
+        /// <summary>The stand-in computes on the CPU only: no GPU is ever found.</summary>
+        internal static int CDeshaker_GetGPUCount()
+        {
+            return 0;
+        }
+    }
+}
+
+namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr.x
+{
+    public struct AnalysisControl { }
+}

@@ -39,6 +39,14 @@ namespace melveLia.MercalliUI
         RotationXYCorrection,
         RotationZCorrection,
         RollershutterCorrection,
-        ZoomInCorrection
+        ZoomInCorrection,
+        Shake,
+        TranslationXY,
+        TranslationZ,
+        RotationXY,
+        RotationZ,
+        ZoomIn,
+        RollingShutter,
+        InterestImage
     }
 }

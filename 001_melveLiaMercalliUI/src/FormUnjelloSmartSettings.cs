@@ -5,10 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
-using melveLia.MedullaClr.MedullaHostControlsClr;
-using melveLia.MedullaClr.MedullaMediaClr;
-using melveLia.MedullaClr.MedullaUndoServiceComponentClr;
-using melveLia.MedullaClr.MedullaViewServiceComponentClr;
+using static melveLia.MedullaClr.MedullaUndoServiceComponentClr;
 using melveLia.MedullaClr.MediaClr.Krypton;
 
 namespace melveLia.MercalliUI

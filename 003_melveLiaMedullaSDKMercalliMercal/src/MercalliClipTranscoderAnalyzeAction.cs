@@ -12,6 +12,8 @@ using System.Security.Cryptography;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr.Service;
 
+using static melveLia.Medulla.SDK.Mercalli.CDeshakerNative;
+
 namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 {
     /// <summary>
@@ -159,5 +161,26 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
         private unsafe CDeshakerV4* Deshaker;
         private unsafe CDeshakerV4.AnalysisIterator* Analyzer;
         private MercalliAnalyzeRangeMode AnalyzeRange;
+
+        /// <summary>
+        /// Releases the iterator before the deshaker it reads; both pointers are null afterwards,
+        /// so a second call does nothing.
+        /// </summary>
+        private unsafe void ReleaseDeshakerAnalyze()
+        {
+            CDeshakerV4.AnalysisIterator* analyzer = this.Analyzer;
+            this.Analyzer = null;
+            if (analyzer != null)
+            {
+                CDeshaker_ReleaseAnalysisIterator(analyzer);
+            }
+
+            CDeshakerV4* deshaker = this.Deshaker;
+            this.Deshaker = null;
+            if (deshaker != null)
+            {
+                CDeshaker_Release(deshaker);
+            }
+        }
     }
 }

@@ -244,5 +244,27 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
         }
 
         private Dictionary<Guid, object>Units;
+
+        /// <summary>
+        /// Disposes every stored unit and empties the store; a second call finds nothing left.
+        /// </summary>
+        private void DisposeUnmanaged()
+        {
+            if (this.Units == null)
+            {
+                return;
+            }
+
+            object[] units = new object[this.Units.Count];
+            this.Units.Values.CopyTo(units, 0);
+            this.Units.Clear();
+            foreach (object unit in units)
+            {
+                if (unit != null)
+                {
+                    melveLia.MedullaClr.Medulla.DisposeObject(unit);
+                }
+            }
+        }
     }
 }

@@ -14,6 +14,8 @@ using melveLia.Medulla.pProductActivation;
 using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.pProject;
 
+using static melveLia.Medulla.pProductActivation.ProductActivationNative;
+
 namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 {
     /// <summary>
@@ -152,5 +154,27 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
         }
 
         private System.ComponentModel.Container components;
+
+        private unsafe void Init()
+        {
+            // The activation object is held for the component's lifetime; it answers "not
+            // licensed".
+            this.mPA = CProductActivation_Create();
+        }
+
+        /// <summary>
+        /// Marks the component as disposing, so property changes no longer install anything, and
+        /// releases the activation object once.
+        /// </summary>
+        private unsafe void PrvDispose()
+        {
+            this.Disposing = true;
+            CProductActivation* pa = this.mPA;
+            this.mPA = null;
+            if (pa != null)
+            {
+                CProductActivation_Release(pa);
+            }
+        }
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using melveLia.Math3D;
+using melveLia.MedullaClr.MediaClr.Krypton;
 using melveLia.MercalliUI;
+using melveLia.pSystemClr.ContainerClr;
 using Xunit;
 
 namespace ProdrenalinApplication.Tests
@@ -45,6 +47,28 @@ namespace ProdrenalinApplication.Tests
             Assert.Equal(0f, p.X, 5);
             Assert.Equal(1f, p.Y, 5);
             Assert.Equal(0f, p.Z, 5);
+        }
+
+        [Fact]
+        public void TreeViewRemovesANestedSelectedItemFromItsFolderAndReportsOneChange()
+        {
+            using (var tree = new CommonItemTreeView())
+            {
+                var folder = new CommonItem("folder");
+                var camera = new CommonItem("camera");
+                folder.Items.Add(camera);
+                tree.Items.Add(folder);
+                int changes = 0;
+                tree.Items.Modifiled += (s, e) => changes++;
+                tree.SelectItem(camera, true, false);
+
+                tree.RemoveItems(tree.SelectedItems);
+
+                Assert.Empty(folder.Items);
+                Assert.Single(tree.Items);
+                Assert.Equal(0, tree.SelectedItems.Count);
+                Assert.Equal(1, changes);
+            }
         }
     }
 }

@@ -3908,4 +3908,56 @@ public partial class MercalliMediaServiceComponent
 			base.Dispose(false);
 		}
 	}
+
+	/// <summary>
+	/// Creates the native deshaker (working on a fresh unit until SetMercalliUnit) and the empty
+	/// pathology, and at run time starts the refresh timer and the idle handler.
+	/// </summary>
+	private unsafe void Init()
+	{
+		this.mPathology = new MercalliPathology();
+		this.mDeshaker = CDeshaker_Create();
+		if (!this.DesignMode)
+		{
+			Application.Idle += new EventHandler(this.application_Idle);
+			this.propertyChangedTimer.Enabled = true;
+		}
+	}
+
+	/// <summary>
+	/// Stops the timer and the idle handler and releases the native deshaker; the unit stays with
+	/// its owner (the project extension).
+	/// </summary>
+	private unsafe void Cleanup()
+	{
+		Application.Idle -= new EventHandler(this.application_Idle);
+		if (this.propertyChangedTimer != null)
+			this.propertyChangedTimer.Enabled = false;
+		CDeshakerV4* deshaker = this.mDeshaker;
+		this.mDeshaker = null;
+		if (deshaker != null)
+			CDeshaker_Release(deshaker);
+	}
+
+	/// <summary>
+	/// A new unit: the stabilization settings and analysis data of one clip.
+	/// </summary>
+	public static object NewUnit()
+	{
+		return CDeshaker_NewUnit();
+	}
+
+	/// <summary>
+	/// Lets the service work on unit (null: on a fresh one). Every cached result is dropped, so
+	/// the next tick reads the unit's state; MercalliUnitChanged follows through the property.
+	/// </summary>
+	public unsafe void SetMercalliUnit(object unit)
+	{
+		if (this.mMercalliUnit == unit)
+			return;
+		if (this.mDeshaker != null)
+			CDeshaker_SetUnit(this.mDeshaker, unit);
+		this.InvalidateProperties();
+		this.MercalliUnit = unit;
+	}
 }

@@ -53,9 +53,34 @@ namespace melveLia.Medulla.SDK.Mercalli
             return p;
         }
 
+        /// <summary>The deshaker object: the unit (per-clip engine) it works on.</summary>
+        private sealed class DeshakerHandle
+        {
+            public DeshakerEngine Unit;
+        }
+
+        private static DeshakerEngine Engine(CDeshakerV4* d)
+        {
+            return NativeObjects.Require<DeshakerHandle>(d).Unit;
+        }
+
         internal static CDeshakerV4* CDeshaker_Create()
         {
-            return NativeObjects.Create<CDeshakerV4>(new DeshakerEngine { OperationEnabled = sDefaultOperationEnabled });
+            return NativeObjects.Create<CDeshakerV4>(new DeshakerHandle { Unit = (DeshakerEngine)CDeshaker_NewUnit() });
+        }
+
+        /// <summary>A new unit: the settings and analysis data of one clip.</summary>
+        internal static object CDeshaker_NewUnit()
+        {
+            return new DeshakerEngine { OperationEnabled = sDefaultOperationEnabled };
+        }
+
+        /// <summary>Lets the deshaker work on unit; null or a foreign object gives it a fresh one.</summary>
+        internal static void CDeshaker_SetUnit(CDeshakerV4* d, object unit)
+        {
+            DeshakerEngine engine = unit as DeshakerEngine ?? (DeshakerEngine)CDeshaker_NewUnit();
+            NativeObjects.Require<DeshakerHandle>(d).Unit = engine;
+            engine.Touch();
         }
 
         internal static void CDeshaker_Release(CDeshakerV4* d)
@@ -65,7 +90,7 @@ namespace melveLia.Medulla.SDK.Mercalli
 
         internal static CDeshakerV4.AnalysisIterator* CDeshaker_CreateAnalysisIterator(CDeshakerV4* d, IDeshakerFrameSource source)
         {
-            return NativeObjects.Create<CDeshakerV4.AnalysisIterator>(new DeshakerAnalysis(NativeObjects.Require<DeshakerEngine>(d), source));
+            return NativeObjects.Create<CDeshakerV4.AnalysisIterator>(new DeshakerAnalysis(Engine(d), source));
         }
 
         internal static void CDeshaker_ReleaseAnalysisIterator(CDeshakerV4.AnalysisIterator* it)
@@ -75,43 +100,43 @@ namespace melveLia.Medulla.SDK.Mercalli
 
         internal static uint CDeshaker_GetMercalliCompModifiedCounter(CDeshakerV4* d)
         {
-            return NativeObjects.Require<DeshakerEngine>(d).ModifiedCounter;
+            return Engine(d).ModifiedCounter;
         }
 
         internal static int CDeshaker_GetAnalyzedFieldCount(CDeshakerV4* d)
         {
-            return NativeObjects.Require<DeshakerEngine>(d).AnalyzedFieldCount;
+            return Engine(d).AnalyzedFieldCount;
         }
 
         internal static void CDeshaker_SetOperationEnabled(CDeshakerV4* d, bool value)
         {
-            DeshakerEngine e = NativeObjects.Require<DeshakerEngine>(d);
+            DeshakerEngine e = Engine(d);
             e.OperationEnabled = value;
             e.Touch();
         }
 
         internal static void CDeshaker_SetVideoSharpIntensity(CDeshakerV4* d, float value)
         {
-            DeshakerEngine e = NativeObjects.Require<DeshakerEngine>(d);
+            DeshakerEngine e = Engine(d);
             e.VideoSharpIntensity = value;
             e.Touch();
         }
 
         internal static void CDeshaker_SetSuperLoupe(CDeshakerV4* d, bool value)
         {
-            DeshakerEngine e = NativeObjects.Require<DeshakerEngine>(d);
+            DeshakerEngine e = Engine(d);
             e.SuperLoupe = value;
             e.Touch();
         }
 
         internal static void CDeshaker_AddZAxisRotationOffset(CDeshakerV4* d, float deltaRad, bool quadrant)
         {
-            NativeObjects.Require<DeshakerEngine>(d).AddZAxisRotationOffset(deltaRad, quadrant);
+            Engine(d).AddZAxisRotationOffset(deltaRad, quadrant);
         }
 
         internal static void CDeshaker_SetZAxisRotationOffset(CDeshakerV4* d, float rad)
         {
-            DeshakerEngine e = NativeObjects.Require<DeshakerEngine>(d);
+            DeshakerEngine e = Engine(d);
             e.ZAxisRotationOffset = rad;
             e.Touch();
         }

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
+using InheritBool = ComponentFactory.Krypton.Toolkit.InheritBool;
 
 namespace melveLia.MercalliUI
 {

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
+using InheritBool = ComponentFactory.Krypton.Toolkit.InheritBool;
 using melveLia.MedullaClr;
 
 namespace melveLia.MercalliUI

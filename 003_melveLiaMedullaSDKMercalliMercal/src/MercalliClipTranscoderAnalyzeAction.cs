@@ -6,10 +6,8 @@
  * runs from PrvDispose and from both dispose paths.
  */
 using System;
-using System.Diagnostics;
-using System.Security.Cryptography;
 
-using melveLia.MedullaClr;
+using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
 
 using static melveLia.Medulla.SDK.Mercalli.CDeshakerNative;
@@ -111,6 +109,33 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
         public virtual void PrvDispose()
         {
             this.ReleaseDeshakerAnalyze();
+        }
+
+        /// <summary>
+        /// Opens the analysis: a deshaker working on the clip's unit reads the source clip's frames,
+        /// over its cut range in ClipRange mode (the whole file while a cut point is disabled) and
+        /// over the whole file in Process mode.
+        /// </summary>
+        public override void Begin()
+        {
+            unsafe
+            {
+                this.ReleaseDeshakerAnalyze();
+                double start = 0.0;
+                double end = -1.0;
+                MediaClip clip = this.SourceClip;
+                if (this.AnalyzeRange == MercalliAnalyzeRangeMode.ClipRange &&
+                    clip.CutInTimeCode != TimeCode.Disabled &&
+                    clip.CutOutTimeCode != TimeCode.Disabled)
+                {
+                    start = clip.CutInTimeCode.Time;
+                    end = clip.CutOutTimeCode.Time;
+                }
+                this.Deshaker = CDeshaker_Create();
+                CDeshaker_SetUnit(this.Deshaker, this.MercalliUnit);
+                this.Analyzer = CDeshaker_CreateAnalysisIterator(this.Deshaker, CDeshaker_OpenFrameSource(clip.FileName, start, end));
+                GC.KeepAlive(this);
+            }
         }
 
         /// <summary>

@@ -241,7 +241,7 @@ namespace NativeEngine
     }
 
     /// <summary>Steps an analysis through the frames of a source, one frame a step.</summary>
-    internal sealed class DeshakerAnalysis
+    internal sealed class DeshakerAnalysis : IDisposable
     {
         private readonly DeshakerEngine mEngine;
         private readonly IDeshakerFrameSource mSource;
@@ -262,11 +262,17 @@ namespace NativeEngine
             if (mNext >= mSource.FrameCount)
                 return 1;
             byte[] frame = mSource.ReadFrame(mNext, out int width, out int height);
+            // A source that ends early has lowered its frame count: that is the end, not an error.
             if (frame == null)
-                return -1;
+                return mNext >= mSource.FrameCount ? 1 : -1;
             mEngine.AnalyzeFrame(frame, width, height);
             mNext++;
             return mNext >= mSource.FrameCount ? 1 : 0;
+        }
+
+        public void Dispose()
+        {
+            (mSource as IDisposable)?.Dispose();
         }
     }
 }

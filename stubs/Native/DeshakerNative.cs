@@ -93,6 +93,12 @@ namespace melveLia.Medulla.SDK.Mercalli
             return NativeObjects.Create<CDeshakerV4.AnalysisIterator>(new DeshakerAnalysis(Engine(d), source));
         }
 
+        /// <summary>The frames of a local media file from start to end (seconds; end &lt;= start: to its end).</summary>
+        internal static IDeshakerFrameSource CDeshaker_OpenFrameSource(string fileName, double start, double end)
+        {
+            return new DeshakerFrameReader(fileName, start, end);
+        }
+
         internal static void CDeshaker_ReleaseAnalysisIterator(CDeshakerV4.AnalysisIterator* it)
         {
             NativeObjects.Free(it);

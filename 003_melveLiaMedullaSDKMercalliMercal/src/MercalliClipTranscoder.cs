@@ -6,11 +6,12 @@
  * Cleanup and Dispose(true).
  */
 using System;
-using System.Security.Cryptography;
 
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
+
+using static melveLia.Medulla.SDK.Mercalli.CDeshakerNative;
 
 namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 {
@@ -49,14 +50,14 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
         /// <summary>
         /// IMediaTranscoderClr.
         /// </summary>
-        public override void SetupSpan(ExportSetupSpan span)
+        protected override void SetupSpan(ExportSetupSpan span)
         {
         }
 
         /// <summary>
         /// IMediaTranscoderClr.
         /// </summary>
-        public override void CreateAndAddVideoStream(ExportSetupSpan span)
+        protected override void CreateAndAddVideoStream(ExportSetupSpan span)
         {
             // get source stream
             ComInterface<IMediaStreamClr> srcVideo = this.SourceVideoStream();
@@ -76,7 +77,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
         /// <summary>
         /// IMediaTranscoderClr.
         /// </summary>
-        public override void Cleanup()
+        protected override void Cleanup()
         {
             // release engine
             this.ReleaseEngine();
@@ -111,5 +112,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 
         private object MercalliUnit;
         private unsafe IMercalliEngineV4* Engine;
+
+        /// <summary>
+        /// Releases the render engine; the pointer is null afterwards, so a second call does
+        /// nothing.
+        /// </summary>
+        private unsafe void ReleaseEngine()
+        {
+            IMercalliEngineV4* engine = this.Engine;
+            this.Engine = null;
+            if (engine != null)
+            {
+                CMercalliEngine_Release(engine);
+            }
+        }
     }
 }

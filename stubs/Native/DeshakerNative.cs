@@ -104,6 +104,11 @@ namespace melveLia.Medulla.SDK.Mercalli
             NativeObjects.Free(it);
         }
 
+        internal static void CMercalliEngine_Release(IMercalliEngineV4* engine)
+        {
+            NativeObjects.Free(engine);
+        }
+
         internal static uint CDeshaker_GetMercalliCompModifiedCounter(CDeshakerV4* d)
         {
             return Engine(d).ModifiedCounter;

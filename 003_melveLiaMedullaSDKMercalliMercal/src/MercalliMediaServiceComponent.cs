@@ -2403,6 +2403,28 @@ public partial class MercalliMediaServiceComponent
 			GC.KeepAlive((object) this);
 			return guid;
 		}
+		set
+		{
+			// SetDefaultProfile writes here; the default lives on the native side, like the get.
+			CDeshaker_SetDefaultProfile((_GUID*) &value);
+			GC.KeepAlive((object) this);
+		}
+	}
+
+	[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
+	public unsafe Guid DefaultRollingShutterMode
+	{
+		get
+		{
+			Guid guid = MercalliService.FromGUID(CDeshaker_GetDefaultRollingShutterMode());
+			GC.KeepAlive((object) this);
+			return guid;
+		}
+		set
+		{
+			CDeshaker_SetDefaultRollingShutterMode((_GUID*) &value);
+			GC.KeepAlive((object) this);
+		}
 	}
 
 	[Category("Customize"), DefaultValue(true)]

@@ -43,6 +43,7 @@ namespace melveLia.Medulla.SDK.Mercalli
         private static bool sDefaultOperationEnabled = true;
         private static InheritBool_Enum sDefaultRollingShutterEnabled = InheritBool_Enum.Inherit;
         private static readonly _GUID* sDefaultProfile = NewGuid(MercalliServiceClr.MercalliParam.Profile_Universal2D);
+        private static readonly _GUID* sDefaultRollingShutterMode = NewGuid(MercalliServiceClr.MercalliParam.RollingShutter_RS);
         // The stand-in knows no camera models, so both intrinsic defaults are the empty id.
         private static readonly _GUID* sDefaultCameraIntrinsic = NewGuid(Guid.Empty);
 
@@ -175,6 +176,21 @@ namespace melveLia.Medulla.SDK.Mercalli
         internal static _GUID* CDeshaker_GetDefaultProfile()
         {
             return sDefaultProfile;
+        }
+
+        internal static void CDeshaker_SetDefaultProfile(_GUID* g)
+        {
+            *(Guid*)sDefaultProfile = *(Guid*)g;
+        }
+
+        internal static _GUID* CDeshaker_GetDefaultRollingShutterMode()
+        {
+            return sDefaultRollingShutterMode;
+        }
+
+        internal static void CDeshaker_SetDefaultRollingShutterMode(_GUID* g)
+        {
+            *(Guid*)sDefaultRollingShutterMode = *(Guid*)g;
         }
 
         internal static _GUID* CDeshaker_GetDefaultSourceCameraIntrinsic()

@@ -3982,4 +3982,95 @@ public partial class MercalliMediaServiceComponent
 		this.InvalidateProperties();
 		this.MercalliUnit = unit;
 	}
+
+	/// <summary>
+	/// Stores a stabilization setting on the current unit and flags a property update; the
+	/// property and its change event follow on the next tick, through UpdateProperties.
+	/// </summary>
+	private unsafe void SetUnitValue(string name, object value)
+	{
+		if ((IntPtr) this.mDeshaker == IntPtr.Zero)
+			return;
+		CDeshaker_SetValue(this.mDeshaker, name, value);
+		this.SettingsChangeCount++;
+		this.NeedUpdateProperties = true;
+		GC.KeepAlive((object) this);
+	}
+
+	/// <summary>
+	/// The current unit's setting; fallback while it was never set (or no deshaker exists).
+	/// </summary>
+	private unsafe T UnitValue<T>(string name, T fallback)
+	{
+		if ((IntPtr) this.mDeshaker == IntPtr.Zero)
+			return fallback;
+		object value = CDeshaker_GetValue(this.mDeshaker, name);
+		return value is T typed ? typed : fallback;
+	}
+
+	public void SetProfile(Guid value) { this.SetUnitValue("Profile", value); }
+	public void SetRollingShutterMode(Guid value) { this.SetUnitValue("RollingShutterMode", value); }
+	public void SetRollingShutterCompenstationEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("RollingShutterCompenstationEnabled", value); }
+	public void SetCameraSmoothEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("CameraSmoothEnabled", value); }
+	public void SetDynamicCameraEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("DynamicCameraEnabled", value); }
+	public void SetZoomSmoothingEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("ZoomSmoothingEnabled", value); }
+	public void SetXRotationSmoothingEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("XRotationSmoothingEnabled", value); }
+	public void SetYRotationSmoothingEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("YRotationSmoothingEnabled", value); }
+	public void SetZRotationSmoothingEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("ZRotationSmoothingEnabled", value); }
+	public void SetSuppressEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("SuppressEnabled", value); }
+	public void SetVideoColorFilling([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("VideoColorFilling", value); }
+	public void SetUnjelloSensible([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("UnjelloSensible", value); }
+	public void SetViewScale(float value) { this.SetUnitValue("ViewScale", value); }
+	public void SetTranslationSmoothing(float value) { this.SetUnitValue("TranslationSmoothing", value); }
+	public void SetZoomSmoothing(float value) { this.SetUnitValue("ZoomSmoothing", value); }
+	public void SetXRotationSmoothing(float value) { this.SetUnitValue("XRotationSmoothing", value); }
+	public void SetYRotationSmoothing(float value) { this.SetUnitValue("YRotationSmoothing", value); }
+	public void SetZRotationSmoothing(float value) { this.SetUnitValue("ZRotationSmoothing", value); }
+	public void SetDynScaleFactor(float value) { this.SetUnitValue("DynScaleFactor", value); }
+	public void SetBorder(BorderMode value) { this.SetUnitValue("Border", value); }
+	public void SetColorEnhancer(ColorEnhancerMode value) { this.SetUnitValue("ColorEnhancer", value); }
+	public void SetUnjelloTRemoveWaves(UnjelloTRemoveWavesMode value) { this.SetUnitValue("UnjelloTRemoveWaves", value); }
+	public void SetUnjelloTRemoveVibration(UnjelloTRemoveVibrationMode value) { this.SetUnitValue("UnjelloTRemoveVibration", value); }
+	public void SetSplitscreenMode(Guid value) { this.SetUnitValue("SplitscreenMode", value); }
+
+	/// <summary>
+	/// Mirrors the current unit into the properties (each raises its own change event). A setting
+	/// the unit never got reads as the service default (profile, rolling-shutter mode and
+	/// compensation), as 1 for the view scale, and as the type's zero otherwise. A clip with media
+	/// whose unit holds no analysis requires one. Processing and the media-dependent states are
+	/// not set here yet.
+	/// </summary>
+	private unsafe void UpdateProperties()
+	{
+		this.Profile = this.UnitValue("Profile", this.DefaultProfile);
+		this.RollingShutterMode = this.UnitValue("RollingShutterMode", this.DefaultRollingShutterMode);
+		this.RollingShutterCompenstationEnabled = this.UnitValue("RollingShutterCompenstationEnabled", this.DefaultRollingShutterCompenstationEnabled == InheritBool.Okay);
+		this.CameraSmoothEnabled = this.UnitValue("CameraSmoothEnabled", false);
+		this.DynamicCameraEnabled = this.UnitValue("DynamicCameraEnabled", false);
+		this.ZoomSmoothingEnabled = this.UnitValue("ZoomSmoothingEnabled", false);
+		this.XRotationSmoothingEnabled = this.UnitValue("XRotationSmoothingEnabled", false);
+		this.YRotationSmoothingEnabled = this.UnitValue("YRotationSmoothingEnabled", false);
+		this.ZRotationSmoothingEnabled = this.UnitValue("ZRotationSmoothingEnabled", false);
+		this.SuppressEnabled = this.UnitValue("SuppressEnabled", false);
+		this.VideoColorFilling = this.UnitValue("VideoColorFilling", false);
+		this.UnjelloSensible = this.UnitValue("UnjelloSensible", false);
+		this.ViewScale = this.UnitValue("ViewScale", 1.0f);
+		this.TranslationSmoothing = this.UnitValue("TranslationSmoothing", 0.0f);
+		this.ZoomSmoothing = this.UnitValue("ZoomSmoothing", 0.0f);
+		this.XRotationSmoothing = this.UnitValue("XRotationSmoothing", 0.0f);
+		this.YRotationSmoothing = this.UnitValue("YRotationSmoothing", 0.0f);
+		this.ZRotationSmoothing = this.UnitValue("ZRotationSmoothing", 0.0f);
+		this.DynScaleFactor = this.UnitValue("DynScaleFactor", 0.0f);
+		this.Border = this.UnitValue("Border", BorderMode.None);
+		this.ColorEnhancer = this.UnitValue("ColorEnhancer", ColorEnhancerMode.Disabled);
+		this.UnjelloTRemoveWaves = this.UnitValue("UnjelloTRemoveWaves", UnjelloTRemoveWavesMode.MEDIUM);
+		this.UnjelloTRemoveVibration = this.UnitValue("UnjelloTRemoveVibration", UnjelloTRemoveVibrationMode.LOW);
+		this.SplitscreenMode = this.UnitValue("SplitscreenMode", Guid.Empty);
+		if ((IntPtr) this.mDeshaker != IntPtr.Zero)
+		{
+			this.OperationEnabled = CDeshaker_GetOperationEnabled(this.mDeshaker);
+			this.AnalysisRequired = this.Media != null && CDeshaker_GetAnalyzedFieldCount(this.mDeshaker) == 0;
+		}
+		GC.KeepAlive((object) this);
+	}
 }

@@ -32,6 +32,21 @@ namespace NativeEngine
         /// <summary>Frames on each side of a frame that its smoothed position averages over.</summary>
         public int SmoothRadius = 15;
 
+        /// <summary>The unit's stabilization settings by name, as the service set them.</summary>
+        public readonly Dictionary<string, object> Values = new Dictionary<string, object>();
+
+        /// <summary>
+        /// Stores a setting. The pan smoothing (0 to 1) also sets the smoothing window: up to 60
+        /// frames on each side.
+        /// </summary>
+        public void SetValue(string name, object value)
+        {
+            Values[name] = value;
+            if (name == "TranslationSmoothing" && value is float s)
+                SmoothRadius = Math.Max(1, (int)Math.Round(60.0 * Math.Max(0f, Math.Min(1f, s))));
+            Touch();
+        }
+
         /// <summary>Counts every change of settings or analysis data.</summary>
         public uint ModifiedCounter;
 

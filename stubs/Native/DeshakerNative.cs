@@ -105,6 +105,22 @@ namespace melveLia.Medulla.SDK.Mercalli
             NativeObjects.Free(it);
         }
 
+        internal static void CDeshaker_SetValue(CDeshakerV4* d, string name, object value)
+        {
+            Engine(d).SetValue(name, value);
+        }
+
+        /// <summary>The unit's setting, or null while it was never set.</summary>
+        internal static object CDeshaker_GetValue(CDeshakerV4* d, string name)
+        {
+            return Engine(d).Values.TryGetValue(name, out object value) ? value : null;
+        }
+
+        internal static bool CDeshaker_GetOperationEnabled(CDeshakerV4* d)
+        {
+            return Engine(d).OperationEnabled;
+        }
+
         internal static void CMercalliEngine_Release(IMercalliEngineV4* engine)
         {
             NativeObjects.Free(engine);

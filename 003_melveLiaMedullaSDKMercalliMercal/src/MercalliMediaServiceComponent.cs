@@ -4037,8 +4037,8 @@ public partial class MercalliMediaServiceComponent
 	/// Mirrors the current unit into the properties (each raises its own change event). A setting
 	/// the unit never got reads as the service default (profile, rolling-shutter mode and
 	/// compensation), as 1 for the view scale, and as the type's zero otherwise. A clip with media
-	/// whose unit holds no analysis requires one. Processing and the media-dependent states are
-	/// not set here yet.
+	/// whose unit holds no analysis requires one; a change of the unit's counter raises
+	/// PathologyChanged. Processing and the media-dependent states are not set here yet.
 	/// </summary>
 	private unsafe void UpdateProperties()
 	{
@@ -4070,7 +4070,47 @@ public partial class MercalliMediaServiceComponent
 		{
 			this.OperationEnabled = CDeshaker_GetOperationEnabled(this.mDeshaker);
 			this.AnalysisRequired = this.Media != null && CDeshaker_GetAnalyzedFieldCount(this.mDeshaker) == 0;
+			// A changed analysis or setting is announced once per change of the unit's counter.
+			int counter = (int) CDeshaker_GetMercalliCompModifiedCounter(this.mDeshaker);
+			if (counter != this.mLastEventPathologyCompModifiredCount)
+			{
+				this.mLastEventPathologyCompModifiredCount = counter;
+				if (this.Initialized && !this.DesignMode && !this.Disposing)
+					this.OnPathologyChanged(EventArgs.Empty);
+			}
 		}
+		GC.KeepAlive((object) this);
+	}
+
+	/// <summary>
+	/// Rebuilds the pathology from the unit's analysis: one entry per analysed frame, its time
+	/// taken from the analysis start and the stream's frame rate (25 fps without stream info),
+	/// its translation the correction the engine applies to that frame.
+	/// </summary>
+	private unsafe void RefreshPathology()
+	{
+		if ((IntPtr) this.mDeshaker == IntPtr.Zero)
+			return;
+		this.mLastRefreshPathologyCompModifiredCount = (int) CDeshaker_GetMercalliCompModifiedCounter(this.mDeshaker);
+		int count = CDeshaker_GetAnalyzedFieldCount(this.mDeshaker);
+		long rateNum = 25;
+		long rateDen = 1;
+		VideoStreamInfo info = this.mVideoStreamInfo;
+		if (info != null && info.FrameRate.Num > 0 && info.FrameRate.Den > 0)
+		{
+			rateNum = info.FrameRate.Num;
+			rateDen = info.FrameRate.Den;
+		}
+		double start = CDeshaker_GetAnalysisStart(this.mDeshaker);
+		TimeCode[] timeCodes = new TimeCode[count];
+		DeshakeFrameInfo[] frameInfos = new DeshakeFrameInfo[count];
+		for (int i = 0; i < count; i++)
+		{
+			timeCodes[i] = TimeCode.FromRoundSeconds(start + (double) i * rateDen / rateNum, rateDen, rateNum);
+			CDeshaker_GetFrameCorrection(this.mDeshaker, i, out float cx, out float cy);
+			frameInfos[i] = new DeshakeFrameInfo { XTranslate = cx, YTranslate = cy, InRange = true };
+		}
+		this.mPathology.Set(timeCodes, frameInfos);
 		GC.KeepAlive((object) this);
 	}
 }

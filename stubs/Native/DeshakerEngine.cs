@@ -52,6 +52,9 @@ namespace NativeEngine
 
         public int AnalyzedFieldCount => mShiftX.Count;
 
+        /// <summary>Time (seconds) of the first analysed frame.</summary>
+        public double AnalysisStart;
+
         public void Touch()
         {
             unchecked { ModifiedCounter++; }
@@ -267,6 +270,7 @@ namespace NativeEngine
             mEngine = engine;
             mSource = source;
             engine.ResetAnalysis();
+            engine.AnalysisStart = (source as DeshakerFrameReader)?.Start ?? 0.0;
         }
 
         public float Progress => mSource.FrameCount <= 0 ? 1f : Math.Min(1f, (float)mNext / mSource.FrameCount);

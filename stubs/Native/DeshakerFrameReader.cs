@@ -35,6 +35,9 @@ namespace NativeEngine
             mFrameCount = (int)Math.Round(mLength * fps);
         }
 
+        /// <summary>Time (seconds) of the first frame read.</summary>
+        public double Start => mStart;
+
         /// <summary>Frames in the range; lowered to the frames really decoded once the stream ends.</summary>
         public int FrameCount => mFrameCount;
 

@@ -116,6 +116,17 @@ namespace melveLia.Medulla.SDK.Mercalli
             return Engine(d).Values.TryGetValue(name, out object value) ? value : null;
         }
 
+        /// <summary>The correction of analysed frame index (pixels) and the time of frame 0 (seconds).</summary>
+        internal static void CDeshaker_GetFrameCorrection(CDeshakerV4* d, int index, out float cx, out float cy)
+        {
+            Engine(d).Correction(index, out cx, out cy);
+        }
+
+        internal static double CDeshaker_GetAnalysisStart(CDeshakerV4* d)
+        {
+            return Engine(d).AnalysisStart;
+        }
+
         internal static bool CDeshaker_GetOperationEnabled(CDeshakerV4* d)
         {
             return Engine(d).OperationEnabled;

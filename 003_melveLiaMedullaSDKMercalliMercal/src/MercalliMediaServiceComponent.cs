@@ -4113,4 +4113,40 @@ public partial class MercalliMediaServiceComponent
 		this.mPathology.Set(timeCodes, frameInfos);
 		GC.KeepAlive((object) this);
 	}
+
+	/// <summary>
+	/// The unit's change counter: every setting or analysis change asks for a redraw.
+	/// </summary>
+	private unsafe uint RedrawModifiedCounter
+	{
+		get
+		{
+			if ((IntPtr) this.mDeshaker == IntPtr.Zero)
+				return 0u;
+			uint counter = CDeshaker_GetMercalliCompModifiedCounter(this.mDeshaker);
+			GC.KeepAlive((object) this);
+			return counter;
+		}
+	}
+
+	/// <summary>
+	/// Runs after Media took a new value: the cached frame infos belonged to the old media, and
+	/// listeners hear of the new one through MediaChanged.
+	/// </summary>
+	private void OnSuperMediaExchanged()
+	{
+		this.CurrentDeshakeFrameInfo = (DeshakeFrameInfo) null;
+		this.CurrentUnjelloFrameInfo = (UnjelloFrameInfo) null;
+		this.OnMediaChanged(EventArgs.Empty);
+	}
+
+	/// <summary>
+	/// Handler for the source bin list view's SelectionChanged: flags both refreshes for the next
+	/// tick.
+	/// </summary>
+	private void OnSourceBinListViewSelectionChanged(object sender, EventArgs e)
+	{
+		this.NeedUpdateProperties = true;
+		this.NeedUpdateText = true;
+	}
 }

@@ -67,6 +67,10 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
         public static Guid UndoText_UnjelloSensible;
         public static Guid UndoText_UnjelloTRemoveVibration;
         public static Guid UndoText_UnjelloTRemoveWavesMode;
+        /// <summary>
+        /// Settings key of the program option ShadowVideoYUV10Bit.
+        /// </summary>
+        public static Guid AppOption_ShadowVideoYUV10Bit;
 
         /// <summary>
         /// Sets every identifier before any field of this class is first read.
@@ -130,6 +134,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
             UndoText_UnjelloSensible = new Guid(3030627394, 0xe1bf, 0x45ec, 0x9b, 0xb8, 0xf5, 0x4a, 0x16, 0xd3, 0xc2, 0xb8);
             UndoText_UnjelloTRemoveVibration = new Guid(2505982226, 0xb5a1, 0x4d93, 0x95, 0xd6, 0x76, 0xdb, 0xaf, 0x27, 0x54, 0xac);
             UndoText_UnjelloTRemoveWavesMode = new Guid(2692866081, 0x15bf, 0x4dc3, 130, 0xff, 0x42, 0xc2, 0xb1, 0xee, 0x40, 0x37);
+            AppOption_ShadowVideoYUV10Bit = new Guid("aafa7c1f-f015-42c9-b2d8-91fb334d11c6");
         }
     }
 

@@ -203,7 +203,7 @@ namespace melveLia.MercalliUI
 
 		protected override void OnClick(EventArgs e)
 		{
-			Medulla.VerboseEvent("AmatureFlightPlaneControl::OnClick");
+			MedullaClr.Medulla.VerboseEvent("AmatureFlightPlaneControl::OnClick");
 
 			if (Service != null)
 			{
@@ -223,7 +223,7 @@ namespace melveLia.MercalliUI
 
 		private void flighAmatureControl_Click(object sender, EventArgs e)
 		{
-			Medulla.VerboseEvent("AmatureFlightPlaneControls::flighAmatureControl_Click");
+			MedullaClr.Medulla.VerboseEvent("AmatureFlightPlaneControls::flighAmatureControl_Click");
 
 			if (Service != null)
 			{

@@ -236,7 +236,7 @@ namespace melveLia.MercalliUI
 
 		protected override void OnClick(EventArgs e)
 		{
-			Medulla.VerboseEvent("AmatureFlightSensorControl::OnClick");
+			MedullaClr.Medulla.VerboseEvent("AmatureFlightSensorControl::OnClick");
 
 			if (Service != null)
 			{
@@ -403,13 +403,13 @@ namespace melveLia.MercalliUI
 			}
 			catch(Exception e)
 			{
-				Medulla.DebugException(e);
+				MedullaClr.Medulla.DebugException(e);
 			}
 		}
 
 		private void flighAmatureControl_Click(object sender, EventArgs e)
 		{
-			Medulla.VerboseEvent("AmatureFlightSensorControl::flighAmatureControl_Click");
+			MedullaClr.Medulla.VerboseEvent("AmatureFlightSensorControl::flighAmatureControl_Click");
 
 			if (Service != null)
 			{

@@ -166,7 +166,7 @@ namespace melveLia.MercalliUI
 		/// </summary>
 		protected override void OnClick(EventArgs e)
 		{
-			Medulla.VerboseEvent("AmatureFlightSuppressControl::OnClick");
+			MedullaClr.Medulla.VerboseEvent("AmatureFlightSuppressControl::OnClick");
 
 			if (Service != null)
 			{
@@ -260,7 +260,7 @@ namespace melveLia.MercalliUI
 
 		private void flighAmatureControl_Click(object sender, EventArgs e)
 		{
-			Medulla.VerboseEvent("AmatureFlightSuppressControl::flighAmatureControl_Click");
+			MedullaClr.Medulla.VerboseEvent("AmatureFlightSuppressControl::flighAmatureControl_Click");
 
 			if (Service != null)
 			{

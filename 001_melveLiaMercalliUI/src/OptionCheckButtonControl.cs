@@ -581,7 +581,7 @@ namespace melveLia.MercalliUI
                             }
                         }
                     }
-                    Medulla.VerboseEvent("OptionCheckButtonControl::checkBox_CheckedChanged " + Option.ToString() + " = " + button.Checked.ToString());
+                    MedullaClr.Medulla.VerboseEvent("OptionCheckButtonControl::checkBox_CheckedChanged " + Option.ToString() + " = " + button.Checked.ToString());
                     // The final button state is written after the forcing rules above, so the
                     // service gets the adjusted value.
                     SetValue(button.Checked);

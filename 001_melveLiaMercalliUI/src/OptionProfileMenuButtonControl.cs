@@ -383,9 +383,9 @@ namespace melveLia.MercalliUI
       panelItems.ImageColumn = false;
       panelItems.StandardStyle = false;
 
-      bool saveShowable;
-      bool saveEnabled;
-      Service.GetVirtCamProfileSaveStatus(out saveShowable, out saveEnabled);
+      bool saveShowable = false;
+      bool saveEnabled = false;
+      Service.GetVirtCamProfileSaveStatus(ref saveShowable, ref saveEnabled);
       resetMenuItem.Enabled = saveEnabled;
       saveMenuItem.Enabled = saveShowable;
 
@@ -412,7 +412,7 @@ namespace melveLia.MercalliUI
       if(DisableNotifyCount == 0 && Initialized && !DesignMode)
       {
         var item = (KeyValuePair<Guid, string>)((KryptonContextMenuItem)sender).Tag;
-        Medulla.VerboseEvent("OptionProfileMenuButtonControl::MenuItem_Click: " + item.Value);
+        MedullaClr.Medulla.VerboseEvent("OptionProfileMenuButtonControl::MenuItem_Click: " + item.Value);
 
         SelectProfileItem(item);
       }
@@ -420,13 +420,13 @@ namespace melveLia.MercalliUI
 
     private void ResetItem_Click(object sender, EventArgs e)
     {
-      Medulla.VerboseEvent("OptionProfileMenuButtonControl::ResetItem_Click");
+      MedullaClr.Medulla.VerboseEvent("OptionProfileMenuButtonControl::ResetItem_Click");
       Service.ResetVirtCamProfile();
     }
 
     private void SaveItem_Click(object sender, EventArgs e)
     {
-      Medulla.VerboseEvent("OptionProfileMenuButtonControl::SaveVirtCamProfile");
+      MedullaClr.Medulla.VerboseEvent("OptionProfileMenuButtonControl::SaveVirtCamProfile");
       Service.SaveVirtCamProfile();
     }
 
@@ -434,7 +434,7 @@ namespace melveLia.MercalliUI
     {
       if(Initialized && !DesignMode)
       {
-        Medulla.VerboseEvent("OptionProfileMenuButtonControl::profileContextMenu_Opening");
+        MedullaClr.Medulla.VerboseEvent("OptionProfileMenuButtonControl::profileContextMenu_Opening");
         BuildMenuItems();
       }
     }

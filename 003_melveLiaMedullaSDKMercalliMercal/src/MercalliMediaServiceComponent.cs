@@ -4149,4 +4149,21 @@ public partial class MercalliMediaServiceComponent
 		this.NeedUpdateProperties = true;
 		this.NeedUpdateText = true;
 	}
+
+	/// <summary>
+	/// The motion measured for analysed frame index, before any smoothing; the stand-in engine
+	/// measures the image translation only, so the other axes read 0.
+	/// </summary>
+	public unsafe AnalyzeFrameInfo GetAnalyzedRawMotionFrameInfo(int index)
+	{
+		AnalyzeFrameInfo info = new AnalyzeFrameInfo();
+		if ((IntPtr) this.mDeshaker != IntPtr.Zero)
+		{
+			CDeshaker_GetFrameShift(this.mDeshaker, index, out float dx, out float dy);
+			info.XTranslate = dx;
+			info.YTranslate = dy;
+		}
+		GC.KeepAlive((object) this);
+		return info;
+	}
 }

@@ -97,6 +97,14 @@ namespace NativeEngine
             Touch();
         }
 
+        /// <summary>The shift measured between frame index and the frame before (0 for frame 0).</summary>
+        public void Shift(int index, out float dx, out float dy)
+        {
+            bool inRange = index >= 0 && index < mShiftX.Count;
+            dx = inRange ? mShiftX[index] : 0f;
+            dy = inRange ? mShiftY[index] : 0f;
+        }
+
         /// <summary>Where the content of frame 0 lies in frame index (running sum of the shifts).</summary>
         public void CameraPath(int index, out float x, out float y)
         {

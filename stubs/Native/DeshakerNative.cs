@@ -122,6 +122,12 @@ namespace melveLia.Medulla.SDK.Mercalli
             Engine(d).Correction(index, out cx, out cy);
         }
 
+        /// <summary>The image motion measured for analysed frame index (pixels).</summary>
+        internal static void CDeshaker_GetFrameShift(CDeshakerV4* d, int index, out float dx, out float dy)
+        {
+            Engine(d).Shift(index, out dx, out dy);
+        }
+
         internal static double CDeshaker_GetAnalysisStart(CDeshakerV4* d)
         {
             return Engine(d).AnalysisStart;

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
+using InheritBool = ComponentFactory.Krypton.Toolkit.InheritBool;
 using melveLia.MedullaClr;
 
 namespace melveLia.MercalliUI
@@ -382,9 +383,9 @@ namespace melveLia.MercalliUI
       panelItems.ImageColumn = false;
       panelItems.StandardStyle = false;
 
-      bool saveShowable;
-      bool saveEnabled;
-      Service.GetVirtCamProfileSaveStatus(out saveShowable, out saveEnabled);
+      bool saveShowable = false;
+      bool saveEnabled = false;
+      Service.GetVirtCamProfileSaveStatus(ref saveShowable, ref saveEnabled);
       resetMenuItem.Enabled = saveEnabled;
       saveMenuItem.Enabled = saveShowable;
 
@@ -411,7 +412,7 @@ namespace melveLia.MercalliUI
       if(DisableNotifyCount == 0 && Initialized && !DesignMode)
       {
         var item = (KeyValuePair<Guid, string>)((KryptonContextMenuItem)sender).Tag;
-        Medulla.VerboseEvent("OptionProfileMenuButtonControl::MenuItem_Click: " + item.Value);
+        MedullaClr.Medulla.VerboseEvent("OptionProfileMenuButtonControl::MenuItem_Click: " + item.Value);
 
         SelectProfileItem(item);
       }
@@ -419,13 +420,13 @@ namespace melveLia.MercalliUI
 
     private void ResetItem_Click(object sender, EventArgs e)
     {
-      Medulla.VerboseEvent("OptionProfileMenuButtonControl::ResetItem_Click");
+      MedullaClr.Medulla.VerboseEvent("OptionProfileMenuButtonControl::ResetItem_Click");
       Service.ResetVirtCamProfile();
     }
 
     private void SaveItem_Click(object sender, EventArgs e)
     {
-      Medulla.VerboseEvent("OptionProfileMenuButtonControl::SaveVirtCamProfile");
+      MedullaClr.Medulla.VerboseEvent("OptionProfileMenuButtonControl::SaveVirtCamProfile");
       Service.SaveVirtCamProfile();
     }
 
@@ -433,7 +434,7 @@ namespace melveLia.MercalliUI
     {
       if(Initialized && !DesignMode)
       {
-        Medulla.VerboseEvent("OptionProfileMenuButtonControl::profileContextMenu_Opening");
+        MedullaClr.Medulla.VerboseEvent("OptionProfileMenuButtonControl::profileContextMenu_Opening");
         BuildMenuItems();
       }
     }

@@ -5,8 +5,8 @@ using System.ComponentModel.Design;
 using System.Drawing;
 using System.Windows.Forms;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
+using InheritBool = ComponentFactory.Krypton.Toolkit.InheritBool;
 using melveLia.MedullaClr;
-using melveLia.MedullaMediaClrKryptonEx;
 using ComponentFactory.Krypton.Toolkit;
 
 namespace melveLia.MercalliUI {

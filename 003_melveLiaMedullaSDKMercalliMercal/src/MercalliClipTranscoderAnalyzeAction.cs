@@ -6,11 +6,11 @@
  * runs from PrvDispose and from both dispose paths.
  */
 using System;
-using System.Diagnostics;
-using System.Security.Cryptography;
 
-using melveLia.MedullaClr;
+using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
+
+using static melveLia.Medulla.SDK.Mercalli.CDeshakerNative;
 
 namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 {
@@ -112,6 +112,33 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
         }
 
         /// <summary>
+        /// Opens the analysis: a deshaker working on the clip's unit reads the source clip's frames,
+        /// over its cut range in ClipRange mode (the whole file while a cut point is disabled) and
+        /// over the whole file in Process mode.
+        /// </summary>
+        public override void Begin()
+        {
+            unsafe
+            {
+                this.ReleaseDeshakerAnalyze();
+                double start = 0.0;
+                double end = -1.0;
+                MediaClip clip = this.SourceClip;
+                if (this.AnalyzeRange == MercalliAnalyzeRangeMode.ClipRange &&
+                    clip.CutInTimeCode != TimeCode.Disabled &&
+                    clip.CutOutTimeCode != TimeCode.Disabled)
+                {
+                    start = clip.CutInTimeCode.Time;
+                    end = clip.CutOutTimeCode.Time;
+                }
+                this.Deshaker = CDeshaker_Create();
+                CDeshaker_SetUnit(this.Deshaker, this.MercalliUnit);
+                this.Analyzer = CDeshaker_CreateAnalysisIterator(this.Deshaker, CDeshaker_OpenFrameSource(clip.FileName, start, end));
+                GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>
         /// Progress rate (0-1) is a percentage value (0.0 - 1.0) of the MoveNext() process.
         /// </summary>
         public override float Progress
@@ -159,5 +186,26 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
         private unsafe CDeshakerV4* Deshaker;
         private unsafe CDeshakerV4.AnalysisIterator* Analyzer;
         private MercalliAnalyzeRangeMode AnalyzeRange;
+
+        /// <summary>
+        /// Releases the iterator before the deshaker it reads; both pointers are null afterwards,
+        /// so a second call does nothing.
+        /// </summary>
+        private unsafe void ReleaseDeshakerAnalyze()
+        {
+            CDeshakerV4.AnalysisIterator* analyzer = this.Analyzer;
+            this.Analyzer = null;
+            if (analyzer != null)
+            {
+                CDeshaker_ReleaseAnalysisIterator(analyzer);
+            }
+
+            CDeshakerV4* deshaker = this.Deshaker;
+            this.Deshaker = null;
+            if (deshaker != null)
+            {
+                CDeshaker_Release(deshaker);
+            }
+        }
     }
 }

@@ -29,6 +29,8 @@ using System.Windows.Forms;
 
 using System.Drawing;
 
+using static melveLia.Medulla.SDK.Mercalli.CDeshakerNative;
+
 public partial class MercalliMediaServiceComponent
 
 	: Component
@@ -2401,6 +2403,28 @@ public partial class MercalliMediaServiceComponent
 			GC.KeepAlive((object) this);
 			return guid;
 		}
+		set
+		{
+			// SetDefaultProfile writes here; the default lives on the native side, like the get.
+			CDeshaker_SetDefaultProfile((_GUID*) &value);
+			GC.KeepAlive((object) this);
+		}
+	}
+
+	[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
+	public unsafe Guid DefaultRollingShutterMode
+	{
+		get
+		{
+			Guid guid = MercalliService.FromGUID(CDeshaker_GetDefaultRollingShutterMode());
+			GC.KeepAlive((object) this);
+			return guid;
+		}
+		set
+		{
+			CDeshaker_SetDefaultRollingShutterMode((_GUID*) &value);
+			GC.KeepAlive((object) this);
+		}
 	}
 
 	[Category("Customize"), DefaultValue(true)]
@@ -3905,5 +3929,241 @@ public partial class MercalliMediaServiceComponent
 		{
 			base.Dispose(false);
 		}
+	}
+
+	/// <summary>
+	/// Creates the native deshaker (working on a fresh unit until SetMercalliUnit) and the empty
+	/// pathology, and at run time starts the refresh timer and the idle handler.
+	/// </summary>
+	private unsafe void Init()
+	{
+		this.mPathology = new MercalliPathology();
+		this.mDeshaker = CDeshaker_Create();
+		if (!this.DesignMode)
+		{
+			Application.Idle += new EventHandler(this.application_Idle);
+			this.propertyChangedTimer.Enabled = true;
+		}
+	}
+
+	/// <summary>
+	/// Stops the timer and the idle handler and releases the native deshaker; the unit stays with
+	/// its owner (the project extension).
+	/// </summary>
+	private unsafe void Cleanup()
+	{
+		Application.Idle -= new EventHandler(this.application_Idle);
+		if (this.propertyChangedTimer != null)
+			this.propertyChangedTimer.Enabled = false;
+		CDeshakerV4* deshaker = this.mDeshaker;
+		this.mDeshaker = null;
+		if (deshaker != null)
+			CDeshaker_Release(deshaker);
+	}
+
+	/// <summary>
+	/// A new unit: the stabilization settings and analysis data of one clip.
+	/// </summary>
+	public static object NewUnit()
+	{
+		return CDeshaker_NewUnit();
+	}
+
+	/// <summary>
+	/// Lets the service work on unit (null: on a fresh one). Every cached result is dropped, so
+	/// the next tick reads the unit's state; MercalliUnitChanged follows through the property.
+	/// </summary>
+	public unsafe void SetMercalliUnit(object unit)
+	{
+		if (this.mMercalliUnit == unit)
+			return;
+		if (this.mDeshaker != null)
+			CDeshaker_SetUnit(this.mDeshaker, unit);
+		this.InvalidateProperties();
+		this.MercalliUnit = unit;
+	}
+
+	/// <summary>
+	/// Stores a stabilization setting on the current unit and flags a property update; the
+	/// property and its change event follow on the next tick, through UpdateProperties.
+	/// </summary>
+	private unsafe void SetUnitValue(string name, object value)
+	{
+		if ((IntPtr) this.mDeshaker == IntPtr.Zero)
+			return;
+		CDeshaker_SetValue(this.mDeshaker, name, value);
+		this.SettingsChangeCount++;
+		this.NeedUpdateProperties = true;
+		GC.KeepAlive((object) this);
+	}
+
+	/// <summary>
+	/// The current unit's setting; fallback while it was never set (or no deshaker exists).
+	/// </summary>
+	private unsafe T UnitValue<T>(string name, T fallback)
+	{
+		if ((IntPtr) this.mDeshaker == IntPtr.Zero)
+			return fallback;
+		object value = CDeshaker_GetValue(this.mDeshaker, name);
+		return value is T typed ? typed : fallback;
+	}
+
+	public void SetProfile(Guid value) { this.SetUnitValue("Profile", value); }
+	public void SetRollingShutterMode(Guid value) { this.SetUnitValue("RollingShutterMode", value); }
+	public void SetRollingShutterCompenstationEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("RollingShutterCompenstationEnabled", value); }
+	public void SetCameraSmoothEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("CameraSmoothEnabled", value); }
+	public void SetDynamicCameraEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("DynamicCameraEnabled", value); }
+	public void SetZoomSmoothingEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("ZoomSmoothingEnabled", value); }
+	public void SetXRotationSmoothingEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("XRotationSmoothingEnabled", value); }
+	public void SetYRotationSmoothingEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("YRotationSmoothingEnabled", value); }
+	public void SetZRotationSmoothingEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("ZRotationSmoothingEnabled", value); }
+	public void SetSuppressEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("SuppressEnabled", value); }
+	public void SetVideoColorFilling([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("VideoColorFilling", value); }
+	public void SetUnjelloSensible([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("UnjelloSensible", value); }
+	public void SetViewScale(float value) { this.SetUnitValue("ViewScale", value); }
+	public void SetTranslationSmoothing(float value) { this.SetUnitValue("TranslationSmoothing", value); }
+	public void SetZoomSmoothing(float value) { this.SetUnitValue("ZoomSmoothing", value); }
+	public void SetXRotationSmoothing(float value) { this.SetUnitValue("XRotationSmoothing", value); }
+	public void SetYRotationSmoothing(float value) { this.SetUnitValue("YRotationSmoothing", value); }
+	public void SetZRotationSmoothing(float value) { this.SetUnitValue("ZRotationSmoothing", value); }
+	public void SetDynScaleFactor(float value) { this.SetUnitValue("DynScaleFactor", value); }
+	public void SetBorder(BorderMode value) { this.SetUnitValue("Border", value); }
+	public void SetColorEnhancer(ColorEnhancerMode value) { this.SetUnitValue("ColorEnhancer", value); }
+	public void SetUnjelloTRemoveWaves(UnjelloTRemoveWavesMode value) { this.SetUnitValue("UnjelloTRemoveWaves", value); }
+	public void SetUnjelloTRemoveVibration(UnjelloTRemoveVibrationMode value) { this.SetUnitValue("UnjelloTRemoveVibration", value); }
+	public void SetSplitscreenMode(Guid value) { this.SetUnitValue("SplitscreenMode", value); }
+
+	/// <summary>
+	/// Mirrors the current unit into the properties (each raises its own change event). A setting
+	/// the unit never got reads as the service default (profile, rolling-shutter mode and
+	/// compensation), as 1 for the view scale, and as the type's zero otherwise. A clip with media
+	/// whose unit holds no analysis requires one; a change of the unit's counter raises
+	/// PathologyChanged. Processing and the media-dependent states are not set here yet.
+	/// </summary>
+	private unsafe void UpdateProperties()
+	{
+		this.Profile = this.UnitValue("Profile", this.DefaultProfile);
+		this.RollingShutterMode = this.UnitValue("RollingShutterMode", this.DefaultRollingShutterMode);
+		this.RollingShutterCompenstationEnabled = this.UnitValue("RollingShutterCompenstationEnabled", this.DefaultRollingShutterCompenstationEnabled == InheritBool.Okay);
+		this.CameraSmoothEnabled = this.UnitValue("CameraSmoothEnabled", false);
+		this.DynamicCameraEnabled = this.UnitValue("DynamicCameraEnabled", false);
+		this.ZoomSmoothingEnabled = this.UnitValue("ZoomSmoothingEnabled", false);
+		this.XRotationSmoothingEnabled = this.UnitValue("XRotationSmoothingEnabled", false);
+		this.YRotationSmoothingEnabled = this.UnitValue("YRotationSmoothingEnabled", false);
+		this.ZRotationSmoothingEnabled = this.UnitValue("ZRotationSmoothingEnabled", false);
+		this.SuppressEnabled = this.UnitValue("SuppressEnabled", false);
+		this.VideoColorFilling = this.UnitValue("VideoColorFilling", false);
+		this.UnjelloSensible = this.UnitValue("UnjelloSensible", false);
+		this.ViewScale = this.UnitValue("ViewScale", 1.0f);
+		this.TranslationSmoothing = this.UnitValue("TranslationSmoothing", 0.0f);
+		this.ZoomSmoothing = this.UnitValue("ZoomSmoothing", 0.0f);
+		this.XRotationSmoothing = this.UnitValue("XRotationSmoothing", 0.0f);
+		this.YRotationSmoothing = this.UnitValue("YRotationSmoothing", 0.0f);
+		this.ZRotationSmoothing = this.UnitValue("ZRotationSmoothing", 0.0f);
+		this.DynScaleFactor = this.UnitValue("DynScaleFactor", 0.0f);
+		this.Border = this.UnitValue("Border", BorderMode.None);
+		this.ColorEnhancer = this.UnitValue("ColorEnhancer", ColorEnhancerMode.Disabled);
+		this.UnjelloTRemoveWaves = this.UnitValue("UnjelloTRemoveWaves", UnjelloTRemoveWavesMode.MEDIUM);
+		this.UnjelloTRemoveVibration = this.UnitValue("UnjelloTRemoveVibration", UnjelloTRemoveVibrationMode.LOW);
+		this.SplitscreenMode = this.UnitValue("SplitscreenMode", Guid.Empty);
+		if ((IntPtr) this.mDeshaker != IntPtr.Zero)
+		{
+			this.OperationEnabled = CDeshaker_GetOperationEnabled(this.mDeshaker);
+			this.AnalysisRequired = this.Media != null && CDeshaker_GetAnalyzedFieldCount(this.mDeshaker) == 0;
+			// A changed analysis or setting is announced once per change of the unit's counter.
+			int counter = (int) CDeshaker_GetMercalliCompModifiedCounter(this.mDeshaker);
+			if (counter != this.mLastEventPathologyCompModifiredCount)
+			{
+				this.mLastEventPathologyCompModifiredCount = counter;
+				if (this.Initialized && !this.DesignMode && !this.Disposing)
+					this.OnPathologyChanged(EventArgs.Empty);
+			}
+		}
+		GC.KeepAlive((object) this);
+	}
+
+	/// <summary>
+	/// Rebuilds the pathology from the unit's analysis: one entry per analysed frame, its time
+	/// taken from the analysis start and the stream's frame rate (25 fps without stream info),
+	/// its translation the correction the engine applies to that frame.
+	/// </summary>
+	private unsafe void RefreshPathology()
+	{
+		if ((IntPtr) this.mDeshaker == IntPtr.Zero)
+			return;
+		this.mLastRefreshPathologyCompModifiredCount = (int) CDeshaker_GetMercalliCompModifiedCounter(this.mDeshaker);
+		int count = CDeshaker_GetAnalyzedFieldCount(this.mDeshaker);
+		long rateNum = 25;
+		long rateDen = 1;
+		VideoStreamInfo info = this.mVideoStreamInfo;
+		if (info != null && info.FrameRate.Num > 0 && info.FrameRate.Den > 0)
+		{
+			rateNum = info.FrameRate.Num;
+			rateDen = info.FrameRate.Den;
+		}
+		double start = CDeshaker_GetAnalysisStart(this.mDeshaker);
+		TimeCode[] timeCodes = new TimeCode[count];
+		DeshakeFrameInfo[] frameInfos = new DeshakeFrameInfo[count];
+		for (int i = 0; i < count; i++)
+		{
+			timeCodes[i] = TimeCode.FromRoundSeconds(start + (double) i * rateDen / rateNum, rateDen, rateNum);
+			CDeshaker_GetFrameCorrection(this.mDeshaker, i, out float cx, out float cy);
+			frameInfos[i] = new DeshakeFrameInfo { XTranslate = cx, YTranslate = cy, InRange = true };
+		}
+		this.mPathology.Set(timeCodes, frameInfos);
+		GC.KeepAlive((object) this);
+	}
+
+	/// <summary>
+	/// The unit's change counter: every setting or analysis change asks for a redraw.
+	/// </summary>
+	private unsafe uint RedrawModifiedCounter
+	{
+		get
+		{
+			if ((IntPtr) this.mDeshaker == IntPtr.Zero)
+				return 0u;
+			uint counter = CDeshaker_GetMercalliCompModifiedCounter(this.mDeshaker);
+			GC.KeepAlive((object) this);
+			return counter;
+		}
+	}
+
+	/// <summary>
+	/// Runs after Media took a new value: the cached frame infos belonged to the old media, and
+	/// listeners hear of the new one through MediaChanged.
+	/// </summary>
+	private void OnSuperMediaExchanged()
+	{
+		this.CurrentDeshakeFrameInfo = (DeshakeFrameInfo) null;
+		this.CurrentUnjelloFrameInfo = (UnjelloFrameInfo) null;
+		this.OnMediaChanged(EventArgs.Empty);
+	}
+
+	/// <summary>
+	/// Handler for the source bin list view's SelectionChanged: flags both refreshes for the next
+	/// tick.
+	/// </summary>
+	private void OnSourceBinListViewSelectionChanged(object sender, EventArgs e)
+	{
+		this.NeedUpdateProperties = true;
+		this.NeedUpdateText = true;
+	}
+
+	/// <summary>
+	/// The motion measured for analysed frame index, before any smoothing; the stand-in engine
+	/// measures the image translation only, so the other axes read 0.
+	/// </summary>
+	public unsafe AnalyzeFrameInfo GetAnalyzedRawMotionFrameInfo(int index)
+	{
+		AnalyzeFrameInfo info = new AnalyzeFrameInfo();
+		if ((IntPtr) this.mDeshaker != IntPtr.Zero)
+		{
+			CDeshaker_GetFrameShift(this.mDeshaker, index, out float dx, out float dy);
+			info.XTranslate = dx;
+			info.YTranslate = dy;
+		}
+		GC.KeepAlive((object) this);
+		return info;
 	}
 }

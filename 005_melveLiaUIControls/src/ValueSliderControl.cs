@@ -10,7 +10,7 @@ namespace melveLia.UI.Controls {
 	/// minus/plus button at each end, tick marks, a label and a track whose inner part can be
 	/// filled by the owner (AskTrackInnerBrush).
 	/// </summary>
-	public class ValueSliderControl : Control {
+	public class ValueSliderControl : Control, ISupportInitialize {
 
 		public enum TickMode {
 			/// <summary>No ticks.</summary>
@@ -68,6 +68,17 @@ namespace melveLia.UI.Controls {
 
 		public ValueSliderControl() {
 			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint | ControlStyles.Selectable, true);
+		}
+
+		/// <summary>
+		/// Designer code brackets its property settings with BeginInit/EndInit; the slider applies
+		/// each setting at once, so only the finished state is drawn again at EndInit.
+		/// </summary>
+		public void BeginInit() {
+		}
+
+		public void EndInit() {
+			Invalidate();
 		}
 
 		#region Properties

@@ -37,7 +37,11 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                 if (mDPI == 0)
                 {
                     if (System.Windows.Forms.Application.OpenForms.Count > 0)
-                        mDPI = (Form.ActiveForm ?? Application.OpenForms[0]).DeviceDpi;
+                    {
+                        // The form's DPI read through its Graphics: Mono's Control has no DeviceDpi.
+                        using (Graphics g = (Form.ActiveForm ?? Application.OpenForms[0]).CreateGraphics())
+                            mDPI = (Int32)g.DpiX;
+                    }
                     else
                         GetWindowsScaling();
                 }

@@ -543,7 +543,7 @@ namespace melveLia.MedullaClr.MediaClr
     /// </summary>
     [DebuggerDisplay( "R:{R}  G:{G}  B:{B}  A:{A}" )]
     [StructLayout( LayoutKind.Sequential )]
-    public struct RGBA32f
+    public partial struct RGBA32f
     {
         #region Variables.
 
@@ -939,7 +939,7 @@ namespace melveLia.MedullaClr.MediaClr
     /// Provides a Structure to handle Orientations in a 3D Space with Float.
     /// </summary>
     [StructLayout( LayoutKind.Sequential )]
-    public struct Orientation3D
+    public partial struct Orientation3D
     {
         #region Variables.
 

@@ -12,7 +12,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 	/// set or remove the keyframe at the current time, jump to the next keyframe, and switch the
 	/// parameter between one value for the whole clip and keyframed values.
 	/// </summary>
-	public class InstantKeyframeGadgetControl : UserControl
+	public class InstantKeyframeGadgetControl : UserControl, ISupportInitialize
 	{
 		IMediaKeyframeInstantEditorService mInstantEditorService;
 		bool mKeyframeAtTime;
@@ -25,6 +25,19 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		public InstantKeyframeGadgetControl()
 		{
 			InitializeComponent();
+			Update();
+		}
+
+		/// <summary>
+		/// Designer code brackets its settings with BeginInit/EndInit; the buttons show the
+		/// keyframe state once it is done.
+		/// </summary>
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
 			Update();
 		}
 
@@ -81,8 +94,16 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		{
 			if (mInstantEditorService != null)
 			{
-				// Checked means keyframed: the value then varies in time.
-				mInstantEditorService.TimeInvariant = !animateButton.Checked;
+				try
+				{
+					// Checked means keyframed: the value then varies in time.
+					mInstantEditorService.TimeInvariant = !animateButton.Checked;
+				}
+				catch (Exception ex)
+				{
+					// An engine that refuses keyframes leaves the parameter as it was.
+					Medulla.VerboseException(ex);
+				}
 				Update();
 			}
 		}
@@ -91,10 +112,17 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		{
 			if (mInstantEditorService == null)
 				return;
-			if (mKeyframeAtTime)
-				mInstantEditorService.DeleteKeyframe();
-			else
-				mInstantEditorService.AddKeyframe();
+			try
+			{
+				if (mKeyframeAtTime)
+					mInstantEditorService.DeleteKeyframe();
+				else
+					mInstantEditorService.AddKeyframe();
+			}
+			catch (Exception ex)
+			{
+				Medulla.VerboseException(ex);
+			}
 			Update();
 		}
 

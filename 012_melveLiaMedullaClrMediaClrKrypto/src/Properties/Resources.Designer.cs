@@ -61,6 +61,26 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap Flat_folder_open_s16 {
+            get {
+                object obj = ResourceManager.GetObject("Flat_folder_open_s16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap OkSmall16 {
+            get {
+                object obj = ResourceManager.GetObject("OkSmall16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Icon.
         /// </summary>
         internal static System.Drawing.Icon pipette {

@@ -9,6 +9,15 @@ namespace melveLia.MedullaClr
     /// </summary>
     public partial class DesktopBitmap
     {
+        /// <summary>
+        /// Refreshes the snapshot: drops the desktop handles held, so the next read takes the
+        /// screen anew (ColorAt copies from the screen on each call).
+        /// </summary>
+        public void Update()
+        {
+            Cleanup();
+        }
+
         /// <summary>Average colour of the size.Width by size.Height area centred on position.</summary>
         public Color ColorAt(Point position, Size size)
         {

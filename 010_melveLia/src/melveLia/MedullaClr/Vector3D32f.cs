@@ -8,7 +8,7 @@ namespace melveLia.MedullaClr
 	/// their operands.
 	/// </summary>
 	[DebuggerDisplay( "X:{X}  Y:{Y}  Z:{Z}")]
-	public struct Vector3D32f
+	public partial struct Vector3D32f
 	{
 		public static readonly Vector3D32f Null  = new Vector3D32f( 0, 0, 0);
 		public static readonly Vector3D32f One   = new Vector3D32f( 1, 1, 1);

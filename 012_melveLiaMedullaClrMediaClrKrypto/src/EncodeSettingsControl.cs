@@ -178,8 +178,13 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 
 		private void Depth_Changed(object sender, EventArgs e)
 		{
-			if (mTranscodeService != null && DisableNotifyCount == 0 && depthCombo.SelectedItem != null)
-				mTranscodeService.PixelDepthFormat = (MediaEncodeSettings.DepthFormat)depthCombo.SelectedItem;
+			// The service takes its pixel depth only with the encode settings.
+			if (depthCombo.SelectedItem != null)
+				ChangeSettings(s =>
+				{
+					s.PixelDepth = (MediaEncodeSettings.DepthFormat)depthCombo.SelectedItem;
+					return s;
+				});
 		}
 
 		private void Width_Changed(object sender, EventArgs e)

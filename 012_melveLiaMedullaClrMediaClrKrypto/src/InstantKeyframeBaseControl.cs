@@ -104,6 +104,9 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
 					// OnControlEnabledChanged are not reported as user edits.
 					DisableNotifyCount++;
 
+					// The derived control names its gadget here, so the gadget is linked after it.
+					OnInitControl();
+
 					if( InstantKeyframeGadget != null )
 					{
 						if( MediaProperty != null )
@@ -117,7 +120,6 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
 					// only one.
 					KryptonManager.GlobalPaletteChanged += KryptonManager_GlobalPaletteChanged;
 
-					OnInitControl();
 					OnControlEnabledChanged();
 				}
 				catch( Exception ex )

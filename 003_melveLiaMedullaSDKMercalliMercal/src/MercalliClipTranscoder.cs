@@ -9,7 +9,6 @@ using System;
 
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
-using melveLia.MedullaClr.MediaClr.Service;
 
 using static melveLia.Medulla.SDK.Mercalli.CDeshakerNative;
 
@@ -112,6 +111,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 
         private object MercalliUnit;
         private unsafe IMercalliEngineV4* Engine;
+
+        /// <summary>
+        /// Creates the render engine on the unit (replacing one from an earlier Create) and hands
+        /// out its video render operator, which stabilizes each frame with the unit's analysis.
+        /// </summary>
+        private unsafe ComInterface<IMediaRenderFrameOperatorClr> CreateVidRenderOperator()
+        {
+            this.ReleaseEngine();
+            this.Engine = CMercalliEngine_Create(this.MercalliUnit);
+            ComInterface<IMediaRenderFrameOperatorClr> renderOperator = new ComInterface<IMediaRenderFrameOperatorClr>(CMercalliEngine_GetRenderOperator(this.Engine));
+            GC.KeepAlive(this);
+            return renderOperator;
+        }
 
         /// <summary>
         /// Releases the render engine; the pointer is null afterwards, so a second call does

@@ -55,6 +55,15 @@ namespace NativeEngine
         /// <summary>Time (seconds) of the first analysed frame.</summary>
         public double AnalysisStart;
 
+        /// <summary>Frames a second of the analysed frames (0 while there is no analysis).</summary>
+        public double FrameRate;
+
+        /// <summary>The analysed frame shown at time (seconds).</summary>
+        public int FrameIndexAt(double time)
+        {
+            return (int)Math.Round((time - AnalysisStart) * FrameRate);
+        }
+
         public void Touch()
         {
             unchecked { ModifiedCounter++; }
@@ -279,6 +288,7 @@ namespace NativeEngine
             mSource = source;
             engine.ResetAnalysis();
             engine.AnalysisStart = (source as DeshakerFrameReader)?.Start ?? 0.0;
+            engine.FrameRate = (source as DeshakerFrameReader)?.FrameRate ?? 0.0;
         }
 
         public float Progress => mSource.FrameCount <= 0 ? 1f : Math.Min(1f, (float)mNext / mSource.FrameCount);

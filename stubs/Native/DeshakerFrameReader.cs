@@ -15,6 +15,7 @@ namespace NativeEngine
         private readonly double mStart;
         private readonly double mLength;
         private readonly int mWidth, mHeight;
+        private readonly double mFrameRate;
         private int mFrameCount;
         private int mNext;
         private Process mDecoder;
@@ -29,6 +30,7 @@ namespace NativeEngine
                 throw new FileNotFoundException("Media file not found", path);
             mPath = Path.GetFullPath(path);
             Probe(mPath, out mWidth, out mHeight, out double fps, out double duration);
+            mFrameRate = fps;
             mStart = Math.Max(0.0, start);
             double stop = end > mStart ? Math.Min(end, duration) : duration;
             mLength = Math.Max(0.0, stop - mStart);
@@ -37,6 +39,9 @@ namespace NativeEngine
 
         /// <summary>Time (seconds) of the first frame read.</summary>
         public double Start => mStart;
+
+        /// <summary>Frames a second.</summary>
+        public double FrameRate => mFrameRate;
 
         /// <summary>Frames in the range; lowered to the frames really decoded once the stream ends.</summary>
         public int FrameCount => mFrameCount;

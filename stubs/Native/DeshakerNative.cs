@@ -138,6 +138,19 @@ namespace melveLia.Medulla.SDK.Mercalli
             return Engine(d).OperationEnabled;
         }
 
+        /// <summary>A render engine stabilizing frames with unit's analysis and settings.</summary>
+        internal static IMercalliEngineV4* CMercalliEngine_Create(object unit)
+        {
+            DeshakerEngine engine = unit as DeshakerEngine ?? (DeshakerEngine)CDeshaker_NewUnit();
+            return NativeObjects.Create<IMercalliEngineV4>(new MercalliRenderEngine(engine));
+        }
+
+        /// <summary>The engine's video render operator.</summary>
+        internal static melveLia.MedullaClr.MediaClr.IMediaRenderFrameOperatorClr CMercalliEngine_GetRenderOperator(IMercalliEngineV4* engine)
+        {
+            return NativeObjects.Require<MercalliRenderEngine>(engine);
+        }
+
         internal static void CMercalliEngine_Release(IMercalliEngineV4* engine)
         {
             NativeObjects.Free(engine);

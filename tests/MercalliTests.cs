@@ -2,6 +2,8 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using melveLia.Math3D;
 using melveLia.Medulla.SDK.Mercalli;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
@@ -78,6 +80,28 @@ namespace ProdrenalinApplication.Tests
             }
         }
     
+        [Fact]
+        public void IntrinsicEditorTurnsAFisheyeIntoAPlainLensOnTheUsersTick()
+        {
+            using (var editor = new IntrinsicControl())
+            {
+                editor.Intrinsic = CameraIntrinsicInfo.GenericWide();
+                Assert.False(editor.Neutral);
+                int modified = 0;
+                editor.Modified += (s, e) => modified++;
+
+                CheckBox noFisheye = editor.Controls[0].Controls.OfType<CheckBox>().Single();
+                noFisheye.Checked = true;
+
+                Assert.Equal(1, modified);
+                CameraIntrinsicInfo plain = editor.Intrinsic;
+                Assert.Equal(1, plain.Projection);
+                Assert.Equal(0.0, plain.K0);
+                Assert.Equal(1033.66f, plain.Fx, 2);
+                Assert.True(editor.Neutral);
+            }
+        }
+
         /// <summary>Mean absolute difference of the green channel inside a 20 px margin.</summary>
         private static double Difference(Bitmap a, Bitmap b)
         {

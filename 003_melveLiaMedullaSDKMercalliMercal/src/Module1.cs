@@ -1,7 +1,5 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using System.Security;
 using melveLia.Medulla;
 using melveLia.Medulla.Media;
 using melveLia.MedullaClr;
@@ -9,23 +7,7 @@ using melveLia.MedullaClr.MediaClr;
 
 internal partial class Module1
 {
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	[SuppressUnmanagedCodeSecurity]
-	internal static extern DateTime_Type MakeDateTime(long p0, uint p1, long p2);
-
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern sbyte* NarrowStringData(std.ax* p0);
-
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal unsafe static extern char* WideStringData(std.aw* p0);
-
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	[SuppressUnmanagedCodeSecurity]
-	internal static extern TimeCode_Type MakeTimeCode(long p0, long p1, long p2);
-
-	internal unsafe static string PtrToManagedString(std.aw* s)
+	internal unsafe static string PtrToManagedString(std.StdString* s)
 	{
 		char* intPtr = WideStringData(s);
 		string result;
@@ -43,7 +25,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static string PtrToManagedString(std.ax* s)
+	internal unsafe static string PtrToManagedString(std.StdStringA* s)
 	{
 		sbyte* ptr = NarrowStringData(s);
 		string result;

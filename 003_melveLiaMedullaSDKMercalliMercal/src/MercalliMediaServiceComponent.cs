@@ -4166,4 +4166,49 @@ public partial class MercalliMediaServiceComponent
 		GC.KeepAlive((object) this);
 		return info;
 	}
+
+	/// <summary>
+	/// The analysed frame shown at tc (times from the analysis start and the stream's frame
+	/// rate, 25 fps without stream info, as in the pathology); -1 outside the analysis.
+	/// </summary>
+	private unsafe int AnalyzedFrameIndexAt(TimeCode tc)
+	{
+		if ((IntPtr) this.mDeshaker == IntPtr.Zero || TimeCode.IsDisabledOrInvalid(tc))
+			return -1;
+		double rate = 25.0;
+		VideoStreamInfo info = this.mVideoStreamInfo;
+		if (info != null && !Rational.IsDisabledOrInvalid(info.FrameRate))
+			rate = info.FrameRate.Rate;
+		int index = (int) Math.Round((tc.Time - CDeshaker_GetAnalysisStart(this.mDeshaker)) * rate);
+		int count = CDeshaker_GetAnalyzedFieldCount(this.mDeshaker);
+		GC.KeepAlive((object) this);
+		return index >= 0 && index < count ? index : -1;
+	}
+
+	/// <summary>
+	/// The stabilization of the frame at tc: the correction the engine applies to it; null while
+	/// tc lies outside the analysis.
+	/// </summary>
+	public unsafe DeshakeFrameInfo GetDeshakeFrameInfoAt(TimeCode tc)
+	{
+		int index = this.AnalyzedFrameIndexAt(tc);
+		if (index < 0)
+			return (DeshakeFrameInfo) null;
+		CDeshaker_GetFrameCorrection(this.mDeshaker, index, out float cx, out float cy);
+		GC.KeepAlive((object) this);
+		return new DeshakeFrameInfo { XTranslate = cx, YTranslate = cy, InRange = true };
+	}
+
+	/// <summary>
+	/// The rolling-shutter repair of the frame at tc; null outside the analysis or when the
+	/// engine holds no repair for that frame.
+	/// </summary>
+	public unsafe UnjelloFrameInfo GetUnjelloFrameInfoAt(TimeCode tc)
+	{
+		int index = this.AnalyzedFrameIndexAt(tc);
+		if (index < 0 || !CDeshaker_GetUnjelloFrame(this.mDeshaker, index, out float meanError, out int iterations))
+			return (UnjelloFrameInfo) null;
+		GC.KeepAlive((object) this);
+		return new UnjelloFrameInfo { MeanError = meanError, Iterations = iterations };
+	}
 }

@@ -128,6 +128,18 @@ namespace melveLia.Medulla.SDK.Mercalli
             Engine(d).Shift(index, out dx, out dy);
         }
 
+        /// <summary>
+        /// The rolling-shutter repair of analysed frame index: the stand-in models no rolling
+        /// shutter, so it holds none for any frame.
+        /// </summary>
+        internal static bool CDeshaker_GetUnjelloFrame(CDeshakerV4* d, int index, out float meanError, out int iterations)
+        {
+            Engine(d);
+            meanError = 0f;
+            iterations = 0;
+            return false;
+        }
+
         internal static double CDeshaker_GetAnalysisStart(CDeshakerV4* d)
         {
             return Engine(d).AnalysisStart;

@@ -128,6 +128,18 @@ namespace melveLia.Medulla.SDK.Mercalli
             Engine(d).Shift(index, out dx, out dy);
         }
 
+        /// <summary>
+        /// The rolling-shutter repair of analysed frame index: the stand-in models no rolling
+        /// shutter, so it holds none for any frame.
+        /// </summary>
+        internal static bool CDeshaker_GetUnjelloFrame(CDeshakerV4* d, int index, out float meanError, out int iterations)
+        {
+            Engine(d);
+            meanError = 0f;
+            iterations = 0;
+            return false;
+        }
+
         internal static double CDeshaker_GetAnalysisStart(CDeshakerV4* d)
         {
             return Engine(d).AnalysisStart;
@@ -136,6 +148,19 @@ namespace melveLia.Medulla.SDK.Mercalli
         internal static bool CDeshaker_GetOperationEnabled(CDeshakerV4* d)
         {
             return Engine(d).OperationEnabled;
+        }
+
+        /// <summary>A render engine stabilizing frames with unit's analysis and settings.</summary>
+        internal static IMercalliEngineV4* CMercalliEngine_Create(object unit)
+        {
+            DeshakerEngine engine = unit as DeshakerEngine ?? (DeshakerEngine)CDeshaker_NewUnit();
+            return NativeObjects.Create<IMercalliEngineV4>(new MercalliRenderEngine(engine));
+        }
+
+        /// <summary>The engine's video render operator.</summary>
+        internal static melveLia.MedullaClr.MediaClr.IMediaRenderFrameOperatorClr CMercalliEngine_GetRenderOperator(IMercalliEngineV4* engine)
+        {
+            return NativeObjects.Require<MercalliRenderEngine>(engine);
         }
 
         internal static void CMercalliEngine_Release(IMercalliEngineV4* engine)

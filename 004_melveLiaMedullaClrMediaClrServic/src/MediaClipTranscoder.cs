@@ -225,7 +225,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
         }
 
         public MediaClipTranscoderShell(MediaTranscoderConfigClr config, IMediaTranscoderClr transcoder)
-            : this(config.SourceClip, config.TargetClip, transcoder)
+            : this((MediaClip)config.SourceClip, (MediaClip)config.TargetClip, transcoder)
         {
         }
 

@@ -709,6 +709,24 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			}
 
 		}
+		/// <summary>
+		/// Moves the time cursor to tc; a disabled tc means the start of the media when
+		/// startIfDisabled is set (and leaves the cursor otherwise). Without notify no
+		/// MediaTimeChanged is raised.
+		/// </summary>
+		public void SetMediaTimeCode(TimeCode tc, bool startIfDisabled, bool notify)
+		{
+			if (TimeCode.IsDisabledOrInvalid(tc))
+			{
+				if (!startIfDisabled)
+					return;
+				tc = MediaStartTimeCode;
+			}
+			if (notify)
+				MediaTimeCode = tc;
+			else
+				mMediaTimeCode = tc;
+		}
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Category("Media")]
 		public long VideoFrameNumber
 		{

@@ -1,4 +1,5 @@
 using System.Drawing;
+using melveLia.MedullaClr;
 
 namespace melveLia.MedullaClr.MediaClr
 {
@@ -6,6 +7,27 @@ namespace melveLia.MedullaClr.MediaClr
     {
         public int Layout;
         public float FontSize;
+
+        /// <summary>Reads the style from the user's settings; what was never saved keeps its value.</summary>
+        public void PersistentEnvarcLoad()
+        {
+            using (ValueSet root = Medulla.PersistentEnvarc(Envarc_Location.User))
+            {
+                if (root.Contains(MediaParam.ID_OnscreenTextLayout, MedullaValueType.SINT32))
+                    Layout = root.GetSINT32(MediaParam.ID_OnscreenTextLayout);
+                if (root.Contains(MediaParam.ID_OnscreenTextFontSize, MedullaValueType.FLOAT32))
+                    FontSize = root.GetFLOAT32(MediaParam.ID_OnscreenTextFontSize);
+            }
+        }
+
+        public void PersistentEnvarcSave()
+        {
+            using (ValueSet root = Medulla.PersistentEnvarc(Envarc_Location.User))
+            {
+                root.SetSINT32(MediaParam.ID_OnscreenTextLayout, Layout);
+                root.SetFLOAT32(MediaParam.ID_OnscreenTextFontSize, FontSize);
+            }
+        }
     }
 
 	/// <summary>

@@ -139,6 +139,26 @@ namespace melveLia.MedullaClr.MediaClr
         {
             return MediaFileInfo.Equals(this, r);
         }
+
+        /// <summary>Writes the capture date (ticks, flags, GMT offset) into the writer's elements.</summary>
+        public unsafe void SerializeValue(MedullaSerialization writer)
+        {
+            long* v = stackalloc long[3];
+            v[0] = CaptureDateTime.Ticks; v[1] = CaptureDateTime.Flags; v[2] = CaptureDateTime.GmtOffset;
+            writer.ObtainElements().SetData(MediaParam.ID_CaptureDateTime, MediaParam.ValueType_DateTime, new IntPtr(v), 3 * sizeof(long));
+        }
+
+        /// <summary>Reads what SerializeValue wrote; without it the capture date is Disabled.</summary>
+        public unsafe void DeserializeValue(MedullaSerialization reader)
+        {
+            ValueSetObject elements = reader.ObtainElements();
+            CaptureDateTime = MedullaDateTime.Disabled;
+            if (!elements.Contains(MediaParam.ID_CaptureDateTime, MediaParam.ValueType_DateTime))
+                return;
+            long* v = stackalloc long[3];
+            elements.GetData(MediaParam.ID_CaptureDateTime, MediaParam.ValueType_DateTime, new IntPtr(v), 3 * sizeof(long));
+            CaptureDateTime = new MedullaDateTime(v[0], (uint)v[1], v[2]);
+        }
     }
 
     [DebuggerDisplay("Size: {Size} Rate: {FrameRate.Rate} Duration:{Duration.Time} PAR: {PixelAspectRatio.Rate}")]
@@ -290,6 +310,14 @@ namespace melveLia.MedullaClr.MediaClr
         /// colour, spherical, stereo and interlace fields are not saved, so a round trip leaves
         /// them at constructor defaults.
         /// </summary>
+        public string FramePackingText => MediaParam.NameOf(FramePacking, "FramePacking_");
+        public string CameraTypeText => MediaParam.NameOf(CameraType, "CameraType_");
+        public string DisplayOrientationText => MediaParam.NameOf(DisplayOrientation, "DisplayOrientation_");
+        public string ColorSpaceText => MediaParam.NameOf(ColorSpace, "ColorSpace_");
+        public string ColorPrimariesText => MediaParam.NameOf(ColorPrimaries, "ColorPrimaries_");
+        public string TransferCharacteristicText => MediaParam.NameOf(TransferCharacteristic, "TransferCharacteristic_");
+        public string ColorRangeText => MediaParam.NameOf(ColorRange, "ColorRange_");
+
         public void SerializeValue(ValueSetObject elements)
         {
             Duration.WriteTo(elements, MediaParam.ID_Duration);
@@ -341,6 +369,24 @@ namespace melveLia.MedullaClr.MediaClr
         public ulong ChannelLayout;
         public Guid MediaFormat;
         public string CodecName;
+
+        /// <summary>Mono, Stereo, or the number of channels that the layout mask holds.</summary>
+        public string ChannelLayoutText
+        {
+            get
+            {
+                int channels = 0;
+                for (ulong m = ChannelLayout; m != 0; m &= m - 1)
+                    channels++;
+                switch (channels)
+                {
+                    case 0: return string.Empty;
+                    case 1: return "Mono";
+                    case 2: return "Stereo";
+                    default: return channels + " ch";
+                }
+            }
+        }
 
         /// <summary>
         /// Only the time code origin gets a non-zero default; sample rate, layout and format start

@@ -9,6 +9,25 @@ namespace melveLia.MedullaClr.MediaClr
     /// </summary>
     public static class MediaParam
     {
+        /// <summary>
+        /// The name of the identifier with the given prefix that has the value id, without the
+        /// prefix ("DisplayOrientation_R90" gives "R90"); empty for Guid.Empty, the id itself when
+        /// no such identifier is known.
+        /// </summary>
+        public static string NameOf(Guid id, string prefix)
+        {
+            if (id == Guid.Empty)
+                return string.Empty;
+            foreach (var f in typeof(MediaParam).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+                if (f.FieldType == typeof(Guid) && f.Name.StartsWith(prefix) && id.Equals(f.GetValue(null)))
+                    return f.Name.Substring(prefix.Length).Replace('_', ' ');
+            return id.ToString();
+        }
+
+        public static readonly Guid ID_CaptureDateTime = new Guid("30e5c381-605d-4afb-9616-39faffd3b09c");
+        public static readonly Guid ID_OnscreenTextLayout = new Guid("0d4fd067-97f5-48b0-950c-cca56fb6106b");
+        public static readonly Guid ID_OnscreenTextFontSize = new Guid("c5c23663-68b5-4330-8d65-fcb02b96bb49");
+        public static readonly Guid ValueType_DateTime = new Guid("f3ae564b-b738-4d98-bed2-6ad0fde98933");
         public static readonly Guid CameraType_Spherical = new Guid("9c96c388-bdfd-4177-8518-bfa5ab3fe84a");
         public static readonly Guid CameraType_Standard = new Guid("9fddb95f-44dc-4d0d-af5b-10314bdaa8b0");
         public static readonly Guid DisplayOrientation = new Guid("2b5450d4-a5f4-4ec5-a8ab-5664b4d03ed5");

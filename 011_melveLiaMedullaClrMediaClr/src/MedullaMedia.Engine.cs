@@ -305,14 +305,14 @@ public partial class MedullaMedia
     /// <summary>
     /// The time code stored under id, or Disabled when there is none.
     /// </summary>
-    public static TimeCode GetTimeCode(ValueSetObject vs, Guid id)
+    public static TimeCode GetTimeCode(ValueSet vs, Guid id)
     {
         TimeCode tc = TimeCode.Disabled;
         tc.ReadFrom(vs, id);
         return tc;
     }
 
-    public static void SetTimeCode(ValueSetObject vs, Guid id, TimeCode tc)
+    public static void SetTimeCode(ValueSet vs, Guid id, TimeCode tc)
     {
         tc.WriteTo(vs, id);
     }
@@ -320,7 +320,7 @@ public partial class MedullaMedia
     /// <summary>
     /// The range stored under id, or Disabled when there is none.
     /// </summary>
-    public static unsafe TimeBounds GetTimeBounds(ValueSetObject vs, Guid id)
+    public static unsafe TimeBounds GetTimeBounds(ValueSet vs, Guid id)
     {
         if (!ContainsTimeBounds(vs, id))
             return TimeBounds.Disabled;
@@ -329,7 +329,7 @@ public partial class MedullaMedia
         return new TimeBounds(v[0], v[1], v[2], v[3], v[4], v[5]);
     }
 
-    public static unsafe void SetTimeBounds(ValueSetObject vs, Guid id, TimeBounds tb)
+    public static unsafe void SetTimeBounds(ValueSet vs, Guid id, TimeBounds tb)
     {
         long* v = stackalloc long[6];
         v[0] = tb.Start.Value; v[1] = tb.Start.Step; v[2] = tb.Start.Scale;

@@ -142,7 +142,7 @@ namespace melveLia.MedullaClr.MediaClr
         /// <summary>
         /// Stores value, step and scale under id as one ValueType_TimeCode entry.
         /// </summary>
-        public unsafe void WriteTo( ValueSetObject elements, Guid id )
+        public unsafe void WriteTo( ValueSet elements, Guid id )
         {
             long* v = stackalloc long[3];
             v[0] = _value; v[1] = _step; v[2] = _scale;
@@ -152,7 +152,7 @@ namespace melveLia.MedullaClr.MediaClr
         /// <summary>
         /// Reads what WriteTo stored under id; without such an entry the time code stays as it is.
         /// </summary>
-        public unsafe void ReadFrom( ValueSetObject elements, Guid id )
+        public unsafe void ReadFrom( ValueSet elements, Guid id )
         {
             if ( !elements.Contains( id, MediaParam.ValueType_TimeCode ) )
                 return;

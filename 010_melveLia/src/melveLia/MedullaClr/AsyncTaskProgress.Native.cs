@@ -50,6 +50,13 @@ namespace melveLia.MedullaClr
             get { return mDetermineProgress != null && Module1.TaskAssessable(mDetermineProgress); }
         }
 
+        /// <summary>Reports how far the task is; (0, 0) when it is done.</summary>
+        public void SetProgress(long done, long total)
+        {
+            if (mProgressable != null)
+                Module1.TaskSetProgress(mProgressable, done, total);
+        }
+
         public void GetProgress(out long done, out long total)
         {
             done = 0;

@@ -46,6 +46,26 @@ namespace melveLia.MedullaClr
             return result;
         }
 
+        /// <summary>
+        /// Wraps a value object handed out as a plain object (a project unit): a ComObject stays
+        /// itself, a COM object gives its IUnknown, any other object its engine block.
+        /// </summary>
+        public static ComObject FromIValue(object value)
+        {
+            if (value == null)
+                throw new NullReferenceException("value");
+            if (value is ComObject com)
+                return com;
+            if (System.Runtime.InteropServices.Marshal.IsComObject(value))
+            {
+                IntPtr unk = System.Runtime.InteropServices.Marshal.GetIUnknownForObject(value);
+                ComObject wrapped = new ComObject(unk);
+                System.Runtime.InteropServices.Marshal.Release(unk);
+                return wrapped;
+            }
+            return new ComObject((IUnknown*)NativeObjects.Obtain<IUnknown>(value));
+        }
+
         /// <summary>Stores the object, with a new reference, at the address held by ppv.</summary>
         public int QueryInterface(Guid riid, ref IntPtr ppv)
         {

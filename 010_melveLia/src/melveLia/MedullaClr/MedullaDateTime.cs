@@ -47,6 +47,31 @@ namespace melveLia.MedullaClr
 			return text;
 		}
 
+		/// <summary>True for Disabled (all flags set) and for a date without ticks.</summary>
+		public static bool IsDisabledOrInvalid( MedullaDateTime v )
+		{
+			return v.Flags == 0xFFFFFFFF || v.Ticks <= 0;
+		}
+
+		/// <summary>
+		/// The date as the clock showed it where it was taken: ticks are universal time, moved by
+		/// the GMT offset when there is one, else shown in this computer's time zone.
+		/// </summary>
+		public DateTime ToLocaleDateTime()
+		{
+			const uint haveGmtOffset = 1;
+			if( (Flags & haveGmtOffset) != 0 )
+				return new DateTime( Ticks + GmtOffset , DateTimeKind.Unspecified );
+			return new DateTime( Ticks , DateTimeKind.Utc ).ToLocalTime();
+		}
+
+		/// <summary>Local date and time with the GMT offset, e.g. "5/3/2021 14:02:11 +02:00".</summary>
+		public string ToHumanLTZ()
+		{
+			DateTime d = ToLocaleDateTime();
+			return ( d.ToShortDateString() + " " + d.ToLongTimeString() + " " + GmtOffsetText() ).TrimEnd();
+		}
+
 		/// <summary>
 		/// Equality compares Ticks only, ignoring offset and flags.
 		/// </summary>

@@ -99,6 +99,24 @@ namespace melveLia.MedullaClr
             return true;
         }
 
+        /// <summary>Lets go of the opened page, so that this object can open the next one.</summary>
+        public void Close()
+        {
+            ReleaseNative();
+        }
+
+        /// <summary>A value object saved as one stream object (AutoLoadObject reads it back).</summary>
+        public static ComObject AutoSaveObject(ComObject obj)
+        {
+            return SaveValueSetAsObject(new ValueSetObject(obj));
+        }
+
+        /// <summary>The value object that AutoSaveObject saved into the stream object obj.</summary>
+        public static ComObject AutoLoadObject(ComObject obj)
+        {
+            return ((ValueSetObject)LoadValueSet(obj)).ToComObject();
+        }
+
         private void DisposeManaged()
         {
             ReleaseNative();

@@ -50,6 +50,15 @@ namespace melveLia.MedullaClr
             mService = null;
         }
 
+        /// <summary>The text shown for undo entries of the action id (set up once per id).</summary>
+        public void AddLocalizeText(Guid id, String text)
+        {
+            PrvSetup();
+            byte[] data = Encoding.Unicode.GetBytes(text ?? "");
+            fixed (byte* p = data)
+                Module1.ValueSetSetData(mLocalizeDict, id, Guid.Empty, new IntPtr(p), data.Length);
+        }
+
         private melveLia.Medulla.IValueUndoService* Service
         {
             get

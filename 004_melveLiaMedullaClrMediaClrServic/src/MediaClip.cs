@@ -1487,6 +1487,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
             Ready = 2,
             Offline = 3,
             Error = 4,
+            TimeMapped = 5,
         }
         #endregion
     }

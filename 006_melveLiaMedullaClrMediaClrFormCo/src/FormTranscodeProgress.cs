@@ -97,7 +97,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
         {
             if (MediaTranscodeService != null)
             {
-                if (MediaTranscodeService.CurrentStatus == MediaTranscodeServiceComponent.ProcessStatus.ProcessStatus_Started)
+                if (MediaTranscodeService.CurrentStatus == MediaTranscodeServiceComponent.ProcessStatus.Running)
                 {
                     progressBar.Style = ProgressBarStyle.Blocks;
                     progressBar.Minimum = 0;
@@ -120,7 +120,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
         {
             if (MediaTranscodeService != null)
             {
-                if (MediaTranscodeService.CurrentStatus == MediaTranscodeServiceComponent.ProcessStatus.ProcessStatus_Started)
+                if (MediaTranscodeService.CurrentStatus == MediaTranscodeServiceComponent.ProcessStatus.Running)
                 {
                     cancelButton.Enabled = true;
                 }
@@ -169,7 +169,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
         {
             if (MediaTranscodeService != null)
             {
-                if (MediaTranscodeService.CurrentStatus == MediaTranscodeServiceComponent.ProcessStatus.ProcessStatus_Started)
+                if (MediaTranscodeService.CurrentStatus == MediaTranscodeServiceComponent.ProcessStatus.Running)
                 {
                     MediaTranscodeService.Stop();
                     // Closing while running only asks the service to stop and keeps the form open.
@@ -182,7 +182,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
         {
             if (MediaTranscodeService != null)
             {
-                if (MediaTranscodeService.CurrentStatus == MediaTranscodeServiceComponent.ProcessStatus.ProcessStatus_Started)
+                if (MediaTranscodeService.CurrentStatus == MediaTranscodeServiceComponent.ProcessStatus.Running)
                 {
                     // Stop is only requested while started; at other times the button is disabled
                     // by UpdateCancelButton.

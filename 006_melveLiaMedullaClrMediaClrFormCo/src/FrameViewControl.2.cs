@@ -9,11 +9,8 @@ using System.Threading;
 using System.Xml.Serialization;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
-using melveLia.MedullaMedia;
+using static melveLia.MedullaClr.MediaClr.MedullaMedia;
 using melveLia.MedullaClr.MediaClr.Service;
-using melveLia.MedullaClr.MediaClr.Jobs;
-using melveLia.MedullaClr.MediaClr.Jobs.Control;
-using melveLia.MedullaClr.MediaClr.Job;
 
 using Debug = System.Diagnostics.Debug;
 

@@ -232,7 +232,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                     OnSaveImageHandler(e);
                     var e2 = MSSaveImage.NewSaveJpgImageArgs(e.BM, fileName);
                     OnSaveImageHandler(e2);
-                    if (e2.Status == MSSaveImage.StatusCode.OK)
+                    if (e2.Status == MSSaveImage.StatusCode.Finished)
                     {
                         MSSaveImage.SaveJpgImage(e2);
                     }

@@ -453,7 +453,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
         PlaybackThread.Priority = ThreadPriority.AboveNormal;
 
         // The render thread decodes through its own media reference. StopPlayThread releases it.
-        ThreadMedia = ComObject.FromIUnknown(Media.Media, typeof(IMedia).GUID);
+        ThreadMedia = ComObject.FromIUnknown(Media.Media, typeof(melveLia.Medulla.IMedia).GUID);
       }
 
       if (PlaybackThread != null)

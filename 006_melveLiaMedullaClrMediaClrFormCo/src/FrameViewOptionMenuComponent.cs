@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Security.Permissions;
 using System.Windows.Forms;
 
-using melveLia;
+using static melveLia.MedullaClr.MediaClr.MedullaMedia;
 
 namespace melveLia.MedullaClr.MediaClr.FormControls
 {

@@ -1063,7 +1063,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                     case MediaBinListViewStyle.TranscodeSource:
                         {
                             lvi.UseItemStyleForSubItems = true;
-                            if (ExportClipRequest.TranscodeRequired(clip))
+                            if (ExportClipRequest.TranscodeRequired(clip, null))
                             {
                                 lvi.ForeColor = ExportTextColor;
                             }
@@ -1076,7 +1076,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                     case MediaBinListViewStyle.TranscodeTarget:
                         {
                             lvi.UseItemStyleForSubItems = true;
-                            if (ExportClipRequest.TranscodeRequired(clip))
+                            if (ExportClipRequest.TranscodeRequired(clip, null))
                             {
                                 lvi.ForeColor = GrayTextColor;
                             }
@@ -4702,7 +4702,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             }
             private string GetText_VidRate(MediaClip clip)
             {
-                if ((clip.VideoStreamInf == null) || FrameRate.IsDisabledOrInvalid(clip.VideoStreamInf.FrameRate))
+                if ((clip.VideoStreamInf == null) || Rational.IsDisabledOrInvalid(clip.VideoStreamInf.FrameRate))
                 {
                     return "";
                 }

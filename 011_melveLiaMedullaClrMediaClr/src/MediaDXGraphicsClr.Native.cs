@@ -16,6 +16,7 @@ namespace melveLia.MedullaClr.MediaClr {
                 mG = null;
             }
             mOpenHDC = null;
+            CloseBuffer();
         }
     }
 }

@@ -13,6 +13,15 @@ namespace melveLia.MedullaClr.MediaClr
 		{
 			mFrame = frame;
 		}
+
+		/// <summary>Shares a frame held as a ComObject; Close lets go of this frame's own reference.</summary>
+		public unsafe SuperVidFrame(ComObject frame)
+		{
+			mFrameRef = new ComObject(new IntPtr(frame.NativePointer));
+			mFrame = (IMediaFrame)mFrameRef.Target;
+		}
+
+		private ComObject mFrameRef;
 	}
 
 	/// <summary>
@@ -26,6 +35,15 @@ namespace melveLia.MedullaClr.MediaClr
 			mFrame = frame;
 			mAsyncProgress = asyncProgress;
 		}
+
+		/// <summary>Shares a frame held as a ComObject; Close lets go of this frame's own reference.</summary>
+		public unsafe SuperDisplayVidFrame(ComObject frame)
+		{
+			mFrameRef = new ComObject(new IntPtr(frame.NativePointer));
+			mFrame = (IMediaFrame)mFrameRef.Target;
+		}
+
+		private ComObject mFrameRef;
 
 		/// <summary>
 		/// Locks the frame once; later calls keep the same lock. False without a frame.

@@ -36,7 +36,10 @@ namespace melveLia.MedullaClr.MediaClr
 			IMediaFrame frame = mFrame;
 			if (frame != null)
 			{
-				Module1.ReleaseMediaObject(frame);
+				if (mFrameRef != null)
+					mFrameRef.Dispose();
+				else
+					Module1.ReleaseMediaObject(frame);
 				mFrame = null;
 			}
 		}
@@ -113,7 +116,10 @@ namespace melveLia.MedullaClr.MediaClr
 			IMediaFrame frame = mFrame;
 			if (frame != null)
 			{
-				Module1.ReleaseMediaObject(frame);
+				if (mFrameRef != null)
+					mFrameRef.Dispose();
+				else
+					Module1.ReleaseMediaObject(frame);
 				mFrame = null;
 			}
 

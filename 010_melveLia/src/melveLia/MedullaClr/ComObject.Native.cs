@@ -47,23 +47,37 @@ namespace melveLia.MedullaClr
         }
 
         /// <summary>
-        /// Wraps a value object handed out as a plain object (a project unit): a ComObject stays
-        /// itself, a COM object gives its IUnknown, any other object its engine block.
+        /// Wraps a value object handed out as a plain object (a project unit); a ComObject stays
+        /// itself.
         /// </summary>
         public static ComObject FromIValue(object value)
         {
-            if (value == null)
-                throw new NullReferenceException("value");
             if (value is ComObject com)
                 return com;
-            if (System.Runtime.InteropServices.Marshal.IsComObject(value))
-            {
-                IntPtr unk = System.Runtime.InteropServices.Marshal.GetIUnknownForObject(value);
-                ComObject wrapped = new ComObject(unk);
-                System.Runtime.InteropServices.Marshal.Release(unk);
-                return wrapped;
-            }
-            return new ComObject((IUnknown*)NativeObjects.Obtain<IUnknown>(value));
+            return FromIUnknown(value, Guid.Empty);
+        }
+
+        /// <summary>Wraps an engine object (e.g. an IMedia) handed out as a plain object.</summary>
+        public static ComObject FromIUnknown(object value, Guid iid)
+        {
+            if (value == null)
+                throw new NullReferenceException("value");
+            IUnknown* p = Module1.UnknownOf(value);
+            ComObject result = new ComObject(p);
+            Module1.ReleaseNativeObject(p);
+            return result;
+        }
+
+        /// <summary>The engine object this wraps (e.g. an IMediaFrame).</summary>
+        internal object Target
+        {
+            get { return Module1.ObjectOf(NativePointer); }
+        }
+
+        /// <summary>Lets go of the held reference, as Dispose does.</summary>
+        public void Release()
+        {
+            Dispose();
         }
 
         /// <summary>Stores the object, with a new reference, at the address held by ppv.</summary>

@@ -1,0 +1,116 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using melveLia.MedullaClr;
+using melveLia.MedullaClr.MediaClr;
+using melveLia.MedullaClr.MediaClr.Service;
+using Xunit;
+
+namespace ProdrenalinApplication.Tests
+{
+    public class MediaServiceBinTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+        public MediaServiceBinTests()
+        {
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        private string MakeClip(string name)
+        {
+            string clip = Path.Combine(dir, name);
+            using (Process p = Process.Start(new ProcessStartInfo("ffmpeg",
+                "-v error -f lavfi -i color=c=blue:s=32x24:r=25:d=1 -c:v qtrle \"" + clip + "\"") { UseShellExecute = false }))
+                p.WaitForExit();
+            return clip;
+        }
+
+        [Fact]
+        public void AddedClipBecomesTheCaretWithItsMediaOpen()
+        {
+            string file = MakeClip("blue.mov");
+            using (var service = new MediaServiceComponent())
+            using (var bin = new MediaBinComponent())
+            {
+                bin.BeginInit();
+                bin.CaretMediaService = service;
+                bin.EndInit();
+                MediaClip clip = bin.AddMedia(file);
+                Assert.Same(clip, bin.CaretClip);
+                Assert.True(service.IsClipLoaded(clip));
+                Assert.Equal(new System.Drawing.Size(32, 24), service.Media.VideoStreamInf.Size);
+            }
+        }
+
+        [Fact]
+        public void BinClipsSavedAndLoadedKeepCutsAndCaptureDate()
+        {
+            var clip = new MediaClip("take1.mov");
+            clip.CutInTimeCode = TimeCode.From(5, 1, 25);
+            clip.SetMediaInfos(new MediaFileInfo { CaptureDateTime = new MedullaDateTime(637000000000000000, 1, 36000000000) }, null, null);
+            byte[] data;
+            using (var bin = new MediaBinComponent())
+            {
+                bin.BinClips.Add(clip);
+                bin.BinClips.Add(new MediaClip("take2.mov"));
+                MedullaSerialization writer = MedullaSerialization.CreateBinaryWriter();
+                bin.SerializeBinClips(writer);
+                writer.CommitFinished();
+                data = writer.SaveToBytes();
+            }
+            using (var loaded = new MediaBinComponent())
+            {
+                loaded.DeserializeBinClips(MedullaSerialization.BinaryLoadFromObject(data), new ImportMediaClipCollectionInfo());
+                Assert.Equal(2, loaded.BinClips.Count);
+                MediaClip back = loaded.BinClips.FindByGID(clip.GID);
+                Assert.Equal(5, back.CutInTimeCode.FrameNumber);
+                Assert.Equal(637000000000000000, back.MediaFileInf.CaptureDateTime.Ticks);
+                Assert.Equal("+01:00", back.MediaFileInf.CaptureDateTime.GmtOffsetText());
+            }
+        }
+
+        [Fact]
+        public void AddingTheSameFileTwiceGivesAUniqueOutputName()
+        {
+            using (var bin = new MediaBinComponent())
+            {
+                bin.AllowIdenticalFileNames = true;
+                MediaClip first = bin.AddMedia(Path.Combine(dir, "x.mov"));
+                MediaClip second = bin.AddMedia(Path.Combine(dir, "x.mov"));
+                Assert.NotSame(first, second);
+                Assert.Equal("x (2).mov", Path.GetFileName(second.OutputFileName));
+            }
+        }
+
+        [Fact]
+        public void ClipTranscoderOpensTheSourceClipAndWritesTheTarget()
+        {
+            string target = Path.Combine(dir, "out.mp4");
+            var config = new MediaTranscoderConfigClr
+            {
+                SourceClip = new MediaClip(MakeClip("src.mov")),
+                TargetClip = new MediaClip(target),
+                SourceFileName = Path.Combine(dir, "src.mov"),
+                TargetFileName = target,
+                VideoEnabled = true,
+                SplitscreenMode = MediaParam.MediaSplitscreenValue_OnlyTarget,
+            };
+            using (var transcoder = new MediaClipTranscoderShell(config))
+            {
+                transcoder.Create();
+                transcoder.Begin();
+                while (transcoder.NextFrame()) { }
+                Assert.Equal(1f, transcoder.Progress);
+                transcoder.Finish();
+            }
+            using (SuperMedia media = SuperMedia.FromPath(target))
+                Assert.Equal(25, media.VideoStreamInf.Duration.FrameNumber);
+        }
+    }
+}

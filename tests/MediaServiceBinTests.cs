@@ -112,5 +112,21 @@ namespace ProdrenalinApplication.Tests
             using (SuperMedia media = SuperMedia.FromPath(target))
                 Assert.Equal(25, media.VideoStreamInf.Duration.FrameNumber);
         }
+
+        [Fact]
+        public void PlaybackDecodesFramesAsSharedComObjects()
+        {
+            using (SuperMedia media = SuperMedia.FromPath(MakeClip("play.mov")))
+            using (ComObject threadMedia = ComObject.FromIUnknown(media.Media, typeof(melveLia.Medulla.IMedia).GUID))
+            using (ComObject decoder = MedullaMedia.GetVidCpuFrameDecoderFromMedia(threadMedia))
+            using (ComObject frame = MedullaMedia.GetVideoFrameFormDecoder(decoder, 0.4, MediaParam.MediaFormat_BGRA_UNIT8, MediaParam.MediaPurpose_Playback, new System.Drawing.Size(16, 12), 1))
+            {
+                Assert.True(MedullaMedia.TryLockUnlockFrame(frame));
+                using (var shared = new SuperDisplayVidFrame(frame))
+                    Assert.Equal(new System.Drawing.Size(16, 12), shared.VideoFrameInf.Size);
+                using (System.Drawing.Bitmap bitmap = MedullaMedia.CreateBitmap(frame, MedullaMedia.DeinterlaceModeType.None))
+                    Assert.True(bitmap.GetPixel(8, 6).B > 190);
+            }
+        }
     }
 }

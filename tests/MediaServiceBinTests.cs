@@ -26,7 +26,7 @@ namespace ProdrenalinApplication.Tests
         {
             string clip = Path.Combine(dir, name);
             using (Process p = Process.Start(new ProcessStartInfo("ffmpeg",
-                "-v error -f lavfi -i color=c=blue:s=32x24:r=25:d=1 -c:v qtrle \"" + clip + "\"") { UseShellExecute = false }))
+                "-v error -f lavfi -i color=c=blue:s=32x24:r=25:d=1 -metadata creation_time=2021-05-03T10:00:00Z -c:v qtrle \"" + clip + "\"") { UseShellExecute = false }))
                 p.WaitForExit();
             return clip;
         }
@@ -126,6 +126,43 @@ namespace ProdrenalinApplication.Tests
                     Assert.Equal(new System.Drawing.Size(16, 12), shared.VideoFrameInf.Size);
                 using (System.Drawing.Bitmap bitmap = MedullaMedia.CreateBitmap(frame, MedullaMedia.DeinterlaceModeType.None))
                     Assert.True(bitmap.GetPixel(8, 6).B > 190);
+            }
+        }
+
+        [Fact]
+        public void BinListViewShowsOneRowPerClipOfItsBin()
+        {
+            using (var bin = new MediaBinComponent())
+            using (var view = new melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewControl())
+            {
+                view.BeginInit();
+                view.MediaBinService = bin;
+                view.EndInit();
+                bin.BinClips.Add(new MediaClip("a.mov"));
+                bin.BinClips.Add(new MediaClip("b.mov"));
+                while (!view.UpdateListViewItems()) { }
+                int rows = view.ListView.VirtualMode ? view.ListView.VirtualListSize : view.ListView.Items.Count;
+                Assert.Equal(2, rows);
+            }
+        }
+
+        [Fact]
+        public void MediaPropertyFollowsTheOpenedClipAndMovesTheCursorToItsStart()
+        {
+            var clip = new MediaClip(MakeClip("prop.mov"));
+            using (var service = new MediaServiceComponent())
+            using (var property = new MediaPropertyComponent())
+            {
+                property.BeginInit();
+                property.MediaService = service;
+                property.EndInit();
+                service.OpenFromFileName(clip);
+                Assert.True(property.Online);
+                Assert.Equal(25, property.VideoStreamInf.Duration.FrameNumber);
+                Assert.Equal(new DateTime(2021, 5, 3, 10, 0, 0).Ticks, property.MediaFileInf.CaptureDateTime.Ticks);
+                property.MediaTimeCode = TimeCode.From(10, 1, 25);
+                property.SetMediaTimeCode(TimeCode.Disabled, true, true);
+                Assert.Equal(property.MediaStartTimeCode, property.MediaTimeCode);
             }
         }
     }

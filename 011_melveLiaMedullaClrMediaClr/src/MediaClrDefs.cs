@@ -149,9 +149,14 @@ namespace melveLia.MedullaClr.MediaClr
         }
 
         /// <summary>Reads what SerializeValue wrote; without it the capture date is Disabled.</summary>
-        public unsafe void DeserializeValue(MedullaSerialization reader)
+        public void DeserializeValue(MedullaSerialization reader)
         {
-            ValueSetObject elements = reader.ObtainElements();
+            DeserializeValue(reader.ObtainElements());
+        }
+
+        /// <summary>Reads the capture date from a media's or a writer's values.</summary>
+        public unsafe void DeserializeValue(ValueSet elements)
+        {
             CaptureDateTime = MedullaDateTime.Disabled;
             if (!elements.Contains(MediaParam.ID_CaptureDateTime, MediaParam.ValueType_DateTime))
                 return;

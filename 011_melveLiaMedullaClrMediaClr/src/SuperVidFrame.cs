@@ -285,6 +285,20 @@ namespace melveLia.MedullaClr.MediaClr
 
 		public override IMediaStream VideoStream { get { return ValidateVidStream(); } }
 
+		public override MediaFileInfo MediaFileInf
+		{
+			get
+			{
+				if (mCacheMediaFileInfo == null && mMedia != null)
+				{
+					MediaFileInfo info = new MediaFileInfo();
+					info.DeserializeValue(MedullaMedia.GetValueSet(mMedia));
+					mCacheMediaFileInfo = info;
+				}
+				return mCacheMediaFileInfo;
+			}
+		}
+
 		public override VideoStreamInfo VideoStreamInf
 		{
 			get 

@@ -304,7 +304,6 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 			// Forces a full collection and runs finalizers so that native media resources held by
 			// released COM wrappers are freed at once.
 			GC.Collect();
-			GC.WaitForFullGCComplete();
 			GC.WaitForPendingFinalizers();
 		}
 

@@ -36,7 +36,10 @@ namespace melveLia.MedullaClr.MediaClr
 			IMediaFrame frame = mFrame;
 			if (frame != null)
 			{
-				Module1.ReleaseMediaObject(frame);
+				if (mFrameRef != null)
+					mFrameRef.Dispose();
+				else
+					Module1.ReleaseMediaObject(frame);
 				mFrame = null;
 			}
 		}
@@ -113,7 +116,10 @@ namespace melveLia.MedullaClr.MediaClr
 			IMediaFrame frame = mFrame;
 			if (frame != null)
 			{
-				Module1.ReleaseMediaObject(frame);
+				if (mFrameRef != null)
+					mFrameRef.Dispose();
+				else
+					Module1.ReleaseMediaObject(frame);
 				mFrame = null;
 			}
 
@@ -278,6 +284,20 @@ namespace melveLia.MedullaClr.MediaClr
 		public override IMedia Media { get { return mMedia; } }
 
 		public override IMediaStream VideoStream { get { return ValidateVidStream(); } }
+
+		public override MediaFileInfo MediaFileInf
+		{
+			get
+			{
+				if (mCacheMediaFileInfo == null && mMedia != null)
+				{
+					MediaFileInfo info = new MediaFileInfo();
+					info.DeserializeValue(MedullaMedia.GetValueSet(mMedia));
+					mCacheMediaFileInfo = info;
+				}
+				return mCacheMediaFileInfo;
+			}
+		}
 
 		public override VideoStreamInfo VideoStreamInf
 		{

@@ -46,6 +46,40 @@ namespace melveLia.MedullaClr
             return result;
         }
 
+        /// <summary>
+        /// Wraps a value object handed out as a plain object (a project unit); a ComObject stays
+        /// itself.
+        /// </summary>
+        public static ComObject FromIValue(object value)
+        {
+            if (value is ComObject com)
+                return com;
+            return FromIUnknown(value, Guid.Empty);
+        }
+
+        /// <summary>Wraps an engine object (e.g. an IMedia) handed out as a plain object.</summary>
+        public static ComObject FromIUnknown(object value, Guid iid)
+        {
+            if (value == null)
+                throw new NullReferenceException("value");
+            IUnknown* p = Module1.UnknownOf(value);
+            ComObject result = new ComObject(p);
+            Module1.ReleaseNativeObject(p);
+            return result;
+        }
+
+        /// <summary>The engine object this wraps (e.g. an IMediaFrame).</summary>
+        internal object Target
+        {
+            get { return Module1.ObjectOf(NativePointer); }
+        }
+
+        /// <summary>Lets go of the held reference, as Dispose does.</summary>
+        public void Release()
+        {
+            Dispose();
+        }
+
         /// <summary>Stores the object, with a new reference, at the address held by ppv.</summary>
         public int QueryInterface(Guid riid, ref IntPtr ppv)
         {

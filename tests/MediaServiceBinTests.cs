@@ -165,5 +165,28 @@ namespace ProdrenalinApplication.Tests
                 Assert.Equal(property.MediaStartTimeCode, property.MediaTimeCode);
             }
         }
+
+        [Fact]
+        public void TranscodeServiceWritesEachSourceClipIntoTheTargetFolder()
+        {
+            string outDir = Path.Combine(dir, "out");
+            Directory.CreateDirectory(outDir);
+            var sources = new MediaClipCollection();
+            sources.Add(new MediaClip(MakeClip("svc.mov")));
+            var targets = new MediaClipCollection();
+            using (var service = new MediaTranscodeServiceComponent())
+            {
+                service.BeginInit();
+                service.EndInit();
+                service.CreateSingleFiles = true;
+                service.SourceClips = sources;
+                service.TargetClips = targets;
+                service.TargetPathMode = MediaTranscodeServiceComponent.TargetPathModeType.ExtraTragetPath;
+                service.TargetDirectoryPath = outDir;
+                Assert.True(service.Start());
+            }
+            Assert.Equal(1, targets.Count);
+            Assert.True(File.Exists(targets[0].FileName), targets[0].FileName);
+        }
     }
 }

@@ -423,8 +423,8 @@ namespace melveLia.MedullaClr.MediaClr.Service
 				{
 					string root = System.IO.Path.GetPathRoot(path);
 					// UNC roots are treated as reachable without checking. A relative or empty
-					// path has no root, so Substring throws and the result is false.
-					if (root.Substring(0, 2) == @"\\")
+					// path has no root, so DriveInfo throws and the result is false.
+					if (root.StartsWith(@"\\"))
 						return true;	// UNC-Pfad
 
 					System.IO.DriveInfo driveInfo = new System.IO.DriveInfo(root);
@@ -2420,7 +2420,6 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		private void GC_Flush()
 		{
 			GC.Collect();
-			GC.WaitForFullGCComplete();
 			GC.WaitForPendingFinalizers();
 		}
 

@@ -36,7 +36,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.mediaFrameWorker = new melveLia.MedullaClr.MediaClr.FormControls.MediaFrameWorkerComponentClr(this.components);
+            this.mediaFrameWorker = new melveLia.MedullaClr.MediaClr.MediaFrameWorkerComponentClr(this.components);
             this.finishCommand = new melveLia.MedullaClr.MedullaCommandComponentClr(this.components);
             this.visibleCheckTimer = new System.Windows.Forms.Timer(this.components);
             this.frameView = new melveLia.MedullaClr.MediaClr.FormControls.FrameViewControl();

@@ -10,7 +10,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
   /// </summary>
   public class VideoScopeViewControl : UserControl, ISupportInitialize
   {
-    public enum ScopeType { None, Histogram }
+    public enum ScopeType { None, Histogram, Spectrum }
 
     private IContainer components;
     private FrameWorkerViewControl frameWorkerView;

@@ -255,6 +255,29 @@ namespace melveLia.MedullaClr.MediaClr
             this.mProcessingWorker.Start();
         }
 
+        /// <summary>
+        /// Hands a frame to the started performer for processing; FinishCommand is fired when the
+        /// processed frame is ready
+        /// </summary>
+        public void PushSource(ISuperVidFrame frame)
+        {
+            using (ComObject source = ComObject.FromIUnknown(frame.Frame, Guid.Empty))
+                this.mProcessingWorker.PushSource(source);
+        }
+
+        /// <summary>
+        /// Returns the last processed frame and drops older ones; null when no processed frame is ready
+        /// </summary>
+        public ISuperVidFrame TryPopLastSuperVidFrame()
+        {
+            MedullaProcessingWorkerComponentClr worker = this.mProcessingWorker;
+            ComObject target = (worker == null) ? null : worker.TryPopLastTarget();
+            if (target == null)
+                return null;
+            using (target)
+                return new SuperVidFrame(target);
+        }
+
         private void InitializeComponent()
         {
             Container container = new Container();

@@ -53,6 +53,11 @@ namespace NativeEngine
     {
         private static readonly Dictionary<Guid, Func<ProcessingPerformer>> Factories = new Dictionary<Guid, Func<ProcessingPerformer>>();
 
+        static Performers()
+        {
+            Register(HistogramPerformer.Clsid, () => new HistogramPerformer());
+        }
+
         public static void Register(Guid clsid, Func<ProcessingPerformer> factory)
         {
             lock (Factories)

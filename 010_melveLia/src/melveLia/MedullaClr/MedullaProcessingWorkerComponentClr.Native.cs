@@ -47,6 +47,30 @@ namespace melveLia.MedullaClr
             mSTPTask = null;
         }
 
+        /// <summary>Hands source (a frame) to the running performer; FinishCommand is called when it is done.</summary>
+        public void PushSource(ComObject source)
+        {
+            melveLia.Medulla.IMedullaCommand* finish = null;
+            ComObject command = FinishCommand?.CommandObject;
+            if (command != null)
+                finish = (melveLia.Medulla.IMedullaCommand*)command.NativePointer;
+            Module1.WorkerPushSource(mSettings, source.NativePointer, finish);
+            command?.Dispose();
+        }
+
+        /// <summary>The last result of the performer (older ones are dropped); null when none is ready.</summary>
+        public ComObject TryPopLastTarget()
+        {
+            if (mSettings == null)
+                return null;
+            IUnknown* target = Module1.WorkerPopLastTarget(mSettings);
+            if (target == null)
+                return null;
+            ComObject result = new ComObject(target);
+            Module1.ReleaseNativeObject(target);
+            return result;
+        }
+
         /// <summary>The running task is stopped and the new performer started on the same settings.</summary>
         private void ExchangePerformer()
         {

@@ -38,6 +38,8 @@ namespace ProdrenalinApplication.Tests
                     Assert.True(shown.WaitOne(0));
                     using (Bitmap scopeImage = scope.InnerFrameView.DisplayFrame.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
                     {
+                        // drawn in the size of the view that shows it
+                        Assert.Equal(scope.InnerFrameView.Size, scopeImage.Size);
                         int bottom = scopeImage.Height - 1;
                         // every pixel is red 255, green 0, blue 0: the red bar stands at the right
                         // end, green and blue at the left, nothing between

@@ -1,0 +1,172 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Ribbon;
+using ComponentFactory.Krypton.Toolkit;
+using melveLia.MedullaClr;
+using melveLia.MedullaClr.MediaClr;
+using melveLia.MedullaClr.MediaClr.Krypton;
+using melveLia.MedullaClr.MediaClr.Service;
+using melveLia.pApplication;
+using melveLia.pProject;
+using Xunit;
+
+namespace ProdrenalinApplication.Tests
+{
+    /// <summary>
+    /// The main window's glue, linked to the services the way the window's designer links them.
+    /// </summary>
+    public class RibbonGlueTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        private readonly RibbonMediaTranscodeUIGrearComponent grear = new RibbonMediaTranscodeUIGrearComponent();
+        private readonly MediaBinComponent sourceBin = new MediaBinComponent();
+
+        public RibbonGlueTests()
+        {
+            Directory.CreateDirectory(dir);
+            grear.MediaBinSource = sourceBin;
+        }
+
+        public void Dispose()
+        {
+            grear.Dispose();
+            sourceBin.Dispose();
+            Directory.Delete(dir, true);
+        }
+
+        private string MakeClip(string name)
+        {
+            string clip = Path.Combine(dir, name);
+            using (Process p = Process.Start(new ProcessStartInfo("ffmpeg",
+                "-v error -f lavfi -i color=c=blue:s=32x24:r=25:d=1 -c:v qtrle \"" + clip + "\"") { UseShellExecute = false }))
+                p.WaitForExit();
+            return clip;
+        }
+
+        /// <summary> Links a transcode service writing each source clip into the output folder. </summary>
+        private MediaClipCollection LinkExport(MediaTranscodeServiceComponent service, ApplicationServiceComponent app)
+        {
+            var sources = new MediaClipCollection();
+            sources.Add(new MediaClip(MakeClip("export.mov")));
+            var targets = new MediaClipCollection();
+            Directory.CreateDirectory(Path.Combine(dir, "out"));
+            service.BeginInit();
+            service.EndInit();
+            service.CreateSingleFiles = true;
+            service.SourceClips = sources;
+            service.TargetClips = targets;
+            service.TargetPathMode = MediaTranscodeServiceComponent.TargetPathModeType.ExtraTragetPath;
+            service.TargetDirectoryPath = Path.Combine(dir, "out");
+            grear.MediaTranscodeService = service;
+            grear.ApplicationService = app;
+            grear.Tryout = RibbonMediaTranscodeUIGrearComponent.TryoutBehavior.Limit;
+            grear.RibbonStartExportButton = new KryptonRibbonGroupButton();
+            return targets;
+        }
+
+        [Fact]
+        public void NewProjectMenuItemReachesTheProjectManagersActionNew()
+        {
+            using (var pm = new ProjectManagerComponent())
+            {
+                bool reached = false;
+                pm.ActionNewProject += (s, e) => reached = true;
+                pm.OpenProject(new DefaultProject());
+                grear.ProjectManager = pm;
+                grear.ProjectNewContextMenuItem = new KryptonContextMenuItem();
+                grear.ProjectNewContextMenuItem.PerformClick();
+                Assert.True(reached);
+            }
+        }
+
+        [Fact]
+        public void ClearBinButtonEmptiesTheSourceBin()
+        {
+            sourceBin.BinClips.Add(new MediaClip("take1.mov"));
+            grear.RibbonClearSourceMediaBinButton = new KryptonRibbonGroupButton();
+            grear.RibbonClearSourceMediaBinButton.PerformClick();
+            Assert.Empty(sourceBin.BinClips);
+        }
+
+        [Fact]
+        public void DroppedMediaGoesIntoTheSourceBin()
+        {
+            string file = MakeClip("drop.mov");
+            grear.AutoImportMedia(new[] { file });
+            Assert.Equal(file, sourceBin.BinClips[0].FileName);
+        }
+
+        [Fact]
+        public void ExportWithTheStandInActivationWritesOnlyTryoutFiles()
+        {
+            using (var service = new MediaTranscodeServiceComponent())
+            using (var app = new ApplicationServiceComponent())
+            using (var activation = new PAV2ServiceComponentClr { ApplicationService = app })
+            {
+                MediaClipCollection targets = LinkExport(service, app);
+                grear.RibbonStartExportButton.PerformClick();
+                Assert.Single(targets);
+                Assert.Contains("-" + service.TryoutFileNameExtension, Path.GetFileName(targets[0].FileName));
+            }
+        }
+
+        [Fact]
+        public void ExpiredVersionRefusesTheExport()
+        {
+            using (var service = new MediaTranscodeServiceComponent())
+            using (var app = new ApplicationServiceComponent())
+            {
+                MediaClipCollection targets = LinkExport(service, app);
+                grear.ExpireDate = new DateTime(2000, 1, 1);
+                grear.RibbonStartExportButton.PerformClick();
+                Assert.Empty(targets);
+                Assert.Empty(Directory.GetFiles(Path.Combine(dir, "out")));
+            }
+        }
+
+        [Fact]
+        public void MediaBinCheckboxSavesThePanelVisibilityAndRaisesUIConfigChanged()
+        {
+            int changed = 0;
+            grear.UIConfigChanged += (s, e) => changed++;
+            grear.RibbonUIMediaBinCheckbox = new KryptonRibbonGroupCheckBox();
+            Medulla.PersistentEnvarcSetBool(Envarc_Location.HKCU, Medulla.WorkspaceID_ImageMediaBin, false);
+            grear.RibbonUIMediaBinCheckbox.PerformClick();
+            bool visible;
+            Medulla.PersistentEnvarcGetBool(Envarc_Location.HKCU, Medulla.WorkspaceID_ImageMediaBin, out visible, false);
+            Assert.True(visible);
+            Assert.Equal(1, changed);
+        }
+
+        [Fact]
+        public void StatusBarShowsTheCaretMediaFormat()
+        {
+            using (var service = new MediaServiceComponent())
+            {
+                sourceBin.BeginInit();
+                sourceBin.CaretMediaService = service;
+                sourceBin.EndInit();
+                grear.CaretMediaService = service;
+                grear.StatusBarVideoFormatLabel = new ToolStripStatusLabel();
+                grear.StatusBarVideoRateLabel = new ToolStripStatusLabel();
+                sourceBin.AddMedia(MakeClip("caret.mov"));
+                Assert.StartsWith("32x24", grear.StatusBarVideoFormatLabel.Text);
+                Assert.Equal("25 fps", grear.StatusBarVideoRateLabel.Text);
+            }
+        }
+
+        [Fact]
+        public void TrimmingButtonSwitchesTheMediaPropertysTrimming()
+        {
+            using (var property = new MediaPropertyComponent())
+            {
+                grear.MediaProperty = property;
+                grear.TrimmingCheckButton = new KryptonCheckButton();
+                grear.TrimmingCheckButton.Checked = !property.Trimming;
+                Assert.Equal(grear.TrimmingCheckButton.Checked, property.Trimming);
+            }
+        }
+    }
+}

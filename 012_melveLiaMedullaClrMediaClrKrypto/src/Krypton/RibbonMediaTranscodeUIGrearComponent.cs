@@ -51,6 +51,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		private KryptonContextMenuItem mProjectMediaImportItem, mProjectMediaExportItem;
 		private KryptonRibbonGroupCheckBox mUIMediaBin, mUIPresetsBin, mUILoggingBin, mUIVideoScopeBin, mUIInputDeviceBin;
 		private KryptonCheckButton mTrimmingCheckButton;
+		private KryptonButton mCutAndAddClipButton;
 		private readonly Dictionary<KryptonRibbonGroupCheckBox, Guid> BinWorkspaceIDs = new Dictionary<KryptonRibbonGroupCheckBox, Guid>();
 
 		public RibbonMediaTranscodeUIGrearComponent()
@@ -108,7 +109,6 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		[Category("Linking")] public ToolStripStatusLabel StatusBarMediaRangeLabel { get; set; }
 		[Category("Linking")] public ToolStripStatusLabel StatusBarProgressLabel { get; set; }
 		[Category("Linking")] public ToolStripProgressBar StatusBarProgressBar { get; set; }
-		[Category("Linking")] public KryptonButton CutAndAddClipButton { get; set; }
 		[Category("Linking")] public KryptonRibbonGroupButton RibbonSceneDetectionCheckButton { get; set; }
 		[Category("Linking")] public KryptonRibbonGroupButton RibbonSplitscreenSourceButton { get; set; }
 		[Category("Linking")] public KryptonRibbonGroupButton RibbonSplitscreenTargetButton { get; set; }
@@ -160,6 +160,18 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 				mTrimmingCheckButton = value;
 				if (mTrimmingCheckButton != null) mTrimmingCheckButton.CheckedChanged += Trimming_CheckedChanged;
 				SyncTrimming();
+			}
+		}
+
+		[Category("Linking")]
+		public KryptonButton CutAndAddClipButton
+		{
+			get { return mCutAndAddClipButton; }
+			set
+			{
+				if (mCutAndAddClipButton != null) mCutAndAddClipButton.Click -= CutAndAddClip_Click;
+				mCutAndAddClipButton = value;
+				if (mCutAndAddClipButton != null) mCutAndAddClipButton.Click += CutAndAddClip_Click;
 			}
 		}
 
@@ -427,6 +439,16 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		private void ClearSourceMediaBin_Click(object sender, EventArgs e)
 		{
 			MediaBinSource?.ClearBin(UndoEnabled);
+		}
+
+		/// <summary>
+		/// Adds the edited range of the caret clip (the marked range, or the cut range while
+		/// trimming) as a new clip after it, which becomes the caret.
+		/// </summary>
+		private void CutAndAddClip_Click(object sender, EventArgs e)
+		{
+			if (MediaBinSource != null && MediaProperty != null)
+				MediaBinSource.DuplicateCaretClip(true, false, MediaProperty.EditTimeRange);
 		}
 
 		#endregion

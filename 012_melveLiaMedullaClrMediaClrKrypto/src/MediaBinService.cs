@@ -104,12 +104,12 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
             KryptonContextMenuItems items = new KryptonContextMenuItems();
             if (mMediaBin != null)
             {
-                items.Items.Add(new KryptonContextMenuItem(Localize.Txt_Button_Remove_6F2D16F80F5F420CB35B0BDFA5141B78,
+                items.Items.Add(new KryptonContextMenuItem(FormControls.Localize.Txt_Button_Remove_6F2D16F80F5F420CB35B0BDFA5141B78,
                     delegate { mMediaBin.RemoveMediaRange(clips); }));
             }
             if (mShowPropertiesMenu)
             {
-                items.Items.Add(new KryptonContextMenuItem(Localize.Txt_Button_Properties_2271A02442BB41B3A42E7A0F15269FF3,
+                items.Items.Add(new KryptonContextMenuItem(FormControls.Localize.Txt_Button_Properties_2271A02442BB41B3A42E7A0F15269FF3,
                     delegate { OnEditProperties(new MediaBinListViewControl.ItemEventArgs(clips)); }));
             }
             if (items.Items.Count == 0)

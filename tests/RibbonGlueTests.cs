@@ -183,6 +183,25 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
+        public void StatusBarShowsTheLengthOfTheMarkedRange()
+        {
+            using (var service = new MediaServiceComponent())
+            using (var property = new MediaPropertyComponent())
+            {
+                property.BeginInit();
+                property.MediaService = service;
+                property.EndInit();
+                service.OpenFromFileName(new MediaClip(MakeClip("range.mov")));
+                property.Trimming = false;
+                grear.MediaProperty = property;
+                grear.StatusBarMediaRangeLabel = new ToolStripStatusLabel();
+                property.MarkInTimeCode = TimeCode.From(5, 1, 25);
+                property.MarkOutTimeCode = TimeCode.From(15, 1, 25);
+                Assert.Equal("00:00:00.40", grear.StatusBarMediaRangeLabel.Text);
+            }
+        }
+
+        [Fact]
         public void TrimmingButtonSwitchesTheMediaPropertysTrimming()
         {
             using (var property = new MediaPropertyComponent())

@@ -147,7 +147,13 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		public MediaPropertyComponent MediaProperty
 		{
 			get { return mMediaProperty; }
-			set { mMediaProperty = value; SyncTrimming(); }
+			set
+			{
+				if (mMediaProperty != null) mMediaProperty.EditTimeRangeChanged -= EditTimeRange_Changed;
+				mMediaProperty = value;
+				if (mMediaProperty != null) mMediaProperty.EditTimeRangeChanged += EditTimeRange_Changed;
+				SyncTrimming();
+			}
 		}
 
 		[Category("Linking")]
@@ -214,35 +220,35 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		public KryptonContextMenuItem ProjectNewContextMenuItem
 		{
 			get { return mProjectNewItem; }
-			set { Link(ref mProjectNewItem, value, (s, e) => ProjectManager?.InteractiveNewProject()); }
+			set { Link(ref mProjectNewItem, value, ProjectNew_Click); }
 		}
 
 		[Category("Linking")]
 		public KryptonContextMenuItem ProjectOpenContextMenuItem
 		{
 			get { return mProjectOpenItem; }
-			set { Link(ref mProjectOpenItem, value, (s, e) => ProjectManager?.InteractiveLoadProject()); }
+			set { Link(ref mProjectOpenItem, value, ProjectOpen_Click); }
 		}
 
 		[Category("Linking")]
 		public KryptonContextMenuItem ProjectSaveContextMenuItem
 		{
 			get { return mProjectSaveItem; }
-			set { Link(ref mProjectSaveItem, value, (s, e) => ProjectManager?.InteractiveSaveProject()); }
+			set { Link(ref mProjectSaveItem, value, ProjectSave_Click); }
 		}
 
 		[Category("Linking")]
 		public KryptonContextMenuItem ProjectSaveAsContextMenuItem
 		{
 			get { return mProjectSaveAsItem; }
-			set { Link(ref mProjectSaveAsItem, value, (s, e) => ProjectManager?.InteractiveSaveProjectAs()); }
+			set { Link(ref mProjectSaveAsItem, value, ProjectSaveAs_Click); }
 		}
 
 		[Category("Linking")]
 		public KryptonContextMenuItem ProjectAppendContextMenuItem
 		{
 			get { return mProjectAppendItem; }
-			set { Link(ref mProjectAppendItem, value, (s, e) => ProjectManager?.InteractiveAppendProject()); }
+			set { Link(ref mProjectAppendItem, value, ProjectAppend_Click); }
 		}
 
 		[Category("Linking")]
@@ -381,6 +387,12 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 				ExecuteArgs?.Invoke(this, new ExecuteEventArgs(args.Where(a => !a.StartsWith("-")).ToArray()));
 		}
 
+		private void ProjectNew_Click(object sender, EventArgs e) { ProjectManager?.InteractiveNewProject(); }
+		private void ProjectOpen_Click(object sender, EventArgs e) { ProjectManager?.InteractiveLoadProject(); }
+		private void ProjectSave_Click(object sender, EventArgs e) { ProjectManager?.InteractiveSaveProject(); }
+		private void ProjectSaveAs_Click(object sender, EventArgs e) { ProjectManager?.InteractiveSaveProjectAs(); }
+		private void ProjectAppend_Click(object sender, EventArgs e) { ProjectManager?.InteractiveAppendProject(); }
+
 		#endregion
 
 		#region Media bins
@@ -506,6 +518,11 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 
 		private void Transcode_ProgressChanged(object sender, EventArgs e)
 		{
+			if (StatusBar != null && StatusBar.InvokeRequired)
+			{
+				StatusBar.BeginInvoke(new EventHandler(Transcode_ProgressChanged), sender, e);
+				return;
+			}
 			int percent = (int)Math.Round(Math.Max(0f, Math.Min(1f, MediaTranscodeService.ProgressTotal)) * 100);
 			if (StatusBarProgressBar != null)
 				StatusBarProgressBar.Value = percent;
@@ -524,6 +541,12 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			SetLabel(StatusBarVideoRateLabel, info == null || info.FrameRate.Den == 0 ? "" : info.FrameRate.ToDouble().ToString("0.###") + " fps");
 			SetLabel(StatusBarMediaDurationLabel, info == null ? "" : TimeSpan.FromSeconds(info.Duration.Time).ToString(@"hh\:mm\:ss\.ff"));
 			RefreshCanvasVideo?.Invoke(this, EventArgs.Empty);
+		}
+
+		/// <summary> The length of the edited range (marked, or cut while trimming). </summary>
+		private void EditTimeRange_Changed(object sender, EventArgs e)
+		{
+			SetLabel(StatusBarMediaRangeLabel, TimeSpan.FromSeconds(MediaProperty.EditTimeRange.Duration.Time).ToString(@"hh\:mm\:ss\.ff"));
 		}
 
 		private static void SetLabel(ToolStripStatusLabel label, string text)
@@ -553,8 +576,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 
 		private void Link(ref KryptonContextMenuItem field, KryptonContextMenuItem value, EventHandler click)
 		{
-			if (field == value)
-				return;
+			if (field != null) field.Click -= click;
 			field = value;
 			if (field != null) field.Click += click;
 		}

@@ -648,10 +648,10 @@ namespace ProdrenalinApplication
 		{
 			switch (e.Cmd)
 			{
-			case MSSaveImage.MsgCmd.SetMinimumExtension:
+			case MSSaveImage.MsgCmd.GetImageSize:
 				break;
 			
-			case MSSaveImage.MsgCmd.SaveImage:
+			case MSSaveImage.MsgCmd.Save:
 				MSPaintFrameOverlay.MetaData metas = GetMSPaintFrameOverlayMetas();
 				
 				string snapshotInfo = string.Format(
@@ -688,7 +688,7 @@ namespace ProdrenalinApplication
 
 				// The saved image is opened with the shell's default viewer for its file type.
 				Process.Start(e.FileName);
-				e.Status = MSSaveImage.StatusCode.Saved;
+				e.Status = MSSaveImage.StatusCode.Finished;
 				
 				break;
 			}

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
+using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr.Krypton;
 
 using ComponentFactory.Krypton.Ribbon;

@@ -30,6 +30,12 @@ namespace melveLia.MedullaClr
             return BinaryLoadFromObject(StreamFromBytes(File.ReadAllBytes(fileName)));
         }
 
+        /// <summary> Writes the committed stream to a file that LoadBinaryFile reads back. </summary>
+        public void SaveFile(string fileName)
+        {
+            File.WriteAllBytes(fileName, SaveToBytes());
+        }
+
         public static ComObject StreamFromBytes(byte[] data)
         {
             IUnknown* blob = Module1.BlobCreate(data);

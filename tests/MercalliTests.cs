@@ -5,14 +5,14 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using melveLia.Math3D;
-using melveLia.Medulla.SDK.Mercalli;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
+using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
+using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.MedullaClr.MediaClr.Krypton;
 using melveLia.MercalliUI;
 using melveLia.pSystemClr.ContainerClr;
 using Xunit;
-using static melveLia.Medulla.SDK.Mercalli.CDeshakerNative;
 
 namespace ProdrenalinApplication.Tests
 {
@@ -123,28 +123,38 @@ namespace ProdrenalinApplication.Tests
                 return Difference(b0, b1);
         }
 
+        /// <summary>A still picture whose view jumps 6 px sideways and back every other frame.</summary>
+        private static string MakeJitterClip(string dir)
+        {
+            string source = Path.Combine(dir, "jitter.mov");
+            using (Process p = Process.Start(new ProcessStartInfo("ffmpeg", "-v error -f lavfi -i \"testsrc=size=320x240:rate=25,"
+                + "trim=end_frame=1,loop=loop=-1:size=1,crop=160:120:x='40+6*mod(n\\,2)':y=60\" -frames:v 10 -c:v qtrle \"" + source + "\"")
+                { UseShellExecute = false }))
+                p.WaitForExit();
+            return source;
+        }
+
+        /// <summary>A new unit analysed over the whole clip by the project's analysis action.</summary>
+        private static object AnalyzedUnit(string clip)
+        {
+            object unit = MercalliMediaServiceComponent.NewUnit();
+            using (var action = new MercalliClipTranscoderAnalyzeAction(new MediaClip(clip), null, unit, MercalliAnalyzeRangeMode.Process))
+            {
+                action.Begin();
+                while (action.MoveNext()) { }
+            }
+            return unit;
+        }
+
         [Fact]
-        public unsafe void StabilizingTranscodeShiftsAJitteringClipBackIntoPlace()
+        public void StabilizingTranscodeShiftsAJitteringClipBackIntoPlace()
         {
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
-            string source = Path.Combine(dir, "jitter.mov"), target = Path.Combine(dir, "out.mp4");
+            string target = Path.Combine(dir, "out.mp4");
             try
             {
-                // a still picture whose view jumps 6 px sideways and back every other frame
-                using (Process p = Process.Start(new ProcessStartInfo("ffmpeg", "-v error -f lavfi -i \"testsrc=size=320x240:rate=25,"
-                    + "trim=end_frame=1,loop=loop=-1:size=1,crop=160:120:x='40+6*mod(n\\,2)':y=60\" -frames:v 10 -c:v qtrle \"" + source + "\"")
-                    { UseShellExecute = false }))
-                    p.WaitForExit();
-                // the unit analysed as the analysis action does it: a deshaker on the unit reads the clip
-                object unit = CDeshaker_NewUnit();
-                CDeshakerV4* deshaker = CDeshaker_Create();
-                CDeshaker_SetUnit(deshaker, unit);
-                CDeshakerV4.AnalysisIterator* analyzer = CDeshaker_CreateAnalysisIterator(deshaker, CDeshaker_OpenFrameSource(source, 0.0, -1.0));
-                while (analyzer->MoveNext() == 0) { }
-                CDeshaker_ReleaseAnalysisIterator(analyzer);
-                CDeshaker_Release(deshaker);
-
+                string source = MakeJitterClip(dir);
                 var config = new MediaTranscoderConfigClr
                 {
                     SourceFileName = source,
@@ -152,7 +162,7 @@ namespace ProdrenalinApplication.Tests
                     VideoEnabled = true,
                     SplitscreenMode = MediaParam.MediaSplitscreenValue_OnlyTarget,
                 };
-                using (IMediaTranscoderClr transcoder = new MercalliClipTranscoder(config, unit))
+                using (IMediaTranscoderClr transcoder = new MercalliClipTranscoder(config, AnalyzedUnit(source)))
                 {
                     Assert.Equal(0, transcoder.Create());
                     Assert.Equal(0, transcoder.Begin());
@@ -165,6 +175,119 @@ namespace ProdrenalinApplication.Tests
             finally
             {
                 Directory.Delete(dir, true);
+            }
+        }
+
+        private static double Difference(ISuperVidFrame f0, ISuperVidFrame f1)
+        {
+            using (Bitmap b0 = f0.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
+            using (Bitmap b1 = f1.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
+                return Difference(b0, b1);
+        }
+
+        [Fact]
+        public void TargetMediaShowsTheClipStabilizedByTheServicesUnit()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            try
+            {
+                string source = MakeJitterClip(dir);
+                using (SuperMedia media = SuperMedia.FromPath(source))
+                using (var service = NewService())
+                {
+                    service.Media = media;
+                    service.SetMercalliUnit(AnalyzedUnit(source));
+                    ISuperMedia target = service.ObtainTargetMedia();
+                    // frames 4 and 5, asked at their start times
+                    ISuperVidFrame f0 = target.GetVideoFrame(0.16), f1 = target.GetVideoFrame(0.2);
+                    Assert.True(Difference(f0, f1) < 6.0);
+                    f0.Close();
+                    f1.Close();
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        private static MercalliMediaServiceComponent NewService(string ownIntrinsicsFile = null)
+        {
+            var service = new MercalliMediaServiceComponent();
+            service.OwnCameraIntrinsicInfosFileName = ownIntrinsicsFile ?? Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            service.BeginInit();
+            service.EndInit();
+            return service;
+        }
+
+        [Fact]
+        public void PresetSavedAndAppliedRestoresTheStabilizationSettings()
+        {
+            using (var service = NewService())
+            {
+                service.SetTranslationSmoothing(0.4f);
+                service.SetRollingShutterMode(MercalliParam.RollingShutter_Pfp);
+                ComObject preset = service.CreatePreset(null);
+                service.SetTranslationSmoothing(0.9f);
+                service.SetRollingShutterMode(MercalliParam.RollingShutter_T);
+
+                service.ApplyPreset(preset);
+                service.TriggerPropertyChangedTimer();
+
+                Assert.Equal(0.4f, service.TranslationSmoothing);
+                Assert.Equal(MercalliParam.RollingShutter_Pfp, service.RollingShutterMode);
+            }
+        }
+
+        [Fact]
+        public void OwnCameraIntrinsicSavedIsListedAfterReloadAndChosenByItsID()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            CameraIntrinsicInfo mine = CameraIntrinsicInfo.GenericWide();
+            mine.ID = Guid.NewGuid();
+            mine.Text = "Mine / Helmet cam";
+            mine.K0 = 0.5;
+            try
+            {
+                using (var service = NewService(file))
+                    service.SaveOwnCameraIntrinsicInfos(new[] { mine });
+                using (var service = NewService(file))
+                {
+                    Assert.Equal(mine.ID, service.LoadOwnCameraIntrinsicInfos().Single().ID);
+                    Assert.Equal("Mine / Helmet cam", service.GetCameraIntrinsicName(mine.ID));
+
+                    service.SetCurrentCameraIntrinsic(true, mine.ID, false, Guid.Empty, MercalliParam.UndoText_SetCameraIntrinsic, Guid.Empty, null);
+
+                    Assert.Equal(mine.ID, service.CurrentSourceCameraIntrinsicID);
+                    Assert.Equal(0.5, service.CurrentSourceCameraIntrinsic.K0);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void CameraIntrinsicChosenByItsOpticsIsUndone()
+        {
+            using (var undo = new MedullaUndoServiceComponentClr())
+            using (var service = NewService())
+            {
+                undo.BeginInit();
+                undo.EndInit();
+                service.UndoService = undo;
+                CameraIntrinsicInfo custom = CameraIntrinsicInfo.Neutral();
+                custom.K0 = 0.25;
+
+                service.SetCurrentCameraIntrinsic(true, custom, false, null, MercalliParam.UndoText_SetCameraIntrinsic, Guid.Empty, "custom");
+                Assert.Equal(MercalliParam.CamOptic_Custom, service.CurrentSourceCameraIntrinsicID);
+                Assert.Equal(0.25, service.CurrentSourceCameraIntrinsic.K0);
+
+                service.Undo();
+                Assert.Equal(Guid.Empty, service.CurrentSourceCameraIntrinsicID);
+                Assert.Null(service.CurrentSourceCameraIntrinsic);
             }
         }
     }

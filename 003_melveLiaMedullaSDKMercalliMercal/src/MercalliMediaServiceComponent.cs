@@ -3959,6 +3959,10 @@ public partial class MercalliMediaServiceComponent
 		this.mDeshaker = null;
 		if (deshaker != null)
 			CDeshaker_Release(deshaker);
+		CCameraIntrinsicService* intrinsics = this.mCameraIntrinsicService;
+		this.mCameraIntrinsicService = null;
+		if (intrinsics != null)
+			CCameraIntrinsicService_Release(intrinsics);
 	}
 
 	/// <summary>
@@ -4066,6 +4070,8 @@ public partial class MercalliMediaServiceComponent
 		this.UnjelloTRemoveWaves = this.UnitValue("UnjelloTRemoveWaves", UnjelloTRemoveWavesMode.MEDIUM);
 		this.UnjelloTRemoveVibration = this.UnitValue("UnjelloTRemoveVibration", UnjelloTRemoveVibrationMode.LOW);
 		this.SplitscreenMode = this.UnitValue("SplitscreenMode", Guid.Empty);
+		this.CurrentSourceCameraIntrinsicID = this.UnitValue("SourceCameraIntrinsicID", Guid.Empty);
+		this.CurrentTargetCameraIntrinsicID = this.UnitValue("TargetCameraIntrinsicID", Guid.Empty);
 		if ((IntPtr) this.mDeshaker != IntPtr.Zero)
 		{
 			this.OperationEnabled = CDeshaker_GetOperationEnabled(this.mDeshaker);
@@ -4168,8 +4174,9 @@ public partial class MercalliMediaServiceComponent
 	}
 
 	/// <summary>
-	/// The analysed frame shown at tc (times from the analysis start and the stream's frame
-	/// rate, 25 fps without stream info, as in the pathology); -1 outside the analysis.
+	/// The analysed frame shown at tc, the one whose interval holds it (times from the analysis
+	/// start and the stream's frame rate, 25 fps without stream info, as in the pathology); -1
+	/// outside the analysis.
 	/// </summary>
 	private unsafe int AnalyzedFrameIndexAt(TimeCode tc)
 	{
@@ -4179,7 +4186,7 @@ public partial class MercalliMediaServiceComponent
 		VideoStreamInfo info = this.mVideoStreamInfo;
 		if (info != null && !Rational.IsDisabledOrInvalid(info.FrameRate))
 			rate = info.FrameRate.Rate;
-		int index = (int) Math.Round((tc.Time - CDeshaker_GetAnalysisStart(this.mDeshaker)) * rate);
+		int index = (int) Math.Floor((tc.Time - CDeshaker_GetAnalysisStart(this.mDeshaker)) * rate + 1e-6);
 		int count = CDeshaker_GetAnalyzedFieldCount(this.mDeshaker);
 		GC.KeepAlive((object) this);
 		return index >= 0 && index < count ? index : -1;

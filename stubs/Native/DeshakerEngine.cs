@@ -29,6 +29,9 @@ namespace NativeEngine
         public bool SuperLoupe;
         public float ZAxisRotationOffset;
 
+        /// <summary>Time (seconds) at which the value editors of the unit edit.</summary>
+        public double EditTime;
+
         /// <summary>Frames on each side of a frame that its smoothed position averages over.</summary>
         public int SmoothRadius = 15;
 
@@ -58,10 +61,10 @@ namespace NativeEngine
         /// <summary>Frames a second of the analysed frames (0 while there is no analysis).</summary>
         public double FrameRate;
 
-        /// <summary>The analysed frame shown at time (seconds).</summary>
+        /// <summary>The analysed frame shown at time (seconds): the one whose interval holds it.</summary>
         public int FrameIndexAt(double time)
         {
-            return (int)Math.Round((time - AnalysisStart) * FrameRate);
+            return (int)Math.Floor((time - AnalysisStart) * FrameRate + 1e-6);
         }
 
         public void Touch()

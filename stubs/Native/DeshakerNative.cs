@@ -38,7 +38,7 @@ namespace melveLia.Medulla.SDK.Mercalli
 
     public struct CCameraIntrinsicService { }
 
-    internal static unsafe class CDeshakerNative
+    internal static unsafe partial class CDeshakerNative
     {
         private static bool sDefaultOperationEnabled = true;
         private static InheritBool_Enum sDefaultRollingShutterEnabled = InheritBool_Enum.Inherit;

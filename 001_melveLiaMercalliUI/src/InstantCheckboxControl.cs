@@ -6,6 +6,7 @@ using melveLia.MedullaClr.MediaClr.KryptonEx;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr.FormControls;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
+using UserInterface = melveLia.MercalliUI;
 
 namespace melveLia.MercalliUI
 {

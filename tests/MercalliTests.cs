@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using melveLia.Math3D;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
@@ -288,6 +289,24 @@ namespace ProdrenalinApplication.Tests
                 service.Undo();
                 Assert.Equal(Guid.Empty, service.CurrentSourceCameraIntrinsicID);
                 Assert.Null(service.CurrentSourceCameraIntrinsic);
+            }
+        }
+        [Fact]
+        public void OptionButtonClickSwitchesItsSettingOnTheService()
+        {
+            using (var service = NewService())
+            using (var option = new OptionCheckButtonControl())
+            {
+                option.BeginInit();
+                option.Service = service;
+                option.Option = SettingsOption.VideoColorFilling;
+                option.EndInit();
+
+                Control button = option.InnerControl;
+                button.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
+                service.TriggerPropertyChangedTimer();
+
+                Assert.True(service.VideoColorFilling);
             }
         }
     }

@@ -309,5 +309,28 @@ namespace ProdrenalinApplication.Tests
                 Assert.True(service.VideoColorFilling);
             }
         }
+        [Fact]
+        public void AnalysisOfTheServicesMediaFillsItsUnit()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            try
+            {
+                using (SuperMedia media = SuperMedia.FromPath(MakeJitterClip(dir)))
+                using (var service = NewService())
+                {
+                    service.Media = media;
+                    service.PerformAnalysis();
+
+                    Assert.Equal(10, service.GetAnalyzedFieldCount());
+                    Assert.Equal(1f, service.AnalyzingProgress);
+                    Assert.False(service.Analyzing);
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }

@@ -1,7 +1,7 @@
 /*
  * The members of MercalliMediaServiceComponent that the rest of the class calls for presets,
  * camera intrinsics, the value editors' time, the external split-screen settings and the target
- * media. Presets hold the unit's stabilization settings as a value set (the serialization's
+ * media, and the analysis of the current media. Presets hold the unit's stabilization settings as a value set (the serialization's
  * metas); the user's own camera intrinsics are an XML file beside the Envarc settings, written in
  * the format of the favourites' import and export. Changes of the unit's settings made here are
  * recorded for undo by a memento of the unit's settings.
@@ -14,6 +14,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
 
@@ -536,5 +537,54 @@ public partial class MercalliMediaServiceComponent
 	internal unsafe object CurrentUnit
 	{
 		get { return (IntPtr) this.mDeshaker == IntPtr.Zero ? null : CDeshaker_GetUnit(this.mDeshaker); }
+	}
+	/// <summary>
+	/// Analyses the current media into the current unit, over the cut range in ClipRange mode
+	/// (the whole file while a cut point is disabled or no media property is linked) and over the
+	/// whole file in Process mode. Runs to the end or until AbortAnalyze: the window's events are
+	/// handled between frames, so a cancel button reaches it. An aborted analysis keeps the frames
+	/// analysed so far, its range adjusted to them (none analysed: none kept). A frame that cannot
+	/// be read throws.
+	/// </summary>
+	public unsafe void PerformAnalysis()
+	{
+		ISuperMedia media = this.Media;
+		if (media == null || (IntPtr) this.mDeshaker == IntPtr.Zero)
+			return;
+		double start = 0.0;
+		double end = -1.0;
+		if (this.AnalyzeRangeMode == MercalliAnalyzeRangeMode.ClipRange && this.MediaProperty != null &&
+			this.MediaProperty.MediaCutInTimeCode != TimeCode.Disabled &&
+			this.MediaProperty.MediaCutOutTimeCode != TimeCode.Disabled)
+		{
+			start = this.MediaProperty.MediaCutInTimeCode.Time;
+			end = this.MediaProperty.MediaCutOutTimeCode.Time;
+		}
+		this.AbortingAnalyze = false;
+		this.AnalyzingProgress = 0.0f;
+		this.Analyzing = true;
+		CDeshakerV4.AnalysisIterator* analyzer = CDeshaker_CreateAnalysisIterator(this.mDeshaker, CDeshaker_OpenFrameSource(media.Path, start, end));
+		try
+		{
+			int ret;
+			while ((ret = analyzer->MoveNext()) == 0)
+			{
+				this.AnalyzingProgress = analyzer->Progress();
+				Application.DoEvents();
+				if (this.AbortingAnalyze)
+					break;
+			}
+			if (ret < 0)
+				throw new Exception("Could not analyze frame: " + media.Path);
+			this.AnalyzingProgress = analyzer->Progress();
+		}
+		finally
+		{
+			CDeshaker_ReleaseAnalysisIterator(analyzer);
+			this.Analyzing = false;
+			this.AbortingAnalyze = false;
+			this.InvalidateProperties();
+		}
+		GC.KeepAlive((object) this);
 	}
 }

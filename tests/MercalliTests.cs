@@ -332,5 +332,18 @@ namespace ProdrenalinApplication.Tests
                 Directory.Delete(dir, true);
             }
         }
+        [Fact]
+        public void InstantCheckboxEditorWritesItsOptionToTheService()
+        {
+            using (var service = NewService())
+            using (var editor = new InstantCheckboxControl.PrvInstantEditorService { Option = SettingsOption.SuppressEnabled, Service = service })
+            {
+                editor.SetBool(true);
+                service.TriggerPropertyChangedTimer();
+
+                Assert.True(service.SuppressEnabled);
+                Assert.True(editor.GetBool());
+            }
+        }
     }
 }

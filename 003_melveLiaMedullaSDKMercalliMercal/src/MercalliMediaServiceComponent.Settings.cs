@@ -12,6 +12,7 @@ using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -77,6 +78,7 @@ public partial class MercalliMediaServiceComponent
 	/// <summary>
 	/// The file of the user's own camera intrinsics, beside the Envarc settings.
 	/// </summary>
+	[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 	public string OwnCameraIntrinsicInfosFileName { get; set; } = Path.Combine(Medulla.AppPath0(Envarc_Location.eEnvarcLocate_SettingsDir), "CameraIntrinsics.xml");
 
 	/// <summary>
@@ -475,7 +477,7 @@ public partial class MercalliMediaServiceComponent
 		SuppressionLimitsInfo info = new SuppressionLimitsInfo();
 		float scale = this.ViewScale > 0.0f ? this.ViewScale : 1.0f;
 		info.Scale = scale;
-		VideoStreamInfo stream = this.mVideoStreamInfo;
+		VideoStreamInfo stream = this.mVideoStreamInfo ?? (this.Media == null ? null : this.Media.VideoStreamInf);
 		if (stream != null)
 		{
 			info.XTranslate = stream.Size.Width * (1.0f - 1.0f / scale) / 2.0f;

@@ -290,8 +290,8 @@ namespace ProdrenalinApplication
 			this.whitePointKeyframeColorTone.LabelText = "White Balance";
 			this.whitePointKeyframeColorTone.Location = new System.Drawing.Point(0, 0);
 			this.whitePointKeyframeColorTone.Name = "whitePointKeyframeColorTone";
-			this.whitePointKeyframeColorTone.PipetteBeginBehavior = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.ColorPipetteBeginBehavior.ClearColor;
-			this.whitePointKeyframeColorTone.ColorInterpretation_Behavior = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.ColorInterpretationBehavior.WhiteBalance;
+			this.whitePointKeyframeColorTone.PipetteBeginBehavior = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.ColorPipetteBeginBehavior.Reset;
+			this.whitePointKeyframeColorTone.ColorInterpretation_Behavior = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.ColorInterpretationBehavior.UseDefaultIfNoSaturation;
 			this.whitePointKeyframeColorTone.Size = new System.Drawing.Size(231, 36);
 			this.whitePointKeyframeColorTone.TabIndex = 0;
 			// 
@@ -399,7 +399,7 @@ namespace ProdrenalinApplication
 			// tintKeyframeColorTone
 			// 
 			this.tintKeyframeColorTone.AutoSize = true;
-			this.tintKeyframeColorTone.Brightness_Behavior = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.ElementBehavior.Hidden;
+			this.tintKeyframeColorTone.Brightness_Behavior = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.ElementBehavior.Maximal;
 			this.tintKeyframeColorTone.ColorPipetteVisible = true;
 			this.tintKeyframeColorTone.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.tintKeyframeColorTone.Element0 = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.ElementType.Hue;
@@ -535,7 +535,7 @@ namespace ProdrenalinApplication
 			// shadowsKeyframeColorTone
 			// 
 			this.shadowsKeyframeColorTone.AutoSize = true;
-			this.shadowsKeyframeColorTone.Brightness_Behavior = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.ElementBehavior.Hidden;
+			this.shadowsKeyframeColorTone.Brightness_Behavior = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.ElementBehavior.Maximal;
 			this.shadowsKeyframeColorTone.ColorPipetteVisible = true;
 			this.shadowsKeyframeColorTone.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.shadowsKeyframeColorTone.Element0 = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.ElementType.Hue;
@@ -556,7 +556,7 @@ namespace ProdrenalinApplication
 			// middleKeyframeColorTone
 			// 
 			this.middleKeyframeColorTone.AutoSize = true;
-			this.middleKeyframeColorTone.Brightness_Behavior = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.ElementBehavior.Hidden;
+			this.middleKeyframeColorTone.Brightness_Behavior = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.ElementBehavior.Maximal;
 			this.middleKeyframeColorTone.ColorPipetteVisible = true;
 			this.middleKeyframeColorTone.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.middleKeyframeColorTone.Element0 = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.ElementType.Hue;
@@ -577,7 +577,7 @@ namespace ProdrenalinApplication
 			// lightsKeyframeColorTone
 			// 
 			this.lightsKeyframeColorTone.AutoSize = true;
-			this.lightsKeyframeColorTone.Brightness_Behavior = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.ElementBehavior.Hidden;
+			this.lightsKeyframeColorTone.Brightness_Behavior = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.ElementBehavior.Maximal;
 			this.lightsKeyframeColorTone.ColorPipetteVisible = true;
 			this.lightsKeyframeColorTone.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.lightsKeyframeColorTone.Element0 = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.ElementType.Hue;
@@ -628,21 +628,21 @@ namespace ProdrenalinApplication
 			this.exExposureKeyframeColorTone.Element0_SliderLargeChange = 25;
 			this.exExposureKeyframeColorTone.Element0_SliderMaximum = 100;
 			this.exExposureKeyframeColorTone.Element0_SliderMinimum = -100;
-			this.exExposureKeyframeColorTone.Element0_SliderStyle = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.SliderTrackStyleType.RedExposure;
+			this.exExposureKeyframeColorTone.Element0_SliderStyle = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.SliderTrackStyleType.Cyan_Red;
 			this.exExposureKeyframeColorTone.Element1 = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.ElementType.Green;
 			this.exExposureKeyframeColorTone.Element1_NumericMaximum = 1000;
 			this.exExposureKeyframeColorTone.Element1_NumericMinimum = -1000;
 			this.exExposureKeyframeColorTone.Element1_SliderLargeChange = 25;
 			this.exExposureKeyframeColorTone.Element1_SliderMaximum = 100;
 			this.exExposureKeyframeColorTone.Element1_SliderMinimum = -100;
-			this.exExposureKeyframeColorTone.Element1_SliderStyle = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.SliderTrackStyleType.GreenExposure;
+			this.exExposureKeyframeColorTone.Element1_SliderStyle = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.SliderTrackStyleType.Magenta_Green;
 			this.exExposureKeyframeColorTone.Element2 = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.ElementType.Blue;
 			this.exExposureKeyframeColorTone.Element2_NumericMaximum = 1000;
 			this.exExposureKeyframeColorTone.Element2_NumericMinimum = -1000;
 			this.exExposureKeyframeColorTone.Element2_SliderLargeChange = 25;
 			this.exExposureKeyframeColorTone.Element2_SliderMaximum = 100;
 			this.exExposureKeyframeColorTone.Element2_SliderMinimum = -100;
-			this.exExposureKeyframeColorTone.Element2_SliderStyle = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.SliderTrackStyleType.BlueExposure;
+			this.exExposureKeyframeColorTone.Element2_SliderStyle = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.SliderTrackStyleType.Yellow_Blue;
 			this.exExposureKeyframeColorTone.LabelText = "Exposure";
 			this.exExposureKeyframeColorTone.Location = new System.Drawing.Point(0, 0);
 			this.exExposureKeyframeColorTone.Name = "exExposureKeyframeColorTone";
@@ -660,21 +660,21 @@ namespace ProdrenalinApplication
 			this.exContrastKeyframeColorTone.Element0_SliderLargeChange = 25;
 			this.exContrastKeyframeColorTone.Element0_SliderMaximum = 100;
 			this.exContrastKeyframeColorTone.Element0_SliderMinimum = -100;
-			this.exContrastKeyframeColorTone.Element0_SliderStyle = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.SliderTrackStyleType.RedContrast;
+			this.exContrastKeyframeColorTone.Element0_SliderStyle = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.SliderTrackStyleType.Cyan_Red;
 			this.exContrastKeyframeColorTone.Element1 = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.ElementType.Green;
 			this.exContrastKeyframeColorTone.Element1_NumericMaximum = 1000;
 			this.exContrastKeyframeColorTone.Element1_NumericMinimum = -1000;
 			this.exContrastKeyframeColorTone.Element1_SliderLargeChange = 25;
 			this.exContrastKeyframeColorTone.Element1_SliderMaximum = 100;
 			this.exContrastKeyframeColorTone.Element1_SliderMinimum = -100;
-			this.exContrastKeyframeColorTone.Element1_SliderStyle = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.SliderTrackStyleType.GreenContrast;
+			this.exContrastKeyframeColorTone.Element1_SliderStyle = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.SliderTrackStyleType.Magenta_Green;
 			this.exContrastKeyframeColorTone.Element2 = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.ElementType.Blue;
 			this.exContrastKeyframeColorTone.Element2_NumericMaximum = 1000;
 			this.exContrastKeyframeColorTone.Element2_NumericMinimum = -1000;
 			this.exContrastKeyframeColorTone.Element2_SliderLargeChange = 25;
 			this.exContrastKeyframeColorTone.Element2_SliderMaximum = 100;
 			this.exContrastKeyframeColorTone.Element2_SliderMinimum = -100;
-			this.exContrastKeyframeColorTone.Element2_SliderStyle = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.SliderTrackStyleType.BlueContrast;
+			this.exContrastKeyframeColorTone.Element2_SliderStyle = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.SliderTrackStyleType.Yellow_Blue;
 			this.exContrastKeyframeColorTone.LabelText = "Contrast";
 			this.exContrastKeyframeColorTone.Location = new System.Drawing.Point(0, 127);
 			this.exContrastKeyframeColorTone.Name = "exContrastKeyframeColorTone";
@@ -692,21 +692,21 @@ namespace ProdrenalinApplication
 			this.exSaturationKeyframeColorTone.Element0_SliderLargeChange = 50;
 			this.exSaturationKeyframeColorTone.Element0_SliderMaximum = 200;
 			this.exSaturationKeyframeColorTone.Element0_SliderMinimum = -100;
-			this.exSaturationKeyframeColorTone.Element0_SliderStyle = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.SliderTrackStyleType.RedSaturation;
+			this.exSaturationKeyframeColorTone.Element0_SliderStyle = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.SliderTrackStyleType.Cyan_Red;
 			this.exSaturationKeyframeColorTone.Element1 = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.ElementType.Green;
 			this.exSaturationKeyframeColorTone.Element1_NumericMaximum = 1000;
 			this.exSaturationKeyframeColorTone.Element1_NumericMinimum = -1000;
 			this.exSaturationKeyframeColorTone.Element1_SliderLargeChange = 50;
 			this.exSaturationKeyframeColorTone.Element1_SliderMaximum = 200;
 			this.exSaturationKeyframeColorTone.Element1_SliderMinimum = -100;
-			this.exSaturationKeyframeColorTone.Element1_SliderStyle = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.SliderTrackStyleType.GreenSaturation;
+			this.exSaturationKeyframeColorTone.Element1_SliderStyle = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.SliderTrackStyleType.Magenta_Green;
 			this.exSaturationKeyframeColorTone.Element2 = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.ElementType.Blue;
 			this.exSaturationKeyframeColorTone.Element2_NumericMaximum = 1000;
 			this.exSaturationKeyframeColorTone.Element2_NumericMinimum = -1000;
 			this.exSaturationKeyframeColorTone.Element2_SliderLargeChange = 50;
 			this.exSaturationKeyframeColorTone.Element2_SliderMaximum = 200;
 			this.exSaturationKeyframeColorTone.Element2_SliderMinimum = -100;
-			this.exSaturationKeyframeColorTone.Element2_SliderStyle = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.SliderTrackStyleType.BlueSaturation;
+			this.exSaturationKeyframeColorTone.Element2_SliderStyle = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.SliderTrackStyleType.Yellow_Blue;
 			this.exSaturationKeyframeColorTone.LabelText = "Saturation";
 			this.exSaturationKeyframeColorTone.Location = new System.Drawing.Point(0, 254);
 			this.exSaturationKeyframeColorTone.Name = "exSaturationKeyframeColorTone";
@@ -939,7 +939,7 @@ namespace ProdrenalinApplication
 			this.vignetteCenterKeyframeVector.Name = "vignetteCenterKeyframeVector";
 			this.vignetteCenterKeyframeVector.Size = new System.Drawing.Size(265, 96);
 			this.vignetteCenterKeyframeVector.TabIndex = 1;
-			this.vignetteCenterKeyframeVector.Z_Behavior = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeVectorControl.ElementBehavior.Hidden;
+			this.vignetteCenterKeyframeVector.Z_Behavior = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeVectorControl.ElementBehavior.Null;
 			// 
 			// spotlightParameterHeader
 			// 
@@ -992,7 +992,7 @@ namespace ProdrenalinApplication
 			this.spotlightColorKeyframeColorTone.AutoSize = true;
 			this.spotlightColorKeyframeColorTone.ColorPipetteVisible = true;
 			this.spotlightColorKeyframeColorTone.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.spotlightColorKeyframeColorTone.Element0 = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.ElementType.Intensity;
+			this.spotlightColorKeyframeColorTone.Element0 = melveLia.MedullaClr.MediaClr.KryptonEx.InstantKeyframeColorToneControl.ElementType.Brightness;
 			this.spotlightColorKeyframeColorTone.Element0_NumericMaximum = 10000;
 			this.spotlightColorKeyframeColorTone.Element0_SliderLargeChange = 25;
 			this.spotlightColorKeyframeColorTone.Element0_SliderMaximum = 150;

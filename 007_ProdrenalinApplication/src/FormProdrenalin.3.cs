@@ -124,7 +124,7 @@ namespace ProdrenalinApplication
 			Object mercalliUnit = mercalliProjectService.MercalliUnitFor(e.SourceClip);
 			mercalliMediaService.UpdateExportClipIdentity(e.SourceClip, mercalliUnit);
 			
-			e.Config.SetSplitscreenDecoImages(mercalliMediaService.SourceDecoImage, mercalliMediaService.TargetDecoImage);			
+			e.Config.SetSplitscreenDecoImages(mercalliMediaService.SourceDecoImage as Bitmap, mercalliMediaService.TargetDecoImage as Bitmap);			
 			
 			e.Transcoder = new MercalliClipTranscoder(e.Config, mercalliUnit);
 

@@ -730,9 +730,9 @@ namespace ProdrenalinApplication {
             this.sourceMediaBinListView.MediaBinService = this.sourceMediaBin;
             this.sourceMediaBinListView.MediaPlayback = this.mediaPlayback;
             this.sourceMediaBinListView.Name = "sourceMediaBinListView";
-            this.sourceMediaBinListView.Selecting = melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewSelecting.Single;
+            this.sourceMediaBinListView.Selecting = melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewSelecting.Standard;
             this.sourceMediaBinListView.Size = new System.Drawing.Size(139, 294);
-            this.sourceMediaBinListView.Style = melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewStyle.Normal;
+            this.sourceMediaBinListView.Style = melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewStyle.Standard;
             this.sourceMediaBinListView.TabIndex = 0;
             this.sourceMediaBinListView.View = System.Windows.Forms.View.Details;
             // 
@@ -1406,7 +1406,7 @@ namespace ProdrenalinApplication {
             // 
             this.targetMediaBinListView.AllowDrop = true;
             this.targetMediaBinListView.BackColor = System.Drawing.Color.DimGray;
-            this.targetMediaBinListView.ClipsLinkedTo = melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewControl.BinClipLinking.Source;
+            this.targetMediaBinListView.ClipsLinkedTo = melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewControl.BinClipLinking.OnlyBinServiceClips;
             this.targetMediaBinListView.Dock = System.Windows.Forms.DockStyle.Fill;
             this.targetMediaBinListView.ExportBinService = this.mediaExportBinService;
             this.targetMediaBinListView.ExportTextColor = System.Drawing.Color.Coral;
@@ -1415,9 +1415,9 @@ namespace ProdrenalinApplication {
             this.targetMediaBinListView.MediaBinService = this.targetMediaBin;
             this.targetMediaBinListView.MediaPlayback = this.mediaPlayback;
             this.targetMediaBinListView.Name = "targetMediaBinListView";
-            this.targetMediaBinListView.Selecting = melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewSelecting.Multiple;
+            this.targetMediaBinListView.Selecting = melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewSelecting.Checkbox;
             this.targetMediaBinListView.Size = new System.Drawing.Size(139, 294);
-            this.targetMediaBinListView.Style = melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewStyle.Compareable;
+            this.targetMediaBinListView.Style = melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewStyle.TranscodeTarget;
             this.targetMediaBinListView.TabIndex = 0;
             this.targetMediaBinListView.View = System.Windows.Forms.View.Details;
             // 
@@ -2038,10 +2038,10 @@ namespace ProdrenalinApplication {
             this.mediaAnalyseTranscodeService.ExportBinService = this.mediaExportBinService;
             this.mediaAnalyseTranscodeService.ExportFileFormat = null;
             this.mediaAnalyseTranscodeService.MediaService = this.mediaService;
-            this.mediaAnalyseTranscodeService.SourceClipsLinkedTo = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeServiceComponent.BinClipsLinking.Never;
+            this.mediaAnalyseTranscodeService.SourceClipsLinkedTo = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeServiceComponent.BinClipsLinking.None;
             this.mediaAnalyseTranscodeService.SplitscreenSourceDecoImage = null;
             this.mediaAnalyseTranscodeService.SplitscreenTargetDecoImage = null;
-            this.mediaAnalyseTranscodeService.TargetClipsLinkedTo = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeServiceComponent.BinClipsLinking.Never;
+            this.mediaAnalyseTranscodeService.TargetClipsLinkedTo = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeServiceComponent.BinClipsLinking.None;
             this.mediaAnalyseTranscodeService.WriteOutputFile = false;
             this.mediaAnalyseTranscodeService.CreateClipTranscoder += new System.EventHandler<melveLia.MedullaClr.MediaClr.Service.MediaTranscodeServiceComponent.CreateClipTranscoderEventArgs>(this.MediaTranscodeService_CreateClipTranscoder);
             this.mediaAnalyseTranscodeService.BeginTranscoding += new System.EventHandler(this.MediaTranscodeService_BeginTranscoding);

@@ -5,6 +5,7 @@ using melveLia.MedullaClr;
 using System.IO;
 using ComponentFactory.Krypton.Toolkit;
 using melveLia.MedullaClr.MediaClr.Krypton;
+using melveLia.MedullaClr.MediaClr.Krypton.PaletteShells;
 using melveLia.MedullaClr.MediaClr.KryptonEx;
 using melveLia.pSystemClr.ContainerClr;
 using melveLia.pSystemClr;
@@ -126,6 +127,23 @@ namespace ProdrenalinApplication.Tests
             finally
             {
                 File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void PaletteShellGivesAVideoScopeTheWindowColourAndAFrameViewTheBackColour()
+        {
+            var palette = new KryptonCustomPalette { XmlFileName = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml") };
+            using (var scope = new melveLia.MedullaClr.MediaClr.FormControls.FrameViewControl())
+            using (var view = new melveLia.MedullaClr.MediaClr.FormControls.FrameViewControl())
+            {
+                palette.AddPaletteShell(new FrameViewPaletteShell(scope, FrameViewPaletteShell.StyleType.VideoScope));
+                palette.AddPaletteShell(new FrameViewPaletteShell(view, FrameViewPaletteShell.StyleType.NormalFrameView));
+
+                palette.Activate();
+
+                Assert.Equal(palette.WindowColor, scope.BackColor);
+                Assert.Equal(palette.BackColor, view.BackColor);
             }
         }
 

@@ -12,6 +12,7 @@ using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.MedullaClr.MediaClr.Krypton;
 using melveLia.MercalliUI;
+using melveLia.pProject;
 using melveLia.pSystemClr.ContainerClr;
 using Xunit;
 
@@ -345,5 +346,105 @@ namespace ProdrenalinApplication.Tests
                 Assert.True(editor.GetBool());
             }
         }
-    }
+    
+        [Fact]
+        public void ExportIsRequiredAgainOnceTheClipsStabilizationChanged()
+        {
+            using (var exportBin = new MediaExportBinServiceComponent())
+            using (var service = NewService())
+            {
+                service.ExportBinService = exportBin;
+                var clip = new MediaClip("a.mov");
+                var target = new MediaClip("a.mp4");
+                object unit = MercalliMediaServiceComponent.NewUnit();
+                service.SetMercalliUnit(unit);
+                service.UpdateExportClipIdentity(clip, unit);
+                exportBin.TranscodeFinished(clip, target);
+                service.UpdateExportClipIdentity(clip, unit);
+                Assert.False(exportBin.TranscodeRequired(clip, target));
+
+                service.SetTranslationSmoothing(0.7f);
+                service.UpdateExportClipIdentity(clip, unit);
+                Assert.True(exportBin.TranscodeRequired(clip, target));
+            }
+        }
+
+        private static MercalliProjectServiceComponent NewProjectService(ProjectManagerComponent pm, MediaBinComponent bin, MercalliMediaServiceComponent service)
+        {
+            var projectService = new MercalliProjectServiceComponent();
+            projectService.BeginInit();
+            projectService.MediaBinService = bin;
+            projectService.MercalliMediaService = service;
+            projectService.ProjectManager = pm;
+            projectService.EndInit();
+            service.ProjectService = projectService;
+            pm.OpenProject(new MercalliProject());
+            return projectService;
+        }
+
+        [Fact]
+        public void AnalysisIsRequiredUntilTheClipsUnitWasAnalysed()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            try
+            {
+                using (var pm = new ProjectManagerComponent())
+                using (var bin = new MediaBinComponent())
+                using (var service = NewService())
+                using (var projectService = NewProjectService(pm, bin, service))
+                {
+                    var clip = new MediaClip(MakeJitterClip(dir));
+                    Assert.True(projectService.AnalysisRequired(clip, MercalliAnalyzeRangeMode.Process));
+                    using (var action = new MercalliClipTranscoderAnalyzeAction(clip, null, projectService.MercalliUnitFor(clip), MercalliAnalyzeRangeMode.Process))
+                    {
+                        action.Begin();
+                        while (action.MoveNext()) { }
+                    }
+                    Assert.False(projectService.AnalysisRequired(clip, MercalliAnalyzeRangeMode.Process));
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void BinClipsSavedAndLoadedKeepTheirStabilizationUnit()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            try
+            {
+                using (var pm = new ProjectManagerComponent())
+                using (var bin = new MediaBinComponent())
+                using (var service = NewService())
+                using (var projectService = NewProjectService(pm, bin, service))
+                {
+                    var clip = new MediaClip("a.mov");
+                    bin.BinClips.Add(clip);
+                    bin.CaretClip = clip;
+                    service.SetTranslationSmoothing(0.4f);
+                    MedullaSerialization writer = MedullaSerialization.CreateBinaryWriter();
+                    bin.SerializeBinClips(writer);
+                    service.SerializeMediaBinClips(writer);
+                    writer.CommitFinished();
+                    writer.SaveFile(file);
+
+                    pm.OpenProject(new MercalliProject());
+                    MedullaSerialization reader = MedullaSerialization.LoadBinaryFile(file);
+                    var info = new ImportMediaClipCollectionInfo { SetCaretClip = true };
+                    bin.DeserializeBinClips(reader, info);
+                    service.DeserializeMediaBinClips(reader, info.ClipInfos);
+                    service.Refresh();
+
+                    Assert.Equal(0.4f, service.TranslationSmoothing);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+}
 }

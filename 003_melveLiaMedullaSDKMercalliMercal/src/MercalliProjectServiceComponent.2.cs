@@ -14,6 +14,7 @@ using System.Runtime.InteropServices;
 
 using melveLia.Medulla;
 using melveLia.Medulla.pProductActivation;
+using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.pProject;
 
@@ -492,6 +493,35 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
             }
             GC.KeepAlive(this);
             return unit;
+        }
+
+        /// <summary>
+        /// Whether the clip's unit still needs an analysis before the clip is rendered: it holds
+        /// none, or (one frame's tolerance) it does not cover what the range mode analyses: the
+        /// clip's cut range in ClipRange mode (while both cut points are set), the file from its
+        /// start in Process mode.
+        /// </summary>
+        /// <param name="clip">Clip object.</param>
+        /// <param name="analyzeRangeMode">Range an analysis covers.</param>
+        public bool AnalysisRequired(MediaClip clip, MercalliAnalyzeRangeMode analyzeRangeMode)
+        {
+            object unit = MercalliUnitFor(clip);
+            double start, frameRate;
+            int count = CDeshakerNative.CDeshaker_GetUnitAnalysis(unit, out start, out frameRate);
+            GC.KeepAlive(this);
+            if (count == 0 || frameRate <= 0.0)
+            {
+                return true;
+            }
+            double frame = 1.0 / frameRate;
+            if (analyzeRangeMode == MercalliAnalyzeRangeMode.ClipRange
+                && clip.CutInTimeCode != TimeCode.Disabled
+                && clip.CutOutTimeCode != TimeCode.Disabled)
+            {
+                double end = start + count * frame;
+                return clip.CutInTimeCode.Time < start - frame || clip.CutOutTimeCode.Time > end + frame;
+            }
+            return start > frame;
         }
 
 

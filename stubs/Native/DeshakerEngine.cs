@@ -94,6 +94,14 @@ namespace NativeEngine
             Touch();
         }
 
+        /// <summary>Puts back a saved analysis: the measured shift of each frame, in order.</summary>
+        public void RestoreAnalysis(float[] shiftX, float[] shiftY)
+        {
+            ResetAnalysis();
+            mShiftX.AddRange(shiftX);
+            mShiftY.AddRange(shiftY);
+        }
+
         /// <summary>Measures the next frame against the one before; the first frame has no shift.</summary>
         public void AnalyzeFrame(byte[] bgra, int width, int height)
         {

@@ -7,6 +7,7 @@ using System.Diagnostics;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
 using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.MedullaClr.MediaClr.FormControls;
+using FormControls = melveLia.MedullaClr.MediaClr.FormControls;
 using melveLia.MedullaClr.MediaClr.Krypton;
 using melveLia.MedullaClr.MediaClr;
 

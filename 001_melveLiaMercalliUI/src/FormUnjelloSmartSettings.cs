@@ -151,7 +151,7 @@ namespace melveLia.MercalliUI
 			((Form)this).ShowInTaskbar = false;
 			((Form)this).StartPosition = FormStartPosition.CenterParent;
 			((Control)this).Text = "Settings";
-			((Control)this).Load += FormUnjelloSmartSettings_Load;
+			((Form)this).Load += FormUnjelloSmartSettings_Load;
 			((ISupportInitialize)kryptonPanel).EndInit();
 			((Control)kryptonPanel).ResumeLayout(false);
 			((Control)this).ResumeLayout(false);

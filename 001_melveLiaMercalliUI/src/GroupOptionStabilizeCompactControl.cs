@@ -64,7 +64,7 @@ namespace melveLia.MercalliUI
             Initialized = true;
             // The palette hook is skipped in the designer, so UpdateDesign never runs at design
             // time.
-            if (!DesignMode && !Medulla.IsInDesigner)
+            if (!DesignMode && !MedullaClr.Medulla.IsInDesigner)
             {
                 KryptonManager.GlobalPaletteChanged += new EventHandler(KryptonManager_GlobalPaletteChanged);
             }

@@ -182,13 +182,13 @@ namespace melveLia.MercalliUI
                         Service.SetCurrentCameraIntrinsic(clearOppositeCam,
                             Guid.Empty, true,
                             profile.ID,
-                            MediaClr.MediaParam.UndoText_CameraOptics, Guid.Empty, profile.Text);
+                            MedullaClr.MediaClr.MediaParam.UndoText_CameraOptics, Guid.Empty, profile.Text);
                         break;
                     case ProposeMode.Both:
                         Service.SetCurrentCameraIntrinsic(true,
                         profile.ID, true,
                         profile.ID,
-                        clearOppositeCam ? MediaClr.MediaParam.UndoText_FisheyeRemoval : MediaClr.MediaParam.UndoText_CameraOptics,
+                        clearOppositeCam ? MedullaClr.MediaClr.MediaParam.UndoText_FisheyeRemoval : MedullaClr.MediaClr.MediaParam.UndoText_CameraOptics,
                         clearOppositeCam ? Medulla.UndoText_Off : Guid.Empty,
                         profile.Text);
                         break;
@@ -196,7 +196,7 @@ namespace melveLia.MercalliUI
                         Service.SetCurrentCameraIntrinsic(true,
                             profile.ID, clearOppositeCam,
                             Guid.Empty,
-                            clearOppositeCam ? MediaClr.MediaParam.UndoText_FisheyeRemoval : MediaClr.MediaParam.UndoText_CameraOptics,
+                            clearOppositeCam ? MedullaClr.MediaClr.MediaParam.UndoText_FisheyeRemoval : MedullaClr.MediaClr.MediaParam.UndoText_CameraOptics,
                             clearOppositeCam ? Medulla.UndoText_On : Guid.Empty,
                             profile.Text);
                         break;

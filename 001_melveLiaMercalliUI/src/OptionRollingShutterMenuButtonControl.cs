@@ -494,7 +494,7 @@ namespace melveLia.MercalliUI {
 			// and in design mode.
 			if ((DisableNotifyCount == 0) && Initialized && !DesignMode) {
 				KeyValuePair<Guid, string> profile = (KeyValuePair<Guid, string>)((KryptonContextMenuItem)sender).Tag;
-				Medulla.VerboseEvent("OptionRollingShutterMenuButtonControl::MenuItem_Click: " + profile.Value);
+				MedullaClr.Medulla.VerboseEvent("OptionRollingShutterMenuButtonControl::MenuItem_Click: " + profile.Value);
 				SelectRollingShutterItem(profile);
 			}
 		}
@@ -506,14 +506,14 @@ namespace melveLia.MercalliUI {
 		/// MakeLoadSaveMenuItems, which needs it as well.
 		/// </summary>
 		private void ResetItem_Click(object sender, EventArgs e) {
-			Medulla.VerboseEvent("OptionRollingShutterMenuButtonControl::ResetItem_Click");
+			MedullaClr.Medulla.VerboseEvent("OptionRollingShutterMenuButtonControl::ResetItem_Click");
 			Service.ResetRollingShutterMode();
 		}
 
 
 
 		private void SaveItem_Click(object sender, EventArgs e) {
-			Medulla.VerboseEvent("OptionRollingShutterMenuButtonControl::SaveVirtCamProfile");
+			MedullaClr.Medulla.VerboseEvent("OptionRollingShutterMenuButtonControl::SaveVirtCamProfile");
 			Service.SaveRollingShutterMode();
 		}
 
@@ -523,7 +523,7 @@ namespace melveLia.MercalliUI {
 		{
 			if (Initialized && !DesignMode)
 			{
-				Medulla.VerboseEvent("OptionRollingShutterMenuButtonControl::profileContextMenu_Opening");
+				MedullaClr.Medulla.VerboseEvent("OptionRollingShutterMenuButtonControl::profileContextMenu_Opening");
 				BuildMenuItems();
 				// This runs after BuildMenuItems so the check marks apply to the newly built
 				// items. It assumes Service is set, because RollingShutterMode is read without a

@@ -4044,7 +4044,7 @@ public partial class MercalliMediaServiceComponent
 	/// whose unit holds no analysis requires one; a change of the unit's counter raises
 	/// PathologyChanged. Processing and the media-dependent states are not set here yet.
 	/// </summary>
-	private unsafe void UpdateProperties()
+	internal unsafe void UpdateProperties()
 	{
 		this.Profile = this.UnitValue("Profile", this.DefaultProfile);
 		this.RollingShutterMode = this.UnitValue("RollingShutterMode", this.DefaultRollingShutterMode);

@@ -1,0 +1,75 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
+using melveLia.MedullaClr.MediaClr.Krypton;
+using melveLia.MercalliUI;
+using Xunit;
+
+namespace ProdrenalinApplication.Tests
+{
+    public class MercalliUITests
+    {
+        private static MercalliMediaServiceComponent NewService()
+        {
+            var service = new MercalliMediaServiceComponent();
+            service.OwnCameraIntrinsicInfosFileName = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            service.BeginInit();
+            service.EndInit();
+            return service;
+        }
+
+        private static T Find<T>(Control root) where T : Control
+        {
+            foreach (Control c in root.Controls)
+            {
+                if (c is T t) return t;
+                T inner = Find<T>(c);
+                if (inner != null) return inner;
+            }
+            return null;
+        }
+
+        private static void Click(PerformanceChooserControl chooser, int level)
+        {
+            var e = new MouseEventArgs(MouseButtons.Left, 1, chooser.Padding.Left + (level - 1) * chooser.CellSize.Width + 2, 2, 0);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(chooser, new object[] { e });
+        }
+
+        [Fact]
+        public void IntensiveRepairLevelPickedOnTheChooserIsAppliedToTheService()
+        {
+            using (var service = NewService())
+            {
+                using (var menu = new UnjelloSmartSettingsMenuControl { Service = service })
+                    Click(Find<PerformanceChooserControl>(menu), 3);
+                service.TriggerPropertyChangedTimer();
+
+                Assert.Equal(MercalliParam.RollingShutter_T, service.RollingShutterMode);
+                using (var menu = new UnjelloSmartSettingsMenuControl { Service = service })
+                {
+                    menu.UpdateControlStates(false);
+                    Assert.Equal(3, Find<PerformanceChooserControl>(menu).Value);
+                }
+            }
+        }
+
+        [Fact]
+        public void SettingsDialogTakesItsOwnersPalette()
+        {
+            using (var service = NewService())
+            using (var palette = new KryptonCustomPalette())
+            using (var owner = new KryptonForm { Palette = palette })
+            using (var form = new FormUnjelloSmartSettings { Service = service })
+            {
+                owner.Show();
+                form.Show(owner);
+
+                Assert.Same(palette, form.Palette);
+            }
+        }
+    }
+}

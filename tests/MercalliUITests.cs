@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -96,5 +97,26 @@ namespace ProdrenalinApplication.Tests
             }
         }
 
+        [Fact]
+        public void RollingShutterModePickedFromTheMenuIsSetOnTheService()
+        {
+            using (var service = NewService())
+            using (var button = new OptionRollingShutterMenuButtonControl())
+            {
+                button.BeginInit();
+                button.Service = service;
+                button.EndInit();
+
+                var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                typeof(OptionRollingShutterMenuButtonControl).GetMethod("profileContextMenu_Opening", flags).Invoke(button, new object[] { button, new System.ComponentModel.CancelEventArgs() });
+                var menu = (KryptonContextMenu)typeof(OptionRollingShutterMenuButtonControl).GetField("contextMenu", flags).GetValue(button);
+                var item = menu.Items.OfType<KryptonContextMenuItems>().SelectMany(g => g.Items.OfType<KryptonContextMenuItem>())
+                    .First(i => i.Tag is KeyValuePair<Guid, string> p && p.Key != service.RollingShutterMode);
+                typeof(KryptonContextMenuItem).GetMethod("PerformClick", flags).Invoke(item, null);
+                service.TriggerPropertyChangedTimer();
+
+                Assert.Equal(((KeyValuePair<Guid, string>)item.Tag).Key, service.RollingShutterMode);
+            }
+        }
     }
 }

@@ -118,5 +118,25 @@ namespace ProdrenalinApplication.Tests
                 Assert.Equal(((KeyValuePair<Guid, string>)item.Tag).Key, service.RollingShutterMode);
             }
         }
+
+        [Fact]
+        public void CameraAddedOnTheFavoritesPageIsSavedWithTheOwnIntrinsics()
+        {
+            using (var service = NewService())
+            using (var page = new PropPageIntrinsicFavorites())
+            {
+                Guid id = service.CameraIntrinsicIDs.First(i => i != Guid.Empty && i != MercalliParam.CamOptic_Custom);
+                service.SetCurrentCameraIntrinsic(true, id, false, Guid.Empty, melveLia.MedullaClr.MediaClr.MediaParam.UndoText_CameraOptics, Guid.Empty, "");
+                page.MercalliService = service;
+                page.Setup();
+
+                typeof(PropPageIntrinsicFavorites).GetMethod("addCameraButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { page, EventArgs.Empty });
+                page.Apply();
+
+                var saved = service.LoadOwnCameraIntrinsicInfos().Single();
+                Assert.Equal(service.CurrentSourceCameraIntrinsic.Fx, saved.Fx);
+                Assert.NotEqual(id, saved.ID);
+            }
+        }
     }
 }

@@ -12,7 +12,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
   /// Refresh and Update. Label edits go through EditItemText and drag and drop moves through
   /// CheckDragItem, either of which may refuse; accepted edits change the items themselves.
   /// </summary>
-  public class CommonItemTreeView : TreeView
+  public class CommonItemTreeView : TreeView, ISupportInitialize
   {
     public class ItemEventArgs : EventArgs
     {
@@ -334,6 +334,17 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
       }
       BuildNodes();
       SelectItem(dragged, true, false);
+    }
+
+    /// <summary>The designer's setup draws the tree once, at EndInit.</summary>
+    public void BeginInit()
+    {
+      BeginUpdate();
+    }
+
+    public void EndInit()
+    {
+      EndUpdate();
     }
   }
 }

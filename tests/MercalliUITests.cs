@@ -138,5 +138,25 @@ namespace ProdrenalinApplication.Tests
                 Assert.NotEqual(id, saved.ID);
             }
         }
+
+        [Fact]
+        public void CameraSmoothingSwitchOnTheCompactGroupTogglesTheService()
+        {
+            using (var service = NewService())
+            using (var group = new GroupOptionStabilizeCompactControl())
+            {
+                group.BeginInit();
+                group.Service = service;
+                group.EndInit();
+                bool before = service.CameraSmoothEnabled;
+
+                var option = (OptionCheckButtonControl)typeof(GroupOptionStabilizeCompactControl).GetField("optionCameraSmoothCheckbox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(group);
+                Control button = option.InnerControl;
+                button.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
+                service.TriggerPropertyChangedTimer();
+
+                Assert.Equal(!before, service.CameraSmoothEnabled);
+            }
+        }
     }
 }

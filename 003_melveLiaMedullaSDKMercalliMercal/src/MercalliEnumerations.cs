@@ -96,15 +96,11 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
         Profile,
         Border,
         BorderAvoid,
-        RollingShutter,
         Rs,
         UnjelloT,
         VirtualStabilization,
-        SmoothCamera,
-        CameraSmoothEnabled,
         DynamicCamera,
         DynamicCameraEnabled,
-        RollingShutterCompenstationEnabled,
         Suppress,
         SuppressEnabled,
         Preserve,
@@ -137,5 +133,11 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
         ZoomSmooth,
         ZoomSmoothing,
         ZoomSmoothingEnabled,
-    }
+            // Other names the controls use for the same two switches: camera smoothing is the
+        // virtual stabilization switch, rolling-shutter compensation the Rs switch.
+        SmoothCamera = VirtualStabilization,
+        CameraSmoothEnabled = VirtualStabilization,
+        RollingShutter = Rs,
+        RollingShutterCompenstationEnabled = Rs,
+}
 }

@@ -158,5 +158,21 @@ namespace ProdrenalinApplication.Tests
                 Assert.Equal(!before, service.CameraSmoothEnabled);
             }
         }
+
+        [Fact]
+        public void DeshakeViewFollowsTheServicesMediaProperty()
+        {
+            using (var service = NewService())
+            using (var view = new DeshakeViewFrameControl())
+            using (var property = new melveLia.MedullaClr.MediaClr.Service.MediaPropertyComponent())
+            {
+                view.BeginInit();
+                view.Service = service;
+                view.EndInit();
+                service.MediaProperty = property;
+
+                Assert.Same(property, view.FrameView.MediaProperty);
+            }
+        }
     }
 }

@@ -174,5 +174,31 @@ namespace ProdrenalinApplication.Tests
                 Assert.Same(property, view.FrameView.MediaProperty);
             }
         }
+
+        [Fact]
+        public void AnalyzeDialogAnalysesTheServicesMediaAndCloses()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            try
+            {
+                string clip = (string)typeof(MercalliTests).GetMethod("MakeJitterClip", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { dir });
+                using (var media = melveLia.MedullaClr.MediaClr.SuperMedia.FromPath(clip))
+                using (var service = NewService())
+                using (var form = new FormAnalyze { Service = service })
+                {
+                    service.Media = media;
+                    form.Show();
+                    typeof(FormAnalyze).GetMethod("startDelayTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+
+                    Assert.Equal(10, service.GetAnalyzedFieldCount());
+                    Assert.False(form.Visible);
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }

@@ -1,0 +1,204 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
+using melveLia.MedullaClr.MediaClr.Krypton;
+using melveLia.MercalliUI;
+using Xunit;
+
+namespace ProdrenalinApplication.Tests
+{
+    public class MercalliUITests
+    {
+        private static MercalliMediaServiceComponent NewService()
+        {
+            var service = new MercalliMediaServiceComponent();
+            service.OwnCameraIntrinsicInfosFileName = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            service.BeginInit();
+            service.EndInit();
+            return service;
+        }
+
+        private static T Find<T>(Control root) where T : Control
+        {
+            foreach (Control c in root.Controls)
+            {
+                if (c is T t) return t;
+                T inner = Find<T>(c);
+                if (inner != null) return inner;
+            }
+            return null;
+        }
+
+        private static void Click(PerformanceChooserControl chooser, int level)
+        {
+            var e = new MouseEventArgs(MouseButtons.Left, 1, chooser.Padding.Left + (level - 1) * chooser.CellSize.Width + 2, 2, 0);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(chooser, new object[] { e });
+        }
+
+        [Fact]
+        public void IntensiveRepairLevelPickedOnTheChooserIsAppliedToTheService()
+        {
+            using (var service = NewService())
+            {
+                using (var menu = new UnjelloSmartSettingsMenuControl { Service = service })
+                    Click(Find<PerformanceChooserControl>(menu), 3);
+                service.TriggerPropertyChangedTimer();
+
+                Assert.Equal(MercalliParam.RollingShutter_T, service.RollingShutterMode);
+                using (var menu = new UnjelloSmartSettingsMenuControl { Service = service })
+                {
+                    menu.UpdateControlStates(false);
+                    Assert.Equal(3, Find<PerformanceChooserControl>(menu).Value);
+                }
+            }
+        }
+
+        [Fact]
+        public void SettingsDialogTakesItsOwnersPalette()
+        {
+            using (var service = NewService())
+            using (var palette = new KryptonCustomPalette())
+            using (var owner = new KryptonForm { Palette = palette })
+            using (var form = new FormUnjelloSmartSettings { Service = service })
+            {
+                owner.Show();
+                form.Show(owner);
+
+                Assert.Same(palette, form.Palette);
+            }
+        }
+
+        [Fact]
+        public void CameraOpticsPickedFromTheMenuBecomesTheSourceIntrinsic()
+        {
+            using (var service = NewService())
+            using (var button = new OptionCameraIntrinsicMenuButtonControl())
+            {
+                button.BeginInit();
+                button.Service = service;
+                button.EndInit();
+                Guid id = service.CameraIntrinsicIDs.First(i => i != Guid.Empty && i != MercalliParam.CamOptic_Custom);
+
+                var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                typeof(OptionCameraIntrinsicMenuButtonControl).GetMethod("Control_Load", flags).Invoke(button, new object[] { button, EventArgs.Empty });
+                typeof(OptionCameraIntrinsicMenuButtonControl).GetMethod("profileContextMenu_Opening", flags).Invoke(button, new object[] { button, new System.ComponentModel.CancelEventArgs() });
+                var menu = (KryptonContextMenu)typeof(OptionCameraIntrinsicMenuButtonControl).GetField("contextMenu", flags).GetValue(button);
+                var item = menu.Items.OfType<KryptonContextMenuItems>().SelectMany(g => g.Items.OfType<KryptonContextMenuItem>())
+                    .First(i => i.Tag != null && (Guid)i.Tag.GetType().GetField("ID").GetValue(i.Tag) == id);
+                typeof(KryptonContextMenuItem).GetMethod("PerformClick", flags).Invoke(item, null);
+                service.TriggerPropertyChangedTimer();
+
+                Assert.Equal(id, service.CurrentSourceCameraIntrinsicID);
+            }
+        }
+
+        [Fact]
+        public void RollingShutterModePickedFromTheMenuIsSetOnTheService()
+        {
+            using (var service = NewService())
+            using (var button = new OptionRollingShutterMenuButtonControl())
+            {
+                button.BeginInit();
+                button.Service = service;
+                button.EndInit();
+
+                var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                typeof(OptionRollingShutterMenuButtonControl).GetMethod("profileContextMenu_Opening", flags).Invoke(button, new object[] { button, new System.ComponentModel.CancelEventArgs() });
+                var menu = (KryptonContextMenu)typeof(OptionRollingShutterMenuButtonControl).GetField("contextMenu", flags).GetValue(button);
+                var item = menu.Items.OfType<KryptonContextMenuItems>().SelectMany(g => g.Items.OfType<KryptonContextMenuItem>())
+                    .First(i => i.Tag is KeyValuePair<Guid, string> p && p.Key != service.RollingShutterMode);
+                typeof(KryptonContextMenuItem).GetMethod("PerformClick", flags).Invoke(item, null);
+                service.TriggerPropertyChangedTimer();
+
+                Assert.Equal(((KeyValuePair<Guid, string>)item.Tag).Key, service.RollingShutterMode);
+            }
+        }
+
+        [Fact]
+        public void CameraAddedOnTheFavoritesPageIsSavedWithTheOwnIntrinsics()
+        {
+            using (var service = NewService())
+            using (var page = new PropPageIntrinsicFavorites())
+            {
+                Guid id = service.CameraIntrinsicIDs.First(i => i != Guid.Empty && i != MercalliParam.CamOptic_Custom);
+                service.SetCurrentCameraIntrinsic(true, id, false, Guid.Empty, melveLia.MedullaClr.MediaClr.MediaParam.UndoText_CameraOptics, Guid.Empty, "");
+                page.MercalliService = service;
+                page.Setup();
+
+                typeof(PropPageIntrinsicFavorites).GetMethod("addCameraButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { page, EventArgs.Empty });
+                page.Apply();
+
+                var saved = service.LoadOwnCameraIntrinsicInfos().Single();
+                Assert.Equal(service.CurrentSourceCameraIntrinsic.Fx, saved.Fx);
+                Assert.NotEqual(id, saved.ID);
+            }
+        }
+
+        [Fact]
+        public void CameraSmoothingSwitchOnTheCompactGroupTogglesTheService()
+        {
+            using (var service = NewService())
+            using (var group = new GroupOptionStabilizeCompactControl())
+            {
+                group.BeginInit();
+                group.Service = service;
+                group.EndInit();
+                bool before = service.CameraSmoothEnabled;
+
+                var option = (OptionCheckButtonControl)typeof(GroupOptionStabilizeCompactControl).GetField("optionCameraSmoothCheckbox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(group);
+                Control button = option.InnerControl;
+                button.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
+                service.TriggerPropertyChangedTimer();
+
+                Assert.Equal(!before, service.CameraSmoothEnabled);
+            }
+        }
+
+        [Fact]
+        public void DeshakeViewFollowsTheServicesMediaProperty()
+        {
+            using (var service = NewService())
+            using (var view = new DeshakeViewFrameControl())
+            using (var property = new melveLia.MedullaClr.MediaClr.Service.MediaPropertyComponent())
+            {
+                view.BeginInit();
+                view.Service = service;
+                view.EndInit();
+                service.MediaProperty = property;
+
+                Assert.Same(property, view.FrameView.MediaProperty);
+            }
+        }
+
+        [Fact]
+        public void AnalyzeDialogAnalysesTheServicesMediaAndCloses()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            try
+            {
+                string clip = (string)typeof(MercalliTests).GetMethod("MakeJitterClip", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { dir });
+                using (var media = melveLia.MedullaClr.MediaClr.SuperMedia.FromPath(clip))
+                using (var service = NewService())
+                using (var form = new FormAnalyze { Service = service })
+                {
+                    service.Media = media;
+                    form.Show();
+                    typeof(FormAnalyze).GetMethod("startDelayTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+
+                    Assert.Equal(10, service.GetAnalyzedFieldCount());
+                    Assert.False(form.Visible);
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}

@@ -97,7 +97,7 @@ namespace melveLia.MercalliUI
                     var t = "";
                     switch (mOption)
                     {
-                        case SettingsOption.Border: t = Localize.SettingsCategory_Title_28B258FEB2F44955BD3ACF89F2FD8779; break; // Border UI
+                        case SettingsOption.Border: t = Localize.Standard_Border_CA9F5629F9244B89B25522DD172C1F99; break; // Border UI
                         default: break;
                     }
 

@@ -39,6 +39,16 @@ namespace melveLia.MedullaClr
             SetData(MedullaValueType.GUID, new IntPtr(&value), sizeof(Guid));
         }
 
+        /// <summary>Writes the 16 bytes of a GUID at data once the type tag matches GUID.</summary>
+        public static void SetGuid(Guid value, Guid dataType, IntPtr data, int size)
+        {
+            if (dataType != MedullaValueType.GUID)
+            {
+                throw Medulla.NewExceptionHR(-2147024809, "dataType");
+            }
+            *(Guid*)data.ToPointer() = value;
+        }
+
         /// <summary>Null when the entry holds no string.</summary>
         public string GetString()
         {

@@ -265,6 +265,9 @@ namespace melveLia.MercalliUI
                             return Service.ProcessingEnabled;
                         case SettingsOption.VideoColorFilling:
                             return Service.VideoColorFillingEnabled;
+                        case SettingsOption.ApplyRollAuto: case SettingsOption.Preserve:
+                        case SettingsOption.SmoothingAutoX: case SettingsOption.SmoothingAutoY: case SettingsOption.SmoothingAutoZoom:
+                            return true;
                         default:
                             throw new NotSupportedException("Option");
                     }
@@ -348,6 +351,9 @@ namespace melveLia.MercalliUI
                         return mService != null ? mService.ZoomSmoothingEnabled : false;
                     case SettingsOption.VideoColorFilling:
                         return mService != null ? mService.VideoColorFilling : false;
+                    case SettingsOption.ApplyRollAuto: case SettingsOption.Preserve:
+                    case SettingsOption.SmoothingAutoX: case SettingsOption.SmoothingAutoY: case SettingsOption.SmoothingAutoZoom:
+                        return mService != null ? mService.AutoSettingEnabled(Option) : false;
                     default:
                         throw new NotSupportedException("Option");
                 }
@@ -391,6 +397,10 @@ namespace melveLia.MercalliUI
                         mService.SetVideoColorFilling(value);
                         break;
                     case SettingsOption.None:
+                        break;
+                    case SettingsOption.ApplyRollAuto: case SettingsOption.Preserve:
+                    case SettingsOption.SmoothingAutoX: case SettingsOption.SmoothingAutoY: case SettingsOption.SmoothingAutoZoom:
+                        mService.SetAutoSetting(Option, value);
                         break;
                     default:
                         throw new NotSupportedException("Option");
@@ -449,6 +459,10 @@ namespace melveLia.MercalliUI
                         break;
                     case SettingsOption.None:
                         break;
+                    case SettingsOption.ApplyRollAuto: case SettingsOption.Preserve:
+                    case SettingsOption.SmoothingAutoX: case SettingsOption.SmoothingAutoY: case SettingsOption.SmoothingAutoZoom:
+                        mService.AutoSettingsChanged -= ValueChanged;
+                        break;
                     default:
                         throw new NotSupportedException("Option");
                 }
@@ -489,6 +503,10 @@ namespace melveLia.MercalliUI
                         mService.VideoColorFillingEnabledChanged += ValueChanged;
                         break;
                     case SettingsOption.None:
+                        break;
+                    case SettingsOption.ApplyRollAuto: case SettingsOption.Preserve:
+                    case SettingsOption.SmoothingAutoX: case SettingsOption.SmoothingAutoY: case SettingsOption.SmoothingAutoZoom:
+                        mService.AutoSettingsChanged += ValueChanged;
                         break;
                     default:
                         throw new NotSupportedException("Option");

@@ -114,6 +114,10 @@ namespace melveLia.MercalliUI
                         case SettingsOption.VideoSharpIntensity:
                             return true;
 
+                        case SettingsOption.TranslateAutoLimit: case SettingsOption.AverageRollAuto: case SettingsOption.EdgeZoom: case SettingsOption.ScaleAutoLimit:
+                        case SettingsOption.SmoothingAverageX: case SettingsOption.SmoothingAverageY: case SettingsOption.SmoothingAverageZoom:
+                            return true;
+
                         default:
                             throw new NotSupportedException(nameof(Option));
                     }
@@ -183,6 +187,10 @@ namespace melveLia.MercalliUI
                     case SettingsOption.VideoSharpIntensity:
                         return Service.VideoSharpIntensity;
 
+                    case SettingsOption.TranslateAutoLimit: case SettingsOption.AverageRollAuto: case SettingsOption.EdgeZoom: case SettingsOption.ScaleAutoLimit:
+                    case SettingsOption.SmoothingAverageX: case SettingsOption.SmoothingAverageY: case SettingsOption.SmoothingAverageZoom:
+                        return Service.AutoSettingValue(Option);
+
                     default:
                         throw new NotSupportedException(nameof(Option));
                 }
@@ -222,6 +230,10 @@ namespace melveLia.MercalliUI
                         break;
                     case SettingsOption.VideoSharpIntensity:
                         Service.SetVideoSharpIntensity(value);
+                        break;
+                    case SettingsOption.TranslateAutoLimit: case SettingsOption.AverageRollAuto: case SettingsOption.EdgeZoom: case SettingsOption.ScaleAutoLimit:
+                    case SettingsOption.SmoothingAverageX: case SettingsOption.SmoothingAverageY: case SettingsOption.SmoothingAverageZoom:
+                        Service.SetAutoSetting(Option, value);
                         break;
                     default:
                         throw new NotSupportedException(nameof(Option));
@@ -290,6 +302,11 @@ namespace melveLia.MercalliUI
                         Service.VideoSharpIntensityChanged -= ValueChanged;
                         break;
 
+                    case SettingsOption.TranslateAutoLimit: case SettingsOption.AverageRollAuto: case SettingsOption.EdgeZoom: case SettingsOption.ScaleAutoLimit:
+                    case SettingsOption.SmoothingAverageX: case SettingsOption.SmoothingAverageY: case SettingsOption.SmoothingAverageZoom:
+                        Service.AutoSettingsChanged -= ValueChanged;
+                        break;
+
                     default:
                         throw new NotSupportedException(nameof(Option));
                 }
@@ -336,6 +353,11 @@ namespace melveLia.MercalliUI
 
                     case SettingsOption.VideoSharpIntensity:
                         Service.VideoSharpIntensityChanged += ValueChanged;
+                        break;
+
+                    case SettingsOption.TranslateAutoLimit: case SettingsOption.AverageRollAuto: case SettingsOption.EdgeZoom: case SettingsOption.ScaleAutoLimit:
+                    case SettingsOption.SmoothingAverageX: case SettingsOption.SmoothingAverageY: case SettingsOption.SmoothingAverageZoom:
+                        Service.AutoSettingsChanged += ValueChanged;
                         break;
 
                     default:

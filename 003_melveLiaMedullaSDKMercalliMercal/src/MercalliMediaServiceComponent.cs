@@ -4072,6 +4072,7 @@ public partial class MercalliMediaServiceComponent
 		this.SplitscreenMode = this.UnitValue("SplitscreenMode", Guid.Empty);
 		this.CurrentSourceCameraIntrinsicID = this.UnitValue("SourceCameraIntrinsicID", Guid.Empty);
 		this.CurrentTargetCameraIntrinsicID = this.UnitValue("TargetCameraIntrinsicID", Guid.Empty);
+		this.UpdateAutoSettings();
 		if ((IntPtr) this.mDeshaker != IntPtr.Zero)
 		{
 			this.OperationEnabled = CDeshaker_GetOperationEnabled(this.mDeshaker);

@@ -93,11 +93,11 @@ namespace melveLia.MercalliUI
                 if (mOption != value)
                 {
                     mOption = value;
-                    // Only Border has a caption. Every other option leaves the label empty.
+                    // Only Border (BorderAvoid alike) has a caption. Every other option leaves the label empty.
                     var t = "";
                     switch (mOption)
                     {
-                        case SettingsOption.Border: t = Localize.Standard_Border_CA9F5629F9244B89B25522DD172C1F99; break; // Border UI
+                        case SettingsOption.Border: case SettingsOption.BorderAvoid: t = Localize.Standard_Border_CA9F5629F9244B89B25522DD172C1F99; break; // Border UI
                         default: break;
                     }
 
@@ -128,7 +128,7 @@ namespace melveLia.MercalliUI
             this.Items.Clear();
             switch (Option)
             {
-                case SettingsOption.Border:
+                case SettingsOption.Border: case SettingsOption.BorderAvoid:
                     this.Items.AddRange(new pSystemClr.ContainerClr.CommonItem[]
                     {
                         new pSystemClr.ContainerClr.CommonItem(Localize.Combobox_Suppress_74EC8FFB5F6F41C394043E6B3886E714, MercalliParam.BorderAvoidMode_Suppress, null),
@@ -231,7 +231,7 @@ namespace melveLia.MercalliUI
                     switch (Option)
                     {
                         case SettingsOption.None: return false;
-                        case SettingsOption.Border: return true;
+                        case SettingsOption.Border: case SettingsOption.BorderAvoid: return true;
                         default: break;
                     }
                     throw new NotSupportedException("Option");
@@ -277,7 +277,7 @@ namespace melveLia.MercalliUI
                     case SettingsOption.None: return Guid.Empty;
                     // The service stores a BorderMode, not a GUID, so it is converted both ways.
                     // For example, BorderMode.Smooth is shown as the DynCrop item.
-                    case SettingsOption.Border: return BorderModeToGuid(Service.Border);
+                    case SettingsOption.Border: case SettingsOption.BorderAvoid: return BorderModeToGuid(Service.Border);
                     case SettingsOption.Profile: return Service.Profile;
                     default: throw new NotSupportedException("Option");
                 }
@@ -290,7 +290,7 @@ namespace melveLia.MercalliUI
                 switch (Option)
                 {
                     case SettingsOption.None: break;
-                    case SettingsOption.Border:
+                    case SettingsOption.Border: case SettingsOption.BorderAvoid:
                         {
                             // Return and break both leave the method here. Nothing follows the
                             // switch.
@@ -323,7 +323,7 @@ namespace melveLia.MercalliUI
                 switch (Option)
                 {
                     case SettingsOption.None: break;
-                    case SettingsOption.Border: mService.BorderChanged -= this.ValueChanged; break;
+                    case SettingsOption.Border: case SettingsOption.BorderAvoid: mService.BorderChanged -= this.ValueChanged; break;
                     default: throw new NotSupportedException("Option");
                 }
             }
@@ -332,7 +332,7 @@ namespace melveLia.MercalliUI
                 switch (Option)
                 {
                     case SettingsOption.None: break;
-                    case SettingsOption.Border: mService.BorderChanged += this.ValueChanged; break;
+                    case SettingsOption.Border: case SettingsOption.BorderAvoid: mService.BorderChanged += this.ValueChanged; break;
                     default: throw new NotSupportedException("Option");
                 }
             }

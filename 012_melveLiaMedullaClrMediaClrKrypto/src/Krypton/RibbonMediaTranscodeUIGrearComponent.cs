@@ -25,9 +25,9 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 
 		/// <summary>
 		/// What a tryout (no licence found by the activation service) may do: Limit exports
-		/// marked tryout files, Refuse exports nothing.
+		/// marked tryout files.
 		/// </summary>
-		public enum TryoutBehavior { Limit, Refuse }
+		public enum TryoutBehavior { Limit }
 
 		public class ExecuteEventArgs : EventArgs
 		{
@@ -474,7 +474,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 
 		/// <summary>
 		/// Starts the transcode service. Refused after ExpireDate; without a licence the export is
-		/// limited to marked tryout files (Tryout = Limit) or refused (Tryout = Refuse).
+		/// limited to marked tryout files (Tryout = Limit).
 		/// </summary>
 		private bool StartExport()
 		{
@@ -487,11 +487,6 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			}
 			var activation = ApplicationService?.GetApplicationObject(typeof(IProductActivaten)) as IProductActivaten;
 			bool tryout = activation == null || activation.LicensedAs == LicenseKind.Tryout;
-			if (tryout && Tryout == TryoutBehavior.Refuse)
-			{
-				Refuse("Export is not available in the tryout version.");
-				return false;
-			}
 			MediaTranscodeService.TryoutMode = tryout;
 
 			string target = null;

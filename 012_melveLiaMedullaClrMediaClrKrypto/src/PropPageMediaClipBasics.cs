@@ -15,7 +15,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 	/// Edit... property shows one row. The rows start with the first clip's values; Apply writes
 	/// the rows that were changed to every clip, Undo puts back what Setup found.
 	/// </summary>
-	public class PropPageMediaClipBasics : UserControl, ISupportInitialize, IPropertryPage
+	public class PropPageMediaClipBasics : PropPageMediaClipRows, IPropertryPage
 	{
 		private sealed class ClipState
 		{
@@ -24,53 +24,23 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			public TimeCode Offset, CutIn, CutOut;
 		}
 
-		private readonly TableLayoutPanel table;
 		private readonly TextBox titleTextBox, descriptionTextBox, filePathTextBox, offsetTextBox, cutInTextBox, cutOutTextBox;
 		private readonly ComboBox privacyCombo;
-		private readonly Dictionary<Control, Label> rowLabels = new Dictionary<Control, Label>();
 		private readonly Dictionary<MediaClip, ClipState> OriginalStates = new Dictionary<MediaClip, ClipState>();
 		private readonly Dictionary<Control, string> SetupTexts = new Dictionary<Control, string>();
 
 		public PropPageMediaClipBasics()
 		{
-			table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoScroll = true, Padding = new Padding(6) };
-			table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
-			table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
-			titleTextBox = AddRow("Title", new TextBox());
-			descriptionTextBox = AddRow("Description", new TextBox { Multiline = true, Height = 60, ScrollBars = ScrollBars.Vertical });
-			privacyCombo = AddRow("Privacy", new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList });
+			titleTextBox = AddRow("Title", new TextBox(), true);
+			descriptionTextBox = AddRow("Description", new TextBox { Multiline = true, Height = 60, ScrollBars = ScrollBars.Vertical }, true);
+			privacyCombo = AddRow("Privacy", new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, true);
 			foreach (MediaParamEnum.Privacy privacy in Enum.GetValues(typeof(MediaParamEnum.Privacy)))
 				privacyCombo.Items.Add(privacy);
-			filePathTextBox = AddRow("File", new TextBox());
-			offsetTextBox = AddRow("Time code offset", new TextBox());
-			cutInTextBox = AddRow("Cut in", new TextBox());
-			cutOutTextBox = AddRow("Cut out", new TextBox());
+			filePathTextBox = AddRow("File", new TextBox(), true);
+			offsetTextBox = AddRow("Time code offset", new TextBox(), true);
+			cutInTextBox = AddRow("Cut in", new TextBox(), true);
+			cutOutTextBox = AddRow("Cut out", new TextBox(), true);
 			Controls.Add(table);
-		}
-
-		private T AddRow<T>(string title, T control) where T : Control
-		{
-			Label label = new Label { Text = title, AutoSize = true, Anchor = AnchorStyles.Left | AnchorStyles.Top, Margin = new Padding(2, 6, 8, 2) };
-			control.Dock = DockStyle.Fill;
-			control.Visible = label.Visible = false;
-			table.Controls.Add(label, 0, table.RowCount);
-			table.Controls.Add(control, 1, table.RowCount);
-			table.RowCount++;
-			rowLabels.Add(control, label);
-			return control;
-		}
-
-		private void ShowRow(Control control, bool visible)
-		{
-			control.Visible = rowLabels[control].Visible = visible;
-		}
-
-		public void BeginInit()
-		{
-		}
-
-		public void EndInit()
-		{
 		}
 
 		#region Linking and config
@@ -113,12 +83,6 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		private static string TimeText(TimeCode tc)
 		{
 			return TimeCode.IsDisabledOrInvalid(tc) ? string.Empty : MedullaMedia.SmpteTimeCodeTextFrom(tc, MediaSingletonComponent.Singleton.TimeCodeFormat);
-		}
-
-		private static object PropertyOf(MediaClip clip, Guid key)
-		{
-			object value;
-			return clip.Properties.TryGetValue(key, out value) ? value : null;
 		}
 
 		private bool Changed(Control control)
@@ -259,13 +223,6 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			Setup();
 		}
 
-		private static void Restore(MediaClip clip, Guid key, object value)
-		{
-			if (value == null)
-				clip.Properties.Remove(key);
-			else
-				clip.Properties[key] = value;
-		}
 
 		#endregion
 	}

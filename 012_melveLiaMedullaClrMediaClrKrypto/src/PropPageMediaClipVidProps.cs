@@ -15,7 +15,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 	/// With ImmediatelyApply every change is applied at once; otherwise Apply writes the changed
 	/// rows. Undo puts back what Setup found.
 	/// </summary>
-	public class PropPageMediaClipVidProps : UserControl, ISupportInitialize, IPropertryPage
+	public class PropPageMediaClipVidProps : PropPageMediaClipRows, IPropertryPage
 	{
 		private sealed class Choice
 		{
@@ -32,21 +32,15 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		}
 
 		private int DisableNotifyCount;
-		private readonly TableLayoutPanel table;
 		private readonly ComboBox cameraTypeCombo, framePackingCombo, orientationCombo;
 		private readonly NumericUpDown ipdUpDown, longitudeUpDown, latitudeUpDown;
 		private readonly FlowLayoutPanel sphericalPanel;
 		private readonly TextBox secondMediaTextBox;
-		private readonly Dictionary<Control, Label> rowLabels = new Dictionary<Control, Label>();
 		private readonly HashSet<Control> ChangedRows = new HashSet<Control>();
 		private readonly Dictionary<MediaClip, ClipState> OriginalStates = new Dictionary<MediaClip, ClipState>();
 
 		public PropPageMediaClipVidProps()
 		{
-			table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoScroll = true, Padding = new Padding(6) };
-			table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
-			table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
-
 			cameraTypeCombo = AddRow("Camera", NewCombo(
 				new Choice("Standard", MediaParam.CameraType_Standard),
 				new Choice("Spherical (360°)", MediaParam.CameraType_Spherical)));
@@ -82,30 +76,6 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			ComboBox combo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
 			combo.Items.AddRange(choices);
 			return combo;
-		}
-
-		private T AddRow<T>(string title, T control) where T : Control
-		{
-			Label label = new Label { Text = title, AutoSize = true, Anchor = AnchorStyles.Left, Margin = new Padding(2, 6, 8, 2) };
-			control.Visible = label.Visible = false;
-			table.Controls.Add(label, 0, table.RowCount);
-			table.Controls.Add(control, 1, table.RowCount);
-			table.RowCount++;
-			rowLabels.Add(control, label);
-			return control;
-		}
-
-		private void ShowRow(Control control, bool visible)
-		{
-			control.Visible = rowLabels[control].Visible = visible;
-		}
-
-		public void BeginInit()
-		{
-		}
-
-		public void EndInit()
-		{
 		}
 
 		#region Linking and config
@@ -147,12 +117,6 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		public bool EditSecondMedia { get { return secondMediaTextBox.Visible; } set { ShowRow(secondMediaTextBox, value); } }
 
 		#endregion
-
-		private static object PropertyOf(MediaClip clip, Guid key)
-		{
-			object value;
-			return clip.TryGetProperty(key, out value) ? value : null;
-		}
 
 		private static void Select(ComboBox combo, object value)
 		{
@@ -287,13 +251,6 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			Setup();
 		}
 
-		private static void Restore(MediaClip clip, Guid key, object value)
-		{
-			if (value == null)
-				clip.Properties.Remove(key);
-			else
-				clip.Properties[key] = value;
-		}
 
 		#endregion
 	}

@@ -14,7 +14,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 	public abstract class PropPageMediaClipRows : UserControl, ISupportInitialize
 	{
 		protected readonly TableLayoutPanel table;
-		private readonly Dictionary<Control, Label> rowLabels = new Dictionary<Control, Label>();
+		protected readonly Dictionary<Control, Label> rowLabels = new Dictionary<Control, Label>();
 
 		protected PropPageMediaClipRows()
 		{

@@ -20,8 +20,14 @@ namespace melveLia.Medulla.pProductActivation
             NativeObjects.Free(pa);
         }
 
-        /// <summary>Never licensed.</summary>
-        internal static bool CProductActivation_IsLicensed(CProductActivation* pa)
+        /// <summary>The licence kind installed for the product (0 = tryout): never one.</summary>
+        internal static int CProductActivation_LicensedAs(CProductActivation* pa, long productID, int productVersion1000)
+        {
+            return 0;
+        }
+
+        /// <summary>No serial is valid.</summary>
+        internal static bool CProductActivation_AddSerial(CProductActivation* pa, long productID, int productVersion1000, string serialText)
         {
             return false;
         }

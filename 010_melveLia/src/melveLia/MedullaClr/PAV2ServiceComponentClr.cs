@@ -1,14 +1,15 @@
 using System;
 using System.ComponentModel;
 using System.Collections.Generic;
+using melveLia.Medulla.pProductActivation;
 using melveLia.pApplication;
+using static melveLia.Medulla.pProductActivation.ProductActivationNative;
 
 namespace melveLia.MedullaClr
 {
     /// <summary>
-    /// Product activation service of the application: holds the product identity that the
-    /// licensing engine is asked about. The engine is not here, so no licence is ever found:
-    /// every product counts as not licensed (tryout) and no serial is accepted.
+    /// Product activation service of the application: holds the product identity and asks the
+    /// licensing engine (pProductActivation) about its licence and about serials.
     /// </summary>
     public class PAV2ServiceComponentClr : Component, ISupportInitialize, IProductActivaten
     {
@@ -57,9 +58,17 @@ namespace melveLia.MedullaClr
         /// <summary>
         /// The licence installed for a product and version (×1000); Tryout (0) means none.
         /// </summary>
-        public static LicenseKind InstalledLicense(long productID, int productVersion1000)
+        public static unsafe LicenseKind InstalledLicense(long productID, int productVersion1000)
         {
-            return LicenseKind.Tryout;
+            CProductActivation* pa = CProductActivation_Create();
+            try
+            {
+                return (LicenseKind)CProductActivation_LicensedAs(pa, productID, productVersion1000);
+            }
+            finally
+            {
+                CProductActivation_Release(pa);
+            }
         }
 
         /// <summary>
@@ -106,11 +115,19 @@ namespace melveLia.MedullaClr
         }
 
         /// <summary>
-        /// A serial is checked by the licensing engine, which is not here: none is accepted.
+        /// The licensing engine checks the serial for this product and installs it when valid.
         /// </summary>
-        public bool AddSerial(string serialText)
+        public unsafe bool AddSerial(string serialText)
         {
-            return false;
+            CProductActivation* pa = CProductActivation_Create();
+            try
+            {
+                return CProductActivation_AddSerial(pa, ProductID, ProductVersion1000, serialText);
+            }
+            finally
+            {
+                CProductActivation_Release(pa);
+            }
         }
 
         protected override void Dispose(bool disposing)

@@ -1,11 +1,10 @@
 /*
- * An image list that can also animate: besides size, depth and its images it has an animation
- * time that owners advance while Animated is on, and it reports changes of each through events.
+ * An image list that can also animate: besides size and its images it has an animation time
+ * that owners advance while Animated is on, and it reports changes of both through events.
  * KryptonBaseImageList implements it; ToolTipImageAnimator drives one.
  */
 using System;
 using System.Drawing;
-using System.Windows.Forms;
 
 namespace ComponentFactory.Krypton.Toolkit
 {
@@ -13,10 +12,7 @@ namespace ComponentFactory.Krypton.Toolkit
     {
         IImageCollection Images { get; }
         Size ImageSize { get; set; }
-        ColorDepth ColorDepth { get; set; }
 
-        event EventHandler ImageChanged;
-        event EventHandler FormatChanged;
         event EventHandler AnimatedChanged;
         event EventHandler TimeChanged;
 

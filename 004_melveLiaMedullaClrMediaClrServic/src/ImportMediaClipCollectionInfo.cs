@@ -18,18 +18,6 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		private readonly List<Guid> mNewClips = new List<Guid>();
 		private readonly List<Guid> mIgnoredNewClips = new List<Guid>();
 
-		/// <summary>Source GIDs of the clips that were new to the collection and were taken.</summary>
-		public Guid[] NewClips
-		{
-			get { return mNewClips.ToArray(); }
-		}
-
-		/// <summary>Source GIDs of the clips that were new to the collection and were left out.</summary>
-		public Guid[] IgnoredNewClips
-		{
-			get { return mIgnoredNewClips.ToArray(); }
-		}
-
 		public void AddMeta_NewClip(Guid gid)
 		{
 			mNewClips.Add(gid);

@@ -8,11 +8,6 @@ namespace melveLia.MedullaClr.MediaClr
   /// </summary>
   unsafe public partial class MediaBaseMonolithicTranscoderClr
   {
-    public bool IsClosed
-    {
-      get { return mIsClosed; }
-    }
-
     /// <summary>
     /// Releases the export shell once; the target file is complete afterwards.
     /// </summary>

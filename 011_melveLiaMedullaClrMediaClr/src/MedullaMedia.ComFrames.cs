@@ -60,10 +60,5 @@ public partial class MedullaMedia
     {
         DrawBitmap(TargetOf<IMediaFrame>(frame), fields, hdc, bounds);
     }
-
-    public static Bitmap CreateBitmap(ComObject frame, DeinterlaceModeType fields)
-    {
-        return CreateBitmap(TargetOf<IMediaFrame>(frame), fields);
-    }
 }
 }

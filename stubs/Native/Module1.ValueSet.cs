@@ -13,16 +13,6 @@ internal unsafe partial class Module1
         return NativeObjects.Create<IValueSet>(new ValueStore());
     }
 
-    internal static IValueSet* ValueSetFromBytes(byte[] data)
-    {
-        return NativeObjects.Create<IValueSet>(ValueStore.FromBytes(data));
-    }
-
-    internal static byte[] ValueSetToBytes(IValueSet* vs)
-    {
-        return NativeObjects.Require<ValueStore>(vs).ToBytes();
-    }
-
     /// <summary>The same object seen through another of its interfaces, with one more reference.</summary>
     internal static T* ValueSetInterface<T>(IValueSet* vs) where T : unmanaged
     {

@@ -3,12 +3,10 @@ using System;
 namespace melveLia.MedullaClr
 {
     /// <summary>
-    /// Texts by GUID: a view asks Contains first, then GetText; IDs lists every text it holds.
+    /// Texts by GUID: a view asks Contains first, then GetText.
     /// </summary>
     public interface ITextLocalizerClr
     {
-        Guid[] IDs { get; }
-
         bool Contains(Guid id);
 
         string GetText(Guid id);

@@ -24,8 +24,6 @@ namespace melveLia.MedullaClr
 
         public bool GetBool(Guid id) { return GetScalar<sbyte>(id, MedullaValueType.SINT8) != 0; }
         public void SetBool(Guid id, bool value) { SetScalar<sbyte>(id, MedullaValueType.SINT8, (sbyte)(value ? 1 : 0)); }
-        public sbyte GetSINT8(Guid id) { return GetScalar<sbyte>(id, MedullaValueType.SINT8); }
-        public void SetSINT8(Guid id, sbyte value) { SetScalar(id, MedullaValueType.SINT8, value); }
         public int GetSINT32(Guid id) { return GetScalar<int>(id, MedullaValueType.SINT32); }
         public void SetSINT32(Guid id, int value) { SetScalar(id, MedullaValueType.SINT32, value); }
         public float GetFLOAT32(Guid id) { return GetScalar<float>(id, MedullaValueType.FLOAT32); }

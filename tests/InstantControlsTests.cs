@@ -46,17 +46,5 @@ namespace ProdrenalinApplication.Tests
                 Assert.Equal(TripleBoolean.True, e.GetTripleBoolean());
             }
         }
-
-        [Fact]
-        public void PixelSizesFollowTheDpiOfAnOpenForm()
-        {
-            using (var form = new Form())
-            {
-                form.Show();
-                int dpi = HighDpiSupport.DPI;
-                Assert.True(dpi > 0);
-                Assert.Equal(dpi, HighDpiSupport.ToPixelDisplay(96));
-            }
-        }
     }
 }

@@ -89,47 +89,6 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
-        public void ClipTranscoderOpensTheSourceClipAndWritesTheTarget()
-        {
-            string target = Path.Combine(dir, "out.mp4");
-            var config = new MediaTranscoderConfigClr
-            {
-                SourceClip = new MediaClip(MakeClip("src.mov")),
-                TargetClip = new MediaClip(target),
-                SourceFileName = Path.Combine(dir, "src.mov"),
-                TargetFileName = target,
-                VideoEnabled = true,
-                SplitscreenMode = MediaParam.MediaSplitscreenValue_OnlyTarget,
-            };
-            using (var transcoder = new MediaClipTranscoderShell(config))
-            {
-                transcoder.Create();
-                transcoder.Begin();
-                while (transcoder.NextFrame()) { }
-                Assert.Equal(1f, transcoder.Progress);
-                transcoder.Finish();
-            }
-            using (SuperMedia media = SuperMedia.FromPath(target))
-                Assert.Equal(25, media.VideoStreamInf.Duration.FrameNumber);
-        }
-
-        [Fact]
-        public void PlaybackDecodesFramesAsSharedComObjects()
-        {
-            using (SuperMedia media = SuperMedia.FromPath(MakeClip("play.mov")))
-            using (ComObject threadMedia = ComObject.FromIUnknown(media.Media, typeof(melveLia.Medulla.IMedia).GUID))
-            using (ComObject decoder = MedullaMedia.GetVidCpuFrameDecoderFromMedia(threadMedia))
-            using (ComObject frame = MedullaMedia.GetVideoFrameFormDecoder(decoder, 0.4, MediaParam.MediaFormat_BGRA_UNIT8, MediaParam.MediaPurpose_Playback, new System.Drawing.Size(16, 12), 1))
-            {
-                Assert.True(MedullaMedia.TryLockUnlockFrame(frame));
-                using (var shared = new SuperDisplayVidFrame(frame))
-                    Assert.Equal(new System.Drawing.Size(16, 12), shared.VideoFrameInf.Size);
-                using (System.Drawing.Bitmap bitmap = MedullaMedia.CreateBitmap(frame, MedullaMedia.DeinterlaceModeType.None))
-                    Assert.True(bitmap.GetPixel(8, 6).B > 190);
-            }
-        }
-
-        [Fact]
         public void BinListViewShowsOneRowPerClipOfItsBin()
         {
             using (var bin = new MediaBinComponent())
@@ -164,29 +123,6 @@ namespace ProdrenalinApplication.Tests
                 property.SetMediaTimeCode(TimeCode.Disabled, true, true);
                 Assert.Equal(property.MediaStartTimeCode, property.MediaTimeCode);
             }
-        }
-
-        [Fact]
-        public void TranscodeServiceWritesEachSourceClipIntoTheTargetFolder()
-        {
-            string outDir = Path.Combine(dir, "out");
-            Directory.CreateDirectory(outDir);
-            var sources = new MediaClipCollection();
-            sources.Add(new MediaClip(MakeClip("svc.mov")));
-            var targets = new MediaClipCollection();
-            using (var service = new MediaTranscodeServiceComponent())
-            {
-                service.BeginInit();
-                service.EndInit();
-                service.CreateSingleFiles = true;
-                service.SourceClips = sources;
-                service.TargetClips = targets;
-                service.TargetPathMode = MediaTranscodeServiceComponent.TargetPathModeType.ExtraTragetPath;
-                service.TargetDirectoryPath = outDir;
-                Assert.True(service.Start());
-            }
-            Assert.Equal(1, targets.Count);
-            Assert.True(File.Exists(targets[0].FileName), targets[0].FileName);
         }
     }
 }

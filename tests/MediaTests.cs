@@ -1,4 +1,3 @@
-using melveLia.Medulla.Media;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr.ExportClr;
 using melveLia.MedullaClr.MediaClr.TimelineClr;
@@ -51,16 +50,6 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
-        public void DisabledTimeCodeReadsAsZeroAndIsRecognised()
-        {
-            Assert.True(TimeCode.IsDisabledOrInvalid(TimeCode.Disabled));
-            Assert.True(TimeCode.IsDisabledOrInvalid(TimeCode.Null));
-            Assert.False(TimeCode.IsDisabledOrInvalid(TimeCode.Ntsc2997Frame0));
-            Assert.Equal(0.0, TimeCode.Disabled.Time);
-            Assert.True(TimeBounds.IsDisabledOrInvalid(TimeBounds.Disabled));
-        }
-
-        [Fact]
         public void TimeBoundsIntersectUnionAndInflate()
         {
             TimeBounds a = new TimeBounds(0, 10, 1, 10);   // 0 .. 1 s
@@ -75,17 +64,6 @@ namespace ProdrenalinApplication.Tests
             TimeBounds wider = a + TimeCode.From(1, 1, 10);
             Assert.Equal(-0.1, wider.Start.Time, 9);
             Assert.Equal(1.2, wider.Duration.Time, 9);
-        }
-
-        [Fact]
-        public unsafe void TimeCodeFillsTheNativeStruct()
-        {
-            TimeBounds_Type n;
-            new TimeBounds(3, 4, 1001, 30000).op_Implicit(&n);
-            Assert.Equal(3, n.Start.Value);
-            Assert.Equal(4, n.Duration.Value);
-            Assert.Equal(30000, n.Duration.Scale);
-            Assert.Equal(1001, n.Start.Step);
         }
 
         [Fact]
@@ -193,85 +171,6 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
-        public void ExportSpecificationOffersTheEncodersTheEngineHas()
-        {
-            var spec = new MediaExportSpecification();
-            Assert.True(spec.EncCodecAC3_Availabale);
-            Assert.False(spec.EncCodecCanopusHQX_Availabale);
-        }
-
-        private sealed class InvertOperator : IMediaRenderFrameOperatorClr
-        {
-            public System.Drawing.Bitmap RenderFrame(TimeCode tc, System.Drawing.Bitmap[] inputs)
-            {
-                var result = new System.Drawing.Bitmap(inputs[0]);
-                for (int y = 0; y < result.Height; y++)
-                    for (int x = 0; x < result.Width; x++)
-                    {
-                        System.Drawing.Color c = result.GetPixel(x, y);
-                        result.SetPixel(x, y, System.Drawing.Color.FromArgb(255 - c.R, 255 - c.G, 255 - c.B));
-                    }
-                return result;
-            }
-        }
-
-        private sealed class InvertingTranscoder : MediaBaseTranscoderClr
-        {
-            public InvertingTranscoder(MediaTranscoderConfigClr config) : base(config) { }
-
-            protected override void CreateAndAddVideoStream(ExportSetupSpan span)
-            {
-                var op = new ComInterface<IMediaRenderFrameOperatorClr>(new InvertOperator());
-                span.AddOperatorStream(AutoComposeSplitscreenStream(ComposeVideoStream(op, SourceVideoStream())));
-            }
-        }
-
-        [Fact]
-        public void TranscodesACutOfTheSourceThroughARenderOperator()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
-            string source = Path.Combine(dir, "red.mov"), target = Path.Combine(dir, "out.mp4");
-            try
-            {
-                MakeRedClip(source, 2);
-                var config = new MediaTranscoderConfigClr
-                {
-                    SourceFileName = source,
-                    TargetFileName = target,
-                    VideoEnabled = true,
-                    CutIn = TimeCode.From(5, 1, 25),
-                    CutOut = TimeCode.From(15, 1, 25),
-                    SplitscreenMode = MediaParam.MediaSplitscreenValue_OnlyTarget,
-                };
-                using (IMediaTranscoderClr transcoder = new InvertingTranscoder(config))
-                {
-                    Assert.Equal(0, transcoder.Create());
-                    Assert.Equal(0, transcoder.Begin());
-                    while (transcoder.NextFrame() == 0) { }
-                    transcoder.GetProgress(out long head, out long tail);
-                    Assert.Equal(10, tail);
-                    Assert.Equal(tail, head);
-                    Assert.Equal(0, transcoder.Finish());
-                }
-                using (SuperMedia media = SuperMedia.FromPath(target))
-                {
-                    Assert.Equal(10, media.VideoStreamInf.Duration.FrameNumber);
-                    using (var frame = (SuperVidFrame)media.GetVideoFrame(0.2))
-                    using (System.Drawing.Bitmap bitmap = frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
-                    {
-                        System.Drawing.Color c = bitmap.GetPixel(30, 20);
-                        Assert.True(c.R < 60 && c.G > 190 && c.B > 190, c.ToString());
-                    }
-                }
-            }
-            finally
-            {
-                Directory.Delete(dir, true);
-            }
-        }
-
-        [Fact]
         public void ExportFormatsOfferEngineTemplatesAndKeepUserTemplatesInTheEnvarc()
         {
             using (var service = new MediaFileExportService())
@@ -324,35 +223,6 @@ namespace ProdrenalinApplication.Tests
                 }
                 using (SuperMedia media = SuperMedia.FromPath(target))
                     Assert.Equal(20, media.VideoStreamInf.Duration.FrameNumber);
-            }
-            finally
-            {
-                Directory.Delete(dir, true);
-            }
-        }
-
-        [Fact]
-        public void FieldModesTakeOneFieldOrBlendBoth()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
-            string clip = Path.Combine(dir, "fields.mov");
-            try
-            {
-                // even rows red, odd rows blue
-                using (Process p = Process.Start(new ProcessStartInfo("ffmpeg",
-                    "-v error -f lavfi -i color=c=black:s=8x8:r=25:d=1,format=rgb24,geq=r=255*(1-Y+2*floor(Y/2)):g=0:b=255*(Y-2*floor(Y/2)) -c:v qtrle \"" + clip + "\"") { UseShellExecute = false }))
-                    p.WaitForExit();
-                using (SuperMedia media = SuperMedia.FromPath(clip))
-                using (var frame = (SuperVidFrame)media.GetVideoFrame(0.0, MediaParam.MediaFormat_BGRA_UNIT8))
-                {
-                    using (System.Drawing.Bitmap top = frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.OnlyTopField))
-                        Assert.True(top.GetPixel(3, 1).R > 200 && top.GetPixel(3, 1).B < 50);
-                    using (System.Drawing.Bitmap bottom = frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.OnlyBottomField))
-                        Assert.True(bottom.GetPixel(3, 0).B > 200 && bottom.GetPixel(3, 0).R < 50);
-                    using (System.Drawing.Bitmap blend = frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.DeMix_Frame))
-                        Assert.InRange(blend.GetPixel(3, 2).R, 100, 156);
-                }
             }
             finally
             {

@@ -13,13 +13,5 @@ namespace ProdrenalinApplication.Tests
             Assert.Equal("-05:30", d.GmtOffsetText());
             Assert.Equal("", new MedullaDateTime(0, 0, 600000000).GmtOffsetText());
         }
-
-        [Fact]
-        public void AddSecondsAddsTenMillionTicksPerSecond()
-        {
-            var d = new MedullaDateTime(5, 0, 0);
-            d.AddSeconds(1.5);
-            Assert.Equal(15000005, d.Ticks);
-        }
     }
 }

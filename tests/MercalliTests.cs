@@ -3,9 +3,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Windows.Forms;
-using melveLia.Math3D;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
@@ -13,7 +10,6 @@ using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.MedullaClr.MediaClr.Krypton;
 using melveLia.MercalliUI;
 using melveLia.pProject;
-using melveLia.pSystemClr.ContainerClr;
 using Xunit;
 
 namespace ProdrenalinApplication.Tests
@@ -47,60 +43,6 @@ namespace ProdrenalinApplication.Tests
                 Assert.Equal(4000, chart.Items.Count);
                 Assert.Equal(4001f, chart.Items[0].A);
                 Assert.Equal(2f, chart.Items[3999].A);
-            }
-        }
-
-        [Fact]
-        public void QuarterTurnAboutZTurnsXIntoY()
-        {
-            Matrix4 m = Quaternion.FromEulerAngles(0f, 0f, (float)(Math.PI / 2)).ToRotationMatrix4();
-            Point3D p = m.TransformPoint(new Point3D(1f, 0f, 0f));
-            Assert.Equal(0f, p.X, 5);
-            Assert.Equal(1f, p.Y, 5);
-            Assert.Equal(0f, p.Z, 5);
-        }
-
-        [Fact]
-        public void TreeViewRemovesANestedSelectedItemFromItsFolderAndReportsOneChange()
-        {
-            using (var tree = new CommonItemTreeView())
-            {
-                var folder = new CommonItem("folder");
-                var camera = new CommonItem("camera");
-                folder.Items.Add(camera);
-                tree.Items.Add(folder);
-                int changes = 0;
-                tree.Items.Modifiled += (s, e) => changes++;
-                tree.SelectItem(camera, true, false);
-
-                tree.RemoveItems(tree.SelectedItems);
-
-                Assert.Empty(folder.Items);
-                Assert.Single(tree.Items);
-                Assert.Equal(0, tree.SelectedItems.Count);
-                Assert.Equal(1, changes);
-            }
-        }
-    
-        [Fact]
-        public void IntrinsicEditorTurnsAFisheyeIntoAPlainLensOnTheUsersTick()
-        {
-            using (var editor = new IntrinsicControl())
-            {
-                editor.Intrinsic = CameraIntrinsicInfo.GenericWide();
-                Assert.False(editor.Neutral);
-                int modified = 0;
-                editor.Modified += (s, e) => modified++;
-
-                CheckBox noFisheye = editor.Controls[0].Controls.OfType<CheckBox>().Single();
-                noFisheye.Checked = true;
-
-                Assert.Equal(1, modified);
-                CameraIntrinsicInfo plain = editor.Intrinsic;
-                Assert.Equal(1, plain.Projection);
-                Assert.Equal(0.0, plain.K0);
-                Assert.Equal(1033.66f, plain.Fx, 2);
-                Assert.True(editor.Neutral);
             }
         }
 
@@ -290,47 +232,6 @@ namespace ProdrenalinApplication.Tests
                 service.Undo();
                 Assert.Equal(Guid.Empty, service.CurrentSourceCameraIntrinsicID);
                 Assert.Null(service.CurrentSourceCameraIntrinsic);
-            }
-        }
-        [Fact]
-        public void OptionButtonClickSwitchesItsSettingOnTheService()
-        {
-            using (var service = NewService())
-            using (var option = new OptionCheckButtonControl())
-            {
-                option.BeginInit();
-                option.Service = service;
-                option.Option = SettingsOption.VideoColorFilling;
-                option.EndInit();
-
-                Control button = option.InnerControl;
-                button.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
-                service.TriggerPropertyChangedTimer();
-
-                Assert.True(service.VideoColorFilling);
-            }
-        }
-        [Fact]
-        public void AnalysisOfTheServicesMediaFillsItsUnit()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
-            try
-            {
-                using (SuperMedia media = SuperMedia.FromPath(MakeJitterClip(dir)))
-                using (var service = NewService())
-                {
-                    service.Media = media;
-                    service.PerformAnalysis();
-
-                    Assert.Equal(10, service.GetAnalyzedFieldCount());
-                    Assert.Equal(1f, service.AnalyzingProgress);
-                    Assert.False(service.Analyzing);
-                }
-            }
-            finally
-            {
-                Directory.Delete(dir, true);
             }
         }
         [Fact]

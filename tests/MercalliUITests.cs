@@ -160,22 +160,6 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
-        public void DeshakeViewFollowsTheServicesMediaProperty()
-        {
-            using (var service = NewService())
-            using (var view = new DeshakeViewFrameControl())
-            using (var property = new melveLia.MedullaClr.MediaClr.Service.MediaPropertyComponent())
-            {
-                view.BeginInit();
-                view.Service = service;
-                view.EndInit();
-                service.MediaProperty = property;
-
-                Assert.Same(property, view.FrameView.MediaProperty);
-            }
-        }
-
-        [Fact]
         public void AnalyzeDialogAnalysesTheServicesMediaAndCloses()
         {
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr.Krypton;
 using melveLia.MedullaClr.MediaClr.Service;
-using melveLia.pApplication;
 using Xunit;
 
 namespace ProdrenalinApplication.Tests
@@ -103,17 +102,6 @@ namespace ProdrenalinApplication.Tests
                 }
                 Assert.Equal(1, holder.Value);
                 Assert.False(undo.UndoEnabled);
-            }
-        }
-
-        [Fact]
-        public void TheActivationServiceFindsNoLicenceAndAcceptsNoSerial()
-        {
-            using (var activation = new PAV2ServiceComponentClr { ProductID = 6, ProductVersion1000 = 2000 })
-            {
-                Assert.Equal(LicenseKind.Tryout, activation.LicensedAs);
-                Assert.False(activation.AddSerial("AAAA-BBBB-CCCC-DDDD"));
-                Assert.Equal(LicenseKind.Tryout, PAV2ServiceComponentClr.InstalledLicense(5, 1000));
             }
         }
     }

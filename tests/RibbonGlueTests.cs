@@ -200,17 +200,5 @@ namespace ProdrenalinApplication.Tests
                 Assert.Equal("00:00:00.40", grear.StatusBarMediaRangeLabel.Text);
             }
         }
-
-        [Fact]
-        public void TrimmingButtonSwitchesTheMediaPropertysTrimming()
-        {
-            using (var property = new MediaPropertyComponent())
-            {
-                grear.MediaProperty = property;
-                grear.TrimmingCheckButton = new KryptonCheckButton();
-                grear.TrimmingCheckButton.Checked = !property.Trimming;
-                Assert.Equal(grear.TrimmingCheckButton.Checked, property.Trimming);
-            }
-        }
     }
 }

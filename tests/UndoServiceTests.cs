@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using melveLia.MedullaClr;
 using Xunit;
 
@@ -93,6 +95,32 @@ namespace ProdrenalinApplication.Tests
                 Assert.Equal(1, holder.Value);
                 Assert.False(service.UndoEnabled);
             }
+        }
+
+        [Fact]
+        public void SavePdfWritesAPdfHoldingTheProtocolsLines()
+        {
+            string pdf = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pdf");
+            using (var service = NewService())
+            {
+                foreach (string line in new[] { "Import clip", "Detect scenes" })
+                {
+                    service.BeginSection(line);
+                    service.AddCommentCmd(Medulla.UndoText_Comment, line.ToLower() + " done");
+                    service.CommitSection();
+                }
+                service.SavePDF(pdf);
+            }
+            // the PDF's text, as ghostscript reads it
+            var gs = new ProcessStartInfo("gs", "-q -dNOPAUSE -dBATCH -sDEVICE=txtwrite -sOutputFile=- \"" + pdf + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process p = Process.Start(gs))
+            {
+                string text = p.StandardOutput.ReadToEnd();
+                foreach (string line in new[] { "Import clip", "import clip done", "Detect scenes", "detect scenes done" })
+                    Assert.Contains(line, text);
+            }
+            File.Delete(pdf);
+            File.Delete(Path.ChangeExtension(pdf, ".html"));
         }
     }
 }

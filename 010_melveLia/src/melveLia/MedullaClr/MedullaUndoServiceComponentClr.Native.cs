@@ -207,8 +207,15 @@ namespace melveLia.MedullaClr
                         new string(' ', m.Indent * 3), System.Net.WebUtility.HtmlEncode(string.IsNullOrEmpty(m.Text) ? m.Name : m.Text), m.LocalTime);
             page.Append("</table></body></html>\n");
             File.WriteAllText(html, page.ToString());
-            using (Process tool = Process.Start(PdfToolPath(), "\"" + html + "\" \"" + pdf + "\" " + mode))
+            var start = new ProcessStartInfo(PdfToolPath(), "\"" + html + "\" \"" + pdf + "\" " + mode) { UseShellExecute = false, RedirectStandardError = true };
+            using (Process tool = Process.Start(start))
+            {
+                // Read apart from the wait: a viewer that the tool started may keep the stream open.
+                var error = tool.StandardError.ReadToEndAsync();
                 tool.WaitForExit();
+                if (tool.ExitCode != 0)
+                    throw new IOException(error.Result.Trim());
+            }
         }
 
         public partial class FlatMementoCollection

@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Ribbon;
 using ComponentFactory.Krypton.Toolkit;
@@ -199,6 +201,86 @@ namespace ProdrenalinApplication.Tests
                 property.MarkOutTimeCode = TimeCode.From(15, 1, 25);
                 Assert.Equal("00:00:00.40", grear.StatusBarMediaRangeLabel.Text);
             }
+        }
+
+        [Fact]
+        public void StartupMediaOpenInTheSourceBinOnceTheDefaultProjectExists()
+        {
+            string first = MakeClip("first.mov"), second = MakeClip("second.mov");
+            grear.LoadStartupMedia = true;
+            sourceBin.BinClips = null;
+            grear.BasicSetup(new[] { "-verbose", first, second });
+            // the main window makes its default project, which brings the bin's clips, before it idles
+            sourceBin.BinClips = new MediaClipCollection();
+            Application.RaiseIdle(EventArgs.Empty);
+            Assert.Equal(new[] { first, second }, sourceBin.BinClips.Select(c => c.FileName));
+        }
+
+        [Fact]
+        public void SceneDetectionAddsEachSceneOfTheCaretClipAsAClip()
+        {
+            // two test patterns of one second each, joined
+            string clip = Path.Combine(dir, "scenes.mov");
+            using (Process p = Process.Start(new ProcessStartInfo("ffmpeg", "-v error -f lavfi -i testsrc=s=64x48:r=25:d=1 -f lavfi -i smptebars=s=64x48:r=25:d=1"
+                + " -filter_complex concat=n=2 -c:v qtrle \"" + clip + "\"") { UseShellExecute = false }))
+                p.WaitForExit();
+            sourceBin.AddMedia(clip);
+            bool started = false;
+            grear.SceneDetectionStarted += (s, e) => started = true;
+            grear.RibbonSceneDetectionCheckButton = new KryptonRibbonGroupButton { ButtonType = GroupButtonType.Check };
+            grear.RibbonSceneDetectionCheckButton.PerformClick();
+            // The bound only stops a broken detection from hanging the run.
+            Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return !grear.RibbonSceneDetectionCheckButton.Checked; }, TimeSpan.FromMinutes(1)));
+            Assert.True(started);
+            Assert.Equal(new[] { "", "0-1", "1-2" }, sourceBin.BinClips.Select(c => TimeCode.IsDisabledOrInvalid(c.CutInTimeCode) ? ""
+                : c.CutInTimeCode.Time + "-" + c.CutOutTimeCode.Time));
+        }
+
+        private sealed class KeyForm : Form
+        {
+            public void Press(Keys key) { OnKeyDown(new KeyEventArgs(key)); }
+        }
+
+        [Fact]
+        public void F1OpensTheHelpFileThatTheHelpProviderHolds()
+        {
+            string help = Path.Combine(dir, "Mercalli.chm");
+            using (var form = new KeyForm())
+            using (var provider = new HelpProvider())
+            {
+                grear.ApplicationMainForm = form;
+                grear.HelpProvider = provider;
+                grear.HelpFileName = help;
+                grear.BasicSetup(new string[0]);
+                Assert.Equal(help, provider.HelpNamespace);
+                // Mono shows help with the program named in MONO_HELP_VIEWER: touch makes the file it is given.
+                Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", "touch");
+                form.Press(Keys.F1);
+                Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", null);
+                Assert.True(SpinWait.SpinUntil(() => File.Exists(help), TimeSpan.FromMinutes(1)));
+            }
+        }
+
+        /// <summary> The glue's report of an update check against a local version file. </summary>
+        private string UpdateCheckReport(string version)
+        {
+            string file = Path.Combine(dir, version + ".dwl");
+            File.WriteAllText(file, "$FORMAT: 1.0\n$APP: Mercalli\n$VER: " + version + "\n");
+            using (var check = new UpdateCheckComponentClr { DownloadPath = "file://" + file })
+            using (var glue = new RibbonMediaTranscodeUIGrearComponent { UpdateCheck = check, StatusBarProgressLabel = new ToolStripStatusLabel() })
+            {
+                glue.BasicSetup(new string[0]);
+                // The bound only stops a broken check from hanging the run.
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return check.Data != null; }, TimeSpan.FromMinutes(1)));
+                return glue.StatusBarProgressLabel.Text;
+            }
+        }
+
+        [Fact]
+        public void UpdateCheckShowsANewerVersionAndNothingForAnOlderOne()
+        {
+            Assert.StartsWith("Mercalli 99.0 is available", UpdateCheckReport("99.0"));
+            Assert.Equal("", UpdateCheckReport("0.1"));
         }
 
         [Fact]

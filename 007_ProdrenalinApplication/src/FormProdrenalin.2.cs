@@ -63,6 +63,8 @@ namespace ProdrenalinApplication
             this.mediaAnalyseTranscodeService.TryoutFileNameExtension = "mercalli";
             this.ribbonMediaTranscodeUIGrear.MinimumRequiredPhyMemoryMB = 3000;
             this.updateCheck.Setup64bitPath = "https://downloads.example/support/mercalli/mercalli-60-sal64bit.exe";
+            // The version text is read from the place the program's configuration names.
+            this.updateCheck.DownloadPath = System.Configuration.ConfigurationManager.AppSettings["UpdateCheckDownloadPath"];
             this.ribbonMediaTranscodeUIGrear.HelpFileName = "Mercalli.chm";
 
             // load config file based tutorial list

@@ -46,13 +46,18 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		private MediaServiceComponent mCaretMediaService;
 		private MediaTranscodeServiceComponent mMediaTranscodeService;
 		private MediaPropertyComponent mMediaProperty;
-		private KryptonRibbonGroupButton mRibbonImportMediaButton, mRibbonClearSourceMediaBinButton, mRibbonStartExportButton;
+		private UpdateCheckComponentClr mUpdateCheck;
+		private KryptonRibbonGroupButton mRibbonImportMediaButton, mRibbonClearSourceMediaBinButton, mRibbonStartExportButton, mRibbonSceneDetectionButton;
 		private KryptonContextMenuItem mProjectNewItem, mProjectOpenItem, mProjectSaveItem, mProjectSaveAsItem, mProjectAppendItem;
 		private KryptonContextMenuItem mProjectMediaImportItem, mProjectMediaExportItem;
+		private KryptonContextMenuItem mLoggingShowItem, mLoggingPrintItem, mLoggingSavePdfItem;
 		private KryptonRibbonGroupCheckBox mUIMediaBin, mUIPresetsBin, mUILoggingBin, mUIVideoScopeBin, mUIInputDeviceBin;
 		private KryptonCheckButton mTrimmingCheckButton;
 		private KryptonButton mCutAndAddClipButton;
 		private readonly Dictionary<KryptonRibbonGroupCheckBox, Guid> BinWorkspaceIDs = new Dictionary<KryptonRibbonGroupCheckBox, Guid>();
+		private string[] StartupFiles = new string[0];
+		private SceneDetection mSceneDetection;
+		private Timer mSceneDetectionTimer;
 
 		public RibbonMediaTranscodeUIGrearComponent()
 		{
@@ -71,6 +76,16 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		public void EndInit()
 		{
 			Initialized = true;
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				Application.Idle -= OpenStartupFiles;
+				StopSceneDetection();
+			}
+			base.Dispose(disposing);
 		}
 
 		#region Events
@@ -96,7 +111,6 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		[Category("Linking")] public MediaBinListViewControl MediaBinTargetListView { get; set; }
 		[Category("Linking")] public MediaPlaybackComponent MediaPlayback { get; set; }
 		[Category("Linking")] public MedullaUndoServiceComponentClr UndoService { get; set; }
-		[Category("Linking")] public UpdateCheckComponentClr UpdateCheck { get; set; }
 		[Category("Linking")] public AppKeysComponent AppKeys { get; set; }
 		[Category("Linking")] public HelpProvider HelpProvider { get; set; }
 		[Category("Linking")] public Form VideoTutorialWindow { get; set; }
@@ -109,14 +123,10 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		[Category("Linking")] public ToolStripStatusLabel StatusBarMediaRangeLabel { get; set; }
 		[Category("Linking")] public ToolStripStatusLabel StatusBarProgressLabel { get; set; }
 		[Category("Linking")] public ToolStripProgressBar StatusBarProgressBar { get; set; }
-		[Category("Linking")] public KryptonRibbonGroupButton RibbonSceneDetectionCheckButton { get; set; }
 		[Category("Linking")] public KryptonRibbonGroupButton RibbonSplitscreenSourceButton { get; set; }
 		[Category("Linking")] public KryptonRibbonGroupButton RibbonSplitscreenTargetButton { get; set; }
 		[Category("Linking")] public KryptonRibbonGroupButton RibbonSplitscreenHorizontalButton { get; set; }
 		[Category("Linking")] public KryptonRibbonGroupButton RibbonSplitscreenVerticalButton { get; set; }
-		[Category("Linking")] public KryptonContextMenuItem LoggingShowContextMenuItem { get; set; }
-		[Category("Linking")] public KryptonContextMenuItem LoggingPrintContextMenuItem { get; set; }
-		[Category("Linking")] public KryptonContextMenuItem LoggingSavePdfContextMenuItem { get; set; }
 
 		/// <summary> The caret media, whose format, rate and duration the status bar shows. </summary>
 		[Category("Linking")]
@@ -200,6 +210,47 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		{
 			get { return mRibbonStartExportButton; }
 			set { Link(ref mRibbonStartExportButton, value, StartExport_Click); }
+		}
+
+		/// <summary> Its answer is shown when it names a version newer than the program's. </summary>
+		[Category("Linking")]
+		public UpdateCheckComponentClr UpdateCheck
+		{
+			get { return mUpdateCheck; }
+			set
+			{
+				if (mUpdateCheck != null) mUpdateCheck.DataChanged -= UpdateCheck_DataChanged;
+				mUpdateCheck = value;
+				if (mUpdateCheck != null) mUpdateCheck.DataChanged += UpdateCheck_DataChanged;
+			}
+		}
+
+		[Category("Linking")]
+		public KryptonRibbonGroupButton RibbonSceneDetectionCheckButton
+		{
+			get { return mRibbonSceneDetectionButton; }
+			set { Link(ref mRibbonSceneDetectionButton, value, SceneDetection_Click); }
+		}
+
+		[Category("Linking")]
+		public KryptonContextMenuItem LoggingShowContextMenuItem
+		{
+			get { return mLoggingShowItem; }
+			set { Link(ref mLoggingShowItem, value, LoggingShow_Click); }
+		}
+
+		[Category("Linking")]
+		public KryptonContextMenuItem LoggingPrintContextMenuItem
+		{
+			get { return mLoggingPrintItem; }
+			set { Link(ref mLoggingPrintItem, value, LoggingPrint_Click); }
+		}
+
+		[Category("Linking")]
+		public KryptonContextMenuItem LoggingSavePdfContextMenuItem
+		{
+			get { return mLoggingSavePdfItem; }
+			set { Link(ref mLoggingSavePdfItem, value, LoggingSavePdf_Click); }
 		}
 
 		[Category("Linking")]
@@ -356,28 +407,32 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 
 		/// <summary>
 		/// Called by the main form once its parts are made: shows the saved panel visibility on
-		/// the bin check boxes, gives the help file to the help provider, opens the media and
-		/// projects named on the command line, raises Load, then hands a command line command on
-		/// through ExecuteArgs.
+		/// the bin check boxes, gives the help file to the help provider (F1), lets the protocol
+		/// menu items work when the PDF tool is there, starts the update check, raises Load, then
+		/// hands a command line command on through ExecuteArgs. The media and projects named on
+		/// the command line are opened once the main form has made its default project: on the
+		/// first idle.
 		/// </summary>
 		public void BasicSetup()
+		{
+			BasicSetup(Environment.GetCommandLineArgs().Skip(1).ToArray());
+		}
+
+		internal void BasicSetup(string[] args)
 		{
 			SyncBinCheckboxes();
 			SyncTrimming();
 			if (HelpProvider != null && !string.IsNullOrEmpty(HelpFileName))
 				HelpProvider.HelpNamespace = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, HelpFileName);
+			if (ApplicationMainForm != null)
+				ApplicationMainForm.KeyDown += MainForm_KeyDown;
+			foreach (KryptonContextMenuItem item in new[] { mLoggingShowItem, mLoggingPrintItem, mLoggingSavePdfItem }.Where(i => i != null))
+				item.Enabled = UndoService != null && UndoService.PdfSaveable;
+			UpdateCheck?.Start();
 
-			string[] args = Environment.GetCommandLineArgs().Skip(1).ToArray();
-			string[] files = args.Where(a => !a.StartsWith("-") && File.Exists(a)).ToArray();
-			string projectSuffix = ProjectSuffix();
-			foreach (string file in files.Where(f => projectSuffix != null && f.EndsWith(projectSuffix, StringComparison.OrdinalIgnoreCase)))
-			{
-				if (LoadStartupProject)
-					ProjectManager.InteractiveLoadProjectFile(file, false);
-			}
-			string[] media = files.Where(f => projectSuffix == null || !f.EndsWith(projectSuffix, StringComparison.OrdinalIgnoreCase)).ToArray();
-			if (LoadStartupMedia && media.Length > 0 && MediaBinSource != null)
-				MediaBinSource.AddMediaRange(media, true, true, false);
+			StartupFiles = args.Where(a => !a.StartsWith("-") && File.Exists(a)).ToArray();
+			if (StartupFiles.Length > 0)
+				Application.Idle += OpenStartupFiles;
 
 			Load?.Invoke(this, EventArgs.Empty);
 
@@ -385,6 +440,38 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			// program, e.g. "viewchart p".
 			if (args.Length > 0 && !args[0].StartsWith("-") && !File.Exists(args[0]))
 				ExecuteArgs?.Invoke(this, new ExecuteEventArgs(args.Where(a => !a.StartsWith("-")).ToArray()));
+		}
+
+		private void OpenStartupFiles(object sender, EventArgs e)
+		{
+			Application.Idle -= OpenStartupFiles;
+			string projectSuffix = ProjectSuffix();
+			foreach (string file in StartupFiles.Where(f => projectSuffix != null && f.EndsWith(projectSuffix, StringComparison.OrdinalIgnoreCase)))
+			{
+				if (LoadStartupProject)
+					ProjectManager.InteractiveLoadProjectFile(file, false);
+			}
+			string[] media = StartupFiles.Where(f => projectSuffix == null || !f.EndsWith(projectSuffix, StringComparison.OrdinalIgnoreCase)).ToArray();
+			if (LoadStartupMedia && media.Length > 0 && MediaBinSource != null)
+				MediaBinSource.AddMediaRange(media, true, true, false);
+		}
+
+		/// <summary> F1, wherever the focus is (the form sees keys first), opens the help provider's file. </summary>
+		private void MainForm_KeyDown(object sender, KeyEventArgs e)
+		{
+			if (e.KeyCode == Keys.F1 && !string.IsNullOrEmpty(HelpProvider?.HelpNamespace))
+			{
+				Help.ShowHelp(ApplicationMainForm, HelpProvider.HelpNamespace);
+				e.Handled = true;
+			}
+		}
+
+		/// <summary> A version newer than the program's is shown with where to get it; any other answer shows nothing. </summary>
+		private void UpdateCheck_DataChanged(object sender, EventArgs e)
+		{
+			MedullaUpdateCheckClr.CData data = UpdateCheck.Data;
+			if (data != null && data.Version > new Version(FormAbout.AssemblyVersion))
+				Inform(data.Application + " " + data.VersionText + " is available: " + UpdateCheck.Setup64bitPath, MessageBoxIcon.Information);
 		}
 
 		private void ProjectNew_Click(object sender, EventArgs e) { ProjectManager?.InteractiveNewProject(); }
@@ -463,6 +550,86 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 				MediaBinSource.DuplicateCaretClip(true, false, MediaProperty.EditTimeRange);
 		}
 
+		/// <summary>
+		/// Checked: the scenes of the source bin's caret clip are detected, and each is added after
+		/// it as a clip with the scene's cut range; the button unchecks when that is done.
+		/// Unchecked: a detection still running stops.
+		/// </summary>
+		private void SceneDetection_Click(object sender, EventArgs e)
+		{
+			StopSceneDetection();
+			MediaClip clip = MediaBinSource?.CaretClip;
+			if (!mRibbonSceneDetectionButton.Checked || clip == null)
+			{
+				mRibbonSceneDetectionButton.Checked = false;
+				return;
+			}
+			mSceneDetection = new SceneDetection();
+			if (!mSceneDetection.Open(clip.FileName))
+			{
+				StopSceneDetection();
+				mRibbonSceneDetectionButton.Checked = false;
+				return;
+			}
+			mSceneDetectionTimer = new Timer { Interval = 200 };
+			mSceneDetectionTimer.Tick += (s, a) => SceneDetectionTick(clip);
+			mSceneDetectionTimer.Start();
+			SceneDetectionStarted?.Invoke(this, EventArgs.Empty);
+		}
+
+		private void SceneDetectionTick(MediaClip clip)
+		{
+			if (!mSceneDetection.Finished)
+				return;
+			TimeBounds[] scenes = mSceneDetection.Scenes;
+			StopSceneDetection();
+			mRibbonSceneDetectionButton.Checked = false;
+			if (MediaBinSource.BinClips.Contains(clip))
+			{
+				MediaBinSource.CaretClip = clip;
+				foreach (TimeBounds scene in scenes)
+					MediaBinSource.DuplicateCaretClip(true, false, scene);
+			}
+		}
+
+		private void StopSceneDetection()
+		{
+			mSceneDetectionTimer?.Dispose();
+			mSceneDetectionTimer = null;
+			mSceneDetection?.Dispose();
+			mSceneDetection = null;
+		}
+
+		#endregion
+
+		#region Logging protocol
+
+		/// <summary> The undo service's protocol as a PDF file that the user names. </summary>
+		private void LoggingSavePdf_Click(object sender, EventArgs e)
+		{
+			using (var dialog = new SaveFileDialog { Filter = "PDF|*.pdf", DefaultExt = "pdf" })
+			{
+				if (dialog.ShowDialog(ApplicationMainForm) == DialogResult.OK)
+					SaveProtocolPdf(dialog.FileName, "");
+			}
+		}
+
+		private void LoggingShow_Click(object sender, EventArgs e) { SaveProtocolPdf("", "show"); }
+		private void LoggingPrint_Click(object sender, EventArgs e) { SaveProtocolPdf("", "print"); }
+
+		/// <summary> What fails in the PDF tool, or in the viewer or printer it hands on to, is shown. </summary>
+		private void SaveProtocolPdf(string fileName, string mode)
+		{
+			try
+			{
+				UndoService?.SavePDF(fileName, mode);
+			}
+			catch (Exception ex)
+			{
+				Inform(ex.Message, MessageBoxIcon.Error);
+			}
+		}
+
 		#endregion
 
 		#region Export and tryout
@@ -482,7 +649,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 				return false;
 			if (ExpireDate != default(DateTime) && DateTime.Now > ExpireDate)
 			{
-				Refuse("This version expired on " + ExpireDate.ToShortDateString() + ". " + ExpireURL);
+				Inform("This version expired on " + ExpireDate.ToShortDateString() + ". " + ExpireURL, MessageBoxIcon.Warning);
 				return false;
 			}
 			var activation = ApplicationService?.GetApplicationObject(typeof(IProductActivaten)) as IProductActivaten;
@@ -502,13 +669,14 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			return MediaTranscodeService.Start(target);
 		}
 
-		private void Refuse(string text)
+		/// <summary> Shown in the status bar and, while the main form is up, in a message box. </summary>
+		private void Inform(string text, MessageBoxIcon icon)
 		{
 			Medulla.VerboseWriteLine(text);
 			if (StatusBarProgressLabel != null)
 				StatusBarProgressLabel.Text = text;
 			if (ApplicationMainForm != null && ApplicationMainForm.Visible)
-				MessageBox.Show(ApplicationMainForm, text, PublicAppName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				MessageBox.Show(ApplicationMainForm, text, PublicAppName, MessageBoxButtons.OK, icon);
 		}
 
 		private void Transcode_ProgressChanged(object sender, EventArgs e)

@@ -221,6 +221,14 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
 			resetButton.Visible = resetVisible && mCollapseControlA is IInstantKeyframeElement;
 		}
 
+		/// <summary>
+		/// As high as its title text needs, and never lower than its reset button.
+		/// </summary>
+		public override Size GetPreferredSize(Size proposedSize)
+		{
+			return new Size(Width, Math.Max(titleLabel.PreferredHeight, resetButton.Height));
+		}
+
 		void Header_Click(object sender, EventArgs e)
 		{
 			ToggleByUser();

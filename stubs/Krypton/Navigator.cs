@@ -124,7 +124,8 @@ namespace ComponentFactory.Krypton.Navigator
         public KryptonNavigator()
         {
             mPageArea = new Panel { Dock = DockStyle.Fill };
-            mBar = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, WrapContents = false };
+            // Page buttons that don't fit in one row go on to the next, so each can be reached.
+            mBar = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, WrapContents = true };
             Controls.Add(mPageArea);
             Controls.Add(mBar);
             Pages.Changed += (s, e) => PagesChanged();

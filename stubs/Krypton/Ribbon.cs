@@ -104,39 +104,40 @@ namespace ComponentFactory.Krypton.Ribbon
         public GroupItemSize MaximumSize { get; set; } = GroupItemSize.Large;
         public GroupItemSize MinimumSize { get; set; } = GroupItemSize.Small;
 
-        internal FlowLayoutPanel Panel(FlowDirection direction, bool wrap)
+        internal FlowLayoutPanel Panel(FlowDirection direction)
         {
-            var panel = new FlowLayoutPanel { FlowDirection = direction, WrapContents = wrap, AutoSize = true, Margin = new Padding(1), Padding = Padding.Empty };
-            return panel;
+            return new FlowLayoutPanel { FlowDirection = direction, WrapContents = false, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Margin = new Padding(1), Padding = Padding.Empty };
         }
     }
 
-    /// <summary>Up to three items one above the other; a lone item is shown large.</summary>
+    /// <summary>Up to three items: large ones side by side, medium or small ones one above the other.</summary>
     public class KryptonRibbonGroupTriple : KryptonRibbonGroupContainer
     {
         internal override Control CreateControl(GroupItemSize size)
         {
-            FlowLayoutPanel panel = Panel(FlowDirection.TopDown, false);
-            GroupItemSize itemSize = Items.Count == 1 && MaximumSize == GroupItemSize.Large ? GroupItemSize.Large
-                : MaximumSize == GroupItemSize.Small ? GroupItemSize.Small : GroupItemSize.Medium;
+            FlowLayoutPanel panel = Panel(MaximumSize == GroupItemSize.Large ? FlowDirection.LeftToRight : FlowDirection.TopDown);
             foreach (KryptonRibbonGroupItem item in Items)
-                panel.Controls.Add(item.Build(itemSize));
+                panel.Controls.Add(item.Build(MaximumSize));
             return panel;
         }
     }
 
-    /// <summary>Items in two lines.</summary>
+    /// <summary>Items in rows, filled one row after the other: two rows when large, three when medium or small.</summary>
     public class KryptonRibbonGroupLines : KryptonRibbonGroupContainer
     {
         internal override Control CreateControl(GroupItemSize size)
         {
-            FlowLayoutPanel panel = Panel(FlowDirection.TopDown, true);
-            panel.AutoSize = false;
-            panel.MaximumSize = new Size(0, 80);
-            foreach (KryptonRibbonGroupItem item in Items)
-                panel.Controls.Add(item.Build(MaximumSize == GroupItemSize.Small ? GroupItemSize.Small : GroupItemSize.Medium));
-            panel.Size = panel.GetPreferredSize(new Size(0, 80));
-            panel.AutoSize = true;
+            int perLine = (Items.Count + (MaximumSize == GroupItemSize.Large ? 1 : 2)) / (MaximumSize == GroupItemSize.Large ? 2 : 3);
+            FlowLayoutPanel panel = Panel(FlowDirection.TopDown), line = null;
+            for (int i = 0; i < Items.Count; i++)
+            {
+                if (i % perLine == 0)
+                {
+                    panel.Controls.Add(line = Panel(FlowDirection.LeftToRight));
+                    line.Margin = Padding.Empty;
+                }
+                line.Controls.Add(Items[i].Build(MaximumSize == GroupItemSize.Small ? GroupItemSize.Small : GroupItemSize.Medium));
+            }
             return panel;
         }
     }
@@ -146,7 +147,7 @@ namespace ComponentFactory.Krypton.Ribbon
     {
         internal override Control CreateControl(GroupItemSize size)
         {
-            FlowLayoutPanel panel = Panel(FlowDirection.LeftToRight, false);
+            FlowLayoutPanel panel = Panel(FlowDirection.LeftToRight);
             foreach (KryptonRibbonGroupItem item in Items)
                 panel.Controls.Add(item.Build(GroupItemSize.Small));
             return panel;
@@ -192,8 +193,7 @@ namespace ComponentFactory.Krypton.Ribbon
             mSize = size;
             button.AutoSize = true;
             button.FlatStyle = FlatStyle.Flat;
-            button.FlatAppearance.BorderSize = 0;
-            button.Margin = new Padding(1);
+            button.Margin = Padding.Empty;
             return button;
         }
 
@@ -205,6 +205,15 @@ namespace ComponentFactory.Krypton.Ribbon
                 b.Text = mSize == GroupItemSize.Small && (mImageSmall != null) && this is KryptonRibbonGroupClusterButton ? string.Empty : mTextLine1;
                 b.Image = mSize == GroupItemSize.Large ? (mImageLarge ?? mImageSmall) : (mImageSmall ?? mImageLarge);
                 b.TextImageRelation = mSize == GroupItemSize.Large ? TextImageRelation.ImageAboveText : TextImageRelation.ImageBeforeText;
+                // A button with only an image keeps a frame, so it can be found where the image is blank.
+                b.FlatAppearance.BorderSize = b.Text.Length == 0 ? 1 : 0;
+                // A ribbon button is as big as its text and image with a small border.
+                if (!b.AutoSize)
+                {
+                    Size text = b.Text.Length == 0 ? Size.Empty : TextRenderer.MeasureText(b.Text, b.Font), image = b.Image?.Size ?? Size.Empty;
+                    b.Size = mSize == GroupItemSize.Large ? new Size(Math.Max(text.Width, image.Width) + 10, text.Height + image.Height + 6)
+                        : new Size(text.Width + image.Width + 10, Math.Max(text.Height, image.Height) + 6);
+                }
                 mToolTip.SetToolTip(b, ToolTipBody);
             }
         }
@@ -254,6 +263,7 @@ namespace ComponentFactory.Krypton.Ribbon
         internal override Control CreateControl(GroupItemSize size)
         {
             var button = (CheckBox)Button(new CheckBox { Appearance = Appearance.Button, AutoCheck = false }, size);
+            button.AutoSize = false;
             button.Click += (s, e) => PerformClick();
             return button;
         }
@@ -262,7 +272,10 @@ namespace ComponentFactory.Krypton.Ribbon
         {
             base.Sync();
             if (Shown is CheckBox b)
+            {
                 b.Checked = mChecked;
+                b.BackColor = mChecked ? SystemColors.Highlight : Color.Empty;
+            }
         }
     }
 
@@ -327,17 +340,52 @@ namespace ComponentFactory.Krypton.Ribbon
 
         internal Control Build()
         {
-            var group = new TableLayoutPanel { ColumnCount = 1, RowCount = 2, AutoSize = true, Margin = new Padding(2, 0, 2, 0), CellBorderStyle = TableLayoutPanelCellBorderStyle.None };
-            group.RowStyles.Add(new RowStyle(SizeType.Absolute, 84));
-            group.RowStyles.Add(new RowStyle(SizeType.AutoSize));
-            var items = new FlowLayoutPanel { AutoSize = true, WrapContents = false, Margin = Padding.Empty, Dock = DockStyle.Fill };
+            var items = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false, Margin = Padding.Empty };
             foreach (KryptonRibbonGroupContainer container in Items)
                 items.Controls.Add(container.Build(container.MaximumSize));
-            group.Controls.Add(items, 0, 0);
-            var caption = new FlowLayoutPanel { AutoSize = true, WrapContents = false, Margin = Padding.Empty, Anchor = AnchorStyles.None };
-            caption.Controls.Add(new Label { Text = TextLine1, AutoSize = true, ForeColor = SystemColors.GrayText, Margin = Padding.Empty });
-            group.Controls.Add(caption, 0, 1);
-            return group;
+            var caption = new Label { Text = TextLine1, AutoSize = true };
+            return new GroupPanel(items, caption);
+        }
+
+        /// <summary>A group on the ribbon: its items at the top, its title centred below them,
+        /// as wide as the wider of the two.</summary>
+        private class GroupPanel : Panel
+        {
+            /// <summary>Room for three lines of buttons or a custom control of the ribbon's height.</summary>
+            private const int ItemsHeight = 84;
+            private readonly Control mItems, mCaption;
+
+            public GroupPanel(Control items, Control caption)
+            {
+                mItems = items;
+                mCaption = caption;
+                AutoSize = true;
+                AutoSizeMode = AutoSizeMode.GrowAndShrink;
+                Margin = new Padding(2, 0, 2, 0);
+                ResizeRedraw = true;
+                Controls.Add(items);
+                Controls.Add(caption);
+            }
+
+            public override Size GetPreferredSize(Size proposedSize)
+            {
+                Size items = mItems.GetPreferredSize(Size.Empty);
+                Size caption = mCaption.PreferredSize;
+                return new Size(Math.Max(items.Width, caption.Width) + 3, Math.Max(ItemsHeight, items.Height) + caption.Height);
+            }
+
+            protected override void OnLayout(LayoutEventArgs levent)
+            {
+                base.OnLayout(levent);
+                mCaption.Location = new Point((Width - mCaption.Width) / 2, Height - mCaption.Height);
+            }
+
+            /// <summary>A line at the right edge parts this group from the next.</summary>
+            protected override void OnPaint(PaintEventArgs e)
+            {
+                base.OnPaint(e);
+                e.Graphics.DrawLine(SystemPens.ControlDark, Width - 1, 2, Width - 1, Height - 2);
+            }
         }
     }
 
@@ -363,8 +411,8 @@ namespace ComponentFactory.Krypton.Ribbon
         {
             RibbonAppButton = new RibbonAppButton(this);
             Dock = DockStyle.Top;
-            Height = 124;
-            mGroups = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, BackColor = KryptonManager.CurrentGlobalPalette.GetBackColor1(PaletteBackStyle.PanelClient, PaletteState.Normal) };
+            // The groups take the ribbon's colours, which the program's palette sets.
+            mGroups = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = true };
             mHeader = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, WrapContents = false };
             mAppButton = new Button { AutoSize = true, FlatStyle = FlatStyle.Flat, BackColor = SystemColors.Highlight, ForeColor = SystemColors.HighlightText };
             mAppButton.Click += (s, e) => ShowAppMenu();
@@ -455,8 +503,9 @@ namespace ComponentFactory.Krypton.Ribbon
             foreach (KryptonRibbonTab tab in RibbonTabs)
             {
                 KryptonRibbonTab t = tab;
-                var header = new RadioButton { Appearance = Appearance.Button, AutoSize = true, Text = t.Text, Checked = t == mSelectedTab, FlatStyle = FlatStyle.Flat };
+                var header = new CheckBox { Appearance = Appearance.Button, AutoCheck = false, AutoSize = true, Text = t.Text, Checked = t == mSelectedTab, FlatStyle = FlatStyle.Flat };
                 header.FlatAppearance.BorderSize = 0;
+                header.BackColor = t == mSelectedTab ? SystemColors.Highlight : Color.Empty;
                 header.Click += (s, e) => SelectedTab = t;
                 mHeader.Controls.Add(header);
             }
@@ -469,6 +518,22 @@ namespace ComponentFactory.Krypton.Ribbon
                 foreach (KryptonRibbonGroup group in mSelectedTab.Groups)
                     mGroups.Controls.Add(group.Build());
             ResumeLayout();
+            FitHeight();
+        }
+
+        /// <summary>As high as the header and the highest group need, with room for a scroll bar
+        /// when the groups are wider than the ribbon.</summary>
+        private void FitHeight()
+        {
+            Size[] groups = mGroups.Controls.Cast<Control>().Select(c => c.GetPreferredSize(Size.Empty) + c.Margin.Size).ToArray();
+            Height = mHeader.GetPreferredSize(Size.Empty).Height + groups.Select(g => g.Height).DefaultIfEmpty(0).Max()
+                + (groups.Sum(g => g.Width) > Width ? SystemInformation.HorizontalScrollBarHeight : 0);
+        }
+
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+            FitHeight();
         }
 
         private IEnumerable<KryptonRibbonGroupItem> AllItems()

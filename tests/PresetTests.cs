@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr.Krypton;
@@ -72,6 +73,25 @@ namespace ProdrenalinApplication.Tests
                 s.View.TreeView.SelectedNode = s.View.TreeView.Nodes[0];
                 s.Service.ApplySelected();
                 Assert.Equal("warm look", s.Applied);
+            }
+        }
+
+        [Fact]
+        public void ANewFolderIsNamedByTheTextTypedIntoItsEditBox()
+        {
+            using (var s = new Setup("warm look"))
+            using (var form = new Form())
+            {
+                form.Controls.Add(s.View);
+                form.Show();
+                s.Service.NewFolder();
+
+                TextBox editBox = s.View.TreeView.Controls.OfType<TextBox>().Single(t => t.Visible);
+                editBox.Text = "Holiday";
+                s.View.TreeView.SelectedNode.EndEdit(false);
+
+                Guid key = s.Tree.GetChildKeys(Medulla.ValueSetNodeID_Root)[0];
+                Assert.Equal("Holiday", s.View.GetNodeName(Medulla.ValueSetNodeID_Root, key));
             }
         }
 

@@ -76,6 +76,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 				IPalette palette = value ?? KryptonManager.CurrentGlobalPalette;
 				itemList.BackColor = palette.GetBackColor1(PaletteBackStyle.ControlClient, PaletteState.Normal);
 				pagePanel.BackColor = palette.GetBackColor1(PaletteBackStyle.PanelClient, PaletteState.Normal);
+				itemList.ForeColor = pagePanel.ForeColor = palette.GetContentShortTextColor1(PaletteContentStyle.LabelNormalPanel, PaletteState.Normal);
 			}
 		}
 

@@ -229,6 +229,15 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
 			return new Size(Width, Math.Max(titleLabel.PreferredHeight, resetButton.Height));
 		}
 
+		/// <summary>
+		/// The title reads light on a dark header and dark on a light one.
+		/// </summary>
+		protected override void OnBackColorChanged(EventArgs e)
+		{
+			base.OnBackColorChanged(e);
+			ForeColor = BackColor.GetBrightness() < 0.5f ? Color.White : Color.Black;
+		}
+
 		void Header_Click(object sender, EventArgs e)
 		{
 			ToggleByUser();

@@ -219,6 +219,8 @@ namespace ComponentFactory.Krypton.Navigator
                         AutoSize = true,
                         Text = p.Text,
                         Checked = p == mSelectedPage,
+                        BackColor = p == mSelectedPage ? SystemColors.Highlight : Color.Empty,
+                        ForeColor = p == mSelectedPage ? SystemColors.HighlightText : Color.Empty,
                         Enabled = p.Enabled
                     };
                     button.Click += (s, e) => { SelectedPage = p; ((CheckBox)s).Checked = p == mSelectedPage; };

@@ -334,7 +334,23 @@ namespace ComponentFactory.Krypton.Ribbon
     public class KryptonRibbonGroup : Component
     {
         public TypedCollection<KryptonRibbonGroupContainer> Items { get; } = new TypedCollection<KryptonRibbonGroupContainer>();
-        public string TextLine1 { get; set; } = "Group";
+        private string mTextLine1 = "Group";
+        private Label mCaption;
+
+        /// <summary>The group's title; a change is shown at once.</summary>
+        public string TextLine1
+        {
+            get { return mTextLine1; }
+            set
+            {
+                mTextLine1 = value;
+                if (mCaption != null && !mCaption.IsDisposed)
+                {
+                    mCaption.Text = value;
+                    mCaption.Parent?.Parent?.PerformLayout();
+                }
+            }
+        }
         public bool AllowCollapsed { get; set; } = true;
         public bool DialogBoxLauncher { get; set; } = true;
 
@@ -343,8 +359,8 @@ namespace ComponentFactory.Krypton.Ribbon
             var items = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false, Margin = Padding.Empty };
             foreach (KryptonRibbonGroupContainer container in Items)
                 items.Controls.Add(container.Build(container.MaximumSize));
-            var caption = new Label { Text = TextLine1, AutoSize = true };
-            return new GroupPanel(items, caption);
+            mCaption = new Label { Text = TextLine1, AutoSize = true };
+            return new GroupPanel(items, mCaption);
         }
 
         /// <summary>A group on the ribbon: its items at the top, its title centred below them,

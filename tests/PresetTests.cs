@@ -87,5 +87,23 @@ namespace ProdrenalinApplication.Tests
                 File.Delete(clip);
             }
         }
+
+        [Fact]
+        public void ANewPresetFolderIsNamedByTheTextTypedIntoItsEditBox()
+        {
+            using (var form = new FormProdrenalin())
+            {
+                form.Show();
+                ValueTreeView view = Part<ValueTreeView>(form, "presetTreeView");
+                Part<PresetValueTreeService>(form, "presetService").NewFolder();
+
+                TextBox editBox = view.TreeView.Controls.OfType<TextBox>().Single(t => t.Visible);
+                editBox.Text = "Holiday";
+                TreeNode folder = view.TreeView.SelectedNode;
+                folder.EndEdit(false);
+                Assert.Equal("Holiday", folder.Text);
+                Assert.Equal("Holiday", view.GetNodeName(melveLia.MedullaClr.Medulla.ValueSetNodeID_Root, (Guid)folder.Tag));
+            }
+        }
     }
 }

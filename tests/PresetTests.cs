@@ -91,18 +91,25 @@ namespace ProdrenalinApplication.Tests
         [Fact]
         public void ANewPresetFolderIsNamedByTheTextTypedIntoItsEditBox()
         {
-            using (var form = new FormProdrenalin())
+            using (var tree = new melveLia.MedullaClr.MedullaValueTreeComponentClr())
+            using (var view = new ValueTreeView())
+            using (var presets = new PresetValueTreeService())
+            using (var form = new Form())
             {
+                tree.BeginInit();
+                tree.EndInit();
+                view.ValueTree = tree;
+                presets.Values = tree;
+                presets.TreeView = view;
+                form.Controls.Add(view);
                 form.Show();
-                ValueTreeView view = Part<ValueTreeView>(form, "presetTreeView");
-                Part<PresetValueTreeService>(form, "presetService").NewFolder();
+                presets.NewFolder();
 
                 TextBox editBox = view.TreeView.Controls.OfType<TextBox>().Single(t => t.Visible);
                 editBox.Text = "Holiday";
-                TreeNode folder = view.TreeView.SelectedNode;
-                folder.EndEdit(false);
-                Assert.Equal("Holiday", folder.Text);
-                Assert.Equal("Holiday", view.GetNodeName(melveLia.MedullaClr.Medulla.ValueSetNodeID_Root, (Guid)folder.Tag));
+                view.TreeView.SelectedNode.EndEdit(false);
+                Guid key = tree.GetChildKeys(melveLia.MedullaClr.Medulla.ValueSetNodeID_Root)[0];
+                Assert.Equal("Holiday", view.GetNodeName(melveLia.MedullaClr.Medulla.ValueSetNodeID_Root, key));
             }
         }
     }

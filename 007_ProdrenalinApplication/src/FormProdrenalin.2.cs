@@ -77,6 +77,7 @@ namespace ProdrenalinApplication
             // frame view
             this.frameView.FrameView.MediaDisplayAllowed = true;
             this.frameView.FrameView.DisplayType = melveLia.MedullaClr.MediaClr.MediaParam.MediaDisplayType_OnlyLeftEye;
+            this.frameView.FrameView.InvalidateMode = FrameViewControl.InvalidateModeType.CacheRenderFrame;
 
             // basic setup
             this.ribbonMediaTranscodeUIGrear.BasicSetup();

@@ -7,7 +7,8 @@ namespace melveLia.MedullaClr.MediaClr
 {
     /// <summary>
     /// The display of MediaDisplayClr on the window it was opened for. Its graphics objects draw
-    /// into a back buffer of the window's client size, which Present puts on the window.
+    /// into a back buffer of the window's client size, filled with the window's back colour,
+    /// which Present puts on the window.
     /// </summary>
     public partial class MediaDisplayClr
     {
@@ -75,6 +76,9 @@ namespace melveLia.MedullaClr.MediaClr
             mRotationZAxis = display.RotationZAxis;
             Size size = target.ClientSize;
             mBuffer = new Bitmap(Math.Max(1, size.Width), Math.Max(1, size.Height));
+            // Present covers the whole window, as the view leaves its background to the display.
+            using (Graphics g = Graphics.FromImage(mBuffer))
+                g.Clear(target.BackColor);
         }
 
         /// <summary>Drawing on the back buffer; the same object until Close.</summary>

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.IO;
 using System.Runtime.InteropServices;
 using melveLia.MedullaClr.MediaClr;
 
@@ -48,21 +47,39 @@ namespace NativeEngine
         }
     }
 
-    /// <summary>Left half from the first input (source), right half from the second (result).</summary>
+    /// <summary>
+    /// The split-screen operator over the source (first input) and the result (second input): the
+    /// whole result for "only target", the whole result with the target deco image in its lower
+    /// right corner for "target with overlay", else the left half from the source and the right
+    /// half from the result.
+    /// </summary>
     internal sealed class SplitscreenOperator : IMediaRenderFrameOperatorClr
     {
+        public Guid Mode;
+        public Bitmap TargetDecoImage;
+
         public Bitmap RenderFrame(TimeCode tc, Bitmap[] inputs)
         {
             Bitmap left = inputs[0];
             Bitmap right = inputs.Length > 1 ? inputs[1] : inputs[0];
+            bool onlyTarget = Mode == Guid.Empty || Mode == MediaParam.MediaSplitscreenValue_OnlyTarget;
+            bool overlay = Mode == MediaParam.MediaSplitscreenValue_TargetWithOverlay;
             var result = new Bitmap(left.Width, left.Height, PixelFormat.Format32bppArgb);
             using (Graphics g = Graphics.FromImage(result))
             {
-                int half = left.Width / 2;
-                g.DrawImage(left, new Rectangle(0, 0, half, left.Height), new Rectangle(0, 0, half, left.Height), GraphicsUnit.Pixel);
-                int rightHalf = right.Width * half / left.Width;
-                g.DrawImage(right, new Rectangle(half, 0, left.Width - half, left.Height),
-                    new Rectangle(rightHalf, 0, right.Width - rightHalf, right.Height), GraphicsUnit.Pixel);
+                if (onlyTarget || overlay)
+                    g.DrawImage(right, new Rectangle(0, 0, left.Width, left.Height), new Rectangle(0, 0, right.Width, right.Height), GraphicsUnit.Pixel);
+                else
+                {
+                    int half = left.Width / 2;
+                    g.DrawImage(left, new Rectangle(0, 0, half, left.Height), new Rectangle(0, 0, half, left.Height), GraphicsUnit.Pixel);
+                    int rightHalf = right.Width * half / left.Width;
+                    g.DrawImage(right, new Rectangle(half, 0, left.Width - half, left.Height),
+                        new Rectangle(rightHalf, 0, right.Width - rightHalf, right.Height), GraphicsUnit.Pixel);
+                }
+                if (overlay && TargetDecoImage != null)
+                    g.DrawImage(TargetDecoImage, left.Width - TargetDecoImage.Width - 8, left.Height - TargetDecoImage.Height - 8,
+                        TargetDecoImage.Width, TargetDecoImage.Height);
             }
             return result;
         }
@@ -136,19 +153,6 @@ namespace NativeEngine
             return 0;
         }
 
-        private static bool ReadFully(Stream s, byte[] buffer)
-        {
-            int done = 0;
-            while (done < buffer.Length)
-            {
-                int n = s.Read(buffer, done, buffer.Length - done);
-                if (n <= 0)
-                    return false;
-                done += n;
-            }
-            return true;
-        }
-
         /// <summary>One frame through the graph into the encoder; 1 after the last frame.</summary>
         public int NextFrame()
         {
@@ -156,7 +160,7 @@ namespace NativeEngine
                 return unchecked((int)0x8000FFFF);
             Size size = mSourceVideo.Size;
             byte[] pixels = new byte[size.Width * size.Height * 4];
-            if (Head >= Tail || !ReadFully(mDecoder.StandardOutput.BaseStream, pixels))
+            if (Head >= Tail || !FfmpegTools.ReadFully(mDecoder.StandardOutput.BaseStream, pixels))
                 return 1;
             var made = new List<Bitmap>();
             using (Bitmap source = FromBgra(pixels, size))

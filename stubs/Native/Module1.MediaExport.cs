@@ -59,9 +59,9 @@ internal unsafe partial class Module1
         return new GraphStream { StreamType = streamType, Operator = renderOperator, Inputs = inputs };
     }
 
-    internal static object CreateSplitscreenFrameOperator()
+    internal static object CreateSplitscreenFrameOperator(System.Guid mode, System.Drawing.Bitmap targetDecoImage)
     {
-        return new SplitscreenOperator();
+        return new SplitscreenOperator { Mode = mode, TargetDecoImage = targetDecoImage };
     }
 
     /// <summary>The exporter for the video graph; null without export parameters or source.</summary>

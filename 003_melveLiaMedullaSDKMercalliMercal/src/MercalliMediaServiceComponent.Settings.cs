@@ -544,9 +544,8 @@ public partial class MercalliMediaServiceComponent
 	/// Analyses the current media into the current unit, over the cut range in ClipRange mode
 	/// (the whole file while a cut point is disabled or no media property is linked) and over the
 	/// whole file in Process mode. Runs to the end or until AbortAnalyze: the window's events are
-	/// handled between frames, so a cancel button reaches it. An aborted analysis keeps the frames
-	/// analysed so far, its range adjusted to them (none analysed: none kept). A frame that cannot
-	/// be read throws.
+	/// handled between frames, so a cancel button reaches it. An aborted analysis leaves the unit
+	/// without analysis, so the media still requires one. A frame that cannot be read throws.
 	/// </summary>
 	public unsafe void PerformAnalysis()
 	{

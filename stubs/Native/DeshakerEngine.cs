@@ -318,8 +318,11 @@ namespace NativeEngine
             return mNext >= mSource.FrameCount ? 1 : 0;
         }
 
+        /// <summary>Ends the analysis; one left before its last frame leaves the unit without analysis.</summary>
         public void Dispose()
         {
+            if (mNext < mSource.FrameCount)
+                mEngine.ResetAnalysis();
             (mSource as IDisposable)?.Dispose();
         }
     }

@@ -48,6 +48,7 @@ namespace ProdrenalinApplication
 			Medulla.VerboseEvent("analyseAllRibbonGroupButton_Click");
 			mediaPlayback.Stop();
 
+			mediaAnalyseTranscodeService.SourceClips = sourceMediaBin.BinClips;
 			mediaAnalyseTranscodeService.Start();
 			sourceMediaBin.PerformUpdateCaretMedia();
 		}

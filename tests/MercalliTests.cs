@@ -148,8 +148,12 @@ namespace ProdrenalinApplication.Tests
             return unit;
         }
 
+        /// <summary>
+        /// The export as the main window makes it: only the target wanted, in tryout mode with the
+        /// deco images handed over, which turns it into the target with the deco overlay.
+        /// </summary>
         [Fact]
-        public void StabilizingTranscodeShiftsAJitteringClipBackIntoPlace()
+        public void TryoutExportOfOnlyTheTargetWritesTheWholeStabilizedPictureUnderTheDecoImage()
         {
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
@@ -163,9 +167,14 @@ namespace ProdrenalinApplication.Tests
                     TargetFileName = target,
                     VideoEnabled = true,
                     SplitscreenMode = MediaParam.MediaSplitscreenValue_OnlyTarget,
+                    TryoutMode = true,
                 };
+                using (var deco = new Bitmap(8, 8))
                 using (IMediaTranscoderClr transcoder = new MercalliClipTranscoder(config, AnalyzedUnit(source)))
                 {
+                    using (Graphics g = Graphics.FromImage(deco))
+                        g.Clear(Color.Red);
+                    config.SetSplitscreenDecoImages(null, deco);
                     Assert.Equal(0, transcoder.Create());
                     Assert.Equal(0, transcoder.Begin());
                     while (transcoder.NextFrame() == 0) { }
@@ -173,6 +182,13 @@ namespace ProdrenalinApplication.Tests
                 }
                 Assert.True(FrameDifference(source, 0.18, 0.22) > 20.0);
                 Assert.True(FrameDifference(target, 0.18, 0.22) < 6.0);
+                using (SuperMedia media = SuperMedia.FromPath(target))
+                using (var frame = (SuperVidFrame)media.GetVideoFrame(0.2))
+                using (Bitmap b = frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
+                {
+                    Color corner = b.GetPixel(b.Width - 12, b.Height - 12);
+                    Assert.True(corner.R > 200 && corner.G < 60, corner.ToString());
+                }
             }
             finally
             {
@@ -326,6 +342,29 @@ namespace ProdrenalinApplication.Tests
                     Assert.Equal(10, service.GetAnalyzedFieldCount());
                     Assert.Equal(1f, service.AnalyzingProgress);
                     Assert.False(service.Analyzing);
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+        [Fact]
+        public void AbortedAnalysisLeavesTheMediaRequiringAnAnalysis()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            try
+            {
+                using (SuperMedia media = SuperMedia.FromPath(MakeJitterClip(dir)))
+                using (var service = NewService())
+                {
+                    service.Media = media;
+                    service.AnalyzingProgressChanged += (s, e) => service.AbortAnalyze();
+                    service.PerformAnalysis();
+                    service.TriggerPropertyChangedTimer();
+
+                    Assert.True(service.AnalysisRequired);
                 }
             }
             finally

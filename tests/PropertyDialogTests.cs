@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using melveLia.MedullaClr;
+using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Krypton;
 using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.pApplication;
@@ -103,6 +104,58 @@ namespace ProdrenalinApplication.Tests
                 }
                 Assert.Equal(1, holder.Value);
                 Assert.False(undo.UndoEnabled);
+            }
+        }
+
+        /// <summary>The edit control of a clip page's row with this caption.</summary>
+        private static Control Row(Control page, string caption)
+        {
+            Control table = page.Controls[0];
+            int label = table.Controls.IndexOf(table.Controls.Cast<Control>().First(c => c is Label && c.Text == caption));
+            return table.Controls[label + 1];
+        }
+
+        [Fact]
+        public void ClipEditsOnEveryTabAreKeptByOkAndUndoneThroughTheBin()
+        {
+            using (var undo = NewUndoService())
+            using (var bin = new MediaBinComponent { UndoService = undo })
+            using (var basics = new PropPageMediaClipBasics { EditTimeCodeOffset = true, EditFilePath = true, EditCutRange = true })
+            using (var advanced = new PropPageMediaClipBasics { EditTitle = true, EditDescription = true, EditPrivacy = true })
+            {
+                var clip = new MediaClip("take.mov");
+                clip.SetMediaInfos(new MediaFileInfo(), new VideoStreamInfo { FrameRate = Rational.RatePal25 }, null);
+                bin.BinClips.Add(clip);
+                // Both pages as the main window's source clip Properties sets them up.
+                basics.MediaBin = advanced.MediaBin = bin;
+                basics.Clips = advanced.Clips = new[] { clip };
+                using (var form = new FormTabProperties { UndoService = undo })
+                {
+                    form.Pages.Add(basics);
+                    form.Pages.Add(advanced);
+                    form.Show();
+                    Row(basics, "Time code offset").Text = "00:00:10:00";
+                    Row(basics, "Cut in").Text = "00:00:00:05";
+                    // OK is pressed while the other tab shows.
+                    form.Controls.OfType<TabControl>().First().SelectedIndex = 1;
+                    Row(advanced, "Title").Text = "Sunrise";
+                    Row(advanced, "Description").Text = "From the hill";
+                    Click(form, "OK");
+                    form.Close();
+                }
+                Assert.Equal(10.0, clip.OffsetTimeCode.Time, 6);
+                Assert.Equal(5, clip.CutInTimeCode.FrameNumber);
+                Assert.Equal("Sunrise", clip.Properties[MediaParam.ID_Title]);
+                Assert.Equal("From the hill", clip.Properties[MediaParam.ID_Description]);
+
+                undo.Undo();
+                Assert.True(TimeCode.IsDisabledOrInvalid(clip.OffsetTimeCode));
+                Assert.True(TimeCode.IsDisabledOrInvalid(clip.CutInTimeCode));
+                Assert.Null(clip.Properties[MediaParam.ID_Title]);
+                Assert.Null(clip.Properties[MediaParam.ID_Description]);
+                undo.Redo();
+                Assert.Equal("Sunrise", clip.Properties[MediaParam.ID_Title]);
+                Assert.Equal(5, clip.CutInTimeCode.FrameNumber);
             }
         }
 

@@ -746,7 +746,7 @@ namespace ProdrenalinApplication
                 pageBasics.EditCutRange = true;
                 pageBasics.Text = Localize.Standard_MediaFile_9F8FB9DC1BA14EB5B8D88FCF964A1797;
 
-                pageBasics.MediaBin = this.sourceMediaBin;
+                pageAdvanced.MediaBin = this.sourceMediaBin;
                 pageAdvanced.Clips = clips;
                 pageAdvanced.EditTitle = true;
                 pageAdvanced.EditDescription = true;

@@ -13,7 +13,8 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 	/// Basic properties of one or more clips: title, description and privacy (kept in the clip's
 	/// Properties), and for a single clip its file path, time code offset and cut range. Each
 	/// Edit... property shows one row. The rows start with the first clip's values; Apply writes
-	/// the rows that were changed to every clip, Undo puts back what Setup found.
+	/// the rows that were changed to every clip, through MediaBin's setters when it is set, Undo
+	/// puts back what Setup found.
 	/// </summary>
 	public class PropPageMediaClipBasics : PropPageMediaClipRows, IPropertryPage
 	{
@@ -85,10 +86,28 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			return TimeCode.IsDisabledOrInvalid(tc) ? string.Empty : MedullaMedia.SmpteTimeCodeTextFrom(tc, MediaSingletonComponent.Singleton.TimeCodeFormat);
 		}
 
+		/// <summary>
+		/// A row counts as changed when its text differs from what Setup put there, also while its
+		/// tab is not showing; rows that the page does not show keep their Setup text.
+		/// </summary>
 		private bool Changed(Control control)
 		{
 			string before;
-			return control.Visible && control.Enabled && (!SetupTexts.TryGetValue(control, out before) || before != control.Text);
+			return control.Enabled && (!SetupTexts.TryGetValue(control, out before) || before != control.Text);
+		}
+
+		private void SetProperty(Guid key, object value)
+		{
+			if (MediaBin != null)
+			{
+				MediaBin.SetProperty(Clips, key, value);
+				return;
+			}
+			foreach (MediaClip clip in Clips)
+			{
+				clip.Properties[key] = value;
+				clip.OnPropertiesChanged(EventArgs.Empty);
+			}
 		}
 
 		#region IPropertryPage
@@ -180,25 +199,30 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 				return false;
 			}
 
-			foreach (MediaClip clip in Clips)
-			{
-				bool properties = false;
-				if (Changed(titleTextBox)) { clip.Properties[MediaParam.ID_Title] = titleTextBox.Text; properties = true; }
-				if (Changed(descriptionTextBox)) { clip.Properties[MediaParam.ID_Description] = descriptionTextBox.Text; properties = true; }
-				if (Changed(privacyCombo) && privacyCombo.SelectedItem != null) { clip.Properties[MediaParam.ID_Privacy] = (int)privacyCombo.SelectedItem; properties = true; }
-				if (properties)
-					clip.OnPropertiesChanged(EventArgs.Empty);
-			}
+			if (Changed(titleTextBox)) SetProperty(MediaParam.ID_Title, titleTextBox.Text);
+			if (Changed(descriptionTextBox)) SetProperty(MediaParam.ID_Description, descriptionTextBox.Text);
+			if (Changed(privacyCombo) && privacyCombo.SelectedItem != null) SetProperty(MediaParam.ID_Privacy, (int)privacyCombo.SelectedItem);
 			if (single != null)
 			{
+				// The bin's setters record each change for undo; without a bin the clip is set directly.
 				if (Changed(filePathTextBox))
 				{
-					single.FileName = filePathTextBox.Text.Trim();
+					if (MediaBin != null) MediaBin.SetFileName(single, filePathTextBox.Text.Trim());
+					else single.FileName = filePathTextBox.Text.Trim();
 					MediaBinComponent.PerformUpdateClipStreamInfo(single, true);
 				}
-				if (Changed(offsetTextBox)) single.OffsetTimeCode = offset;
-				if (Changed(cutInTextBox)) single.CutInTimeCode = cutIn;
-				if (Changed(cutOutTextBox)) single.CutOutTimeCode = cutOut;
+				if (Changed(offsetTextBox))
+				{
+					if (MediaBin != null) MediaBin.SetOffsetTimeCode(single, offset);
+					else single.OffsetTimeCode = offset;
+				}
+				if (Changed(cutInTextBox) || Changed(cutOutTextBox))
+				{
+					if (!Changed(cutInTextBox)) cutIn = single.CutInTimeCode;
+					if (!Changed(cutOutTextBox)) cutOut = single.CutOutTimeCode;
+					if (MediaBin != null) MediaBin.SetCutInOut(single, cutIn, cutOut);
+					else single.SetCutInOut(cutIn, cutOut);
+				}
 			}
 			foreach (Control control in rowLabels.Keys)
 				SetupTexts[control] = control.Text;

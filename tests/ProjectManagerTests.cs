@@ -134,7 +134,7 @@ namespace ProdrenalinApplication.Tests
         [Fact]
         public void AppendLoadsEveryFileAndLeavesTheProjectUnsaved()
         {
-            Pm.ActionLoadProject += (s, e) => Pm.CurrentProject.Touch();
+            // The main window's handler touches nothing that counts while it loads.
             var result = Pm.InteractiveAppendProjectFiles(new[] { File("x.prj"), File("y.prj") });
             Assert.NotEqual(ProjectManagerComponent.InteractiveResult.Aborted, result);
             Assert.Equal(new[] { "load " + File("x.prj"), "load " + File("y.prj") }, Calls);

@@ -1414,9 +1414,11 @@ namespace melveLia.pProject
 						// append
 						iResult = CoreInteractiveLoadProjectFile(null, fileName, ProjectManagerComponent.LoadProjectMode.Append);
 
-						// update
+						// update: the appended content is not saved yet; the handler's touches
+						// were ignored while notifications were disabled.
 						if (iResult != ProjectManagerComponent.InteractiveResult.Aborted)
 						{
+								TouchCurrentProject();
 								UpdateAligibleProperties();
 								UpdateCurrentProjectModified();
 						}
@@ -1456,9 +1458,11 @@ namespace melveLia.pProject
 										}
 								}
 									
-								// update
+								// update: the appended content is not saved yet; the handler's
+								// touches were ignored while notifications were disabled.
 								if (iResult != ProjectManagerComponent.InteractiveResult.Aborted)
 								{
+										TouchCurrentProject();
 										UpdateAligibleProperties();
 										UpdateCurrentProjectModified();
 								}

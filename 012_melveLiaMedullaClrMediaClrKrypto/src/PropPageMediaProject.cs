@@ -33,8 +33,10 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 
 			timecodeGroup = new GroupBox { Text = "Time code", Width = 360, Height = 56, Visible = false };
 			timecodeFormatCombo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Left = 10, Top = 20, Width = 330 };
+			// An alias (Non_SMPTE_DROPPED) repeats a value: each format is listed once.
 			foreach (TimeCodeFormatType format in Enum.GetValues(typeof(TimeCodeFormatType)))
-				timecodeFormatCombo.Items.Add(format);
+				if (!timecodeFormatCombo.Items.Contains(format))
+					timecodeFormatCombo.Items.Add(format);
 			timecodeGroup.Controls.Add(timecodeFormatCombo);
 
 			autoSaveGroup = new GroupBox { Text = "Project autosave", Width = 360, Height = 80, Visible = false };

@@ -3932,13 +3932,15 @@ public partial class MercalliMediaServiceComponent
 	}
 
 	/// <summary>
-	/// Creates the native deshaker (working on a fresh unit until SetMercalliUnit) and the empty
-	/// pathology, and at run time starts the refresh timer and the idle handler.
+	/// Creates the native deshaker (working on a fresh unit until SetMercalliUnit), its effect value
+	/// editors and the empty pathology, and at run time starts the refresh timer and the idle
+	/// handler.
 	/// </summary>
 	private unsafe void Init()
 	{
 		this.mPathology = new MercalliPathology();
 		this.mDeshaker = CDeshaker_Create();
+		this.CreateEffectEditors();
 		if (!this.DesignMode)
 		{
 			Application.Idle += new EventHandler(this.application_Idle);
@@ -3947,14 +3949,15 @@ public partial class MercalliMediaServiceComponent
 	}
 
 	/// <summary>
-	/// Stops the timer and the idle handler and releases the native deshaker; the unit stays with
-	/// its owner (the project extension).
+	/// Stops the timer and the idle handler and releases the effect value editors and the native
+	/// deshaker; the unit stays with its owner (the project extension).
 	/// </summary>
 	private unsafe void Cleanup()
 	{
 		Application.Idle -= new EventHandler(this.application_Idle);
 		if (this.propertyChangedTimer != null)
 			this.propertyChangedTimer.Enabled = false;
+		this.ReleaseEffectEditors();
 		CDeshakerV4* deshaker = this.mDeshaker;
 		this.mDeshaker = null;
 		if (deshaker != null)
@@ -4042,7 +4045,9 @@ public partial class MercalliMediaServiceComponent
 	/// the unit never got reads as the service default (profile, rolling-shutter mode and
 	/// compensation), as 1 for the view scale, and as the type's zero otherwise. A clip with media
 	/// whose unit holds no analysis requires one; a change of the unit's counter raises
-	/// PathologyChanged. Processing and the media-dependent states are not set here yet.
+	/// PathologyChanged. Processing needs a media, processed frames also its analysis; colour
+	/// filling needs processing and a border that is not avoided. A position moved while paused
+	/// (mMediaTimeModified) raises TimePositionChanged once.
 	/// </summary>
 	internal unsafe void UpdateProperties()
 	{
@@ -4066,6 +4071,8 @@ public partial class MercalliMediaServiceComponent
 		this.ZRotationSmoothing = this.UnitValue("ZRotationSmoothing", 0.0f);
 		this.DynScaleFactor = this.UnitValue("DynScaleFactor", 0.0f);
 		this.Border = this.UnitValue("Border", BorderMode.None);
+		// ColorEnhancerEnabled raises no event of its own: it is set before ColorEnhancer raises one.
+		this.ColorEnhancerEnabled = this.UnitValue("ColorEnhancer", ColorEnhancerMode.Disabled) != ColorEnhancerMode.Disabled;
 		this.ColorEnhancer = this.UnitValue("ColorEnhancer", ColorEnhancerMode.Disabled);
 		this.UnjelloTRemoveWaves = this.UnitValue("UnjelloTRemoveWaves", UnjelloTRemoveWavesMode.MEDIUM);
 		this.UnjelloTRemoveVibration = this.UnitValue("UnjelloTRemoveVibration", UnjelloTRemoveVibrationMode.LOW);
@@ -4077,6 +4084,9 @@ public partial class MercalliMediaServiceComponent
 		{
 			this.OperationEnabled = CDeshaker_GetOperationEnabled(this.mDeshaker);
 			this.AnalysisRequired = this.Media != null && CDeshaker_GetAnalyzedFieldCount(this.mDeshaker) == 0;
+			this.ProcessingEnabled = this.Media != null;
+			this.ProcessingRenderEnabled = this.ProcessingEnabled && CDeshaker_GetAnalyzedFieldCount(this.mDeshaker) > 0;
+			this.VideoColorFillingEnabled = this.ProcessingEnabled && this.Border != BorderMode.Avoid;
 			// A changed analysis or setting is announced once per change of the unit's counter.
 			int counter = (int) CDeshaker_GetMercalliCompModifiedCounter(this.mDeshaker);
 			if (counter != this.mLastEventPathologyCompModifiredCount)
@@ -4085,6 +4095,11 @@ public partial class MercalliMediaServiceComponent
 				if (this.Initialized && !this.DesignMode && !this.Disposing)
 					this.OnPathologyChanged(EventArgs.Empty);
 			}
+		}
+		if (this.mMediaTimeModified)
+		{
+			this.mMediaTimeModified = false;
+			this.OnTimePositionChanged(EventArgs.Empty);
 		}
 		GC.KeepAlive((object) this);
 	}

@@ -35,6 +35,9 @@ namespace NativeEngine
         /// <summary>Frames on each side of a frame that its smoothed position averages over.</summary>
         public int SmoothRadius = 15;
 
+        /// <summary>The unit's effect values by parameter id (see CDeshakerNative.NewEffectValues).</summary>
+        public readonly ValueStore Effects = melveLia.Medulla.SDK.Mercalli.CDeshakerNative.NewEffectValues();
+
         /// <summary>The unit's stabilization settings by name, as the service set them.</summary>
         public readonly Dictionary<string, object> Values = new Dictionary<string, object>();
 

@@ -54,10 +54,11 @@ namespace melveLia.Medulla.SDK.Mercalli
             return p;
         }
 
-        /// <summary>The deshaker object: the unit (per-clip engine) it works on.</summary>
+        /// <summary>The deshaker object: the unit (per-clip engine) it works on, and its effect value editors.</summary>
         private sealed class DeshakerHandle
         {
             public DeshakerEngine Unit;
+            public readonly System.Collections.Generic.List<ValueEditorTarget> EffectEditors = new System.Collections.Generic.List<ValueEditorTarget>();
         }
 
         private static DeshakerEngine Engine(CDeshakerV4* d)
@@ -76,11 +77,19 @@ namespace melveLia.Medulla.SDK.Mercalli
             return new DeshakerEngine { OperationEnabled = sDefaultOperationEnabled };
         }
 
-        /// <summary>Lets the deshaker work on unit; null or a foreign object gives it a fresh one.</summary>
+        /// <summary>
+        /// Lets the deshaker work on unit; null or a foreign object gives it a fresh one. The effect
+        /// editors edit the new unit's values; their counter moves past the one they read before,
+        /// so a control bound to them reads the new values.
+        /// </summary>
         internal static void CDeshaker_SetUnit(CDeshakerV4* d, object unit)
         {
             DeshakerEngine engine = unit as DeshakerEngine ?? (DeshakerEngine)CDeshaker_NewUnit();
-            NativeObjects.Require<DeshakerHandle>(d).Unit = engine;
+            DeshakerHandle handle = NativeObjects.Require<DeshakerHandle>(d);
+            engine.Effects.ModifiedCounter = Math.Max(engine.Effects.ModifiedCounter, handle.Unit.Effects.ModifiedCounter) + 1;
+            handle.Unit = engine;
+            foreach (ValueEditorTarget editor in handle.EffectEditors)
+                editor.Store = engine.Effects;
             engine.Touch();
         }
 
@@ -168,9 +177,11 @@ namespace melveLia.Medulla.SDK.Mercalli
             NativeObjects.Free(engine);
         }
 
+        /// <summary>Counts the changes of the unit's settings, effect values and analysis.</summary>
         internal static uint CDeshaker_GetMercalliCompModifiedCounter(CDeshakerV4* d)
         {
-            return Engine(d).ModifiedCounter;
+            DeshakerEngine e = Engine(d);
+            return unchecked(e.ModifiedCounter + e.Effects.ModifiedCounter);
         }
 
         internal static int CDeshaker_GetAnalyzedFieldCount(CDeshakerV4* d)

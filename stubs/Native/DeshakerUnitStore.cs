@@ -1,5 +1,5 @@
 // Stand-in for the native stabilizer's unit streaming: a unit (NativeEngine.DeshakerEngine: its
-// settings and its analysis) saved to bytes and loaded back, as the project file and the export
+// settings, its effect values and its analysis) saved to bytes and loaded back, as the project file and the export
 // identity need it.
 using System;
 using System.Collections.Generic;
@@ -42,6 +42,7 @@ namespace melveLia.Medulla.SDK.Mercalli
                     w.Write(name);
                     WriteValue(w, engine.Values[name]);
                 }
+                engine.Effects.Write(w);
                 w.Flush();
                 return stream.ToArray();
             }
@@ -75,6 +76,7 @@ namespace melveLia.Medulla.SDK.Mercalli
                     string name = r.ReadString();
                     engine.SetValue(name, ReadValue(r));
                 }
+                engine.Effects.CopyFrom(ValueStore.Read(r));
             }
             return engine;
         }

@@ -189,6 +189,9 @@ namespace NativeEngine
             InSection(LocalizedName(id), s =>
             {
                 s.Lines.Add(new UndoLine { Name = LocalizedName(id), Text = text ?? "" });
+                // A section begun without a name is named by its first protocol text.
+                if (s.Name.Length == 0)
+                    s.Name = LocalizedName(id);
                 if (recordEmpty)
                     s.RecordEmpty = true;
             });

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.FormControls;
+using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
 using melveLia.pSystemClr;
 using Xunit;
 
@@ -10,40 +11,35 @@ namespace ProdrenalinApplication.Tests
 {
     public class InstantControlsTests
     {
-        /// <summary>An instant editor service on one entry of an engine value set.</summary>
-        private static unsafe MediaParameterSelectionEditor EditorOnValueSet()
-        {
-            var vs = Module1.ValueSetCreate();
-            return new MediaParameterSelectionEditor(new IntPtr(Module1.ValueEditorCreate(vs, Guid.NewGuid())));
-        }
-
+        /// <summary>
+        /// The main window's path: the undo texts are registered by the effects panel, the service's
+        /// editors record their changes for undo.
+        /// </summary>
         [Fact]
-        public void EditorServiceCarriesTheValuesTheInstantControlsShow()
+        public void EffectValueSetThroughTheServicesEditorIsKeptOnTheUnitAndUndone()
         {
-            using (var e = EditorOnValueSet())
+            using (var undo = new MedullaUndoServiceComponentClr())
+            using (var service = new MercalliMediaServiceComponent())
             {
-                Assert.Equal(TripleBoolean.Undefined, e.GetTripleBoolean());
-                var colour = new RGBA32f(0.5f, 0.25f, 1f, 0.75f);
-                colour.WriteTo(e);
-                Assert.True(RGBA32f.Contains(e));
-                RGBA32f read = RGBA32f.Disabled;
-                read.ReadFrom(e);
-                Assert.Equal(colour, read);
+                undo.BeginInit();
+                undo.EndInit();
+                service.UndoService = undo;
+                service.UndoEditorsSupported = true;
+                EffectSettingsControl.SetupUndoLocalizeText(service);
+                object unit = MercalliMediaServiceComponent.NewUnit();
+                service.SetMercalliUnit(unit);
+                MediaParameterSelectionEditor contrast = service.ImageContrast_Editor;
+                Assert.Equal(0f, contrast.GetFLOAT32());
 
-                var o = Orientation3D.Default;
-                o.Angle = new Vector3D32f(0, 0, 90);
-                o.Center = new Vector3D32f(0.5f, 0.5f, 0);
-                o.WriteTo(e);
-                var back = Orientation3D.Default;
-                back.ReadFrom(e);
-                Assert.True(o == back);
+                contrast.SetFLOAT32(0.25f);
+                service.SetMercalliUnit(MercalliMediaServiceComponent.NewUnit());
+                Assert.Equal(0f, contrast.GetFLOAT32());
+                service.SetMercalliUnit(unit);
+                Assert.Equal(0.25f, contrast.GetFLOAT32());
+                Assert.EndsWith(" | " + Localize.Param_Contrast_BC1632530A2A4A61AB2E19DD41E810A9, undo.FlatMementos.MementoAt(0).Name);
 
-                uint count = e.ModifyCount;
-                e.SetString("Titel");
-                Assert.Equal("Titel", e.GetString());
-                Assert.NotEqual(count, e.ModifyCount);
-                e.SetBool(true);
-                Assert.Equal(TripleBoolean.True, e.GetTripleBoolean());
+                service.Undo();
+                Assert.Equal(0f, contrast.GetFLOAT32());
             }
         }
 

@@ -214,6 +214,90 @@ namespace ProdrenalinApplication.Tests
             }
         }
 
+        [Fact]
+        public void TargetMediaShowsTheClipInTheUnitsColours()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            try
+            {
+                using (SuperMedia media = SuperMedia.FromPath(MakeJitterClip(dir)))
+                using (var service = NewService())
+                {
+                    service.Media = media;
+                    ISuperVidFrame plain = service.ObtainTargetMedia().GetVideoFrame(0.2);
+                    service.ImageSaturation_Editor.SetFLOAT32(-1f);
+                    service.ImageBrightness_Editor.SetFLOAT32(0.2f);
+                    ISuperVidFrame coloured = service.ObtainTargetMedia().GetVideoFrame(0.2);
+                    using (Bitmap a = plain.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
+                    using (Bitmap b = coloured.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
+                    {
+                        Color p = a.GetPixel(90, 60), c = b.GetPixel(90, 60);
+                        Assert.True(Math.Abs(p.R - p.B) > 50);
+                        // grey of the pixel's luma, raised by a tenth of the range
+                        Assert.Equal(c.R, c.G);
+                        Assert.Equal(c.G, c.B);
+                        Assert.InRange(c.G, 0.299 * p.R + 0.587 * p.G + 0.114 * p.B + 23.5, 0.299 * p.R + 0.587 * p.G + 0.114 * p.B + 27.5);
+                    }
+                    plain.Close();
+                    coloured.Close();
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void ProcessingNeedsAMediaAndShowsProcessedFramesOnceItIsAnalysed()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            try
+            {
+                string source = MakeJitterClip(dir);
+                using (SuperMedia media = SuperMedia.FromPath(source))
+                using (var service = NewService())
+                {
+                    service.TriggerPropertyChangedTimer();
+                    Assert.False(service.ProcessingEnabled);
+                    service.Media = media;
+                    service.TriggerPropertyChangedTimer();
+                    Assert.True(service.ProcessingEnabled);
+                    Assert.False(service.ProcessingRenderEnabled);
+
+                    service.SetMercalliUnit(AnalyzedUnit(source));
+                    service.TriggerPropertyChangedTimer();
+                    Assert.True(service.ProcessingRenderEnabled);
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void PositionMovedWhilePausedRaisesTimePositionChangedOnTheNextTick()
+        {
+            using (var service = NewService())
+            using (var property = new MediaPropertyComponent())
+            {
+                property.BeginInit();
+                property.EndInit();
+                service.MediaProperty = property;
+                service.TriggerPropertyChangedTimer();
+                int raised = 0;
+                service.TimePositionChanged += (sender, e) => raised++;
+
+                property.MediaTimeCode = TimeCode.From(5, 1, 25);
+                service.TriggerPropertyChangedTimer();
+                service.TriggerPropertyChangedTimer();
+                Assert.Equal(1, raised);
+            }
+        }
+
         private static MercalliMediaServiceComponent NewService(string ownIntrinsicsFile = null)
         {
             var service = new MercalliMediaServiceComponent();

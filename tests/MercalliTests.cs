@@ -431,6 +431,21 @@ namespace ProdrenalinApplication.Tests
             }
         }
     
+        /// <summary>The stabilizer inspector's controls are enabled only with camera smoothing, so they re-read it.</summary>
+        [Fact]
+        public void InstantEditorReportsAChangeWhenCameraSmoothingSwitches()
+        {
+            using (var service = NewService())
+            using (var editor = new InstantCheckboxControl.PrvInstantEditorService { Option = SettingsOption.Preserve, Service = service })
+            {
+                service.TriggerPropertyChangedTimer();
+                uint count = editor.ModifyCount;
+                service.SetCameraSmoothEnabled(!service.CameraSmoothEnabled);
+                service.TriggerPropertyChangedTimer();
+                Assert.NotEqual(count, editor.ModifyCount);
+            }
+        }
+
         [Fact]
         public void ExportIsRequiredAgainOnceTheClipsStabilizationChanged()
         {

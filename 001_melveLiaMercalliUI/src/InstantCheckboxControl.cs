@@ -190,6 +190,7 @@ namespace melveLia.MercalliUI
                             Deinstall();
                             this.mService.ProcessingEnabledChanged -= EnabledChanged;
                             this.mService.AnalysisRequiredChanged -= EnabledChanged;
+                            this.mService.CameraSmoothEnabledChanged -= EnabledChanged;
                         }
 
                         this.mService = value;
@@ -199,6 +200,7 @@ namespace melveLia.MercalliUI
                             Install();
                             this.mService.ProcessingEnabledChanged += EnabledChanged;
                             this.mService.AnalysisRequiredChanged += EnabledChanged;
+                            this.mService.CameraSmoothEnabledChanged += EnabledChanged;
                         }
                     }
                 }

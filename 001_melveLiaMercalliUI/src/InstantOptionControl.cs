@@ -177,6 +177,7 @@ namespace melveLia.MercalliUI
                             Deinstall();
                             mService.ProcessingEnabledChanged -= this.EnabledChanged;
                             mService.AnalysisRequiredChanged -= this.EnabledChanged;
+                            mService.CameraSmoothEnabledChanged -= this.EnabledChanged;
                         }
                         mService = value;
                         if (mService != null)
@@ -184,6 +185,7 @@ namespace melveLia.MercalliUI
                             Install();
                             mService.ProcessingEnabledChanged += this.EnabledChanged;
                             mService.AnalysisRequiredChanged += this.EnabledChanged;
+                            mService.CameraSmoothEnabledChanged += this.EnabledChanged;
                         }
                     }
                 }
@@ -224,8 +226,8 @@ namespace melveLia.MercalliUI
                     if (Service == null) return false;
                     if (!Service.ProcessingEnabled) return false;
                     if (Service.AnalysisRequired) return false;
-                    // Only ProcessingEnabledChanged and AnalysisRequiredChanged are subscribed. A
-                    // change to CameraSmoothEnabled alone does not bump ModifyCount.
+                    // ProcessingEnabledChanged, AnalysisRequiredChanged and CameraSmoothEnabledChanged
+                    // bump ModifyCount, so each of these gates is read again when it changes.
                     if (!Service.CameraSmoothEnabled) return false;
 
                     switch (Option)

@@ -43,6 +43,7 @@ namespace melveLia.MercalliUI
                         Deinstall();
                         mService.ProcessingEnabledChanged -= EnabledChanged;
                         mService.AnalysisRequiredChanged -= EnabledChanged;
+                        mService.CameraSmoothEnabledChanged -= EnabledChanged;
                     }
 
                     mService = value;
@@ -56,6 +57,7 @@ namespace melveLia.MercalliUI
                         Install();
                         mService.ProcessingEnabledChanged += EnabledChanged;
                         mService.AnalysisRequiredChanged += EnabledChanged;
+                        mService.CameraSmoothEnabledChanged += EnabledChanged;
                     }
                 }
             }

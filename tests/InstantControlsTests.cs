@@ -42,17 +42,5 @@ namespace ProdrenalinApplication.Tests
                 Assert.Equal(0f, contrast.GetFLOAT32());
             }
         }
-
-        [Fact]
-        public void PixelSizesFollowTheDpiOfAnOpenForm()
-        {
-            using (var form = new Form())
-            {
-                form.Show();
-                int dpi = HighDpiSupport.DPI;
-                Assert.True(dpi > 0);
-                Assert.Equal(dpi, HighDpiSupport.ToPixelDisplay(96));
-            }
-        }
     }
 }

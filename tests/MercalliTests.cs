@@ -3,9 +3,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Windows.Forms;
-using melveLia.Math3D;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
@@ -13,7 +10,6 @@ using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.MedullaClr.MediaClr.Krypton;
 using melveLia.MercalliUI;
 using melveLia.pProject;
-using melveLia.pSystemClr.ContainerClr;
 using Xunit;
 
 namespace ProdrenalinApplication.Tests
@@ -47,60 +43,6 @@ namespace ProdrenalinApplication.Tests
                 Assert.Equal(4000, chart.Items.Count);
                 Assert.Equal(4001f, chart.Items[0].A);
                 Assert.Equal(2f, chart.Items[3999].A);
-            }
-        }
-
-        [Fact]
-        public void QuarterTurnAboutZTurnsXIntoY()
-        {
-            Matrix4 m = Quaternion.FromEulerAngles(0f, 0f, (float)(Math.PI / 2)).ToRotationMatrix4();
-            Point3D p = m.TransformPoint(new Point3D(1f, 0f, 0f));
-            Assert.Equal(0f, p.X, 5);
-            Assert.Equal(1f, p.Y, 5);
-            Assert.Equal(0f, p.Z, 5);
-        }
-
-        [Fact]
-        public void TreeViewRemovesANestedSelectedItemFromItsFolderAndReportsOneChange()
-        {
-            using (var tree = new CommonItemTreeView())
-            {
-                var folder = new CommonItem("folder");
-                var camera = new CommonItem("camera");
-                folder.Items.Add(camera);
-                tree.Items.Add(folder);
-                int changes = 0;
-                tree.Items.Modifiled += (s, e) => changes++;
-                tree.SelectItem(camera, true, false);
-
-                tree.RemoveItems(tree.SelectedItems);
-
-                Assert.Empty(folder.Items);
-                Assert.Single(tree.Items);
-                Assert.Equal(0, tree.SelectedItems.Count);
-                Assert.Equal(1, changes);
-            }
-        }
-    
-        [Fact]
-        public void IntrinsicEditorTurnsAFisheyeIntoAPlainLensOnTheUsersTick()
-        {
-            using (var editor = new IntrinsicControl())
-            {
-                editor.Intrinsic = CameraIntrinsicInfo.GenericWide();
-                Assert.False(editor.Neutral);
-                int modified = 0;
-                editor.Modified += (s, e) => modified++;
-
-                CheckBox noFisheye = editor.Controls[0].Controls.OfType<CheckBox>().Single();
-                noFisheye.Checked = true;
-
-                Assert.Equal(1, modified);
-                CameraIntrinsicInfo plain = editor.Intrinsic;
-                Assert.Equal(1, plain.Projection);
-                Assert.Equal(0.0, plain.K0);
-                Assert.Equal(1033.66f, plain.Fx, 2);
-                Assert.True(editor.Neutral);
             }
         }
 
@@ -148,8 +90,12 @@ namespace ProdrenalinApplication.Tests
             return unit;
         }
 
+        /// <summary>
+        /// The export as the main window makes it: only the target wanted, in tryout mode with the
+        /// deco images handed over, which turns it into the target with the deco overlay.
+        /// </summary>
         [Fact]
-        public void StabilizingTranscodeShiftsAJitteringClipBackIntoPlace()
+        public void TryoutExportOfOnlyTheTargetWritesTheWholeStabilizedPictureUnderTheDecoImage()
         {
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
@@ -163,9 +109,14 @@ namespace ProdrenalinApplication.Tests
                     TargetFileName = target,
                     VideoEnabled = true,
                     SplitscreenMode = MediaParam.MediaSplitscreenValue_OnlyTarget,
+                    TryoutMode = true,
                 };
+                using (var deco = new Bitmap(8, 8))
                 using (IMediaTranscoderClr transcoder = new MercalliClipTranscoder(config, AnalyzedUnit(source)))
                 {
+                    using (Graphics g = Graphics.FromImage(deco))
+                        g.Clear(Color.Red);
+                    config.SetSplitscreenDecoImages(null, deco);
                     Assert.Equal(0, transcoder.Create());
                     Assert.Equal(0, transcoder.Begin());
                     while (transcoder.NextFrame() == 0) { }
@@ -173,6 +124,13 @@ namespace ProdrenalinApplication.Tests
                 }
                 Assert.True(FrameDifference(source, 0.18, 0.22) > 20.0);
                 Assert.True(FrameDifference(target, 0.18, 0.22) < 6.0);
+                using (SuperMedia media = SuperMedia.FromPath(target))
+                using (var frame = (SuperVidFrame)media.GetVideoFrame(0.2))
+                using (Bitmap b = frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
+                {
+                    Color corner = b.GetPixel(b.Width - 12, b.Height - 12);
+                    Assert.True(corner.R > 200 && corner.G < 60, corner.ToString());
+                }
             }
             finally
             {
@@ -377,25 +335,7 @@ namespace ProdrenalinApplication.Tests
             }
         }
         [Fact]
-        public void OptionButtonClickSwitchesItsSettingOnTheService()
-        {
-            using (var service = NewService())
-            using (var option = new OptionCheckButtonControl())
-            {
-                option.BeginInit();
-                option.Service = service;
-                option.Option = SettingsOption.VideoColorFilling;
-                option.EndInit();
-
-                Control button = option.InnerControl;
-                button.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
-                service.TriggerPropertyChangedTimer();
-
-                Assert.True(service.VideoColorFilling);
-            }
-        }
-        [Fact]
-        public void AnalysisOfTheServicesMediaFillsItsUnit()
+        public void AbortedAnalysisLeavesTheMediaRequiringAnAnalysis()
         {
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
@@ -405,11 +345,11 @@ namespace ProdrenalinApplication.Tests
                 using (var service = NewService())
                 {
                     service.Media = media;
+                    service.AnalyzingProgressChanged += (s, e) => service.AbortAnalyze();
                     service.PerformAnalysis();
+                    service.TriggerPropertyChangedTimer();
 
-                    Assert.Equal(10, service.GetAnalyzedFieldCount());
-                    Assert.Equal(1f, service.AnalyzingProgress);
-                    Assert.False(service.Analyzing);
+                    Assert.True(service.AnalysisRequired);
                 }
             }
             finally

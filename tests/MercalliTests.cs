@@ -188,7 +188,8 @@ namespace ProdrenalinApplication.Tests
                     service.ImageBrightness_Editor.SetFLOAT32(0.2f);
                     ISuperVidFrame coloured = service.ObtainTargetMedia().GetVideoFrame(0.2);
                     using (Bitmap a = plain.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
-                    using (Bitmap b = coloured.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
+                    // the engine frame, as the view's display draws it
+                    using (Bitmap b = MedullaMedia.CreateBitmap(coloured.Frame, MedullaMedia.DeinterlaceModeType.None))
                     {
                         Color p = a.GetPixel(90, 60), c = b.GetPixel(90, 60);
                         Assert.True(Math.Abs(p.R - p.B) > 50);

@@ -162,9 +162,13 @@ namespace melveLia.MercalliUI {
                 this.OnRefresh();
         }
 
+        /// <summary>
+        /// The unit's settings, effect values or analysis changed: the frame shown was rendered with
+        /// the old ones, so it is rendered again (a plain invalidate may keep the cached frame).
+        /// </summary>
         void mService_RedrawRequired(object sender, EventArgs e) {
             if (this.Initialized && !this.DesignMode)
-                this.OnRefresh();
+                this.frameView.Refresh();
         }
 
         void mService_MediaPropertyChanged(object sender, EventArgs e) {

@@ -84,20 +84,25 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			}
 		}
 
-		/// <summary>A source frame with its stabilized picture.</summary>
+		/// <summary>
+		/// A source frame with its stabilized picture, as a bitmap and as the engine frame that the
+		/// view's display draws.
+		/// </summary>
 		private sealed class RenderedFrame : ISuperVidFrame
 		{
 			private ISuperVidFrame mSource;
 			private Bitmap mRendered;
+			private IMediaFrame mFrame;
 
 			public RenderedFrame(ISuperVidFrame source, Bitmap rendered)
 			{
 				mSource = source;
 				mRendered = rendered;
+				mFrame = CMercalliEngine_FrameOf(rendered, source.Frame);
 				Scale = source.Scale;
 			}
 
-			public override IMediaFrame Frame { get { return mSource?.Frame; } }
+			public override IMediaFrame Frame { get { return mFrame; } }
 
 			public override VideoFrameInfo VideoFrameInf { get { return mSource?.VideoFrameInf; } }
 
@@ -109,6 +114,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 					mRendered.Dispose();
 				mSource = null;
 				mRendered = null;
+				mFrame = null;
 			}
 
 			public override Bitmap CreateBitmap(MedullaMedia.DeinterlaceModeType fields)

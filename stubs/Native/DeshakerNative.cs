@@ -172,6 +172,16 @@ namespace melveLia.Medulla.SDK.Mercalli
             return NativeObjects.Require<MercalliRenderEngine>(engine);
         }
 
+        /// <summary>
+        /// The engine frame of a picture rendered from source, with the source's rate and time;
+        /// source itself when it is no frame of the engine.
+        /// </summary>
+        internal static IMediaFrame CMercalliEngine_FrameOf(System.Drawing.Bitmap rendered, IMediaFrame source)
+        {
+            var frame = source as FfmpegFrame;
+            return frame == null ? source : new FfmpegFrame(MercalliRenderEngine.Pixels(rendered), rendered.Size, frame);
+        }
+
         internal static void CMercalliEngine_Release(IMercalliEngineV4* engine)
         {
             NativeObjects.Free(engine);

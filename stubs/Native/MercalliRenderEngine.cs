@@ -30,11 +30,7 @@ namespace NativeEngine
             Bitmap source = inputs[0];
             var rect = new Rectangle(Point.Empty, source.Size);
             int rowBytes = source.Width * 4;
-            byte[] pixels = new byte[rowBytes * source.Height];
-            BitmapData data = source.LockBits(rect, ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
-            for (int y = 0; y < source.Height; y++)
-                Marshal.Copy(data.Scan0 + y * data.Stride, pixels, y * rowBytes, rowBytes);
-            source.UnlockBits(data);
+            byte[] pixels = Pixels(source);
 
             byte[] rendered = mUnit.Render(mUnit.FrameIndexAt(tc.Time), pixels, source.Width, source.Height);
             float[] matrix = ColorMatrix();
@@ -42,11 +38,23 @@ namespace NativeEngine
                 ApplyColorMatrix(matrix, rendered);
 
             var result = new Bitmap(source.Width, source.Height, PixelFormat.Format32bppArgb);
-            data = result.LockBits(rect, ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+            BitmapData data = result.LockBits(rect, ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
             for (int y = 0; y < source.Height; y++)
                 Marshal.Copy(rendered, y * rowBytes, data.Scan0 + y * data.Stride, rowBytes);
             result.UnlockBits(data);
             return result;
+        }
+
+        /// <summary>The BGRA pixels of a bitmap, rows top first without padding.</summary>
+        internal static byte[] Pixels(Bitmap bitmap)
+        {
+            int rowBytes = bitmap.Width * 4;
+            byte[] pixels = new byte[rowBytes * bitmap.Height];
+            BitmapData data = bitmap.LockBits(new Rectangle(Point.Empty, bitmap.Size), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+            for (int y = 0; y < bitmap.Height; y++)
+                Marshal.Copy(data.Scan0 + y * data.Stride, pixels, y * rowBytes, rowBytes);
+            bitmap.UnlockBits(data);
+            return pixels;
         }
 
         private float Value(Guid id)

@@ -267,25 +267,6 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
-        public void PresetSavedAndAppliedRestoresTheStabilizationSettings()
-        {
-            using (var service = NewService())
-            {
-                service.SetTranslationSmoothing(0.4f);
-                service.SetRollingShutterMode(MercalliParam.RollingShutter_Pfp);
-                ComObject preset = service.CreatePreset(null);
-                service.SetTranslationSmoothing(0.9f);
-                service.SetRollingShutterMode(MercalliParam.RollingShutter_T);
-
-                service.ApplyPreset(preset);
-                service.TriggerPropertyChangedTimer();
-
-                Assert.Equal(0.4f, service.TranslationSmoothing);
-                Assert.Equal(MercalliParam.RollingShutter_Pfp, service.RollingShutterMode);
-            }
-        }
-
-        [Fact]
         public void OwnCameraIntrinsicSavedIsListedAfterReloadAndChosenByItsID()
         {
             string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using ComponentFactory.Krypton.Ribbon;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
 using melveLia.MedullaClr.MediaClr.Krypton;
 using melveLia.MedullaClr.MediaClr.Service;
@@ -28,25 +27,28 @@ namespace ProdrenalinApplication.Tests
                 dialog.DialogResult = DialogResult.OK;
         }
 
-        /// <summary>As the program's start does, a fault in a window event is logged, not fatal.</summary>
-        private static void LogThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
+        /// <summary>Closes the message that ends the window's Load (the stand-in engine finds no GPU).</summary>
+        private static void CloseMessage(object sender, EventArgs e)
         {
-            melveLia.MedullaClr.Medulla.VerboseException(e.Exception);
+            Form message = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal);
+            if (message != null)
+                message.Close();
         }
 
-        [Fact(Skip = "MercalliMediaServiceComponent.ProcessingEnabled is never set, so the window refuses every preset")]
+        [Fact]
         public void TheStabilizerSettingsSavedAsAPresetComeBackWhenItIsApplied()
         {
             string clip = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mov");
             using (Process p = Process.Start(new ProcessStartInfo("ffmpeg",
                 "-v error -f lavfi -i color=c=blue:s=32x24:r=25:d=1 -c:v qtrle \"" + clip + "\"") { UseShellExecute = false }))
                 p.WaitForExit();
-            Application.ThreadException += LogThreadException;
             try
             {
                 using (var form = new FormProdrenalin())
                 {
+                    Application.Idle += CloseMessage;
                     form.Show();
+                    Application.Idle -= CloseMessage;
                     var service = Part<MercalliMediaServiceComponent>(form, "mercalliMediaService");
                     var presets = Part<PresetValueTreeService>(form, "presetService");
                     TreeView tree = Part<ValueTreeView>(form, "presetTreeView").TreeView;
@@ -58,6 +60,7 @@ namespace ProdrenalinApplication.Tests
                     Assert.Equal(before, tree.Nodes.Count);
 
                     Part<MediaBinComponent>(form, "sourceMediaBin").AddMedia(clip);
+                    service.TriggerPropertyChangedTimer();
                     service.SetTranslationSmoothing(0.4f);
                     Application.Idle += ConfirmFilterDialog;
                     try
@@ -75,15 +78,10 @@ namespace ProdrenalinApplication.Tests
                     presets.ApplySelected();
                     service.TriggerPropertyChangedTimer();
                     Assert.Equal(0.4f, service.TranslationSmoothing);
-
-                    // the bin is emptied before the window closes: closing with clips in it faults
-                    // (the project's Clear leaves the bin's caret on a removed clip)
-                    Part<KryptonRibbonGroupButton>(form, "clearMediaBinRibbonGroupButton").PerformClick();
                 }
             }
             finally
             {
-                Application.ThreadException -= LogThreadException;
                 File.Delete(clip);
             }
         }

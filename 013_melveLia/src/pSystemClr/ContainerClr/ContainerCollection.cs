@@ -136,14 +136,14 @@ namespace melveLia.pSystemClr.ContainerClr
         }
 
         /// <summary>
-        /// Removes all items and returns whether there were any.
+        /// Removes all items, each with its events, and returns whether there were any.
         /// </summary>
         protected virtual bool AtomicClear()
         {
             if (mItems.Count == 0)
                 return false;
             OnClearing(EventArgs.Empty);
-            mItems.Clear();
+            RemoveAll(item => true);
             OnCleared(EventArgs.Empty);
             return true;
         }

@@ -25,7 +25,7 @@ namespace ProdrenalinApplication
 		private void EnhancerStrongRibbonGroupButton_Click(object sender, EventArgs e)
 		{
 			Medulla.VerboseEvent("enhancerStrongRibbonGroupButton_Click");
-			mercalliMediaService.SetColorEnhancer(ColorEnhancerMode.Lines);
+			mercalliMediaService.SetColorEnhancer(ColorEnhancerMode.Intensive);
 			UpdateEnhancerControlState();
 		}
 

@@ -7,7 +7,8 @@ namespace melveLia.MedullaClr.MediaClr
 {
     /// <summary>
     /// The display of MediaDisplayClr on the window it was opened for. Its graphics objects draw
-    /// into a back buffer of the window's client size, which Present puts on the window.
+    /// into a back buffer of the window's client size (cleared to the window's background),
+    /// which Present puts on the window.
     /// </summary>
     public partial class MediaDisplayClr
     {
@@ -75,6 +76,10 @@ namespace melveLia.MedullaClr.MediaClr
             mRotationZAxis = display.RotationZAxis;
             Size size = target.ClientSize;
             mBuffer = new Bitmap(Math.Max(1, size.Width), Math.Max(1, size.Height));
+            // The back buffer starts in the window's background, as a cleared surface does, so
+            // Present leaves nothing of what was on the window before.
+            using (Graphics g = Graphics.FromImage(mBuffer))
+                g.Clear(Color.FromArgb(255, target.BackColor));
         }
 
         /// <summary>Drawing on the back buffer; the same object until Close.</summary>

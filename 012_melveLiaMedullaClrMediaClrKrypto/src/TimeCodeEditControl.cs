@@ -2,6 +2,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 {
 	using System;
 	using System.ComponentModel;
+	using System.Linq;
 	using System.Drawing;
 	using System.Windows.Forms;
 	using ComponentFactory.Krypton.Toolkit;
@@ -10,8 +11,9 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 
 	/// <summary>
 	/// Shows the current media time as SMPTE time code (relative to the media's start, in the
-	/// program's time code format). Typing a time code and pressing Enter moves the media there;
-	/// Escape or an unreadable entry brings the current time back.
+	/// program's time code format). Typing a time code (with or without separators, e.g.
+	/// 00011000 for 00:01:10:00) and pressing Enter moves the media there; Escape or an
+	/// unreadable entry brings the current time back. A click into the box selects its text.
 	/// </summary>
 	public class TimeCodeEditControl : UserControl, ISupportInitialize
 	{
@@ -21,6 +23,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		private MediaPropertyComponent mMediaProperty;
 		private KryptonCustomPalette mCustomPalette;
 		private bool SingletonHooked;
+		private bool SelectAllOnClick;
 
 		public TimeCodeEditControl()
 		{
@@ -32,6 +35,8 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			};
 			textBox.KeyDown += TextBox_KeyDown;
 			textBox.Leave += TextBox_Leave;
+			textBox.Enter += TextBox_Enter;
+			textBox.MouseUp += TextBox_MouseUp;
 			Controls.Add(textBox);
 			Padding = new Padding(3);
 		}
@@ -152,7 +157,11 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			if (mMediaProperty == null || !mMediaProperty.Online)
 				return false;
 			TimeCode tc;
-			if (!MedullaMedia.TryParseSmpteTimeCode(out tc, textBox.Text.Trim(), mMediaProperty.FrameRate, MediaSingletonComponent.Singleton.TimeCodeFormat))
+			string text = textBox.Text.Trim();
+			// Digits alone are read as HHMMSSFF, the missing leading pairs being zero.
+			if (text.Length > 0 && text.Length <= 8 && text.All(char.IsDigit))
+				text = System.Text.RegularExpressions.Regex.Replace(text.PadLeft(8, '0'), "(..)(?!$)", "$1:");
+			if (!MedullaMedia.TryParseSmpteTimeCode(out tc, text, mMediaProperty.FrameRate, MediaSingletonComponent.Singleton.TimeCodeFormat))
 				return false;
 			mMediaProperty.RelativeMediaTimeCode = tc;
 			return true;
@@ -175,6 +184,22 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 				UpdateText();
 				e.Handled = e.SuppressKeyPress = true;
 			}
+		}
+
+		private void TextBox_Enter(object sender, EventArgs e)
+		{
+			SelectAllOnClick = true;
+			textBox.SelectAll();
+		}
+
+		/// <summary>
+		/// The click that brought the focus selects the whole time code, so typing replaces it.
+		/// </summary>
+		private void TextBox_MouseUp(object sender, MouseEventArgs e)
+		{
+			if (SelectAllOnClick && textBox.SelectionLength == 0)
+				textBox.SelectAll();
+			SelectAllOnClick = false;
 		}
 
 		private void TextBox_Leave(object sender, EventArgs e)

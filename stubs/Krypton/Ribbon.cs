@@ -485,7 +485,7 @@ namespace ComponentFactory.Krypton.Ribbon
         }
 
         /// <summary>
-        /// Watches key presses while the ribbon's form is active: a key matching the ShortcutKeys of
+        /// Watches key presses sent to the ribbon's form: a key matching the ShortcutKeys of
         /// an application menu item or of a ribbon button clicks it.
         /// </summary>
         private class ShortcutFilter : IMessageFilter
@@ -500,7 +500,10 @@ namespace ComponentFactory.Krypton.Ribbon
 
             public bool PreFilterMessage(ref Message m)
             {
-                if ((m.Msg != WM_KEYDOWN && m.Msg != WM_SYSKEYDOWN) || Form.ActiveForm == null || Form.ActiveForm != mRibbon.FindForm())
+                // The key goes to a control of the ribbon's form (without a window manager no form
+                // is reported active).
+                Control target = Control.FromChildHandle(m.HWnd);
+                if ((m.Msg != WM_KEYDOWN && m.Msg != WM_SYSKEYDOWN) || target == null || target.FindForm() != mRibbon.FindForm())
                     return false;
                 Keys keyData = (Keys)(int)m.WParam | ModifierKeys;
                 return mRibbon.ProcessShortcut(keyData);

@@ -173,8 +173,10 @@ namespace ComponentFactory.Krypton.Workspace
         private void Arrange(KryptonWorkspaceSequence sequence, Rectangle rect)
         {
             List<Component> shown = sequence.Children.Cast<Component>().Where(Shown).ToList();
-            foreach (KryptonWorkspaceCell hidden in sequence.Children.OfType<KryptonWorkspaceCell>().Except(shown))
-                hidden.Visible = false;
+            // The cells of a hidden inner sequence go too, or they stay on screen where they were.
+            foreach (Component hidden in sequence.Children.Cast<Component>().Except(shown))
+                foreach (KryptonWorkspaceCell cell in hidden is KryptonWorkspaceSequence inner ? Cells(inner) : new[] { (KryptonWorkspaceCell)hidden })
+                    cell.Visible = false;
             bool horz = sequence.Orientation == Orientation.Horizontal;
             int total = horz ? rect.Width : rect.Height;
             List<StarSize> sizes = shown.Select(c => StarSize.Parse(StarSizeOf(c), sequence.Orientation)).ToList();

@@ -6,14 +6,17 @@ using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1
 {
-    /// <summary>The IUnknown of o with a new reference; null for null.</summary>
+    /// <summary>
+    /// The IUnknown of o with a new reference; null for null. An engine object of the stand-in
+    /// stays its holder's: the last release of the pointer does not end it.
+    /// </summary>
     internal static IUnknown* UnknownOf(object o)
     {
         if (o == null)
             return null;
         if (Marshal.IsComObject(o))
             return (IUnknown*)Marshal.GetIUnknownForObject(o);
-        return NativeObjects.Obtain<IUnknown>(o);
+        return NativeObjects.Borrow<IUnknown>(o);
     }
 
     /// <summary>The object behind p: the stand-in's engine object or a COM wrapper.</summary>

@@ -136,13 +136,14 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Releases an engine object: a COM wrapper through the runtime, a stand-in object by
-    /// disposing it. Returns the remaining COM count, 0 for stand-in objects.
+    /// disposing it once no pointer handed out for it is still referenced. Returns the remaining
+    /// COM count, 0 for stand-in objects.
     /// </summary>
     internal static int ReleaseMediaObject(object o)
     {
         if (System.Runtime.InteropServices.Marshal.IsComObject(o))
             return System.Runtime.InteropServices.Marshal.ReleaseComObject(o);
-        (o as System.IDisposable)?.Dispose();
+        NativeObjects.Disown(o);
         return 0;
     }
 

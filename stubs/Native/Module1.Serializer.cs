@@ -1,11 +1,13 @@
 // Stand-in for the native engine's value serializer (IValueSerializer, CWriteValueSerializer,
 // CReadValueSerializer): a page holds a meta set, an element set, child pages by id and a list of
-// committed items, and the whole tree is written as bytes.
+// committed items, and the whole tree is written as bytes. A stabilizer unit is saved as a page of
+// its own bytes.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using NativeEngine;
 using melveLia.Medulla;
+using static melveLia.Medulla.SDK.Mercalli.CDeshakerNative;
 
 internal unsafe partial class Module1
 {
@@ -77,6 +79,29 @@ internal unsafe partial class Module1
     internal static void SerializerSelectItem(IValueSerializer* s, int index)
     {
         NativeObjects.Require<SerializerPage>(s).SelectItem(index);
+    }
+
+    /// <summary>Meta key of a page that holds a stabilizer unit saved as the project file saves it.</summary>
+    private static readonly Guid SavedUnitKey = new Guid("3d9c5e27-8a41-4b6f-b2d0-6e18f7a94c35");
+
+    /// <summary>
+    /// A committed page holding obj when it is a stabilizer unit (its settings and analysis, as
+    /// CDeshaker_SaveUnit writes them for the project file); null for any other object.
+    /// </summary>
+    internal static IValueSerializer* SerializerSaveUnit(IUnknown* obj)
+    {
+        if (!(NativeObjects.Get(obj) is DeshakerEngine unit))
+            return null;
+        var page = new SerializerPage { Committed = true };
+        page.Metas.SetData(SavedUnitKey, melveLia.MedullaClr.MedullaValueType.SINT8, CDeshaker_SaveUnit(unit));
+        return NativeObjects.Create<IValueSerializer>(page);
+    }
+
+    /// <summary>A new unit from a page that SerializerSaveUnit wrote, with one reference; null for another page.</summary>
+    internal static IUnknown* SerializerLoadUnit(IValueSerializer* s)
+    {
+        byte[] data = NativeObjects.Require<SerializerPage>(s).Metas.GetData(SavedUnitKey, Guid.Empty);
+        return data == null ? null : NativeObjects.Create<IUnknown>(CDeshaker_LoadUnit(data));
     }
 
     internal static IUnknown* BlobCreate(byte[] data)

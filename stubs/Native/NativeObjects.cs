@@ -11,6 +11,9 @@ internal static unsafe class NativeObjects
     {
         public object Target;
         public int RefCount;
+        // The target belongs to a managed holder (it was handed around as a plain object): the
+        // block's last release leaves it to that holder.
+        public bool Borrowed;
     }
 
     private static readonly Dictionary<IntPtr, Entry> Table = new Dictionary<IntPtr, Entry>();
@@ -69,6 +72,42 @@ internal static unsafe class NativeObjects
         return p;
     }
 
+    /// <summary>
+    /// Like Obtain, for an object that a managed holder keeps (an engine object handed around
+    /// as a plain object): the object outlives the block until its holder lets go (Disown).
+    /// </summary>
+    public static T* Borrow<T>(object target) where T : unmanaged
+    {
+        lock (Table)
+        {
+            T* p = Find<T>(target);
+            if (p != null)
+            {
+                AddRef(p);
+                return p;
+            }
+            p = Create<T>(target);
+            Table[(IntPtr)p].Borrowed = true;
+            return p;
+        }
+    }
+
+    /// <summary>
+    /// The managed holder lets go of target: it is disposed now, or by the last release of the
+    /// block that still references it.
+    /// </summary>
+    public static void Disown(object target)
+    {
+        lock (Table)
+            foreach (Entry e in Table.Values)
+                if (ReferenceEquals(e.Target, target) && e.Borrowed)
+                {
+                    e.Borrowed = false;
+                    return;
+                }
+        (target as IDisposable)?.Dispose();
+    }
+
     public static void AddRef(void* p)
     {
         if (p == null)
@@ -95,7 +134,8 @@ internal static unsafe class NativeObjects
         if (gone != null)
         {
             Marshal.FreeHGlobal((IntPtr)p);
-            (gone.Target as IDisposable)?.Dispose();
+            if (!gone.Borrowed)
+                (gone.Target as IDisposable)?.Dispose();
         }
     }
 }

@@ -30,9 +30,9 @@ namespace melveLia.MedullaClr
                     throw new NullReferenceException("Object");
                 }
                 intPtr = new IntPtr((void*)unknown);
-                // GetObjectForIUnknown returns a runtime-callable wrapper. Callers such as
-                // Interface<T> hand it to ComInterface, which releases it.
-                object objectForIUnknown = Marshal.GetObjectForIUnknown(intPtr);
+                // The engine object behind the pointer (a runtime-callable wrapper for a COM
+                // object). Callers such as Interface<T> hand it to ComInterface, which releases it.
+                object objectForIUnknown = Module1.ObjectOf(unknown);
                 GC.KeepAlive(this);
                 return objectForIUnknown;
             }

@@ -111,15 +111,32 @@ namespace melveLia.MedullaClr
             ReleaseNative();
         }
 
-        /// <summary>A value object saved as one stream object (AutoLoadObject reads it back).</summary>
+        /// <summary>
+        /// A value object (a value set or a stabilizer unit) saved as one stream object
+        /// (AutoLoadObject reads it back).
+        /// </summary>
         public static ComObject AutoSaveObject(ComObject obj)
         {
-            return SaveValueSetAsObject(new ValueSetObject(obj));
+            melveLia.Medulla.IValueSerializer* unit = Module1.SerializerSaveUnit(obj.NativePointer);
+            if (unit == null)
+                return SaveValueSetAsObject(new ValueSetObject(obj));
+            using (var writer = new MedullaSerialization { mValueSerializer = unit })
+                return writer.SaveToObject();
         }
 
         /// <summary>The value object that AutoSaveObject saved into the stream object obj.</summary>
         public static ComObject AutoLoadObject(ComObject obj)
         {
+            using (MedullaSerialization reader = BinaryLoadFromObject(obj))
+            {
+                IUnknown* unit = Module1.SerializerLoadUnit(reader.Serializer);
+                if (unit != null)
+                {
+                    ComObject result = Module1.WrapComObject(unit);
+                    Module1.ReleaseNativeObject(unit);
+                    return result;
+                }
+            }
             return ((ValueSetObject)LoadValueSet(obj)).ToComObject();
         }
 

@@ -130,6 +130,63 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
+        public void PlayingAgainAfterAStopKeepsTheClipsMediaOpen()
+        {
+            string file = MakeClip("replay.mov");
+            using (var service = new MediaServiceComponent())
+            using (var property = new MediaPropertyComponent())
+            using (var playback = new MediaPlaybackComponent())
+            using (var view = new melveLia.MedullaClr.MediaClr.FormControls.FrameViewControl())
+            {
+                property.BeginInit();
+                property.MediaService = service;
+                property.EndInit();
+                playback.MediaPropertyService = property;
+                ((System.ComponentModel.ISupportInitialize)view).BeginInit();
+                view.MediaService = service;
+                view.MediaProperty = property;
+                view.MediaPlayback = playback;
+                ((System.ComponentModel.ISupportInitialize)view).EndInit();
+                service.OpenFromFileName(new MediaClip(file));
+
+                playback.Play();
+                playback.Stop();
+                playback.Play();
+
+                Assert.True(property.Playing);
+                Assert.Equal(file, service.Media.Path);
+                playback.Stop();
+            }
+        }
+
+        [Fact]
+        public void ATypedTimeCodeMovesTheMediaThere()
+        {
+            var clip = new MediaClip(MakeClip("typed.mov"));
+            using (var service = new MediaServiceComponent())
+            using (var property = new MediaPropertyComponent())
+            using (var edit = new melveLia.MedullaClr.MediaClr.Krypton.TimeCodeEditControl())
+            {
+                property.BeginInit();
+                property.MediaService = service;
+                property.EndInit();
+                edit.MediaProperty = property;
+                service.OpenFromFileName(clip);
+                var box = (System.Windows.Forms.TextBox)edit.Controls[0];
+                var keyDown = typeof(System.Windows.Forms.Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
+                box.Text = "00000012";
+                keyDown.Invoke(box, new object[] { new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Enter) });
+                Assert.Equal(12, property.RelativeMediaTimeCode.FrameNumber);
+
+                box.Text = "00:00:00:20";
+                keyDown.Invoke(box, new object[] { new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Enter) });
+                Assert.Equal(20, property.RelativeMediaTimeCode.FrameNumber);
+                Assert.Equal("00:00:00:20", box.Text);
+            }
+        }
+
+        [Fact]
         public void BinListViewShowsOneRowPerClipOfItsBin()
         {
             using (var bin = new MediaBinComponent())

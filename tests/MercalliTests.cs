@@ -411,6 +411,31 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
+        public void CutAndAddGivesTheNewClipTheRangeAndTheSourcesStabilization()
+        {
+            using (var pm = new ProjectManagerComponent())
+            using (var bin = new MediaBinComponent())
+            using (var service = NewService())
+            using (var projectService = NewProjectService(pm, bin, service))
+            {
+                bin.ProjectManager = pm;
+                var clip = new MediaClip("a.mov");
+                bin.BinClips.Add(clip);
+                bin.CaretClip = clip;
+                service.SetTranslationSmoothing(0.4f);
+
+                MediaClip cut = bin.DuplicateCaretClip(true, false, new TimeBounds(TimeCode.From(5, 1, 25), TimeCode.From(10, 1, 25)));
+
+                Assert.Equal(2, bin.BinClips.Count);
+                Assert.Same(cut, bin.CaretClip);
+                Assert.Equal(5, cut.CutInTimeCode.FrameNumber);
+                service.SetTranslationSmoothing(0.9f);
+                service.SetMercalliUnit(projectService.MercalliUnitFor(cut));
+                Assert.Equal(0.4f, service.TranslationSmoothing);
+            }
+        }
+
+        [Fact]
         public void BinClipsSavedAndLoadedKeepTheirStabilizationUnit()
         {
             string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());

@@ -13,7 +13,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 	/// Shows the current media time as SMPTE time code (relative to the media's start, in the
 	/// program's time code format). Typing a time code (with or without separators, e.g.
 	/// 00011000 for 00:01:10:00) and pressing Enter moves the media there; Escape or an
-	/// unreadable entry brings the current time back. A click into the box selects its text.
+	/// unreadable entry brings the current time back. A click on the shown time selects it.
 	/// </summary>
 	public class TimeCodeEditControl : UserControl, ISupportInitialize
 	{
@@ -23,7 +23,6 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		private MediaPropertyComponent mMediaProperty;
 		private KryptonCustomPalette mCustomPalette;
 		private bool SingletonHooked;
-		private bool SelectAllOnClick;
 
 		public TimeCodeEditControl()
 		{
@@ -188,18 +187,16 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 
 		private void TextBox_Enter(object sender, EventArgs e)
 		{
-			SelectAllOnClick = true;
 			textBox.SelectAll();
 		}
 
 		/// <summary>
-		/// The click that brought the focus selects the whole time code, so typing replaces it.
+		/// A click on the shown time (nothing typed yet) selects all of it, so typing replaces it.
 		/// </summary>
 		private void TextBox_MouseUp(object sender, MouseEventArgs e)
 		{
-			if (SelectAllOnClick && textBox.SelectionLength == 0)
+			if (!textBox.Modified && textBox.SelectionLength == 0)
 				textBox.SelectAll();
-			SelectAllOnClick = false;
 		}
 
 		private void TextBox_Leave(object sender, EventArgs e)

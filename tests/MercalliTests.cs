@@ -429,8 +429,9 @@ namespace ProdrenalinApplication.Tests
                 Assert.Equal(2, bin.BinClips.Count);
                 Assert.Same(cut, bin.CaretClip);
                 Assert.Equal(5, cut.CutInTimeCode.FrameNumber);
-                service.SetTranslationSmoothing(0.9f);
+                Assert.NotSame(projectService.MercalliUnitFor(clip), projectService.MercalliUnitFor(cut));
                 service.SetMercalliUnit(projectService.MercalliUnitFor(cut));
+                service.Refresh();
                 Assert.Equal(0.4f, service.TranslationSmoothing);
             }
         }

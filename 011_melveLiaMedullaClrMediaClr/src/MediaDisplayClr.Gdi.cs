@@ -7,7 +7,7 @@ namespace melveLia.MedullaClr.MediaClr
 {
     /// <summary>
     /// The display of MediaDisplayClr on the window it was opened for. Its graphics objects draw
-    /// into a back buffer of the window's client size, filled with the window's back colour,
+    /// into a back buffer of the window's client size (cleared to the window's background),
     /// which Present puts on the window.
     /// </summary>
     public partial class MediaDisplayClr
@@ -76,9 +76,10 @@ namespace melveLia.MedullaClr.MediaClr
             mRotationZAxis = display.RotationZAxis;
             Size size = target.ClientSize;
             mBuffer = new Bitmap(Math.Max(1, size.Width), Math.Max(1, size.Height));
-            // Present covers the whole window, as the view leaves its background to the display.
+            // The back buffer starts in the window's background, as a cleared surface does, so
+            // Present leaves nothing of what was on the window before.
             using (Graphics g = Graphics.FromImage(mBuffer))
-                g.Clear(target.BackColor);
+                g.Clear(Color.FromArgb(255, target.BackColor));
         }
 
         /// <summary>Drawing on the back buffer; the same object until Close.</summary>

@@ -29,14 +29,23 @@ namespace ProdrenalinApplication.Tests
                 using (var shown = new ManualResetEvent(false))
                 {
                     scope.TriggerFrameView = trigger;
-                    scope.InnerFrameView.DisplayFrameChanged += (s, e) => { if (e.Frame != null) shown.Set(); };
+                    Bitmap scopeImage = null;
+                    // the histogram as the scope's view paints it
+                    scope.InnerFrameView.DisplayFrameChanged += (s, e) =>
+                    {
+                        if (e.Frame != null && scopeImage == null)
+                        {
+                            scopeImage = e.Frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.None);
+                            shown.Set();
+                        }
+                    };
                     trigger.DisplayFrame = media.GetVideoFrame(0.0, MediaParam.MediaFormat_BGRA_UNIT8);
                     // the finish arrives on this thread's message queue or straight from the worker
                     var wait = Stopwatch.StartNew();
                     while (!shown.WaitOne(10) && wait.Elapsed.TotalSeconds < 60)
                         Application.DoEvents();
                     Assert.True(shown.WaitOne(0));
-                    using (Bitmap scopeImage = scope.InnerFrameView.DisplayFrame.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
+                    using (scopeImage)
                     {
                         // drawn in the size of the view that shows it
                         Assert.Equal(scope.InnerFrameView.Size, scopeImage.Size);

@@ -265,7 +265,7 @@ namespace ProdrenalinApplication.Tests
         private string UpdateCheckReport(string version)
         {
             string file = Path.Combine(dir, version + ".dwl");
-            File.WriteAllText(file, "$FORMAT: 1.0\n$APP: Mercalli\n$VER: " + version + "\n");
+            File.WriteAllText(file, "$FORMAT: 1.0\n$APP: Prodrenalin\n$VER: " + version + "\n");
             using (var check = new UpdateCheckComponentClr { DownloadPath = "file://" + file })
             using (var glue = new RibbonMediaTranscodeUIGrearComponent { UpdateCheck = check, StatusBarProgressLabel = new ToolStripStatusLabel() })
             {
@@ -279,7 +279,7 @@ namespace ProdrenalinApplication.Tests
         [Fact]
         public void UpdateCheckShowsANewerVersionAndNothingForAnOlderOne()
         {
-            Assert.StartsWith("Mercalli 99.0 is available", UpdateCheckReport("99.0"));
+            Assert.StartsWith("Prodrenalin 99.0 is available", UpdateCheckReport("99.0"));
             Assert.Equal("", UpdateCheckReport("0.1"));
         }
 

@@ -12,10 +12,10 @@ namespace ProdrenalinApplication.Tests
         public void ParseDwlTextReadsVersionAndLinksAndRejectsEmptyText()
         {
             var data = new MedullaUpdateCheckClr.CData();
-            string text = "# update file\n$FORMAT: 1.0\n$APP: Mercalli\n$VER: 6.1.2\n$WSETUP64: https://downloads.example/setup.exe\n";
+            string text = "# update file\n$FORMAT: 1.0\n$APP: Prodrenalin\n$VER: 6.1.2\n$WSETUP64: https://downloads.example/setup.exe\n";
 
             Assert.True(MedullaUpdateCheckClr.ParseDwlText(text, data));
-            Assert.Equal("Mercalli", data.Application);
+            Assert.Equal("Prodrenalin", data.Application);
             Assert.Equal("https://downloads.example/setup.exe", data.DownloadPath);
             Assert.True(data.Version > new Version(6, 0));
             Assert.False(data.Version > new Version(6, 2));
@@ -29,7 +29,7 @@ namespace ProdrenalinApplication.Tests
             string file = Path.GetTempFileName();
             try
             {
-                File.WriteAllText(file, "$FORMAT: 1.0\n$APP: Mercalli\n$VER: 7.0\n");
+                File.WriteAllText(file, "$FORMAT: 1.0\n$APP: Prodrenalin\n$VER: 7.0\n");
                 using (var checker = new MedullaUpdateCheckClr { DownloadPath = file })
                 {
                     checker.AsyncStartReading();

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using ComponentFactory.Krypton.Ribbon;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
@@ -46,25 +47,35 @@ namespace ProdrenalinApplication.Tests
             }
         }
 
-        /// <summary>Mean absolute difference of the green channel inside a 20 px margin.</summary>
-        private static double Difference(Bitmap a, Bitmap b)
+        /// <summary>Mean absolute difference of the green channel inside area (default: inside a 20 px margin).</summary>
+        private static double Difference(Bitmap a, Bitmap b, Rectangle area = default(Rectangle))
         {
+            if (area.IsEmpty)
+                area = Rectangle.FromLTRB(20, 20, a.Width - 20, a.Height - 20);
             double sum = 0.0;
             int count = 0;
-            for (int y = 20; y < a.Height - 20; y++)
-                for (int x = 20; x < a.Width - 20; x++, count++)
+            for (int y = area.Top; y < area.Bottom; y++)
+                for (int x = area.Left; x < area.Right; x++, count++)
                     sum += Math.Abs(a.GetPixel(x, y).G - b.GetPixel(x, y).G);
             return sum / count;
         }
 
-        private static double FrameDifference(string clip, double t0, double t1)
+        private static double FrameDifference(string clip, double t0, double t1, Rectangle area = default(Rectangle))
         {
             using (SuperMedia media = SuperMedia.FromPath(clip))
             using (var f0 = (SuperVidFrame)media.GetVideoFrame(t0))
             using (var f1 = (SuperVidFrame)media.GetVideoFrame(t1))
             using (Bitmap b0 = f0.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
             using (Bitmap b1 = f1.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
-                return Difference(b0, b1);
+                return Difference(b0, b1, area);
+        }
+
+        private static Color FramePixel(string clip, double t, int x, int y)
+        {
+            using (SuperMedia media = SuperMedia.FromPath(clip))
+            using (var frame = (SuperVidFrame)media.GetVideoFrame(t))
+            using (Bitmap b = frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
+                return b.GetPixel(x, y);
         }
 
         /// <summary>A still picture whose view jumps 6 px sideways and back every other frame.</summary>
@@ -91,9 +102,36 @@ namespace ProdrenalinApplication.Tests
         }
 
         /// <summary>
-        /// The export as the main window makes it: only the target wanted, in tryout mode with the
-        /// deco images handed over, which turns it into the target with the deco overlay.
+        /// The export as the main window makes it: in tryout mode, with the deco images handed
+        /// over (filled with the colours given) after the config is made.
         /// </summary>
+        private static void TryoutExport(string source, string target, Guid mode, Color sourceDeco, Color targetDeco)
+        {
+            var config = new MediaTranscoderConfigClr
+            {
+                SourceFileName = source,
+                TargetFileName = target,
+                VideoEnabled = true,
+                SplitscreenMode = mode,
+                TryoutMode = true,
+            };
+            using (var sourceImage = new Bitmap(8, 8))
+            using (var targetImage = new Bitmap(8, 8))
+            using (IMediaTranscoderClr transcoder = new MercalliClipTranscoder(config, AnalyzedUnit(source)))
+            {
+                using (Graphics g = Graphics.FromImage(sourceImage))
+                    g.Clear(sourceDeco);
+                using (Graphics g = Graphics.FromImage(targetImage))
+                    g.Clear(targetDeco);
+                config.SetSplitscreenDecoImages(sourceImage, targetImage);
+                Assert.Equal(0, transcoder.Create());
+                Assert.Equal(0, transcoder.Begin());
+                while (transcoder.NextFrame() == 0) { }
+                Assert.Equal(0, transcoder.Finish());
+            }
+        }
+
+        /// <summary> Only the target wanted, in tryout mode: the target with the deco overlay. </summary>
         [Fact]
         public void TryoutExportOfOnlyTheTargetWritesTheWholeStabilizedPictureUnderTheDecoImage()
         {
@@ -103,34 +141,36 @@ namespace ProdrenalinApplication.Tests
             try
             {
                 string source = MakeJitterClip(dir);
-                var config = new MediaTranscoderConfigClr
-                {
-                    SourceFileName = source,
-                    TargetFileName = target,
-                    VideoEnabled = true,
-                    SplitscreenMode = MediaParam.MediaSplitscreenValue_OnlyTarget,
-                    TryoutMode = true,
-                };
-                using (var deco = new Bitmap(8, 8))
-                using (IMediaTranscoderClr transcoder = new MercalliClipTranscoder(config, AnalyzedUnit(source)))
-                {
-                    using (Graphics g = Graphics.FromImage(deco))
-                        g.Clear(Color.Red);
-                    config.SetSplitscreenDecoImages(null, deco);
-                    Assert.Equal(0, transcoder.Create());
-                    Assert.Equal(0, transcoder.Begin());
-                    while (transcoder.NextFrame() == 0) { }
-                    Assert.Equal(0, transcoder.Finish());
-                }
+                TryoutExport(source, target, MediaParam.MediaSplitscreenValue_OnlyTarget, Color.Lime, Color.Red);
                 Assert.True(FrameDifference(source, 0.18, 0.22) > 20.0);
                 Assert.True(FrameDifference(target, 0.18, 0.22) < 6.0);
-                using (SuperMedia media = SuperMedia.FromPath(target))
-                using (var frame = (SuperVidFrame)media.GetVideoFrame(0.2))
-                using (Bitmap b = frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
-                {
-                    Color corner = b.GetPixel(b.Width - 12, b.Height - 12);
-                    Assert.True(corner.R > 200 && corner.G < 60, corner.ToString());
-                }
+                Color corner = FramePixel(target, 0.2, 160 - 12, 120 - 12);
+                Assert.True(corner.R > 200 && corner.G < 60, corner.ToString());
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        /// <summary>
+        /// A split stays a split in tryout mode: the jittering source above, the stabilized picture
+        /// below, each part with its deco image in its lower right corner.
+        /// </summary>
+        [Fact]
+        public void TryoutExportInAHorizontalSplitWritesTheSourceAboveTheStabilizedPictureEachUnderItsDecoImage()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string target = Path.Combine(dir, "out.mp4");
+            try
+            {
+                TryoutExport(MakeJitterClip(dir), target, Module1.MediaSplitscreenValue_HorizontalSplit, Color.Lime, Color.Red);
+                Assert.True(FrameDifference(target, 0.18, 0.22, Rectangle.FromLTRB(20, 10, 140, 50)) > 20.0);
+                Assert.True(FrameDifference(target, 0.18, 0.22, Rectangle.FromLTRB(20, 70, 140, 100)) < 6.0);
+                Color upper = FramePixel(target, 0.2, 160 - 12, 60 - 12), lower = FramePixel(target, 0.2, 160 - 12, 120 - 12);
+                Assert.True(upper.G > 200 && upper.R < 60, upper.ToString());
+                Assert.True(lower.R > 200 && lower.G < 60, lower.ToString());
             }
             finally
             {
@@ -162,6 +202,54 @@ namespace ProdrenalinApplication.Tests
                     // frames 4 and 5, asked at their start times
                     ISuperVidFrame f0 = target.GetVideoFrame(0.16), f1 = target.GetVideoFrame(0.2);
                     Assert.True(Difference(f0, f1) < 6.0);
+                    f0.Close();
+                    f1.Close();
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        /// <summary>
+        /// The Vertical Split button as the main window links it: the transcode service takes its
+        /// mode, the window hands that to the clip's unit, and the target view shows the jittering
+        /// source on the left beside the stabilized picture on the right.
+        /// </summary>
+        [Fact]
+        public void VerticalSplitButtonShowsTheSourceLeftOfTheStabilizedPicture()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            try
+            {
+                string source = MakeJitterClip(dir);
+                using (SuperMedia media = SuperMedia.FromPath(source))
+                using (var service = NewService())
+                using (var transcode = new MediaTranscodeServiceComponent())
+                using (var grear = new RibbonMediaTranscodeUIGrearComponent())
+                {
+                    service.Media = media;
+                    service.SetMercalliUnit(AnalyzedUnit(source));
+                    transcode.BeginInit();
+                    transcode.EndInit();
+                    transcode.SplitscreenChanged += (s, e) => service.SetSplitscreenMode(transcode.SplitscreenMode);
+                    grear.MediaTranscodeService = transcode;
+                    grear.RibbonSplitscreenTargetButton = new KryptonRibbonGroupButton();
+                    grear.RibbonSplitscreenVerticalButton = new KryptonRibbonGroupButton();
+                    Assert.True(grear.RibbonSplitscreenTargetButton.Checked);
+
+                    grear.RibbonSplitscreenVerticalButton.PerformClick();
+                    Assert.True(grear.RibbonSplitscreenVerticalButton.Checked);
+                    Assert.False(grear.RibbonSplitscreenTargetButton.Checked);
+                    ISuperVidFrame f0 = service.ObtainTargetMedia().GetVideoFrame(0.16), f1 = service.ObtainTargetMedia().GetVideoFrame(0.2);
+                    using (Bitmap b0 = f0.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
+                    using (Bitmap b1 = f1.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
+                    {
+                        Assert.True(Difference(b0, b1, Rectangle.FromLTRB(20, 20, 70, 100)) > 20.0);
+                        Assert.True(Difference(b0, b1, Rectangle.FromLTRB(90, 20, 140, 100)) < 6.0);
+                    }
                     f0.Close();
                     f1.Close();
                 }

@@ -1,7 +1,8 @@
 /*
  * The target media of MercalliMediaServiceComponent (ObtainTargetMedia): it follows the service's
  * current media and hands out its frames, each rendered by the current unit's render engine when
- * the media is stabilized, so the target view shows what a stabilizing export writes.
+ * the media is stabilized and shown in the unit's split-screen mode, so the target view shows what
+ * a stabilizing export writes.
  */
 using System;
 using System.Drawing;
@@ -75,6 +76,10 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 				try
 				{
 					Bitmap rendered = CMercalliEngine_GetRenderOperator(engine).RenderFrame(tc, new Bitmap[] { input });
+					// shown in the unit's split-screen mode, as an export in that mode writes it
+					var splitscreen = (IMediaRenderFrameOperatorClr) Module1.CreateSplitscreenFrameOperator(mService.CurrentSplitscreenMode, null, null);
+					using (Bitmap target = rendered)
+						rendered = splitscreen.RenderFrame(tc, new Bitmap[] { input, target });
 					return new RenderedFrame(frame, rendered);
 				}
 				finally

@@ -1358,9 +1358,9 @@ namespace ProdrenalinApplication {
             this.ribbonMediaTranscodeUIGrear.RibbonImportMediaButton = this.openMediaRibbonGroupButton;
             this.ribbonMediaTranscodeUIGrear.RibbonSceneDetectionCheckButton = this.sceneDetectionRibbonGroupButton;
             this.ribbonMediaTranscodeUIGrear.RibbonSplitscreenHorizontalButton = this.viewHrzSplitRibbonGroupButton;
-            this.ribbonMediaTranscodeUIGrear.RibbonSplitscreenSourceButton = this.viewVrtSplitRibbonGroupButton;
+            this.ribbonMediaTranscodeUIGrear.RibbonSplitscreenSourceButton = this.viewSourceRibbonGroupButton;
             this.ribbonMediaTranscodeUIGrear.RibbonSplitscreenTargetButton = this.viewResultRibbonGroupButton;
-            this.ribbonMediaTranscodeUIGrear.RibbonSplitscreenVerticalButton = this.viewSourceRibbonGroupButton;
+            this.ribbonMediaTranscodeUIGrear.RibbonSplitscreenVerticalButton = this.viewVrtSplitRibbonGroupButton;
             this.ribbonMediaTranscodeUIGrear.RibbonStartExportButton = this.exportMediaRibbonGroupButton;
             this.ribbonMediaTranscodeUIGrear.RibbonUIInputDeviceBinCheckbox = this.uiInputDeviceRibbonGroupCheckBox;
             this.ribbonMediaTranscodeUIGrear.RibbonUILoggingBinCheckbox = this.uiLoggingRibbonGroupCheckBox;

@@ -123,7 +123,7 @@ namespace melveLia.MedullaClr.MediaClr
 
     protected ComInterface<IMediaRenderFrameOperatorClr> CreateSplitscreenOperator()
     {
-      return new ComInterface<IMediaRenderFrameOperatorClr>(Module1.CreateSplitscreenFrameOperator(Config.SplitscreenMode, Config.TargetDecoImage));
+      return new ComInterface<IMediaRenderFrameOperatorClr>(Module1.CreateSplitscreenFrameOperator(Config.SplitscreenMode, Config.SourceDecoImage, Config.TargetDecoImage));
     }
 
     public int Begin()

@@ -49,39 +49,59 @@ namespace NativeEngine
 
     /// <summary>
     /// The split-screen operator over the source (first input) and the result (second input): the
-    /// whole result for "only target", the whole result with the target deco image in its lower
-    /// right corner for "target with overlay", else the left half from the source and the right
-    /// half from the result.
+    /// whole result for "only target" and "target with overlay", the whole source for "only
+    /// source"; the vertical split shows the left half of the source beside the right half of the
+    /// result, the horizontal split the upper half of the source above the lower half of the
+    /// result. Except for "only target", each part carries its deco image in its lower right
+    /// corner (the target's is the tryout overlay).
     /// </summary>
     internal sealed class SplitscreenOperator : IMediaRenderFrameOperatorClr
     {
         public Guid Mode;
+        public Bitmap SourceDecoImage;
         public Bitmap TargetDecoImage;
 
         public Bitmap RenderFrame(TimeCode tc, Bitmap[] inputs)
         {
-            Bitmap left = inputs[0];
-            Bitmap right = inputs.Length > 1 ? inputs[1] : inputs[0];
-            bool onlyTarget = Mode == Guid.Empty || Mode == MediaParam.MediaSplitscreenValue_OnlyTarget;
-            bool overlay = Mode == MediaParam.MediaSplitscreenValue_TargetWithOverlay;
-            var result = new Bitmap(left.Width, left.Height, PixelFormat.Format32bppArgb);
+            Bitmap source = inputs[0];
+            Bitmap target = inputs.Length > 1 ? inputs[1] : inputs[0];
+            int width = source.Width, height = source.Height;
+            var whole = new Rectangle(0, 0, width, height);
+            Rectangle sourcePart = Rectangle.Empty, targetPart = whole;
+            if (Mode == Module1.MediaSplitscreenValue_OnlySource)
+            {
+                sourcePart = whole;
+                targetPart = Rectangle.Empty;
+            }
+            else if (Mode == Module1.MediaSplitscreenValue_VerticalSplit)
+            {
+                sourcePart = Rectangle.FromLTRB(0, 0, width / 2, height);
+                targetPart = Rectangle.FromLTRB(width / 2, 0, width, height);
+            }
+            else if (Mode == Module1.MediaSplitscreenValue_HorizontalSplit)
+            {
+                sourcePart = Rectangle.FromLTRB(0, 0, width, height / 2);
+                targetPart = Rectangle.FromLTRB(0, height / 2, width, height);
+            }
+            bool deco = Mode != Guid.Empty && Mode != MediaParam.MediaSplitscreenValue_OnlyTarget;
+            var result = new Bitmap(width, height, PixelFormat.Format32bppArgb);
             using (Graphics g = Graphics.FromImage(result))
             {
-                if (onlyTarget || overlay)
-                    g.DrawImage(right, new Rectangle(0, 0, left.Width, left.Height), new Rectangle(0, 0, right.Width, right.Height), GraphicsUnit.Pixel);
-                else
-                {
-                    int half = left.Width / 2;
-                    g.DrawImage(left, new Rectangle(0, 0, half, left.Height), new Rectangle(0, 0, half, left.Height), GraphicsUnit.Pixel);
-                    int rightHalf = right.Width * half / left.Width;
-                    g.DrawImage(right, new Rectangle(half, 0, left.Width - half, left.Height),
-                        new Rectangle(rightHalf, 0, right.Width - rightHalf, right.Height), GraphicsUnit.Pixel);
-                }
-                if (overlay && TargetDecoImage != null)
-                    g.DrawImage(TargetDecoImage, left.Width - TargetDecoImage.Width - 8, left.Height - TargetDecoImage.Height - 8,
-                        TargetDecoImage.Width, TargetDecoImage.Height);
+                DrawPart(g, source, sourcePart, whole.Size, deco ? SourceDecoImage : null);
+                DrawPart(g, target, targetPart, whole.Size, deco ? TargetDecoImage : null);
             }
             return result;
+        }
+
+        /// <summary>The same part of image (scaled from a frame of size), with the deco image in its lower right corner.</summary>
+        private static void DrawPart(Graphics g, Bitmap image, Rectangle part, Size size, Bitmap deco)
+        {
+            if (part.IsEmpty)
+                return;
+            g.DrawImage(image, part, Rectangle.FromLTRB(part.Left * image.Width / size.Width, part.Top * image.Height / size.Height,
+                part.Right * image.Width / size.Width, part.Bottom * image.Height / size.Height), GraphicsUnit.Pixel);
+            if (deco != null)
+                g.DrawImage(deco, part.Right - deco.Width - 8, part.Bottom - deco.Height - 8, deco.Width, deco.Height);
         }
     }
 

@@ -59,9 +59,14 @@ internal unsafe partial class Module1
         return new GraphStream { StreamType = streamType, Operator = renderOperator, Inputs = inputs };
     }
 
-    internal static object CreateSplitscreenFrameOperator(System.Guid mode, System.Drawing.Bitmap targetDecoImage)
+    // The engine's split-screen modes beside MediaParam's only target and target with overlay.
+    internal static readonly System.Guid MediaSplitscreenValue_OnlySource = new System.Guid("3f0c9a6e-2b7d-4e51-8c3a-9d6b1e4f7a20");
+    internal static readonly System.Guid MediaSplitscreenValue_HorizontalSplit = new System.Guid("3f0c9a6e-2b7d-4e51-8c3a-9d6b1e4f7a21");
+    internal static readonly System.Guid MediaSplitscreenValue_VerticalSplit = new System.Guid("3f0c9a6e-2b7d-4e51-8c3a-9d6b1e4f7a22");
+
+    internal static object CreateSplitscreenFrameOperator(System.Guid mode, System.Drawing.Bitmap sourceDecoImage, System.Drawing.Bitmap targetDecoImage)
     {
-        return new SplitscreenOperator { Mode = mode, TargetDecoImage = targetDecoImage };
+        return new SplitscreenOperator { Mode = mode, SourceDecoImage = sourceDecoImage, TargetDecoImage = targetDecoImage };
     }
 
     /// <summary>The exporter for the video graph; null without export parameters or source.</summary>

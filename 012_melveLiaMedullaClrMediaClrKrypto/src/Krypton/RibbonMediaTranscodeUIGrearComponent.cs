@@ -48,6 +48,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		private MediaPropertyComponent mMediaProperty;
 		private UpdateCheckComponentClr mUpdateCheck;
 		private KryptonRibbonGroupButton mRibbonImportMediaButton, mRibbonClearSourceMediaBinButton, mRibbonStartExportButton, mRibbonSceneDetectionButton;
+		private KryptonRibbonGroupButton mSplitscreenSourceButton, mSplitscreenTargetButton, mSplitscreenHorizontalButton, mSplitscreenVerticalButton;
 		private KryptonContextMenuItem mProjectNewItem, mProjectOpenItem, mProjectSaveItem, mProjectSaveAsItem, mProjectAppendItem;
 		private KryptonContextMenuItem mProjectMediaImportItem, mProjectMediaExportItem;
 		private KryptonContextMenuItem mLoggingShowItem, mLoggingPrintItem, mLoggingSavePdfItem;
@@ -55,6 +56,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		private KryptonCheckButton mTrimmingCheckButton;
 		private KryptonButton mCutAndAddClipButton;
 		private readonly Dictionary<KryptonRibbonGroupCheckBox, Guid> BinWorkspaceIDs = new Dictionary<KryptonRibbonGroupCheckBox, Guid>();
+		private readonly Dictionary<KryptonRibbonGroupButton, Guid> SplitscreenModes = new Dictionary<KryptonRibbonGroupButton, Guid>();
 		private string[] StartupFiles = new string[0];
 		private SceneDetection mSceneDetection;
 		private Timer mSceneDetectionTimer;
@@ -123,10 +125,35 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		[Category("Linking")] public ToolStripStatusLabel StatusBarMediaRangeLabel { get; set; }
 		[Category("Linking")] public ToolStripStatusLabel StatusBarProgressLabel { get; set; }
 		[Category("Linking")] public ToolStripProgressBar StatusBarProgressBar { get; set; }
-		[Category("Linking")] public KryptonRibbonGroupButton RibbonSplitscreenSourceButton { get; set; }
-		[Category("Linking")] public KryptonRibbonGroupButton RibbonSplitscreenTargetButton { get; set; }
-		[Category("Linking")] public KryptonRibbonGroupButton RibbonSplitscreenHorizontalButton { get; set; }
-		[Category("Linking")] public KryptonRibbonGroupButton RibbonSplitscreenVerticalButton { get; set; }
+
+		/// <summary> A click shows only the source; checked while the transcode service's mode is that. </summary>
+		[Category("Linking")]
+		public KryptonRibbonGroupButton RibbonSplitscreenSourceButton
+		{
+			get { return mSplitscreenSourceButton; }
+			set { LinkSplitscreen(ref mSplitscreenSourceButton, value, Module1.MediaSplitscreenValue_OnlySource); }
+		}
+
+		[Category("Linking")]
+		public KryptonRibbonGroupButton RibbonSplitscreenTargetButton
+		{
+			get { return mSplitscreenTargetButton; }
+			set { LinkSplitscreen(ref mSplitscreenTargetButton, value, MediaParam.MediaSplitscreenValue_OnlyTarget); }
+		}
+
+		[Category("Linking")]
+		public KryptonRibbonGroupButton RibbonSplitscreenHorizontalButton
+		{
+			get { return mSplitscreenHorizontalButton; }
+			set { LinkSplitscreen(ref mSplitscreenHorizontalButton, value, Module1.MediaSplitscreenValue_HorizontalSplit); }
+		}
+
+		[Category("Linking")]
+		public KryptonRibbonGroupButton RibbonSplitscreenVerticalButton
+		{
+			get { return mSplitscreenVerticalButton; }
+			set { LinkSplitscreen(ref mSplitscreenVerticalButton, value, Module1.MediaSplitscreenValue_VerticalSplit); }
+		}
 
 		/// <summary> The caret media, whose format, rate and duration the status bar shows. </summary>
 		[Category("Linking")]
@@ -147,9 +174,18 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			get { return mMediaTranscodeService; }
 			set
 			{
-				if (mMediaTranscodeService != null) mMediaTranscodeService.ProgressChanged -= Transcode_ProgressChanged;
+				if (mMediaTranscodeService != null)
+				{
+					mMediaTranscodeService.ProgressChanged -= Transcode_ProgressChanged;
+					mMediaTranscodeService.SplitscreenChanged -= Splitscreen_Changed;
+				}
 				mMediaTranscodeService = value;
-				if (mMediaTranscodeService != null) mMediaTranscodeService.ProgressChanged += Transcode_ProgressChanged;
+				if (mMediaTranscodeService != null)
+				{
+					mMediaTranscodeService.ProgressChanged += Transcode_ProgressChanged;
+					mMediaTranscodeService.SplitscreenChanged += Splitscreen_Changed;
+				}
+				Splitscreen_Changed(this, EventArgs.Empty);
 			}
 		}
 
@@ -742,6 +778,29 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			if (field != null) field.Click -= click;
 			field = value;
 			if (field != null) field.Click += click;
+		}
+
+		private void LinkSplitscreen(ref KryptonRibbonGroupButton field, KryptonRibbonGroupButton value, Guid mode)
+		{
+			Link(ref field, value, Splitscreen_Click);
+			if (field != null)
+				SplitscreenModes[field] = mode;
+			Splitscreen_Changed(this, EventArgs.Empty);
+		}
+
+		/// <summary> The clicked button's mode becomes the transcode service's split-screen mode. </summary>
+		private void Splitscreen_Click(object sender, EventArgs e)
+		{
+			if (MediaTranscodeService != null)
+				MediaTranscodeService.SplitscreenMode = SplitscreenModes[(KryptonRibbonGroupButton)sender];
+			Splitscreen_Changed(this, EventArgs.Empty);
+		}
+
+		/// <summary> The button of the transcode service's split-screen mode is checked, the others not. </summary>
+		private void Splitscreen_Changed(object sender, EventArgs e)
+		{
+			foreach (KeyValuePair<KryptonRibbonGroupButton, Guid> button in SplitscreenModes)
+				button.Key.Checked = MediaTranscodeService != null && MediaTranscodeService.SplitscreenMode == button.Value;
 		}
 
 		private void LinkBin(ref KryptonRibbonGroupCheckBox field, KryptonRibbonGroupCheckBox value, Guid workspaceID)

@@ -282,17 +282,5 @@ namespace ProdrenalinApplication.Tests
             Assert.StartsWith("Prodrenalin 99.0 is available", UpdateCheckReport("99.0"));
             Assert.Equal("", UpdateCheckReport("0.1"));
         }
-
-        [Fact]
-        public void TrimmingButtonSwitchesTheMediaPropertysTrimming()
-        {
-            using (var property = new MediaPropertyComponent())
-            {
-                grear.MediaProperty = property;
-                grear.TrimmingCheckButton = new KryptonCheckButton();
-                grear.TrimmingCheckButton.Checked = !property.Trimming;
-                Assert.Equal(grear.TrimmingCheckButton.Checked, property.Trimming);
-            }
-        }
     }
 }

@@ -98,7 +98,7 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
-        public void RollingShutterModePickedFromTheMenuIsSetOnTheService()
+        public void RollingShutterModePickedFromTheMenuIsSetOnTheServiceAndShownOnTheButton()
         {
             using (var service = NewService())
             using (var button = new OptionRollingShutterMenuButtonControl())
@@ -116,6 +116,7 @@ namespace ProdrenalinApplication.Tests
                 service.TriggerPropertyChangedTimer();
 
                 Assert.Equal(((KeyValuePair<Guid, string>)item.Tag).Key, service.RollingShutterMode);
+                Assert.Contains(((KeyValuePair<Guid, string>)item.Tag).Value.Split('[')[0].Trim(), Find<KryptonDropButton>(button).Text);
             }
         }
 

@@ -106,6 +106,19 @@ namespace ProdrenalinApplication.Tests
             }
         }
 
+        [Fact]
+        public void TheDialogGrowsSoThatEachPageIsShownWhole()
+        {
+            using (var form = new FormTabProperties())
+            {
+                // The camera intrinsic page is wider than the dialog's default size.
+                var page = new UserControl { MinimumSize = new System.Drawing.Size(800, 382) };
+                form.Pages.Add(page);
+                form.Show();
+                Assert.True(page.Parent.ClientRectangle.Contains(page.Bounds));
+            }
+        }
+
         /// <summary>The edit control of a clip page's row with this caption.</summary>
         private static Control Row(Control page, string caption)
         {

@@ -162,6 +162,9 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 					page.Dock = DockStyle.Fill;
 					tab.Controls.Add(page);
 					tabControl.TabPages.Add(tab);
+					// The dialog grows to the page's minimum size, so no part of the page is cut off.
+					Size chrome = ClientSize - tab.Size;
+					ClientSize = new Size(Math.Max(ClientSize.Width, page.MinimumSize.Width + chrome.Width), Math.Max(ClientSize.Height, page.MinimumSize.Height + chrome.Height));
 				}
 			}
 

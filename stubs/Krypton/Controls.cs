@@ -400,9 +400,10 @@ namespace ComponentFactory.Krypton.Toolkit
         /// <summary>The palette the button takes its colours from.</summary>
         protected IPalette Redirector { get { return KryptonManager.CurrentGlobalPalette; } }
 
+        /// <summary>Paints the text with the extra text (a menu button's current choice).</summary>
         public override string Text
         {
-            get { return Values.Text; }
+            get { return Values.DisplayText; }
             set { Values.Text = value; }
         }
 

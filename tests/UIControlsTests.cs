@@ -63,6 +63,20 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
+        public void ScrollingGroupScrollsDownToItsLastChild()
+        {
+            using (var form = new Form { ClientSize = new System.Drawing.Size(200, 100) })
+            {
+                var group = new InstantParameterGroupControl { AutoScroll = true, Dock = DockStyle.Fill };
+                form.Controls.Add(group);
+                for (int i = 0; i < 8; i++) group.Controls.Add(new Button());
+                form.Show();
+                group.PerformLayout(group, "Bounds");
+                Assert.True(group.VerticalScroll.Visible);
+            }
+        }
+
+        [Fact]
         public void HeaderCollapsesItsGroupAsOneUndoableStepAndKeepsTheState()
         {
             var key = Guid.NewGuid();

@@ -327,6 +327,9 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
 					//resizing of the childs might have change layouting, rerun it
 					base.OnLayout (levent);
 					SizeChilds();
+					// Mono leaves docked children out of the scroll range, so the range is set to
+					// the height the children flow to.
+					if (this.AutoScroll) this.AutoScrollMinSize = new System.Drawing.Size(0, this.PreferredSize.Height);
 				}
 				DisableLayoutCount--;
 			}

@@ -47,6 +47,7 @@ namespace ProdrenalinApplication.Tests
             Assert.False(TimeCode.ValueEquals(TimeCode.From(2, 1, 2), TimeCode.From(1, 1, 1)));
             Assert.True(TimeCode.From(1001, 1001, 30000) < TimeCode.From(1, 1, 25));
             Assert.Equal(-1, TimeCode.From(1, 1, 30).CompareTo(TimeCode.From(1, 1, 25)));
+            Assert.True(TimeCode.IsDisabledOrInvalid(TimeCode.Disabled + oneSecond));
         }
 
         [Fact]

@@ -95,6 +95,9 @@ namespace melveLia.MedullaClr.MediaClr
         {
             if ( a._scale == 0 )
                 return From( a._value + b._value, b._step, b._scale );
+            // A disabled time code (an unset cut or offset) stays disabled.
+            if ( a._value == DisabledValue || b._value == DisabledValue )
+                return Disabled;
             TimeCode bInA = FromRound( b, new Rational( a._step, a._scale ), TimeCodeRound.Med );
             return From( a._value + bInA._value, a._step, a._scale );
         }

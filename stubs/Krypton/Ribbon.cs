@@ -582,8 +582,8 @@ namespace ComponentFactory.Krypton.Ribbon
             public bool PreFilterMessage(ref Message m)
             {
                 // The key goes to a control of the ribbon's form (without a window manager no form
-                // is reported active).
-                Control target = Control.FromChildHandle(m.HWnd);
+                // is reported active, and after a dialog closes the keys come with no window).
+                Control target = m.HWnd == IntPtr.Zero ? mRibbon : Control.FromChildHandle(m.HWnd);
                 if ((m.Msg != WM_KEYDOWN && m.Msg != WM_SYSKEYDOWN) || target == null || target.FindForm() != mRibbon.FindForm())
                     return false;
                 Keys keyData = (Keys)(int)m.WParam | ModifierKeys;

@@ -1,7 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Windows.Forms;
 using melveLia.MedullaClr;
+using melveLia.MedullaClr.MediaClr.FormControls;
 using Xunit;
 
 namespace ProdrenalinApplication.Tests
@@ -62,7 +64,19 @@ namespace ProdrenalinApplication.Tests
 
                 service.Redo();
                 Assert.Equal(2, holder.Value);
-                Assert.Equal("value 2", service.FlatMementos.MementoAt(1).Text);
+                Assert.Equal("{value 2}", service.FlatMementos.MementoAt(1).Text);
+            }
+        }
+
+        [Fact]
+        public void ProtocolListShowsAMultiLineCommentOnOneRowWithItsTextInTheParameterColumn()
+        {
+            using (var service = NewService())
+            using (var list = new UndoProtocolListViewControl { UndoService = service })
+            {
+                service.AddCommentCmd(Medulla.UndoText_Comment, "Video: h264\nDuration: 2.000 Sec.\n");
+                ListViewItem row = list.ListView.Items[2];
+                Assert.Equal("Video: h264  Duration: 2.000 Sec.  ", row.SubItems[3].Text);
             }
         }
 

@@ -62,7 +62,8 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// The entry at index of the flat protocol, or null; options gets its name (ValueKey_Name),
-    /// text (ValueKey_Data) and section id (ValueKey_ID).
+    /// text (ValueKey_Data; a protocol line's as "Name{text}", which the protocol list splits into
+    /// its Action and Parameter columns) and section id (ValueKey_ID).
     /// </summary>
     internal static IUndoMemento* UndoMementoAt(IList* list, int index, Guid keyName, Guid keyData, Guid keyID, out IValueSet* options)
     {
@@ -73,7 +74,7 @@ internal unsafe partial class Module1
         UndoEngine.FlatEntry e = flat[index];
         var store = new ValueStore();
         store.SetData(keyName, new Guid(0x5fc5a19b, 0x2dd4, 0x4574, 0x94, 0x9e, 0xdc, 0x84, 0x9e, 0x7c, 0x63, 0x47), System.Text.Encoding.Unicode.GetBytes(e.Line != null ? e.Line.Name : e.Section.Name));
-        store.SetData(keyData, new Guid(0x5fc5a19b, 0x2dd4, 0x4574, 0x94, 0x9e, 0xdc, 0x84, 0x9e, 0x7c, 0x63, 0x47), System.Text.Encoding.Unicode.GetBytes(e.Line != null ? e.Line.Text : ""));
+        store.SetData(keyData, new Guid(0x5fc5a19b, 0x2dd4, 0x4574, 0x94, 0x9e, 0xdc, 0x84, 0x9e, 0x7c, 0x63, 0x47), System.Text.Encoding.Unicode.GetBytes(e.Line != null ? e.Line.Name + "{" + e.Line.Text + "}" : ""));
         store.SetData(keyID, new Guid(0xa77a1ca0, 0x3a90, 0x4233, 0xb9, 0x9b, 0x8d, 0xe6, 0x8a, 0x06, 0xee, 0x5a), e.Section.ID.ToByteArray());
         options = NativeObjects.Create<IValueSet>(store);
         return NativeObjects.Create<IUndoMemento>(e);

@@ -132,6 +132,7 @@ namespace ProdrenalinApplication.Tests
                 string text = p.StandardOutput.ReadToEnd();
                 foreach (string line in new[] { "Import clip", "import clip done", "Detect scenes", "detect scenes done" })
                     Assert.Contains(line, text);
+                Assert.DoesNotContain("{", text);
             }
             File.Delete(pdf);
             File.Delete(Path.ChangeExtension(pdf, ".html"));

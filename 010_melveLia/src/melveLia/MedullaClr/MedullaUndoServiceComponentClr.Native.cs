@@ -203,8 +203,13 @@ namespace melveLia.MedullaClr
             var page = new StringBuilder("<html><body><table>\n");
             for (int i = 0; i < mFlatMementoCollection.Count; i++)
                 using (Memento m = mFlatMementoCollection.MementoAt(i))
-                    page.AppendFormat("<tr><td>{0}</td><td>{1}{2}</td><td>{3}</td></tr>\n", m.Indent == 0 ? (i + 1).ToString() : "",
-                        new string(' ', m.Indent * 3), System.Net.WebUtility.HtmlEncode(string.IsNullOrEmpty(m.Text) ? m.Name : m.Text), m.LocalTime);
+                {
+                    // "Name{text}" as the protocol list shows it: the action, then its parameter
+                    string[] line = (string.IsNullOrEmpty(m.Text) ? m.Name : m.Text).TrimEnd('}').Split(new[] { '{' }, 2);
+                    page.AppendFormat("<tr><td>{0}</td><td>{1}{2}</td><td>{3}</td><td>{4}</td></tr>\n", m.Indent == 0 ? (i + 1).ToString() : "",
+                        new string(' ', m.Indent * 3), System.Net.WebUtility.HtmlEncode(line[0]),
+                        System.Net.WebUtility.HtmlEncode(line.Length > 1 ? line[1] : ""), m.LocalTime);
+                }
             page.Append("</table></body></html>\n");
             File.WriteAllText(html, page.ToString());
             var start = new ProcessStartInfo(PdfToolPath(), "\"" + html + "\" \"" + pdf + "\" " + mode) { UseShellExecute = false, RedirectStandardError = true };

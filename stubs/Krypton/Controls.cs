@@ -96,6 +96,14 @@ namespace ComponentFactory.Krypton.Toolkit
             base.Panel2.Controls.Add(Panel2);
         }
 
+        /// <summary>Mono lays a fixed Panel2 out at the whole height it had while Panel1 was
+        /// collapsed, leaving Panel1 at its minimum; the splitter keeps its place instead.</summary>
+        public new bool Panel1Collapsed
+        {
+            get { return base.Panel1Collapsed; }
+            set { int distance = SplitterDistance; base.Panel1Collapsed = value; SplitterDistance = distance; }
+        }
+
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }
     }

@@ -230,7 +230,8 @@ namespace ComponentFactory.Krypton.Navigator
             {
                 ButtonSpecNavigator s = spec;
                 var button = new System.Windows.Forms.Button { Text = s.DisplayText, Image = s.Image, AutoSize = true, FlatStyle = FlatStyle.Flat };
-                button.Click += (o, e) => { s.PerformClick(); ((System.Windows.Forms.Button)o).Text = s.DisplayText; };
+                button.Click += (o, e) => s.PerformClick();
+                s.TypeChanged = () => button.Text = s.DisplayText;
                 mBar.Controls.Add(button);
             }
             mBar.Visible = mBar.Controls.Count > 0;

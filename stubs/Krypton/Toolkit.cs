@@ -56,7 +56,10 @@ namespace ComponentFactory.Krypton.Toolkit
         public string Text { get; set; } = string.Empty;
         public Image Image { get; set; }
         public string UniqueName { get; set; }
-        public PaletteButtonSpecStyle Type { get; set; }
+        private PaletteButtonSpecStyle mType;
+        public PaletteButtonSpecStyle Type { get { return mType; } set { mType = value; TypeChanged?.Invoke(); } }
+        /// <summary>Set by the control that shows the button, so a new Type shows its arrow.</summary>
+        internal Action TypeChanged;
         public PaletteRelativeEdgeAlign Edge { get; set; }
         public PaletteButtonStyle Style { get; set; }
 

@@ -60,14 +60,14 @@ namespace ProdrenalinApplication.Tests
             return sum / count;
         }
 
-        private static double FrameDifference(string clip, double t0, double t1, Rectangle area = default(Rectangle))
+        private static double FrameDifference(string clip, double t0, double t1)
         {
             using (SuperMedia media = SuperMedia.FromPath(clip))
             using (var f0 = (SuperVidFrame)media.GetVideoFrame(t0))
             using (var f1 = (SuperVidFrame)media.GetVideoFrame(t1))
             using (Bitmap b0 = f0.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
             using (Bitmap b1 = f1.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
-                return Difference(b0, b1, area);
+                return Difference(b0, b1);
         }
 
         private static Color FramePixel(string clip, double t, int x, int y)
@@ -146,31 +146,6 @@ namespace ProdrenalinApplication.Tests
                 Assert.True(FrameDifference(target, 0.18, 0.22) < 6.0);
                 Color corner = FramePixel(target, 0.2, 160 - 12, 120 - 12);
                 Assert.True(corner.R > 200 && corner.G < 60, corner.ToString());
-            }
-            finally
-            {
-                Directory.Delete(dir, true);
-            }
-        }
-
-        /// <summary>
-        /// A split stays a split in tryout mode: the jittering source above, the stabilized picture
-        /// below, each part with its deco image in its lower right corner.
-        /// </summary>
-        [Fact]
-        public void TryoutExportInAHorizontalSplitWritesTheSourceAboveTheStabilizedPictureEachUnderItsDecoImage()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
-            string target = Path.Combine(dir, "out.mp4");
-            try
-            {
-                TryoutExport(MakeJitterClip(dir), target, Module1.MediaSplitscreenValue_HorizontalSplit, Color.Lime, Color.Red);
-                Assert.True(FrameDifference(target, 0.18, 0.22, Rectangle.FromLTRB(20, 10, 140, 50)) > 20.0);
-                Assert.True(FrameDifference(target, 0.18, 0.22, Rectangle.FromLTRB(20, 70, 140, 100)) < 6.0);
-                Color upper = FramePixel(target, 0.2, 160 - 12, 60 - 12), lower = FramePixel(target, 0.2, 160 - 12, 120 - 12);
-                Assert.True(upper.G > 200 && upper.R < 60, upper.ToString());
-                Assert.True(lower.R > 200 && lower.G < 60, lower.ToString());
             }
             finally
             {

@@ -20,9 +20,7 @@ namespace ProdrenalinApplication.Tests
             string clip = Path.Combine(dir, "red.mov");
             try
             {
-                using (Process p = Process.Start(new ProcessStartInfo("ffmpeg",
-                    "-v error -f lavfi -i color=c=red:s=32x24:r=25:d=1,format=rgb24 -c:v qtrle \"" + clip + "\"") { UseShellExecute = false }))
-                    p.WaitForExit();
+                TestClips.MakeClip(clip, "color=c=red:s=32x24:r=25:d=1,format=rgb24");
                 using (SuperMedia media = SuperMedia.FromPath(clip))
                 using (var trigger = new FrameViewControl())
                 using (var scope = new VideoScopeViewControl())

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
@@ -22,19 +21,10 @@ namespace ProdrenalinApplication.Tests
             Directory.Delete(dir, true);
         }
 
-        private string MakeClip(string name)
-        {
-            string clip = Path.Combine(dir, name);
-            using (Process p = Process.Start(new ProcessStartInfo("ffmpeg",
-                "-v error -f lavfi -i color=c=blue:s=32x24:r=25:d=1 -metadata creation_time=2021-05-03T10:00:00Z -c:v qtrle \"" + clip + "\"") { UseShellExecute = false }))
-                p.WaitForExit();
-            return clip;
-        }
-
         [Fact]
         public void AddedClipBecomesTheCaretWithItsMediaOpen()
         {
-            string file = MakeClip("blue.mov");
+            string file = TestClips.MakeClip(Path.Combine(dir, "blue.mov"));
             using (var service = new MediaServiceComponent())
             using (var bin = new MediaBinComponent())
             {
@@ -91,7 +81,7 @@ namespace ProdrenalinApplication.Tests
         [Fact]
         public void PlayingAgainAfterAStopKeepsTheClipsMediaOpen()
         {
-            string file = MakeClip("replay.mov");
+            string file = TestClips.MakeClip(Path.Combine(dir, "replay.mov"));
             using (var service = new MediaServiceComponent())
             using (var property = new MediaPropertyComponent())
             using (var playback = new MediaPlaybackComponent())
@@ -121,7 +111,7 @@ namespace ProdrenalinApplication.Tests
         [Fact]
         public void ATypedTimeCodeMovesTheMediaThere()
         {
-            var clip = new MediaClip(MakeClip("typed.mov"));
+            var clip = new MediaClip(TestClips.MakeClip(Path.Combine(dir, "typed.mov")));
             using (var service = new MediaServiceComponent())
             using (var property = new MediaPropertyComponent())
             using (var edit = new melveLia.MedullaClr.MediaClr.Krypton.TimeCodeEditControl())
@@ -165,7 +155,7 @@ namespace ProdrenalinApplication.Tests
         [Fact]
         public void MediaPropertyFollowsTheOpenedClipAndMovesTheCursorToItsStart()
         {
-            var clip = new MediaClip(MakeClip("prop.mov"));
+            var clip = new MediaClip(TestClips.MakeClip(Path.Combine(dir, "prop.mov"), options: "-metadata creation_time=2021-05-03T10:00:00Z"));
             using (var service = new MediaServiceComponent())
             using (var property = new MediaPropertyComponent())
             {

@@ -1,7 +1,6 @@
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr.ExportClr;
 using melveLia.MedullaClr.MediaClr.TimelineClr;
-using System.Diagnostics;
 using System.IO;
 using melveLia.MedullaClr.MediaClr;
 using Xunit;
@@ -120,13 +119,6 @@ namespace ProdrenalinApplication.Tests
             Assert.False(MedullaMedia.TryParseSmpteTimeCode(out back, "00:00:01:30", Rational.RatePal25));
         }
 
-        private static void MakeRedClip(string clip, int seconds)
-        {
-            using (Process p = Process.Start(new ProcessStartInfo("ffmpeg",
-                "-v error -f lavfi -i color=c=red:s=64x48:r=25:d=" + seconds + " -c:v qtrle \"" + clip + "\"") { UseShellExecute = false }))
-                p.WaitForExit();
-        }
-
         [Fact]
         public void OpensAClipAndReadsItsStreamInfoAndAFrame()
         {
@@ -135,7 +127,7 @@ namespace ProdrenalinApplication.Tests
             string clip = Path.Combine(dir, "red.mov");
             try
             {
-                MakeRedClip(clip, 2);
+                TestClips.MakeClip(clip, "color=c=red:s=64x48:r=25:d=2");
                 using (SuperMedia media = SuperMedia.FromPath(clip))
                 {
                     VideoStreamInfo info = media.VideoStreamInf;
@@ -205,7 +197,7 @@ namespace ProdrenalinApplication.Tests
             string source = Path.Combine(dir, "red.mov"), target = Path.Combine(dir, "cut.mp4");
             try
             {
-                MakeRedClip(source, 2);
+                TestClips.MakeClip(source, "color=c=red:s=64x48:r=25:d=2");
                 using (var transcoder = new MediaSimpleTranscoderClr
                 {
                     SourceFileName = source,

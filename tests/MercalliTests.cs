@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -78,17 +77,6 @@ namespace ProdrenalinApplication.Tests
                 return b.GetPixel(x, y);
         }
 
-        /// <summary>A still picture whose view jumps 6 px sideways and back every other frame.</summary>
-        private static string MakeJitterClip(string dir)
-        {
-            string source = Path.Combine(dir, "jitter.mov");
-            using (Process p = Process.Start(new ProcessStartInfo("ffmpeg", "-v error -f lavfi -i \"testsrc=size=320x240:rate=25,"
-                + "trim=end_frame=1,loop=loop=-1:size=1,crop=160:120:x='40+6*mod(n\\,2)':y=60\" -frames:v 10 -c:v qtrle \"" + source + "\"")
-                { UseShellExecute = false }))
-                p.WaitForExit();
-            return source;
-        }
-
         /// <summary>A new unit analysed over the whole clip by the project's analysis action.</summary>
         private static object AnalyzedUnit(string clip)
         {
@@ -140,7 +128,7 @@ namespace ProdrenalinApplication.Tests
             string target = Path.Combine(dir, "out.mp4");
             try
             {
-                string source = MakeJitterClip(dir);
+                string source = TestClips.MakeJitterClip(dir);
                 TryoutExport(source, target, MediaParam.MediaSplitscreenValue_OnlyTarget, Color.Lime, Color.Red);
                 Assert.True(FrameDifference(source, 0.18, 0.22) > 20.0);
                 Assert.True(FrameDifference(target, 0.18, 0.22) < 6.0);
@@ -167,7 +155,7 @@ namespace ProdrenalinApplication.Tests
             Directory.CreateDirectory(dir);
             try
             {
-                string source = MakeJitterClip(dir);
+                string source = TestClips.MakeJitterClip(dir);
                 using (SuperMedia media = SuperMedia.FromPath(source))
                 using (var service = NewService())
                 {
@@ -199,7 +187,7 @@ namespace ProdrenalinApplication.Tests
             Directory.CreateDirectory(dir);
             try
             {
-                string source = MakeJitterClip(dir);
+                string source = TestClips.MakeJitterClip(dir);
                 using (SuperMedia media = SuperMedia.FromPath(source))
                 using (var service = NewService())
                 using (var transcode = new MediaTranscodeServiceComponent())
@@ -242,7 +230,7 @@ namespace ProdrenalinApplication.Tests
             Directory.CreateDirectory(dir);
             try
             {
-                using (SuperMedia media = SuperMedia.FromPath(MakeJitterClip(dir)))
+                using (SuperMedia media = SuperMedia.FromPath(TestClips.MakeJitterClip(dir)))
                 using (var service = NewService())
                 {
                     service.Media = media;
@@ -278,7 +266,7 @@ namespace ProdrenalinApplication.Tests
             Directory.CreateDirectory(dir);
             try
             {
-                string source = MakeJitterClip(dir);
+                string source = TestClips.MakeJitterClip(dir);
                 using (SuperMedia media = SuperMedia.FromPath(source))
                 using (var service = NewService())
                 {
@@ -386,7 +374,7 @@ namespace ProdrenalinApplication.Tests
             Directory.CreateDirectory(dir);
             try
             {
-                using (SuperMedia media = SuperMedia.FromPath(MakeJitterClip(dir)))
+                using (SuperMedia media = SuperMedia.FromPath(TestClips.MakeJitterClip(dir)))
                 using (var service = NewService())
                 {
                     service.Media = media;
@@ -478,7 +466,7 @@ namespace ProdrenalinApplication.Tests
                 using (var service = NewService())
                 using (var projectService = NewProjectService(pm, bin, service))
                 {
-                    var clip = new MediaClip(MakeJitterClip(dir));
+                    var clip = new MediaClip(TestClips.MakeJitterClip(dir));
                     Assert.True(projectService.AnalysisRequired(clip, MercalliAnalyzeRangeMode.Process));
                     using (var action = new MercalliClipTranscoderAnalyzeAction(clip, null, projectService.MercalliUnitFor(clip), MercalliAnalyzeRangeMode.Process))
                     {

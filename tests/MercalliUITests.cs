@@ -167,7 +167,7 @@ namespace ProdrenalinApplication.Tests
             Directory.CreateDirectory(dir);
             try
             {
-                string clip = (string)typeof(MercalliTests).GetMethod("MakeJitterClip", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { dir });
+                string clip = TestClips.MakeJitterClip(dir);
                 using (var media = melveLia.MedullaClr.MediaClr.SuperMedia.FromPath(clip))
                 using (var service = NewService())
                 using (var form = new FormAnalyze { Service = service })

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -38,10 +37,7 @@ namespace ProdrenalinApplication.Tests
         [Fact]
         public void TheStabilizerSettingsSavedAsAPresetComeBackWhenItIsApplied()
         {
-            string clip = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mov");
-            using (Process p = Process.Start(new ProcessStartInfo("ffmpeg",
-                "-v error -f lavfi -i color=c=blue:s=32x24:r=25:d=1 -c:v qtrle \"" + clip + "\"") { UseShellExecute = false }))
-                p.WaitForExit();
+            string clip = TestClips.MakeClip(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mov"));
             try
             {
                 using (var form = new FormProdrenalin())

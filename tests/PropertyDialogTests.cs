@@ -11,32 +11,6 @@ namespace ProdrenalinApplication.Tests
 {
     public class PropertyDialogTests
     {
-        private sealed class Holder
-        {
-            public int Value;
-        }
-
-        private sealed class SwapMemento : IUndoMementoWrapperClr
-        {
-            private readonly Holder holder;
-            private int stored;
-
-            public SwapMemento(Holder holder) { this.holder = holder; }
-            public void Distroy() { }
-            public int Initialize() { stored = holder.Value; return 0; }
-            public int Undo() { return Swap(); }
-            public int Redo() { return Swap(); }
-            public int EqualTarget(IUndoMementoWrapperClr v) { return 1; }
-
-            private int Swap()
-            {
-                int live = holder.Value;
-                holder.Value = stored;
-                stored = live;
-                return 0;
-            }
-        }
-
         /// <summary>A page that sets the value on Apply through the undo service.</summary>
         private sealed class Page : UserControl, IPropertryPage
         {

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -38,20 +37,11 @@ namespace ProdrenalinApplication.Tests
             Directory.Delete(dir, true);
         }
 
-        private string MakeClip(string name)
-        {
-            string clip = Path.Combine(dir, name);
-            using (Process p = Process.Start(new ProcessStartInfo("ffmpeg",
-                "-v error -f lavfi -i color=c=blue:s=32x24:r=25:d=1 -c:v qtrle \"" + clip + "\"") { UseShellExecute = false }))
-                p.WaitForExit();
-            return clip;
-        }
-
         /// <summary> Links a transcode service writing each source clip into the output folder. </summary>
         private MediaClipCollection LinkExport(MediaTranscodeServiceComponent service, ApplicationServiceComponent app)
         {
             var sources = new MediaClipCollection();
-            sources.Add(new MediaClip(MakeClip("export.mov")));
+            sources.Add(new MediaClip(TestClips.MakeClip(Path.Combine(dir, "export.mov"))));
             var targets = new MediaClipCollection();
             Directory.CreateDirectory(Path.Combine(dir, "out"));
             service.BeginInit();
@@ -95,7 +85,7 @@ namespace ProdrenalinApplication.Tests
         [Fact]
         public void DroppedMediaGoesIntoTheSourceBin()
         {
-            string file = MakeClip("drop.mov");
+            string file = TestClips.MakeClip(Path.Combine(dir, "drop.mov"));
             grear.AutoImportMedia(new[] { file });
             Assert.Equal(file, sourceBin.BinClips[0].FileName);
         }
@@ -153,7 +143,7 @@ namespace ProdrenalinApplication.Tests
                 grear.CaretMediaService = service;
                 grear.StatusBarVideoFormatLabel = new ToolStripStatusLabel();
                 grear.StatusBarVideoRateLabel = new ToolStripStatusLabel();
-                sourceBin.AddMedia(MakeClip("caret.mov"));
+                sourceBin.AddMedia(TestClips.MakeClip(Path.Combine(dir, "caret.mov")));
                 Assert.StartsWith("32x24", grear.StatusBarVideoFormatLabel.Text);
                 Assert.Equal("25 fps", grear.StatusBarVideoRateLabel.Text);
             }
@@ -171,7 +161,7 @@ namespace ProdrenalinApplication.Tests
                 sourceBin.BeginInit();
                 sourceBin.CaretMediaService = service;
                 sourceBin.EndInit();
-                sourceBin.AddMedia(MakeClip("cut.mov"));
+                sourceBin.AddMedia(TestClips.MakeClip(Path.Combine(dir, "cut.mov")));
                 property.Trimming = false;
                 property.MarkInTimeCode = TimeCode.From(5, 1, 25);
                 property.MarkOutTimeCode = TimeCode.From(15, 1, 25);
@@ -193,7 +183,7 @@ namespace ProdrenalinApplication.Tests
                 property.BeginInit();
                 property.MediaService = service;
                 property.EndInit();
-                service.OpenFromFileName(new MediaClip(MakeClip("range.mov")));
+                service.OpenFromFileName(new MediaClip(TestClips.MakeClip(Path.Combine(dir, "range.mov"))));
                 property.Trimming = false;
                 grear.MediaProperty = property;
                 grear.StatusBarMediaRangeLabel = new ToolStripStatusLabel();
@@ -206,7 +196,7 @@ namespace ProdrenalinApplication.Tests
         [Fact]
         public void StartupMediaOpenInTheSourceBinOnceTheDefaultProjectExists()
         {
-            string first = MakeClip("first.mov"), second = MakeClip("second.mov");
+            string first = TestClips.MakeClip(Path.Combine(dir, "first.mov")), second = TestClips.MakeClip(Path.Combine(dir, "second.mov"));
             grear.LoadStartupMedia = true;
             sourceBin.BinClips = null;
             grear.BasicSetup(new[] { "-verbose", first, second });
@@ -220,10 +210,8 @@ namespace ProdrenalinApplication.Tests
         public void SceneDetectionAddsEachSceneOfTheCaretClipAsAClip()
         {
             // two test patterns of one second each, joined
-            string clip = Path.Combine(dir, "scenes.mov");
-            using (Process p = Process.Start(new ProcessStartInfo("ffmpeg", "-v error -f lavfi -i testsrc=s=64x48:r=25:d=1 -f lavfi -i smptebars=s=64x48:r=25:d=1"
-                + " -filter_complex concat=n=2 -c:v qtrle \"" + clip + "\"") { UseShellExecute = false }))
-                p.WaitForExit();
+            string clip = TestClips.MakeClip(Path.Combine(dir, "scenes.mov"), "testsrc=s=64x48:r=25:d=1",
+                "-f lavfi -i smptebars=s=64x48:r=25:d=1 -filter_complex concat=n=2");
             sourceBin.AddMedia(clip);
             bool started = false;
             grear.SceneDetectionStarted += (s, e) => started = true;

@@ -10,33 +10,6 @@ namespace ProdrenalinApplication.Tests
 {
     public class UndoServiceTests
     {
-        private sealed class Holder
-        {
-            public int Value;
-        }
-
-        /// <summary>Swaps the held value with the recorded one, as the project's mementos do.</summary>
-        private sealed class SwapMemento : IUndoMementoWrapperClr
-        {
-            private readonly Holder holder;
-            private int stored;
-
-            public SwapMemento(Holder holder) { this.holder = holder; }
-            public void Distroy() { }
-            public int Initialize() { stored = holder.Value; return 0; }
-            public int Undo() { return Swap(); }
-            public int Redo() { return Swap(); }
-            public int EqualTarget(IUndoMementoWrapperClr v) { return 1; }
-
-            private int Swap()
-            {
-                int live = holder.Value;
-                holder.Value = stored;
-                stored = live;
-                return 0;
-            }
-        }
-
         private static MedullaUndoServiceComponentClr NewService()
         {
             var service = new MedullaUndoServiceComponentClr();

@@ -101,6 +101,8 @@ namespace ProdrenalinApplication.Tests
                 grear.RibbonStartExportButton.PerformClick();
                 Assert.Single(targets);
                 Assert.Contains("-" + service.TryoutFileNameExtension, Path.GetFileName(targets[0].FileName));
+                var written = new FileInfo(targets[0].FileName);
+                Assert.True(written.Exists && written.Length > 0);
             }
         }
 

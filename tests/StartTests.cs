@@ -9,15 +9,16 @@ namespace ProdrenalinApplication.Tests
     public class StartTests
     {
         /// <summary>
-        /// Load ends with the GPU check, whose message (the stand-in engine finds no GPU) is the sign
-        /// that Load got there; the message is closed as soon as it shows.
+        /// Load ends with the GPU check, which marks the window as checked; its message (the
+        /// stand-in engine finds no GPU) is closed as soon as it shows, and no other message shows.
         /// </summary>
         [Fact]
         public void MainWindowLoadRunsToItsEnd()
         {
             Exception thrown = null;
             ThreadExceptionEventHandler onThreadException = (sender, e) => thrown = e.Exception;
-            bool messageShown = false;
+            var messages = new System.Collections.Generic.HashSet<Form>();
+            bool gpuChecked = false;
             var closer = new System.Windows.Forms.Timer { Interval = 100 };
             Application.ThreadException += onThreadException;
             try
@@ -29,13 +30,14 @@ namespace ProdrenalinApplication.Tests
                         Form message = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible);
                         if (message != null)
                         {
-                            messageShown = true;
+                            messages.Add(message);
                             message.Close();
                         }
                     };
                     closer.Start();
                     form.Show();
                     Application.DoEvents();
+                    gpuChecked = (bool)typeof(FormProdrenalin).GetField("GpuCheched", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
                 }
             }
             finally
@@ -44,7 +46,8 @@ namespace ProdrenalinApplication.Tests
                 Application.ThreadException -= onThreadException;
             }
             Assert.Null(thrown);
-            Assert.True(messageShown);
+            Assert.True(gpuChecked);
+            Assert.Single(messages);
         }
     }
 }

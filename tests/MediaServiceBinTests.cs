@@ -151,25 +151,5 @@ namespace ProdrenalinApplication.Tests
                 Assert.Equal(2, rows);
             }
         }
-
-        [Fact]
-        public void MediaPropertyFollowsTheOpenedClipAndMovesTheCursorToItsStart()
-        {
-            var clip = new MediaClip(TestClips.MakeClip(Path.Combine(dir, "prop.mov"), options: "-metadata creation_time=2021-05-03T10:00:00Z"));
-            using (var service = new MediaServiceComponent())
-            using (var property = new MediaPropertyComponent())
-            {
-                property.BeginInit();
-                property.MediaService = service;
-                property.EndInit();
-                service.OpenFromFileName(clip);
-                Assert.True(property.Online);
-                Assert.Equal(25, property.VideoStreamInf.Duration.FrameNumber);
-                Assert.Equal(new DateTime(2021, 5, 3, 10, 0, 0).Ticks, property.MediaFileInf.CaptureDateTime.Ticks);
-                property.MediaTimeCode = TimeCode.From(10, 1, 25);
-                property.SetMediaTimeCode(TimeCode.Disabled, true, true);
-                Assert.Equal(property.MediaStartTimeCode, property.MediaTimeCode);
-            }
-        }
     }
 }

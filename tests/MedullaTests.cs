@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using melveLia.MedullaClr;
+using melveLia.MedullaClr.MediaClr.Krypton;
 using Xunit;
 
 namespace ProdrenalinApplication.Tests
@@ -36,20 +37,20 @@ namespace ProdrenalinApplication.Tests
             }
         }
 
+        /// <summary>The settings as the program keeps them: saved when it ends, read when it starts.</summary>
         [Fact]
-        public void PersistentSettingIsReadBackAfterReload()
+        public void PersistentSettingSavedAtTheEndIsReadAtTheNextStart()
         {
             Medulla.SetSeatApplication("MedullaTests-" + Guid.NewGuid().ToString("N"), "1.0");
             Guid id = Guid.NewGuid();
             try
             {
                 Medulla.PersistentEnvarcSetBool(Envarc_Location.HKCU, id, true);
-                Medulla.SavePersistentEnvarc();
-                Medulla.ClearPersistentEnvarc();
-                Medulla.PersistentEnvarcGetBool(Envarc_Location.HKCU, id, out bool cleared, false);
-                Assert.False(cleared);
+                RibbonMediaTranscodeUIGrearComponent.SaveProgramSettings();
+                // a change that is not saved is gone after the settings are read again
+                Medulla.PersistentEnvarcSetBool(Envarc_Location.HKCU, id, false);
 
-                Medulla.LoadPersistentEnvarc();
+                RibbonMediaTranscodeUIGrearComponent.LoadProgramSettings();
                 Medulla.PersistentEnvarcGetBool(Envarc_Location.HKCU, id, out bool value, false);
                 Assert.True(value);
             }

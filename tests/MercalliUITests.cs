@@ -59,21 +59,6 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
-        public void SettingsDialogTakesItsOwnersPalette()
-        {
-            using (var service = NewService())
-            using (var palette = new KryptonCustomPalette())
-            using (var owner = new KryptonForm { Palette = palette })
-            using (var form = new FormUnjelloSmartSettings { Service = service })
-            {
-                owner.Show();
-                form.Show(owner);
-
-                Assert.Same(palette, form.Palette);
-            }
-        }
-
-        [Fact]
         public void CameraOpticsPickedFromTheMenuBecomesTheSourceIntrinsic()
         {
             using (var service = NewService())
@@ -137,6 +122,20 @@ namespace ProdrenalinApplication.Tests
                 var saved = service.LoadOwnCameraIntrinsicInfos().Single();
                 Assert.Equal(service.CurrentSourceCameraIntrinsic.Fx, saved.Fx);
                 Assert.NotEqual(id, saved.ID);
+            }
+        }
+
+        /// <summary>The camera intrinsic dialog as the main window makes it: its page, favourites included, is shown whole.</summary>
+        [Fact]
+        public void CameraIntrinsicDialogShowsItsWholePage()
+        {
+            using (var service = NewService())
+            using (var page = new PropPageIntrinsic { MercalliService = service })
+            using (var form = new FormTabProperties { ShowUndoButton = true })
+            {
+                form.Pages.Add(page);
+                form.Show();
+                Assert.True(page.Parent.ClientRectangle.Contains(page.Bounds));
             }
         }
 

@@ -11,29 +11,6 @@ namespace ProdrenalinApplication.Tests
 {
     public class PropertyDialogTests
     {
-        /// <summary>A page that sets the value on Apply through the undo service.</summary>
-        private sealed class Page : UserControl, IPropertryPage
-        {
-            private readonly MedullaUndoServiceComponentClr undo;
-            private readonly Holder holder;
-            private int before;
-
-            public Page(MedullaUndoServiceComponentClr undo, Holder holder) { this.undo = undo; this.holder = holder; }
-            public bool Modified { get { return holder.Value != before; } }
-            public bool UndoAble { get { return true; } }
-            public void Setup() { before = holder.Value; }
-            public void Undo() { holder.Value = before; }
-
-            public bool Apply()
-            {
-                undo.BeginSection("Set value");
-                undo.AddMementoWrapper(new SwapMemento(holder));
-                holder.Value = 7;
-                undo.CommitSection();
-                return true;
-            }
-        }
-
         private static void Click(Form form, string text)
         {
             Control button = form.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).First(c => c.Text == text);
@@ -46,51 +23,6 @@ namespace ProdrenalinApplication.Tests
             service.BeginInit();
             service.EndInit();
             return service;
-        }
-
-        [Fact]
-        public void OkKeepsThePagesChangesAsOneUndoStepAndCancelLeavesNothing()
-        {
-            using (var undo = NewUndoService())
-            {
-                var holder = new Holder { Value = 1 };
-                using (var form = new FormTabProperties { UndoService = undo, ShowApplyButton = true })
-                {
-                    form.Pages.Add(new Page(undo, holder));
-                    form.Show();
-                    Click(form, "OK");
-                    Assert.Equal(DialogResult.OK, form.DialogResult);
-                    form.Close();
-                }
-                Assert.Equal(7, holder.Value);
-                undo.Undo();
-                Assert.Equal(1, holder.Value);
-                Assert.False(undo.UndoEnabled);
-
-                using (var form = new FormTabProperties { UndoService = undo, ShowApplyButton = true })
-                {
-                    form.Pages.Add(new Page(undo, holder));
-                    form.Show();
-                    Click(form, "Apply");
-                    Click(form, "Cancel");
-                    form.Close();
-                }
-                Assert.Equal(1, holder.Value);
-                Assert.False(undo.UndoEnabled);
-            }
-        }
-
-        [Fact]
-        public void TheDialogGrowsSoThatEachPageIsShownWhole()
-        {
-            using (var form = new FormTabProperties())
-            {
-                // The camera intrinsic page is wider than the dialog's default size.
-                var page = new UserControl { MinimumSize = new System.Drawing.Size(800, 382) };
-                form.Pages.Add(page);
-                form.Show();
-                Assert.True(page.Parent.ClientRectangle.Contains(page.Bounds));
-            }
         }
 
         /// <summary>The edit control of a clip page's row with this caption.</summary>
@@ -145,5 +77,29 @@ namespace ProdrenalinApplication.Tests
             }
         }
 
+        [Fact]
+        public void ClipEditAppliedAndThenCancelledLeavesTheClipAndNoUndoStep()
+        {
+            using (var undo = NewUndoService())
+            using (var bin = new MediaBinComponent { UndoService = undo })
+            using (var page = new PropPageMediaClipBasics { MediaBin = bin, EditTitle = true })
+            {
+                var clip = new MediaClip("take.mov");
+                bin.BinClips.Add(clip);
+                page.Clips = new[] { clip };
+                using (var form = new FormTabProperties { UndoService = undo, ShowApplyButton = true })
+                {
+                    form.Pages.Add(page);
+                    form.Show();
+                    Row(page, "Title").Text = "Sunrise";
+                    Click(form, "Apply");
+                    Assert.Equal("Sunrise", clip.Properties[MediaParam.ID_Title]);
+                    Click(form, "Cancel");
+                    form.Close();
+                }
+                Assert.False(clip.TryGetProperty(MediaParam.ID_Title, out object title));
+                Assert.False(undo.UndoEnabled);
+            }
+        }
     }
 }

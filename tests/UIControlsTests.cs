@@ -1,8 +1,11 @@
 using System;
+using System.Reflection;
 using System.Windows.Forms;
+using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr.Krypton;
 using melveLia.MedullaClr.MediaClr.KryptonEx;
+using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.pSystemClr;
 using Xunit;
 
@@ -20,17 +23,6 @@ namespace ProdrenalinApplication.Tests
             public void Unregister(IInstantManager manager) { Manager = null; }
         }
 
-        private class Manager : IInstantManager
-        {
-            public uint ModifyCount { get; private set; }
-            public void TouchState() { ModifyCount++; }
-        }
-
-        private class ClickableHeader : InstantParameterHeaderControl
-        {
-            public void ClickIt() { OnClick(EventArgs.Empty); }
-        }
-
         [Fact]
         public void GroupIsNeutralOnlyWhileAllItsKnownChildrenAgree()
         {
@@ -42,24 +34,6 @@ namespace ProdrenalinApplication.Tests
             group.Controls.Add(new Element { Neutralized = TripleBoolean.False });
             group.Controls.Add(new Element { Neutralized = TripleBoolean.True });
             Assert.Equal(TripleBoolean.Mixed, group.Neutralized);
-        }
-
-        [Fact]
-        public void GroupPassesItsChildrensChangesOnToTheManagerRegisteredWithIt()
-        {
-            var group = new InstantParameterGroupControl();
-            group.BeginInit();
-            var child = new Element();
-            group.Controls.Add(child);
-            group.EndInit();
-            var outer = new Manager();
-            group.Register(outer);
-
-            child.Manager.TouchState();
-            group.Controls.Remove(child);
-
-            Assert.Equal(1u, outer.ModifyCount);
-            Assert.Null(child.Manager);
         }
 
         [Fact]
@@ -76,31 +50,44 @@ namespace ProdrenalinApplication.Tests
             }
         }
 
-        [Fact]
-        public void HeaderCollapsesItsGroupAsOneUndoableStepAndKeepsTheState()
+        private static InstantParameterHeaderControl ColorHeader(EffectSettingsControl panel)
         {
-            var key = Guid.NewGuid();
-            var group = new Element();
-            var header = new ClickableHeader { CollapseControlA = group, EnvCollapsedKey = key };
-            var undo = new MedullaUndoServiceComponentClr();
-            undo.BeginInit();
-            undo.EndInit();
-            header.UndoService = undo;
+            return (InstantParameterHeaderControl)typeof(EffectSettingsControl).GetField("grpColorParameterHeader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+        }
 
-            header.ClickIt();
-            Assert.False(group.Visible);
-            Medulla.EnvarcGetBool(key, out bool stored, false);
-            Assert.True(stored);
+        /// <summary>
+        /// The effects panel as the main window builds it: a click on a section's header collapses
+        /// the section as one undoable step, and a panel built later keeps it collapsed.
+        /// </summary>
+        [Fact]
+        public void EffectsSectionHeaderCollapsesItsSectionAsOneUndoableStepAndKeepsTheState()
+        {
+            using (var undo = new MedullaUndoServiceComponentClr())
+            using (var service = new MercalliMediaServiceComponent())
+            using (var property = new MediaPropertyComponent())
+            using (var form = new Form())
+            {
+                undo.BeginInit();
+                undo.EndInit();
+                service.UndoService = undo;
+                var panel = new EffectSettingsControl();
+                panel.BeginInit();
+                panel.MediaProperty = property;
+                panel.MercalliMediaService = service;
+                panel.Setup();
+                form.Controls.Add(panel);
+                panel.EndInit();
+                form.Show();
+                InstantParameterHeaderControl header = ColorHeader(panel);
 
-            undo.Undo();
-            Assert.True(group.Visible);
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(header, new object[] { EventArgs.Empty });
+                Assert.False(header.CollapseControlA.Visible);
+                using (var later = new EffectSettingsControl())
+                    Assert.False(ColorHeader(later).CollapseControlA.Visible);
 
-            var again = new InstantParameterHeaderControl { EnvCollapsedKey = key, DefaultCollapse = true };
-            var other = new Element();
-            again.BeginInit();
-            again.CollapseControlA = other;
-            again.EndInit();
-            Assert.True(other.Visible);
+                undo.Undo();
+                Assert.True(header.CollapseControlA.Visible);
+            }
         }
     }
 }

@@ -3,7 +3,9 @@ using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using melveLia.MedullaClr;
+using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.FormControls;
+using melveLia.MedullaClr.MediaClr.Service;
 using Xunit;
 
 namespace ProdrenalinApplication.Tests
@@ -18,26 +20,38 @@ namespace ProdrenalinApplication.Tests
             return service;
         }
 
+        private static void Pick(UndoProtocolListViewControl list, int row)
+        {
+            list.ListView.SelectedIndices.Clear();
+            list.ListView.SelectedIndices.Add(row);
+            MedullaSingletonComponentClr.OnIdle(EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Undo as the Logging panel does it: picking a row of the protocol list goes back to the
+        /// state after that row; picking the last row goes forward again.
+        /// </summary>
         [Fact]
-        public void UndoAndRedoRestoreTheValueAroundARecordedChange()
+        public void PickingARowOfTheProtocolListUndoesToItAndTheLastRowRedoes()
         {
             using (var service = NewService())
+            using (var bin = new MediaBinComponent { UndoService = service })
+            using (var list = new UndoProtocolListViewControl())
+            using (var form = new Form())
             {
-                var holder = new Holder { Value = 1 };
-                service.BeginSection("Set value");
-                service.AddTextCmd(Medulla.UndoText_Comment, "value 2");
-                service.AddMementoWrapper(new SwapMemento(holder));
-                holder.Value = 2;
-                service.CommitSection();
-                Assert.True(service.UndoEnabled);
+                list.BeginInit();
+                list.UndoService = service;
+                list.EndInit();
+                form.Controls.Add(list);
+                form.Show();
+                var clip = new MediaClip("take.mov");
+                bin.BinClips.Add(clip);
+                bin.SetProperty(new[] { clip }, MediaParam.ID_Title, "Sunrise");
 
-                service.Undo();
-                Assert.Equal(1, holder.Value);
-                Assert.True(service.RedoEnabled);
-
-                service.Redo();
-                Assert.Equal(2, holder.Value);
-                Assert.Equal("{value 2}", service.FlatMementos.MementoAt(1).Text);
+                Pick(list, 0);
+                Assert.Null(clip.Properties[MediaParam.ID_Title]);
+                Pick(list, list.ListView.VirtualListSize - 1);
+                Assert.Equal("Sunrise", clip.Properties[MediaParam.ID_Title]);
             }
         }
 

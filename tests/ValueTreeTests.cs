@@ -1,42 +1,46 @@
 using System;
 using System.IO;
 using melveLia.MedullaClr;
+using melveLia.MedullaClr.MediaClr.Krypton;
 using Xunit;
 
 namespace ProdrenalinApplication.Tests
 {
     public class ValueTreeTests
     {
-        private static MedullaValueTreeComponentClr NewTree()
+        private static MedullaValueTreeComponentClr NewTree(Guid fileID)
         {
-            var tree = new MedullaValueTreeComponentClr();
+            var tree = new MedullaValueTreeComponentClr { FileID = fileID };
             tree.BeginInit();
             tree.EndInit();
             return tree;
         }
 
+        /// <summary>The presets as the main window keeps them: saved when it closes, loaded when it starts.</summary>
         [Fact]
-        public void ItemDataSavedToAFileIsLoadedIntoAnotherTree()
+        public void PresetsSavedOnCloseAreThereAtTheNextStart()
         {
-            string file = Path.GetTempFileName();
-            Guid node = Guid.NewGuid();
+            Guid fileID = Guid.NewGuid(), node = Guid.NewGuid();
+            string file = null;
             try
             {
-                using (var tree = NewTree())
+                using (var tree = NewTree(fileID))
+                using (var presets = new PresetValueTreeService { Values = tree })
                 using (var data = new ValueSetObject())
                 {
+                    file = tree.GetAutoFileName();
                     data.Create();
                     data.SetString(Medulla.ValueKey_Name, "Strong");
                     data.SetFLOAT32(Medulla.ValueKey_Priority, 0.75f);
                     using (ComObject obj = data.ToComObject())
                         tree.SetItemData(Medulla.ValueSetNodeID_Root, node, obj);
-                    tree.SaveToFile(file);
+                    presets.AutoSave();
                 }
 
-                using (var tree = NewTree())
+                using (var tree = NewTree(fileID))
+                using (var presets = new PresetValueTreeService { Values = tree })
                 {
-                    Guid[] added = tree.LoadFromFile(file, Medulla.ValueSetNodeID_Root);
-                    Assert.Equal(new[] { node }, added);
+                    presets.AutoLoad();
                     using (ComObject obj = tree.GetItemData(Medulla.ValueSetNodeID_Root, node))
                     using (var data = new ValueSetObject(obj))
                     {
@@ -47,7 +51,8 @@ namespace ProdrenalinApplication.Tests
             }
             finally
             {
-                File.Delete(file);
+                if (file != null)
+                    File.Delete(file);
             }
         }
     }

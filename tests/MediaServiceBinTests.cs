@@ -39,33 +39,6 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
-        public void BinClipsSavedAndLoadedKeepCutsAndCaptureDate()
-        {
-            var clip = new MediaClip("take1.mov");
-            clip.CutInTimeCode = TimeCode.From(5, 1, 25);
-            clip.SetMediaInfos(new MediaFileInfo { CaptureDateTime = new MedullaDateTime(637000000000000000, 1, 36000000000) }, null, null);
-            byte[] data;
-            using (var bin = new MediaBinComponent())
-            {
-                bin.BinClips.Add(clip);
-                bin.BinClips.Add(new MediaClip("take2.mov"));
-                MedullaSerialization writer = MedullaSerialization.CreateBinaryWriter();
-                bin.SerializeBinClips(writer);
-                writer.CommitFinished();
-                data = writer.SaveToBytes();
-            }
-            using (var loaded = new MediaBinComponent())
-            {
-                loaded.DeserializeBinClips(MedullaSerialization.BinaryLoadFromObject(data), new ImportMediaClipCollectionInfo());
-                Assert.Equal(2, loaded.BinClips.Count);
-                MediaClip back = loaded.BinClips.FindByGID(clip.GID);
-                Assert.Equal(5, back.CutInTimeCode.FrameNumber);
-                Assert.Equal(637000000000000000, back.MediaFileInf.CaptureDateTime.Ticks);
-                Assert.Equal("+01:00", back.MediaFileInf.CaptureDateTime.GmtOffsetText());
-            }
-        }
-
-        [Fact]
         public void AddingTheSameFileTwiceGivesAUniqueOutputName()
         {
             using (var bin = new MediaBinComponent())

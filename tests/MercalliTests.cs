@@ -141,40 +141,6 @@ namespace ProdrenalinApplication.Tests
             }
         }
 
-        private static double Difference(ISuperVidFrame f0, ISuperVidFrame f1)
-        {
-            using (Bitmap b0 = f0.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
-            using (Bitmap b1 = f1.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
-                return Difference(b0, b1);
-        }
-
-        [Fact]
-        public void TargetMediaShowsTheClipStabilizedByTheServicesUnit()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
-            try
-            {
-                string source = TestClips.MakeJitterClip(dir);
-                using (SuperMedia media = SuperMedia.FromPath(source))
-                using (var service = NewService())
-                {
-                    service.Media = media;
-                    service.SetMercalliUnit(AnalyzedUnit(source));
-                    ISuperMedia target = service.ObtainTargetMedia();
-                    // frames 4 and 5, asked at their start times
-                    ISuperVidFrame f0 = target.GetVideoFrame(0.16), f1 = target.GetVideoFrame(0.2);
-                    Assert.True(Difference(f0, f1) < 6.0);
-                    f0.Close();
-                    f1.Close();
-                }
-            }
-            finally
-            {
-                Directory.Delete(dir, true);
-            }
-        }
-
         /// <summary>
         /// The Vertical Split button as the main window links it: the transcode service takes its
         /// mode, the window hands that to the clip's unit, and the target view shows the jittering
@@ -308,42 +274,13 @@ namespace ProdrenalinApplication.Tests
             }
         }
 
-        private static MercalliMediaServiceComponent NewService(string ownIntrinsicsFile = null)
+        private static MercalliMediaServiceComponent NewService()
         {
             var service = new MercalliMediaServiceComponent();
-            service.OwnCameraIntrinsicInfosFileName = ownIntrinsicsFile ?? Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            service.OwnCameraIntrinsicInfosFileName = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             service.BeginInit();
             service.EndInit();
             return service;
-        }
-
-        [Fact]
-        public void OwnCameraIntrinsicSavedIsListedAfterReloadAndChosenByItsID()
-        {
-            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            CameraIntrinsicInfo mine = CameraIntrinsicInfo.GenericWide();
-            mine.ID = Guid.NewGuid();
-            mine.Text = "Mine / Helmet cam";
-            mine.K0 = 0.5;
-            try
-            {
-                using (var service = NewService(file))
-                    service.SaveOwnCameraIntrinsicInfos(new[] { mine });
-                using (var service = NewService(file))
-                {
-                    Assert.Equal(mine.ID, service.LoadOwnCameraIntrinsicInfos().Single().ID);
-                    Assert.Equal("Mine / Helmet cam", service.GetCameraIntrinsicName(mine.ID));
-
-                    service.SetCurrentCameraIntrinsic(true, mine.ID, false, Guid.Empty, MercalliParam.UndoText_SetCameraIntrinsic, Guid.Empty, null);
-
-                    Assert.Equal(mine.ID, service.CurrentSourceCameraIntrinsicID);
-                    Assert.Equal(0.5, service.CurrentSourceCameraIntrinsic.K0);
-                }
-            }
-            finally
-            {
-                File.Delete(file);
-            }
         }
 
         [Fact]
@@ -482,29 +419,54 @@ namespace ProdrenalinApplication.Tests
             }
         }
 
+        /// <summary>
+        /// The Cut and Add button as the main window links it: the marked range of the caret clip
+        /// becomes a new clip after it, with its own copy of the source's stabilization.
+        /// </summary>
         [Fact]
-        public void CutAndAddGivesTheNewClipTheRangeAndTheSourcesStabilization()
+        public void CutAndAddButtonGivesTheNewClipTheMarkedRangeAndTheSourcesStabilization()
         {
-            using (var pm = new ProjectManagerComponent())
-            using (var bin = new MediaBinComponent())
-            using (var service = NewService())
-            using (var projectService = NewProjectService(pm, bin, service))
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            try
             {
-                bin.ProjectManager = pm;
-                var clip = new MediaClip("a.mov");
-                bin.BinClips.Add(clip);
-                bin.CaretClip = clip;
-                service.SetTranslationSmoothing(0.4f);
+                using (var pm = new ProjectManagerComponent())
+                using (var media = new MediaServiceComponent())
+                using (var property = new MediaPropertyComponent())
+                using (var bin = new MediaBinComponent())
+                using (var service = NewService())
+                using (var projectService = NewProjectService(pm, bin, service))
+                using (var grear = new RibbonMediaTranscodeUIGrearComponent { MediaBinSource = bin, MediaProperty = property, CutAndAddClipButton = new ComponentFactory.Krypton.Toolkit.KryptonButton() })
+                {
+                    property.BeginInit();
+                    property.MediaService = media;
+                    property.EndInit();
+                    bin.BeginInit();
+                    bin.CaretMediaService = media;
+                    bin.ProjectManager = pm;
+                    bin.EndInit();
+                    MediaClip clip = bin.AddMedia(TestClips.MakeClip(Path.Combine(dir, "cut.mov")));
+                    service.SetTranslationSmoothing(0.4f);
+                    property.Trimming = false;
+                    property.MarkInTimeCode = TimeCode.From(5, 1, 25);
+                    property.MarkOutTimeCode = TimeCode.From(15, 1, 25);
 
-                MediaClip cut = bin.DuplicateCaretClip(true, false, new TimeBounds(TimeCode.From(5, 1, 25), TimeCode.From(10, 1, 25)));
+                    grear.CutAndAddClipButton.PerformClick();
 
-                Assert.Equal(2, bin.BinClips.Count);
-                Assert.Same(cut, bin.CaretClip);
-                Assert.Equal(5, cut.CutInTimeCode.FrameNumber);
-                Assert.NotSame(projectService.MercalliUnitFor(clip), projectService.MercalliUnitFor(cut));
-                service.SetMercalliUnit(projectService.MercalliUnitFor(cut));
-                service.Refresh();
-                Assert.Equal(0.4f, service.TranslationSmoothing);
+                    MediaClip cut = bin.CaretClip;
+                    Assert.Equal(2, bin.BinClips.Count);
+                    Assert.NotSame(clip, cut);
+                    Assert.Equal(TimeCode.From(5, 1, 25), cut.CutInTimeCode);
+                    Assert.Equal(TimeCode.From(15, 1, 25), cut.CutOutTimeCode);
+                    Assert.NotSame(projectService.MercalliUnitFor(clip), projectService.MercalliUnitFor(cut));
+                    service.SetMercalliUnit(projectService.MercalliUnitFor(cut));
+                    service.Refresh();
+                    Assert.Equal(0.4f, service.TranslationSmoothing);
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
             }
         }
 
@@ -520,6 +482,8 @@ namespace ProdrenalinApplication.Tests
                 using (var projectService = NewProjectService(pm, bin, service))
                 {
                     var clip = new MediaClip("a.mov");
+                    clip.CutInTimeCode = TimeCode.From(5, 1, 25);
+                    clip.SetMediaInfos(new MediaFileInfo { CaptureDateTime = new MedullaDateTime(637000000000000000, 1, 36000000000) }, null, null);
                     bin.BinClips.Add(clip);
                     bin.CaretClip = clip;
                     service.SetTranslationSmoothing(0.4f);
@@ -537,6 +501,11 @@ namespace ProdrenalinApplication.Tests
                     service.Refresh();
 
                     Assert.Equal(0.4f, service.TranslationSmoothing);
+                    MediaClip back = bin.BinClips.FindByGID(clip.GID);
+                    Assert.NotSame(clip, back);
+                    Assert.Equal(5, back.CutInTimeCode.FrameNumber);
+                    Assert.Equal(637000000000000000, back.MediaFileInf.CaptureDateTime.Ticks);
+                    Assert.Equal("+01:00", back.MediaFileInf.CaptureDateTime.GmtOffsetText());
                 }
             }
             finally

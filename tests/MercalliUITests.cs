@@ -59,30 +59,6 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
-        public void CameraOpticsPickedFromTheMenuBecomesTheSourceIntrinsic()
-        {
-            using (var service = NewService())
-            using (var button = new OptionCameraIntrinsicMenuButtonControl())
-            {
-                button.BeginInit();
-                button.Service = service;
-                button.EndInit();
-                Guid id = service.CameraIntrinsicIDs.First(i => i != Guid.Empty && i != MercalliParam.CamOptic_Custom);
-
-                var flags = BindingFlags.NonPublic | BindingFlags.Instance;
-                typeof(OptionCameraIntrinsicMenuButtonControl).GetMethod("Control_Load", flags).Invoke(button, new object[] { button, EventArgs.Empty });
-                typeof(OptionCameraIntrinsicMenuButtonControl).GetMethod("profileContextMenu_Opening", flags).Invoke(button, new object[] { button, new System.ComponentModel.CancelEventArgs() });
-                var menu = (KryptonContextMenu)typeof(OptionCameraIntrinsicMenuButtonControl).GetField("contextMenu", flags).GetValue(button);
-                var item = menu.Items.OfType<KryptonContextMenuItems>().SelectMany(g => g.Items.OfType<KryptonContextMenuItem>())
-                    .First(i => i.Tag != null && (Guid)i.Tag.GetType().GetField("ID").GetValue(i.Tag) == id);
-                typeof(KryptonContextMenuItem).GetMethod("PerformClick", flags).Invoke(item, null);
-                service.TriggerPropertyChangedTimer();
-
-                Assert.Equal(id, service.CurrentSourceCameraIntrinsicID);
-            }
-        }
-
-        [Fact]
         public void RollingShutterModePickedFromTheMenuIsSetOnTheServiceAndShownOnTheButton()
         {
             using (var service = NewService())

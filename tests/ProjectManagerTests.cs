@@ -76,49 +76,33 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
-        public void RecentListPutsTheLastOpenedOrSavedFileOnTopOnce()
-        {
-            Pm.InteractiveLoadProjectFile(File("a.prj"), false);
-            Pm.InteractiveSaveProject(File("b.prj"));
-            Pm.InteractiveLoadProjectFile(File("a.prj"), false);
-            Assert.Equal(new[] { File("a.prj"), File("b.prj") }, Pm.RecentNames);
-        }
-
-        [Fact]
-        public void RecentListKeepsTheTenNewest()
+        public void RecentListPutsTheLastOpenedOrSavedFileOnTopOnceAndKeepsTheTenNewest()
         {
             for (int i = 0; i < 12; i++)
                 Pm.AddRecentName("p" + i);
-            Assert.Equal(10, Pm.RecentNames.Count);
-            Assert.Equal("p11", Pm.RecentNames[0]);
-            Assert.Equal("p2", Pm.RecentNames[9]);
+            Pm.InteractiveLoadProjectFile(File("a.prj"), false);
+            Pm.InteractiveSaveProject(File("b.prj"));
+            Pm.InteractiveLoadProjectFile(File("a.prj"), false);
+            Assert.Equal(new[] { File("a.prj"), File("b.prj"), "p11", "p10", "p9", "p8", "p7", "p6", "p5", "p4" }, Pm.RecentNames);
         }
 
         [Fact]
-        public void CancelledNewKeepsProjectAndFileName()
+        public void CancelledNewSaveAndOpenLeaveTheProjectAsItWas()
         {
             Pm.InteractiveSaveProject(File("c.prj"));
             Cancel = "new";
             Assert.False(Pm.InteractiveNewProject());
             Assert.Equal(File("c.prj"), Pm.ProjectFileName);
-        }
 
-        [Fact]
-        public void CancelledSaveKeepsTheProjectModifiedAndOutOfTheRecentList()
-        {
             Pm.TouchCurrentProject();
             Cancel = "save";
             Assert.False(Pm.InteractiveSaveProject(File("d.prj")));
             Assert.True(Pm.CurrentProjectModified);
-            Assert.Empty(Pm.RecentNames);
-        }
+            Assert.Equal(new[] { File("c.prj") }, Pm.RecentNames);
 
-        [Fact]
-        public void CancelledOpenTakesTheFileOutOfTheRecentList()
-        {
-            Pm.InteractiveLoadProjectFile(File("a.prj"), false);
+            // a cancelled open takes the file out of the recent list
             Cancel = "load";
-            Assert.False(Pm.InteractiveLoadProjectFile(File("a.prj"), false));
+            Assert.False(Pm.InteractiveLoadProjectFile(File("c.prj"), false));
             Assert.Empty(Pm.RecentNames);
         }
 

@@ -152,31 +152,6 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
-        public void CutAndAddButtonAddsTheMarkedRangeAsANewClip()
-        {
-            using (var service = new MediaServiceComponent())
-            using (var property = new MediaPropertyComponent())
-            {
-                property.BeginInit();
-                property.MediaService = service;
-                property.EndInit();
-                sourceBin.BeginInit();
-                sourceBin.CaretMediaService = service;
-                sourceBin.EndInit();
-                sourceBin.AddMedia(TestClips.MakeClip(Path.Combine(dir, "cut.mov")));
-                property.Trimming = false;
-                property.MarkInTimeCode = TimeCode.From(5, 1, 25);
-                property.MarkOutTimeCode = TimeCode.From(15, 1, 25);
-                grear.MediaProperty = property;
-                grear.CutAndAddClipButton = new KryptonButton();
-                grear.CutAndAddClipButton.PerformClick();
-                Assert.Equal(2, sourceBin.BinClips.Count);
-                Assert.Equal(TimeCode.From(5, 1, 25), sourceBin.CaretClip.CutInTimeCode);
-                Assert.Equal(TimeCode.From(15, 1, 25), sourceBin.CaretClip.CutOutTimeCode);
-            }
-        }
-
-        [Fact]
         public void StatusBarShowsTheLengthOfTheMarkedRange()
         {
             using (var service = new MediaServiceComponent())

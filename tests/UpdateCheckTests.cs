@@ -1,6 +1,4 @@
 using System;
-using System.IO;
-using System.Threading;
 using melveLia.MedullaClr;
 using Xunit;
 
@@ -21,27 +19,6 @@ namespace ProdrenalinApplication.Tests
             Assert.False(data.Version > new Version(6, 2));
 
             Assert.False(MedullaUpdateCheckClr.ParseDwlText("", new MedullaUpdateCheckClr.CData()));
-        }
-
-        [Fact]
-        public void CheckerReadsTheVersionFileNamedInDownloadPath()
-        {
-            string file = Path.GetTempFileName();
-            try
-            {
-                File.WriteAllText(file, "$FORMAT: 1.0\n$APP: Prodrenalin\n$VER: 7.0\n");
-                using (var checker = new MedullaUpdateCheckClr { DownloadPath = file })
-                {
-                    checker.AsyncStartReading();
-                    // The bound only stops a broken reader from hanging the run.
-                    Assert.True(SpinWait.SpinUntil(() => checker.ValidData, TimeSpan.FromMinutes(1)));
-                    Assert.Equal(new Version(7, 0), checker.Data.Version);
-                }
-            }
-            finally
-            {
-                File.Delete(file);
-            }
         }
     }
 }

@@ -204,24 +204,22 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			if (Changed(privacyCombo) && privacyCombo.SelectedItem != null) SetProperty(MediaParam.ID_Privacy, (int)privacyCombo.SelectedItem);
 			if (single != null)
 			{
-				// The bin's setters record each change for undo; without a bin the clip is set directly.
+				// The bin's setters record each change for undo; these rows show only on the page that
+				// has a bin.
 				if (Changed(filePathTextBox))
 				{
-					if (MediaBin != null) MediaBin.SetFileName(single, filePathTextBox.Text.Trim());
-					else single.FileName = filePathTextBox.Text.Trim();
+					MediaBin.SetFileName(single, filePathTextBox.Text.Trim());
 					MediaBinComponent.PerformUpdateClipStreamInfo(single, true);
 				}
 				if (Changed(offsetTextBox))
 				{
-					if (MediaBin != null) MediaBin.SetOffsetTimeCode(single, offset);
-					else single.OffsetTimeCode = offset;
+					MediaBin.SetOffsetTimeCode(single, offset);
 				}
 				if (Changed(cutInTextBox) || Changed(cutOutTextBox))
 				{
 					if (!Changed(cutInTextBox)) cutIn = single.CutInTimeCode;
 					if (!Changed(cutOutTextBox)) cutOut = single.CutOutTimeCode;
-					if (MediaBin != null) MediaBin.SetCutInOut(single, cutIn, cutOut);
-					else single.SetCutInOut(cutIn, cutOut);
+					MediaBin.SetCutInOut(single, cutIn, cutOut);
 				}
 			}
 			foreach (Control control in rowLabels.Keys)

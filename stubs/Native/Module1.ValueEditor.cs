@@ -6,11 +6,6 @@ using melveLia.Medulla;
 
 internal unsafe partial class Module1
 {
-    internal static IValueEditor* ValueEditorCreate(IValueSet* vs, Guid id)
-    {
-        return NativeObjects.Create<IValueEditor>(new ValueEditorTarget { Store = NativeObjects.Require<ValueStore>(vs), Id = id });
-    }
-
     internal static uint ValueEditorModifiedCounter(IModifiedCounter* mc)
     {
         return NativeObjects.Require<ValueEditorTarget>(mc).Store.ModifiedCounter;

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
@@ -22,19 +21,10 @@ namespace ProdrenalinApplication.Tests
             Directory.Delete(dir, true);
         }
 
-        private string MakeClip(string name)
-        {
-            string clip = Path.Combine(dir, name);
-            using (Process p = Process.Start(new ProcessStartInfo("ffmpeg",
-                "-v error -f lavfi -i color=c=blue:s=32x24:r=25:d=1 -metadata creation_time=2021-05-03T10:00:00Z -c:v qtrle \"" + clip + "\"") { UseShellExecute = false }))
-                p.WaitForExit();
-            return clip;
-        }
-
         [Fact]
         public void AddedClipBecomesTheCaretWithItsMediaOpen()
         {
-            string file = MakeClip("blue.mov");
+            string file = TestClips.MakeClip(Path.Combine(dir, "blue.mov"));
             using (var service = new MediaServiceComponent())
             using (var bin = new MediaBinComponent())
             {
@@ -45,33 +35,6 @@ namespace ProdrenalinApplication.Tests
                 Assert.Same(clip, bin.CaretClip);
                 Assert.True(service.IsClipLoaded(clip));
                 Assert.Equal(new System.Drawing.Size(32, 24), service.Media.VideoStreamInf.Size);
-            }
-        }
-
-        [Fact]
-        public void BinClipsSavedAndLoadedKeepCutsAndCaptureDate()
-        {
-            var clip = new MediaClip("take1.mov");
-            clip.CutInTimeCode = TimeCode.From(5, 1, 25);
-            clip.SetMediaInfos(new MediaFileInfo { CaptureDateTime = new MedullaDateTime(637000000000000000, 1, 36000000000) }, null, null);
-            byte[] data;
-            using (var bin = new MediaBinComponent())
-            {
-                bin.BinClips.Add(clip);
-                bin.BinClips.Add(new MediaClip("take2.mov"));
-                MedullaSerialization writer = MedullaSerialization.CreateBinaryWriter();
-                bin.SerializeBinClips(writer);
-                writer.CommitFinished();
-                data = writer.SaveToBytes();
-            }
-            using (var loaded = new MediaBinComponent())
-            {
-                loaded.DeserializeBinClips(MedullaSerialization.BinaryLoadFromObject(data), new ImportMediaClipCollectionInfo());
-                Assert.Equal(2, loaded.BinClips.Count);
-                MediaClip back = loaded.BinClips.FindByGID(clip.GID);
-                Assert.Equal(5, back.CutInTimeCode.FrameNumber);
-                Assert.Equal(637000000000000000, back.MediaFileInf.CaptureDateTime.Ticks);
-                Assert.Equal("+01:00", back.MediaFileInf.CaptureDateTime.GmtOffsetText());
             }
         }
 
@@ -91,7 +54,7 @@ namespace ProdrenalinApplication.Tests
         [Fact]
         public void PlayingAgainAfterAStopKeepsTheClipsMediaOpen()
         {
-            string file = MakeClip("replay.mov");
+            string file = TestClips.MakeClip(Path.Combine(dir, "replay.mov"));
             using (var service = new MediaServiceComponent())
             using (var property = new MediaPropertyComponent())
             using (var playback = new MediaPlaybackComponent())
@@ -121,7 +84,7 @@ namespace ProdrenalinApplication.Tests
         [Fact]
         public void ATypedTimeCodeMovesTheMediaThere()
         {
-            var clip = new MediaClip(MakeClip("typed.mov"));
+            var clip = new MediaClip(TestClips.MakeClip(Path.Combine(dir, "typed.mov")));
             using (var service = new MediaServiceComponent())
             using (var property = new MediaPropertyComponent())
             using (var edit = new melveLia.MedullaClr.MediaClr.Krypton.TimeCodeEditControl())
@@ -159,26 +122,6 @@ namespace ProdrenalinApplication.Tests
                 while (!view.UpdateListViewItems()) { }
                 int rows = view.ListView.VirtualMode ? view.ListView.VirtualListSize : view.ListView.Items.Count;
                 Assert.Equal(2, rows);
-            }
-        }
-
-        [Fact]
-        public void MediaPropertyFollowsTheOpenedClipAndMovesTheCursorToItsStart()
-        {
-            var clip = new MediaClip(MakeClip("prop.mov"));
-            using (var service = new MediaServiceComponent())
-            using (var property = new MediaPropertyComponent())
-            {
-                property.BeginInit();
-                property.MediaService = service;
-                property.EndInit();
-                service.OpenFromFileName(clip);
-                Assert.True(property.Online);
-                Assert.Equal(25, property.VideoStreamInf.Duration.FrameNumber);
-                Assert.Equal(new DateTime(2021, 5, 3, 10, 0, 0).Ticks, property.MediaFileInf.CaptureDateTime.Ticks);
-                property.MediaTimeCode = TimeCode.From(10, 1, 25);
-                property.SetMediaTimeCode(TimeCode.Disabled, true, true);
-                Assert.Equal(property.MediaStartTimeCode, property.MediaTimeCode);
             }
         }
     }

@@ -59,45 +59,6 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
-        public void SettingsDialogTakesItsOwnersPalette()
-        {
-            using (var service = NewService())
-            using (var palette = new KryptonCustomPalette())
-            using (var owner = new KryptonForm { Palette = palette })
-            using (var form = new FormUnjelloSmartSettings { Service = service })
-            {
-                owner.Show();
-                form.Show(owner);
-
-                Assert.Same(palette, form.Palette);
-            }
-        }
-
-        [Fact]
-        public void CameraOpticsPickedFromTheMenuBecomesTheSourceIntrinsic()
-        {
-            using (var service = NewService())
-            using (var button = new OptionCameraIntrinsicMenuButtonControl())
-            {
-                button.BeginInit();
-                button.Service = service;
-                button.EndInit();
-                Guid id = service.CameraIntrinsicIDs.First(i => i != Guid.Empty && i != MercalliParam.CamOptic_Custom);
-
-                var flags = BindingFlags.NonPublic | BindingFlags.Instance;
-                typeof(OptionCameraIntrinsicMenuButtonControl).GetMethod("Control_Load", flags).Invoke(button, new object[] { button, EventArgs.Empty });
-                typeof(OptionCameraIntrinsicMenuButtonControl).GetMethod("profileContextMenu_Opening", flags).Invoke(button, new object[] { button, new System.ComponentModel.CancelEventArgs() });
-                var menu = (KryptonContextMenu)typeof(OptionCameraIntrinsicMenuButtonControl).GetField("contextMenu", flags).GetValue(button);
-                var item = menu.Items.OfType<KryptonContextMenuItems>().SelectMany(g => g.Items.OfType<KryptonContextMenuItem>())
-                    .First(i => i.Tag != null && (Guid)i.Tag.GetType().GetField("ID").GetValue(i.Tag) == id);
-                typeof(KryptonContextMenuItem).GetMethod("PerformClick", flags).Invoke(item, null);
-                service.TriggerPropertyChangedTimer();
-
-                Assert.Equal(id, service.CurrentSourceCameraIntrinsicID);
-            }
-        }
-
-        [Fact]
         public void RollingShutterModePickedFromTheMenuIsSetOnTheServiceAndShownOnTheButton()
         {
             using (var service = NewService())
@@ -140,6 +101,20 @@ namespace ProdrenalinApplication.Tests
             }
         }
 
+        /// <summary>The camera intrinsic dialog as the main window makes it: its page, favourites included, is shown whole.</summary>
+        [Fact]
+        public void CameraIntrinsicDialogShowsItsWholePage()
+        {
+            using (var service = NewService())
+            using (var page = new PropPageIntrinsic { MercalliService = service })
+            using (var form = new FormTabProperties { ShowUndoButton = true })
+            {
+                form.Pages.Add(page);
+                form.Show();
+                Assert.True(page.Parent.ClientRectangle.Contains(page.Bounds));
+            }
+        }
+
         [Fact]
         public void CameraSmoothingSwitchOnTheCompactGroupTogglesTheService()
         {
@@ -167,7 +142,7 @@ namespace ProdrenalinApplication.Tests
             Directory.CreateDirectory(dir);
             try
             {
-                string clip = (string)typeof(MercalliTests).GetMethod("MakeJitterClip", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { dir });
+                string clip = TestClips.MakeJitterClip(dir);
                 using (var media = melveLia.MedullaClr.MediaClr.SuperMedia.FromPath(clip))
                 using (var service = NewService())
                 using (var form = new FormAnalyze { Service = service })

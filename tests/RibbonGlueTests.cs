@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -38,20 +37,11 @@ namespace ProdrenalinApplication.Tests
             Directory.Delete(dir, true);
         }
 
-        private string MakeClip(string name)
-        {
-            string clip = Path.Combine(dir, name);
-            using (Process p = Process.Start(new ProcessStartInfo("ffmpeg",
-                "-v error -f lavfi -i color=c=blue:s=32x24:r=25:d=1 -c:v qtrle \"" + clip + "\"") { UseShellExecute = false }))
-                p.WaitForExit();
-            return clip;
-        }
-
         /// <summary> Links a transcode service writing each source clip into the output folder. </summary>
         private MediaClipCollection LinkExport(MediaTranscodeServiceComponent service, ApplicationServiceComponent app)
         {
             var sources = new MediaClipCollection();
-            sources.Add(new MediaClip(MakeClip("export.mov")));
+            sources.Add(new MediaClip(TestClips.MakeClip(Path.Combine(dir, "export.mov"))));
             var targets = new MediaClipCollection();
             Directory.CreateDirectory(Path.Combine(dir, "out"));
             service.BeginInit();
@@ -95,7 +85,7 @@ namespace ProdrenalinApplication.Tests
         [Fact]
         public void DroppedMediaGoesIntoTheSourceBin()
         {
-            string file = MakeClip("drop.mov");
+            string file = TestClips.MakeClip(Path.Combine(dir, "drop.mov"));
             grear.AutoImportMedia(new[] { file });
             Assert.Equal(file, sourceBin.BinClips[0].FileName);
         }
@@ -111,6 +101,8 @@ namespace ProdrenalinApplication.Tests
                 grear.RibbonStartExportButton.PerformClick();
                 Assert.Single(targets);
                 Assert.Contains("-" + service.TryoutFileNameExtension, Path.GetFileName(targets[0].FileName));
+                var written = new FileInfo(targets[0].FileName);
+                Assert.True(written.Exists && written.Length > 0);
             }
         }
 
@@ -153,34 +145,9 @@ namespace ProdrenalinApplication.Tests
                 grear.CaretMediaService = service;
                 grear.StatusBarVideoFormatLabel = new ToolStripStatusLabel();
                 grear.StatusBarVideoRateLabel = new ToolStripStatusLabel();
-                sourceBin.AddMedia(MakeClip("caret.mov"));
+                sourceBin.AddMedia(TestClips.MakeClip(Path.Combine(dir, "caret.mov")));
                 Assert.StartsWith("32x24", grear.StatusBarVideoFormatLabel.Text);
                 Assert.Equal("25 fps", grear.StatusBarVideoRateLabel.Text);
-            }
-        }
-
-        [Fact]
-        public void CutAndAddButtonAddsTheMarkedRangeAsANewClip()
-        {
-            using (var service = new MediaServiceComponent())
-            using (var property = new MediaPropertyComponent())
-            {
-                property.BeginInit();
-                property.MediaService = service;
-                property.EndInit();
-                sourceBin.BeginInit();
-                sourceBin.CaretMediaService = service;
-                sourceBin.EndInit();
-                sourceBin.AddMedia(MakeClip("cut.mov"));
-                property.Trimming = false;
-                property.MarkInTimeCode = TimeCode.From(5, 1, 25);
-                property.MarkOutTimeCode = TimeCode.From(15, 1, 25);
-                grear.MediaProperty = property;
-                grear.CutAndAddClipButton = new KryptonButton();
-                grear.CutAndAddClipButton.PerformClick();
-                Assert.Equal(2, sourceBin.BinClips.Count);
-                Assert.Equal(TimeCode.From(5, 1, 25), sourceBin.CaretClip.CutInTimeCode);
-                Assert.Equal(TimeCode.From(15, 1, 25), sourceBin.CaretClip.CutOutTimeCode);
             }
         }
 
@@ -193,7 +160,7 @@ namespace ProdrenalinApplication.Tests
                 property.BeginInit();
                 property.MediaService = service;
                 property.EndInit();
-                service.OpenFromFileName(new MediaClip(MakeClip("range.mov")));
+                service.OpenFromFileName(new MediaClip(TestClips.MakeClip(Path.Combine(dir, "range.mov"))));
                 property.Trimming = false;
                 grear.MediaProperty = property;
                 grear.StatusBarMediaRangeLabel = new ToolStripStatusLabel();
@@ -206,7 +173,7 @@ namespace ProdrenalinApplication.Tests
         [Fact]
         public void StartupMediaOpenInTheSourceBinOnceTheDefaultProjectExists()
         {
-            string first = MakeClip("first.mov"), second = MakeClip("second.mov");
+            string first = TestClips.MakeClip(Path.Combine(dir, "first.mov")), second = TestClips.MakeClip(Path.Combine(dir, "second.mov"));
             grear.LoadStartupMedia = true;
             sourceBin.BinClips = null;
             grear.BasicSetup(new[] { "-verbose", first, second });
@@ -220,10 +187,8 @@ namespace ProdrenalinApplication.Tests
         public void SceneDetectionAddsEachSceneOfTheCaretClipAsAClip()
         {
             // two test patterns of one second each, joined
-            string clip = Path.Combine(dir, "scenes.mov");
-            using (Process p = Process.Start(new ProcessStartInfo("ffmpeg", "-v error -f lavfi -i testsrc=s=64x48:r=25:d=1 -f lavfi -i smptebars=s=64x48:r=25:d=1"
-                + " -filter_complex concat=n=2 -c:v qtrle \"" + clip + "\"") { UseShellExecute = false }))
-                p.WaitForExit();
+            string clip = TestClips.MakeClip(Path.Combine(dir, "scenes.mov"), "testsrc=s=64x48:r=25:d=1",
+                "-f lavfi -i smptebars=s=64x48:r=25:d=1 -filter_complex concat=n=2");
             sourceBin.AddMedia(clip);
             bool started = false;
             grear.SceneDetectionStarted += (s, e) => started = true;

@@ -564,7 +564,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 
 		private void ImportMedia_Click(object sender, EventArgs e)
 		{
-			using (var dialog = new OpenFileDialog { Multiselect = true, Filter = "Media|*.*" })
+			using (var dialog = new OpenFileDialog { Multiselect = true, Filter = MedullaMedia.MediaFileSuffixPattern })
 			{
 				if (dialog.ShowDialog(ApplicationMainForm) == DialogResult.OK)
 					AutoImportMedia(dialog.FileNames);

@@ -2053,7 +2053,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                     TimeCode Max;
                     TimeCode Min;
                     ImageDisplayInOutTC(clip, out Min, out Max);
-                    return TimeCode.FromRoundSeconds((Max.Time - Min.Time) * clipNormTime + Min.Time, clip.VideoStreamInf.FrameRate);
+                    return TimeCode.FromRoundSeconds((Max.Time - Min.Time) * clipNormTime + Min.Time, clip.VideoStreamInf.FrameRate.Inverse);
                 }
             }
         }

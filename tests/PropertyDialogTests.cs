@@ -134,17 +134,19 @@ namespace ProdrenalinApplication.Tests
             using (var bin = new MediaBinComponent { UndoService = undo })
             using (var basics = new PropPageMediaClipBasics { EditTimeCodeOffset = true, EditFilePath = true, EditCutRange = true })
             using (var advanced = new PropPageMediaClipBasics { EditTitle = true, EditDescription = true, EditPrivacy = true })
+            using (var video = new PropPageMediaClipVidProps { EditFramePacking = true, EditDisplayOrientation = true })
             {
                 var clip = new MediaClip("take.mov");
                 clip.SetMediaInfos(new MediaFileInfo(), new VideoStreamInfo { FrameRate = Rational.RatePal25 }, null);
                 bin.BinClips.Add(clip);
                 // Both pages as the main window's source clip Properties sets them up.
-                basics.MediaBin = advanced.MediaBin = bin;
-                basics.Clips = advanced.Clips = new[] { clip };
+                basics.MediaBin = advanced.MediaBin = video.MediaBin = bin;
+                basics.Clips = advanced.Clips = video.Clips = new[] { clip };
                 using (var form = new FormTabProperties { UndoService = undo })
                 {
                     form.Pages.Add(basics);
                     form.Pages.Add(advanced);
+                    form.Pages.Add(video);
                     form.Show();
                     Row(basics, "Time code offset").Text = "00:00:10:00";
                     Row(basics, "Cut in").Text = "00:00:00:05";
@@ -152,6 +154,7 @@ namespace ProdrenalinApplication.Tests
                     form.Controls.OfType<TabControl>().First().SelectedIndex = 1;
                     Row(advanced, "Title").Text = "Sunrise";
                     Row(advanced, "Description").Text = "From the hill";
+                    ((ComboBox)Row(video, "Orientation")).SelectedIndex = 1;
                     Click(form, "OK");
                     form.Close();
                 }
@@ -159,12 +162,14 @@ namespace ProdrenalinApplication.Tests
                 Assert.Equal(5, clip.CutInTimeCode.FrameNumber);
                 Assert.Equal("Sunrise", clip.Properties[MediaParam.ID_Title]);
                 Assert.Equal("From the hill", clip.Properties[MediaParam.ID_Description]);
+                Assert.Equal(MediaParam.DisplayOrientation_R90, clip.Properties[MediaParam.DisplayOrientation]);
 
                 undo.Undo();
                 Assert.True(TimeCode.IsDisabledOrInvalid(clip.OffsetTimeCode));
                 Assert.True(TimeCode.IsDisabledOrInvalid(clip.CutInTimeCode));
                 Assert.Null(clip.Properties[MediaParam.ID_Title]);
                 Assert.Null(clip.Properties[MediaParam.ID_Description]);
+                Assert.Equal(MediaParam.DisplayOrientation_Standard, clip.Properties[MediaParam.DisplayOrientation]);
                 undo.Redo();
                 Assert.Equal("Sunrise", clip.Properties[MediaParam.ID_Title]);
                 Assert.Equal(5, clip.CutInTimeCode.FrameNumber);

@@ -204,10 +204,17 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			{
 				if (ChangedRows.Contains(cameraTypeCombo))
 					clip.SetCameraType(((Choice)cameraTypeCombo.SelectedItem).Value, false);
+				// The bin's setters record each change for undo; without a bin the clip is set directly.
 				if (ChangedRows.Contains(framePackingCombo))
-					clip.SetFramePacking(((Choice)framePackingCombo.SelectedItem).Value, false);
+				{
+					if (MediaBin != null) MediaBin.SetFramePacking(clip, ((Choice)framePackingCombo.SelectedItem).Value);
+					else clip.SetFramePacking(((Choice)framePackingCombo.SelectedItem).Value, false);
+				}
 				if (ChangedRows.Contains(orientationCombo))
-					clip.SetDisplayOrientation(((Choice)orientationCombo.SelectedItem).Value, false);
+				{
+					if (MediaBin != null) MediaBin.SetDisplayOrientation(clip, ((Choice)orientationCombo.SelectedItem).Value);
+					else clip.SetDisplayOrientation(((Choice)orientationCombo.SelectedItem).Value, false);
+				}
 				if (ChangedRows.Contains(ipdUpDown))
 					clip.Properties[MediaParam.ValueType_InterpupillaryDistanceProperty] = (float)ipdUpDown.Value / 1000f;
 				if (ChangedRows.Contains(sphericalPanel))

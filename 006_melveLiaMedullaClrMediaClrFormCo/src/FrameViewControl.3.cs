@@ -1085,7 +1085,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             {
                 if (_do.ContainsFileDropList())
                 {
-                    StringCollection fcoll = _do.GetFileDropList();
+                    string[] fcoll = (string[])_do.GetData(DataFormats.FileDrop);
                     // None unless at least one dropped file passes the quick load check.
                     e.Effect = System.Windows.Forms.DragDropEffects.None;
                     foreach (string fileName in fcoll)
@@ -1117,8 +1117,8 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                 {
                     StringBuilder sb = new StringBuilder();
                     List<string> flist = new List<string>();
-                    StringCollection fcoll = _do.GetFileDropList();
-                    sb.AppendLine(string.Format("FileDropList #{0}", fcoll.Count));
+                    string[] fcoll = (string[])_do.GetData(DataFormats.FileDrop);
+                    sb.AppendLine(string.Format("FileDropList #{0}", fcoll.Length));
                     foreach (string fileName in fcoll)
                     {
                         bool loadable = MediaServiceComponent.QuickCanLoadCheck(fileName);

@@ -3518,7 +3518,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             // The Copy effect is offered when at least one file passes the quick load check.
             // Otherwise no insertion mark is shown. listView_DragOver reset the effect to None
             // before this.
-            var dp = data.GetFileDropList();
+            var dp = (string[])data.GetData(DataFormats.FileDrop);
             int targetIndex;
             bool appearsAfterItem;
 
@@ -3580,7 +3580,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             {
                 // Hack nicht schön - aber man sieht hoffentlich die Zeigeposition
                 List<string> listFileNames = new List<string>();
-                var dp = data.GetFileDropList();
+                var dp = (string[])data.GetData(DataFormats.FileDrop);
 
                 int idx = listView.InsertionMark.Index;
                 if (listView.InsertionMark.AppearsAfterItem)

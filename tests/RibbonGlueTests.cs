@@ -1,15 +1,19 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Ribbon;
 using ComponentFactory.Krypton.Toolkit;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
+using melveLia.MedullaClr.MediaClr.FormControls;
 using melveLia.MedullaClr.MediaClr.Krypton;
 using melveLia.MedullaClr.MediaClr.Service;
+using melveLia.MercalliUI;
 using melveLia.pApplication;
 using melveLia.pProject;
 using Xunit;
@@ -93,11 +97,51 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
-        public void DroppedMediaGoesIntoTheSourceBin()
+        public void FilesDroppedOnTheFrameViewGoIntoTheSourceBin()
         {
             string file = MakeClip("drop.mov");
-            grear.AutoImportMedia(new[] { file });
+            // The frame view as the main window links it: to the source bin and to the glue.
+            using (var view = new DeshakeViewFrameControl { MediaBinService = sourceBin, UIGrear = grear })
+            {
+                // A drop hands the file names over as a string array, as Windows and Mono do.
+                var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { file }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+                typeof(FrameViewControl).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view.FrameView, new object[] { drop });
+            }
             Assert.Equal(file, sourceBin.BinClips[0].FileName);
+        }
+
+        [Fact]
+        public void EncoderSettingsOfTheExportMenuReachTheExportedFile()
+        {
+            using (var service = new MediaTranscodeServiceComponent())
+            using (var app = new ApplicationServiceComponent())
+            using (var activation = new PAV2ServiceComponentClr { ApplicationService = app })
+            {
+                MediaClipCollection targets = LinkExport(service, app);
+                // The export menu's settings item as the main window builds it.
+                var item = new EncodeSettingsToolStripItem { TranscodeService = service };
+                item.ConfigTypeA();
+                item.Control.PixelSizeVisible = true;
+                Control[] controls = Descendants(item.Control).ToArray();
+                controls.OfType<EncodeFormatCombobox>().First().SelectedItem = MediaEncodeFormat.MovVideoMJpeg;
+                NumericUpDown[] size = controls.OfType<NumericUpDown>().ToArray();
+                size[0].Value = 16;
+                size[1].Value = 12;
+                grear.RibbonStartExportButton.PerformClick();
+                using (Process p = Process.Start(new ProcessStartInfo("ffprobe", "-v error -show_entries stream=codec_name,width,height -of csv=p=0 \"" + targets[0].FileName + "\"")
+                    { UseShellExecute = false, RedirectStandardOutput = true }))
+                    Assert.Equal("mjpeg,16,12", p.StandardOutput.ReadToEnd().Trim());
+            }
+        }
+
+        private static IEnumerable<Control> Descendants(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in Descendants(c))
+                    yield return d;
+            }
         }
 
         [Fact]

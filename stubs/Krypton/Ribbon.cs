@@ -188,6 +188,9 @@ namespace ComponentFactory.Krypton.Ribbon
         public Keys ShortcutKeys { get; set; }
         public string ToolTipBody { get; set; } = string.Empty;
 
+        /// <summary>Shown after the text of a button that opens a drop-down menu.</summary>
+        internal virtual string DropDownMark { get { return string.Empty; } }
+
         internal ButtonBase Button(ButtonBase button, GroupItemSize size)
         {
             mSize = size;
@@ -202,7 +205,7 @@ namespace ComponentFactory.Krypton.Ribbon
             base.Sync();
             if (Shown is ButtonBase b)
             {
-                b.Text = mSize == GroupItemSize.Small && (mImageSmall != null) && this is KryptonRibbonGroupClusterButton ? string.Empty : mTextLine1;
+                b.Text = mSize == GroupItemSize.Small && (mImageSmall != null) && this is KryptonRibbonGroupClusterButton ? string.Empty : mTextLine1 + DropDownMark;
                 b.Image = mSize == GroupItemSize.Large ? (mImageLarge ?? mImageSmall) : (mImageSmall ?? mImageLarge);
                 b.TextImageRelation = mSize == GroupItemSize.Large ? TextImageRelation.ImageAboveText : TextImageRelation.ImageBeforeText;
                 // A button with only an image keeps a frame, so it can be found where the image is blank.
@@ -232,6 +235,14 @@ namespace ComponentFactory.Krypton.Ribbon
         private bool mChecked;
 
         public GroupButtonType ButtonType { get; set; }
+
+        /// <summary>The drop-down menu of a split button: the button's right end, marked by an arrow,
+        /// opens it below the button.</summary>
+        public KryptonContextMenu KryptonContextMenu { get; set; }
+
+        private bool HasDropDown { get { return ButtonType == GroupButtonType.Split && KryptonContextMenu != null; } }
+
+        internal override string DropDownMark { get { return HasDropDown ? " \u25BE" : string.Empty; } }
 
         public bool Checked
         {
@@ -264,7 +275,14 @@ namespace ComponentFactory.Krypton.Ribbon
         {
             var button = (CheckBox)Button(new CheckBox { Appearance = Appearance.Button, AutoCheck = false }, size);
             button.AutoSize = false;
-            button.Click += (s, e) => PerformClick();
+            button.Click += (s, e) =>
+            {
+                Point p = button.PointToClient(Control.MousePosition);
+                if (HasDropDown && Enabled && p.X >= button.Width - 16)
+                    KryptonContextMenu.Show(this, button.RectangleToScreen(button.ClientRectangle), KryptonContextMenuPositionH.Left, KryptonContextMenuPositionV.Below);
+                else
+                    PerformClick();
+            };
             return button;
         }
 

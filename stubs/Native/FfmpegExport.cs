@@ -198,21 +198,30 @@ namespace NativeEngine
             return 0;
         }
 
+        /// <summary>ffmpeg's encoder and pixel format for the video codecs of the export settings; H.264 for any other.</summary>
+        private static readonly Dictionary<Guid, string> VideoEncoders = new Dictionary<Guid, string>
+        {
+            { MediaParam.MediaCodec_H265, "libx265 -pix_fmt yuv420p" },
+            { MediaParam.MediaCodec_MJPEG, "mjpeg -pix_fmt yuvj420p" },
+            { MediaParam.MediaCodec_PRORES, "prores_ks -pix_fmt yuv422p10le" },
+            { MediaParam.MediaCodec_Intel420, "rawvideo -pix_fmt yuv420p" },
+        };
+
         private Process StartEncoder(Size frameSize)
         {
             Rational rate = mSourceVideo.FrameRate;
             Size target = mSettings.KeepSourceResolution || mSettings.PixelSize.Width <= 0 || mSettings.PixelSize.Height <= 0
                 ? frameSize : mSettings.PixelSize;
             ICollection<string> encoders = Module1.GetMediaEncoderNames();
-            string codec = mSettings.VideoCodec == MediaParam.MediaCodec_H265 && encoders.Contains("libx265") ? "libx265"
-                : encoders.Contains("libx264") ? "libx264" : "mpeg4";
+            string codec = VideoEncoders.TryGetValue(mSettings.VideoCodec, out string chosen) && encoders.Contains(chosen.Split(' ')[0]) ? chosen
+                : encoders.Contains("libx264") ? "libx264 -pix_fmt yuv420p" : "mpeg4 -pix_fmt yuv420p";
             string audio = mSettings.AudioEnabled && mSource.Audio != null
                 ? " -ss " + FfmpegTools.Number(mStart) + " -t " + FfmpegTools.Number(mLength) + " -i " + FfmpegTools.Quote(mSource.Path) + " -map 0:v -map 1:a -c:a aac"
                 : "";
             return Start("-v error -y -f rawvideo -pix_fmt bgra -s " + frameSize.Width + "x" + frameSize.Height
                 + " -r " + rate.Num + "/" + rate.Den + " -i -" + audio
                 + " -vf scale=" + (target.Width & ~1) + ":" + (target.Height & ~1)
-                + " -c:v " + codec + " -pix_fmt yuv420p " + FfmpegTools.Quote(mSettings.TargetFileName), true);
+                + " -c:v " + codec + " " + FfmpegTools.Quote(mSettings.TargetFileName), true);
         }
 
         /// <summary>Ends the target file; E_FAIL when no frame was written or ffmpeg failed.</summary>

@@ -204,17 +204,12 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			{
 				if (ChangedRows.Contains(cameraTypeCombo))
 					clip.SetCameraType(((Choice)cameraTypeCombo.SelectedItem).Value, false);
-				// The bin's setters record each change for undo; without a bin the clip is set directly.
+				// The bin's setters record each change for undo; these rows show only on the page that
+				// has a bin.
 				if (ChangedRows.Contains(framePackingCombo))
-				{
-					if (MediaBin != null) MediaBin.SetFramePacking(clip, ((Choice)framePackingCombo.SelectedItem).Value);
-					else clip.SetFramePacking(((Choice)framePackingCombo.SelectedItem).Value, false);
-				}
+					MediaBin.SetFramePacking(clip, ((Choice)framePackingCombo.SelectedItem).Value);
 				if (ChangedRows.Contains(orientationCombo))
-				{
-					if (MediaBin != null) MediaBin.SetDisplayOrientation(clip, ((Choice)orientationCombo.SelectedItem).Value);
-					else clip.SetDisplayOrientation(((Choice)orientationCombo.SelectedItem).Value, false);
-				}
+					MediaBin.SetDisplayOrientation(clip, ((Choice)orientationCombo.SelectedItem).Value);
 				if (ChangedRows.Contains(ipdUpDown))
 					clip.Properties[MediaParam.ValueType_InterpupillaryDistanceProperty] = (float)ipdUpDown.Value / 1000f;
 				if (ChangedRows.Contains(sphericalPanel))

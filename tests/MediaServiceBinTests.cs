@@ -22,11 +22,11 @@ namespace ProdrenalinApplication.Tests
             Directory.Delete(dir, true);
         }
 
-        private string MakeClip(string name)
+        private string MakeClip(string name, string filter = "null")
         {
             string clip = Path.Combine(dir, name);
             using (Process p = Process.Start(new ProcessStartInfo("ffmpeg",
-                "-v error -f lavfi -i color=c=blue:s=32x24:r=25:d=1 -metadata creation_time=2021-05-03T10:00:00Z -c:v qtrle \"" + clip + "\"") { UseShellExecute = false }))
+                "-v error -f lavfi -i color=c=blue:s=32x24:r=25:d=1 -vf " + filter + " -metadata creation_time=2021-05-03T10:00:00Z -c:v qtrle \"" + clip + "\"") { UseShellExecute = false }))
                 p.WaitForExit();
             return clip;
         }
@@ -179,6 +179,52 @@ namespace ProdrenalinApplication.Tests
                 property.MediaTimeCode = TimeCode.From(10, 1, 25);
                 property.SetMediaTimeCode(TimeCode.Disabled, true, true);
                 Assert.Equal(property.MediaStartTimeCode, property.MediaTimeCode);
+            }
+        }
+
+        [Fact]
+        public void ATurnedClipsFrameIsDrawnTurned()
+        {
+            // the left half red: turned 90 degrees clockwise, red is the upper half
+            string file = MakeClip("turned.mov", "drawbox=w=16:h=24:c=red:t=fill");
+            using (var service = new MediaServiceComponent())
+            using (var property = new MediaPropertyComponent())
+            using (var bin = new MediaBinComponent())
+            using (var undo = new MedullaUndoServiceComponentClr())
+            using (var form = new System.Windows.Forms.Form { ClientSize = new System.Drawing.Size(100, 100) })
+            using (var view = new melveLia.MedullaClr.MediaClr.FormControls.FrameViewControl { Dock = System.Windows.Forms.DockStyle.Fill })
+            {
+                property.BeginInit();
+                property.MediaService = service;
+                property.EndInit();
+                undo.BeginInit();
+                undo.EndInit();
+                bin.BeginInit();
+                bin.CaretMediaService = service;
+                bin.UndoService = undo;
+                bin.EndInit();
+                ((System.ComponentModel.ISupportInitialize)view).BeginInit();
+                view.MediaService = service;
+                view.MediaProperty = property;
+                view.MediaBinService = bin;
+                view.MediaDisplayAllowed = true;
+                ((System.ComponentModel.ISupportInitialize)view).EndInit();
+                form.Controls.Add(view);
+                form.Show();
+                view.AsynRefresh = false;
+                MediaClip clip = bin.AddMedia(file);
+
+                bin.SetNextDisplayOrientation(clip, false);   // as Rotate Right does
+                view.Refresh();
+
+                using (var shot = new System.Drawing.Bitmap(100, 100))
+                {
+                    using (var g = System.Drawing.Graphics.FromImage(shot))
+                        g.CopyFromScreen(view.PointToScreen(System.Drawing.Point.Empty), System.Drawing.Point.Empty, shot.Size);
+                    System.Drawing.Color upperRight = shot.GetPixel(54, 44), lowerLeft = shot.GetPixel(46, 56);
+                    Assert.True(upperRight.R > 200 && upperRight.B < 50, upperRight.ToString());
+                    Assert.True(lowerLeft.B > 200 && lowerLeft.R < 50, lowerLeft.ToString());
+                }
             }
         }
     }

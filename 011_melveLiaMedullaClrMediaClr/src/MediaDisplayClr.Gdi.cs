@@ -90,12 +90,27 @@ namespace melveLia.MedullaClr.MediaClr
             return mGraphics;
         }
 
-        /// <summary>Draws the frame scaled into bounds.</summary>
+        /// <summary>Draws the frame turned by the display orientation and scaled into bounds.</summary>
         public void DrawBitmap(IMediaFrame frame, MedullaMedia.DeinterlaceModeType fields, Rectangle bounds)
         {
             using (Bitmap bitmap = MedullaMedia.CreateBitmap(frame, fields))
                 if (bitmap != null && CreateGraphics() != null)
+                {
+                    bitmap.RotateFlip(TurnOf(mDisplayOrientation));
                     mGraphics.DrawImage(bitmap, bounds);
+                }
+        }
+
+        /// <summary>
+        /// The turn that shows a frame in a display orientation, whose degrees count
+        /// counter-clockwise: R270 turns the frame 90 degrees clockwise.
+        /// </summary>
+        private static RotateFlipType TurnOf(Guid orientation)
+        {
+            return orientation == MediaParam.DisplayOrientation_R90 ? RotateFlipType.Rotate270FlipNone
+                : orientation == MediaParam.DisplayOrientation_R180 ? RotateFlipType.Rotate180FlipNone
+                : orientation == MediaParam.DisplayOrientation_R270 ? RotateFlipType.Rotate90FlipNone
+                : RotateFlipType.RotateNoneFlipNone;
         }
 
         public void DrawBitmap(ComObject frame, MedullaMedia.DeinterlaceModeType fields, Rectangle bounds)

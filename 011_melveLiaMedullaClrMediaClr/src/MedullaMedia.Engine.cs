@@ -64,7 +64,8 @@ public partial class MedullaMedia
     }
 
     /// <summary>
-    /// Null for a missing value set (no stream).
+    /// Null for a missing value set (no stream). The display orientation is the one written into
+    /// the stream (UpdateVideoProperty).
     /// </summary>
     public static VideoStreamInfo GetVideoStreamInfo(ValueSetObject vs)
     {
@@ -72,6 +73,7 @@ public partial class MedullaMedia
             return null;
         VideoStreamInfo info = new VideoStreamInfo();
         info.DeserializeValue(vs);
+        MediaProperty.GuidReadFrom(out info.DisplayOrientation, vs, MediaParam.DisplayOrientation);
         return info;
     }
 

@@ -115,6 +115,7 @@ namespace NativeEngine
         public Size PixelSize;
         public bool KeepSourceResolution;
         public bool AudioEnabled;
+        public Guid DisplayOrientation;
     }
 
     /// <summary>Decodes the source, renders each frame through the graph and encodes it.</summary>
@@ -211,8 +212,19 @@ namespace NativeEngine
                 : "";
             return Start("-v error -y -f rawvideo -pix_fmt bgra -s " + frameSize.Width + "x" + frameSize.Height
                 + " -r " + rate.Num + "/" + rate.Den + " -i -" + audio
-                + " -vf scale=" + (target.Width & ~1) + ":" + (target.Height & ~1)
+                + " -vf scale=" + (target.Width & ~1) + ":" + (target.Height & ~1) + Turn(mSettings.DisplayOrientation)
                 + " -c:v " + codec + " -pix_fmt yuv420p " + FfmpegTools.Quote(mSettings.TargetFileName), true);
+        }
+
+        /// <summary>
+        /// The filters that turn the scaled frame as the display shows it (the orientation's degrees
+        /// count counter-clockwise); width and height swap for 90 and 270.
+        /// </summary>
+        private static string Turn(Guid orientation)
+        {
+            return orientation == MediaParam.DisplayOrientation_R90 ? ",transpose=cclock"
+                : orientation == MediaParam.DisplayOrientation_R180 ? ",hflip,vflip"
+                : orientation == MediaParam.DisplayOrientation_R270 ? ",transpose=clock" : "";
         }
 
         /// <summary>Ends the target file; E_FAIL when no frame was written or ffmpeg failed.</summary>

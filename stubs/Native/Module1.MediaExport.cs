@@ -43,6 +43,7 @@ internal unsafe partial class Module1
             PixelSize = config.PixelSize,
             KeepSourceResolution = config.KeepSourceResolution,
             AudioEnabled = config.AudioEnabled,
+            DisplayOrientation = config.DisplayOrientation,
         };
         return NativeObjects.Create<CConstructor>(settings);
     }

@@ -124,5 +124,51 @@ namespace ProdrenalinApplication.Tests
                 Assert.Equal(2, rows);
             }
         }
+
+        [Fact]
+        public void ATurnedClipsFrameIsDrawnTurned()
+        {
+            // the left half red: turned 90 degrees clockwise, red is the upper half
+            string file = TestClips.MakeClip(Path.Combine(dir, "turned.mov"), options: "-vf drawbox=w=16:h=24:c=red:t=fill");
+            using (var service = new MediaServiceComponent())
+            using (var property = new MediaPropertyComponent())
+            using (var bin = new MediaBinComponent())
+            using (var undo = new MedullaUndoServiceComponentClr())
+            using (var form = new System.Windows.Forms.Form { ClientSize = new System.Drawing.Size(100, 100) })
+            using (var view = new melveLia.MedullaClr.MediaClr.FormControls.FrameViewControl { Dock = System.Windows.Forms.DockStyle.Fill })
+            {
+                property.BeginInit();
+                property.MediaService = service;
+                property.EndInit();
+                undo.BeginInit();
+                undo.EndInit();
+                bin.BeginInit();
+                bin.CaretMediaService = service;
+                bin.UndoService = undo;
+                bin.EndInit();
+                ((System.ComponentModel.ISupportInitialize)view).BeginInit();
+                view.MediaService = service;
+                view.MediaProperty = property;
+                view.MediaBinService = bin;
+                view.MediaDisplayAllowed = true;
+                ((System.ComponentModel.ISupportInitialize)view).EndInit();
+                form.Controls.Add(view);
+                form.Show();
+                view.AsynRefresh = false;
+                MediaClip clip = bin.AddMedia(file);
+
+                bin.SetNextDisplayOrientation(clip, false);   // as Rotate Right does
+                view.Refresh();
+
+                using (var shot = new System.Drawing.Bitmap(100, 100))
+                {
+                    using (var g = System.Drawing.Graphics.FromImage(shot))
+                        g.CopyFromScreen(view.PointToScreen(System.Drawing.Point.Empty), System.Drawing.Point.Empty, shot.Size);
+                    System.Drawing.Color upperRight = shot.GetPixel(54, 44), lowerLeft = shot.GetPixel(46, 56);
+                    Assert.True(upperRight.R > 200 && upperRight.B < 50, upperRight.ToString());
+                    Assert.True(lowerLeft.B > 200 && lowerLeft.R < 50, lowerLeft.ToString());
+                }
+            }
+        }
     }
 }

@@ -201,42 +201,57 @@ namespace ComponentFactory.Krypton.Navigator
             UpdateBar();
         }
 
-        /// <summary>Builds the bar again from the pages and button specs.</summary>
+        /// <summary>Brings the bar up to date with the pages and button specs. A button stays while
+        /// its page or spec is shown and only its state is updated, so a clicked button keeps the
+        /// focus.</summary>
         internal void UpdateBar()
         {
             mBar.SuspendLayout();
-            foreach (Control c in mBar.Controls.Cast<Control>().ToList())
+            var items = Pages.Where(p => p.Visible && mMode != NavigatorMode.Group).Cast<object>().Concat(Button.ButtonSpecs).ToList();
+            foreach (Control c in mBar.Controls.Cast<Control>().Where(c => !items.Contains(c.Tag)).ToList())
                 c.Dispose();
-            mBar.Controls.Clear();
             mBar.Dock = Bar.BarOrientation == VisualOrientation.Bottom ? DockStyle.Bottom : DockStyle.Top;
-            if (mMode != NavigatorMode.Group)
-                foreach (KryptonPage page in Pages.Where(p => p.Visible))
+            for (int i = 0; i < items.Count; i++)
+            {
+                Control button = mBar.Controls.Cast<Control>().FirstOrDefault(c => c.Tag == items[i]);
+                if (button == null)
                 {
-                    KryptonPage p = page;
-                    var button = new CheckBox
-                    {
-                        Appearance = Appearance.Button,
-                        AutoSize = true,
-                        Text = p.Text,
-                        Checked = p == mSelectedPage,
-                        BackColor = p == mSelectedPage ? SystemColors.Highlight : Color.Empty,
-                        ForeColor = p == mSelectedPage ? SystemColors.HighlightText : Color.Empty,
-                        Enabled = p.Enabled
-                    };
-                    button.Click += (s, e) => { SelectedPage = p; ((CheckBox)s).Checked = p == mSelectedPage; };
+                    button = items[i] is KryptonPage ? NewPageButton((KryptonPage)items[i]) : NewSpecButton((ButtonSpecNavigator)items[i]);
                     mBar.Controls.Add(button);
                 }
-            foreach (ButtonSpecNavigator spec in Button.ButtonSpecs)
-            {
-                ButtonSpecNavigator s = spec;
-                var button = new System.Windows.Forms.Button { Text = s.DisplayText, Image = s.Image, AutoSize = true, FlatStyle = FlatStyle.Flat };
-                button.Click += (o, e) => s.PerformClick();
-                s.TypeChanged = () => button.Text = s.DisplayText;
-                mBar.Controls.Add(button);
+                mBar.Controls.SetChildIndex(button, i);
+                if (items[i] is KryptonPage p)
+                {
+                    button.Text = p.Text;
+                    ((CheckBox)button).Checked = p == mSelectedPage;
+                    button.BackColor = p == mSelectedPage ? SystemColors.Highlight : Color.Empty;
+                    button.ForeColor = p == mSelectedPage ? SystemColors.HighlightText : Color.Empty;
+                    button.Enabled = p.Enabled;
+                }
+                else
+                {
+                    button.Text = ((ButtonSpecNavigator)items[i]).DisplayText;
+                    ((System.Windows.Forms.Button)button).Image = ((ButtonSpecNavigator)items[i]).Image;
+                }
             }
             mBar.Visible = mBar.Controls.Count > 0;
             mBar.ResumeLayout();
             Parent?.PerformLayout();
+        }
+
+        private Control NewPageButton(KryptonPage p)
+        {
+            var button = new CheckBox { Appearance = Appearance.Button, AutoSize = true, Tag = p };
+            button.Click += (s, e) => { SelectedPage = p; ((CheckBox)s).Checked = p == mSelectedPage; };
+            return button;
+        }
+
+        private Control NewSpecButton(ButtonSpecNavigator s)
+        {
+            var button = new System.Windows.Forms.Button { AutoSize = true, FlatStyle = FlatStyle.Flat, Tag = s };
+            button.Click += (o, e) => s.PerformClick();
+            s.TypeChanged = () => button.Text = s.DisplayText;
+            return button;
         }
 
         void ISupportInitialize.BeginInit()

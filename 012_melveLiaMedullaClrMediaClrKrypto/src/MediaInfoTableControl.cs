@@ -116,6 +116,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 				IPalette palette = (IPalette)mCustomPalette ?? KryptonManager.CurrentGlobalPalette;
 				Color titleColor = palette.GetContentLongTextColor1(PaletteContentStyle.LabelNormalPanel, PaletteState.Disabled);
 				Color valueColor = palette.GetContentShortTextColor1(PaletteContentStyle.LabelNormalPanel, PaletteState.Normal);
+				BackColor = palette.GetBackColor1(PaletteBackStyle.PanelClient, PaletteState.Normal);
 				foreach (Label label in titleLabels.Values)
 					label.ForeColor = titleColor;
 				foreach (Label label in valueLabels.Values)

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
@@ -179,6 +180,40 @@ namespace ProdrenalinApplication.Tests
                 property.MediaTimeCode = TimeCode.From(10, 1, 25);
                 property.SetMediaTimeCode(TimeCode.Disabled, true, true);
                 Assert.Equal(property.MediaStartTimeCode, property.MediaTimeCode);
+            }
+        }
+
+        [Fact]
+        public void TheClickedRowOfTheSortedDetailsViewIsTheHighlightedOne()
+        {
+            using (var bin = new MediaBinComponent())
+            using (var form = new System.Windows.Forms.Form())
+            using (var view = new melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewControl { Dock = System.Windows.Forms.DockStyle.Fill })
+            {
+                bin.BeginInit();
+                bin.EndInit();
+                view.BeginInit();
+                view.MediaBinService = bin;
+                view.Selecting = melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewSelecting.Standard;
+                view.EndInit();
+                view.View = System.Windows.Forms.View.Details;
+                form.Controls.Add(view);
+                form.Show();
+                // bin order shaky, second; the rows sort by name: second, shaky
+                bin.AddMedia(Path.Combine(dir, "shaky.mov"));
+                bin.AddMedia(Path.Combine(dir, "second.mov"));
+                for (int i = 0; i < 4; i++)
+                    MedullaSingletonComponentClr.OnIdle(EventArgs.Empty);
+                System.Windows.Forms.ListViewItem shaky = view.ListView.Items[1];
+                Assert.Equal("shaky", shaky.Text);
+
+                view.ListView.SelectedIndices.Clear();
+                shaky.Selected = true;
+                for (int i = 0; i < 4; i++)
+                    MedullaSingletonComponentClr.OnIdle(EventArgs.Empty);
+
+                Assert.Equal("shaky.mov", Path.GetFileName(bin.CaretClip.FileName));
+                Assert.Equal(new[] { 1 }, view.ListView.SelectedIndices.Cast<int>());
             }
         }
     }

@@ -1718,8 +1718,9 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
         {
             // Pushes the bin's selection into the ListView, with notifications muted so the
             // resulting SelectedIndexChanged events aren't pushed back to the bin. In Standard
-            // mode, row idx is taken to show bin clip idx, and only indices that exist as rows are
-            // selected. In Checkbox mode, the rows of the old checked clips and of the new
+            // mode, each selected clip's row is selected (the Details view sorts its rows, so row
+            // idx need not show bin clip idx; in virtual mode, where the row map is empty, it
+            // does), and only rows that exist are selected. In Checkbox mode, the rows of the old checked clips and of the new
             // selected clips are queued so that both redraw.
             if ((BinClips != null) && (SelectedClips != null))
             {
@@ -1736,9 +1737,11 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                             for (int idx = BinClips.Count; --idx >= 0; )
                                 if (BinClips[idx].Selected)
                                 {
-                                    if (idx < listView.Items.Count)
+                                    ListViewItem itm = FindLVItem(BinClips[idx]);
+                                    int row = (itm != null) ? itm.Index : (listView.VirtualMode ? idx : -1);
+                                    if ((row >= 0) && (row < listView.Items.Count))
                                     {
-                                        listView.SelectedIndices.Add(idx);
+                                        listView.SelectedIndices.Add(row);
                                     }
                                 }
                             listView.EndUpdate();

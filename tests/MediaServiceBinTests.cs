@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
@@ -168,6 +169,40 @@ namespace ProdrenalinApplication.Tests
                     Assert.True(upperRight.R > 200 && upperRight.B < 50, upperRight.ToString());
                     Assert.True(lowerLeft.B > 200 && lowerLeft.R < 50, lowerLeft.ToString());
                 }
+            }
+        }
+
+        [Fact]
+        public void TheClickedRowOfTheSortedDetailsViewIsTheHighlightedOne()
+        {
+            using (var bin = new MediaBinComponent())
+            using (var form = new System.Windows.Forms.Form())
+            using (var view = new melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewControl { Dock = System.Windows.Forms.DockStyle.Fill })
+            {
+                bin.BeginInit();
+                bin.EndInit();
+                view.BeginInit();
+                view.MediaBinService = bin;
+                view.Selecting = melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewSelecting.Standard;
+                view.EndInit();
+                view.View = System.Windows.Forms.View.Details;
+                form.Controls.Add(view);
+                form.Show();
+                // bin order shaky, second; the rows sort by name: second, shaky
+                bin.AddMedia(Path.Combine(dir, "shaky.mov"));
+                bin.AddMedia(Path.Combine(dir, "second.mov"));
+                for (int i = 0; i < 4; i++)
+                    MedullaSingletonComponentClr.OnIdle(EventArgs.Empty);
+                System.Windows.Forms.ListViewItem shaky = view.ListView.Items[1];
+                Assert.Equal("shaky", shaky.Text);
+
+                view.ListView.SelectedIndices.Clear();
+                shaky.Selected = true;
+                for (int i = 0; i < 4; i++)
+                    MedullaSingletonComponentClr.OnIdle(EventArgs.Empty);
+
+                Assert.Equal("shaky.mov", Path.GetFileName(bin.CaretClip.FileName));
+                Assert.Equal(new[] { 1 }, view.ListView.SelectedIndices.Cast<int>());
             }
         }
     }

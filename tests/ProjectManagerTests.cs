@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using melveLia.MedullaClr.MediaClr.Krypton;
 using melveLia.pProject;
 using Xunit;
 
@@ -139,6 +142,35 @@ namespace ProdrenalinApplication.Tests
             Assert.NotEqual(ProjectManagerComponent.InteractiveResult.Aborted, result);
             Assert.Equal(new[] { "load " + File("x.prj"), "load " + File("y.prj") }, Calls);
             Assert.True(Pm.CurrentProjectModified);
+        }
+
+        /// <summary>
+        /// Autosave set on the Project Settings page is what the main window's start reads back
+        /// (LoadSettings), not its defaults (off, 300 s).
+        /// </summary>
+        [Fact]
+        public void AutoSaveAppliedOnTheSettingsPageIsReadAtTheNextStart()
+        {
+            ProjectAutoSaveSettings before = Pm.AutoSave;
+            Application.UserAppDataRegistry.DeleteSubKeyTree("ProjectManager", false);
+            try
+            {
+                using (var page = new PropPageMediaProject { ProjectManager = Pm, EditProjectAutoSave = true })
+                {
+                    page.Setup();
+                    Control group = page.Controls[0].Controls[1];
+                    group.Controls.OfType<CheckBox>().First().Checked = true;
+                    group.Controls.OfType<NumericUpDown>().First().Value = 7;
+                    Assert.True(page.Apply());
+                }
+                Pm.LoadSettings();
+                Assert.True(Pm.AutoSave.Active);
+                Assert.Equal(7 * 60, Pm.AutoSave.Interval);
+            }
+            finally
+            {
+                Pm.AutoSave = before;
+            }
         }
     }
 }

@@ -12,7 +12,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 	/// Project settings page: the time code format of the program (EditTimecodeFormat) and the
 	/// project manager's auto save (EditProjectAutoSave: on/off and interval in minutes;
 	/// EditProjectBackup: backup copies into a folder). Only the enabled groups are shown; Apply
-	/// writes them, Undo puts back what Setup found.
+	/// writes them, Undo puts back what Setup found; the auto save is kept for the next start.
 	/// </summary>
 	public class PropPageMediaProject : UserControl, ISupportInitialize, IPropertryPage
 	{
@@ -157,7 +157,10 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			if (EditTimecodeFormat && timecodeFormatCombo.SelectedItem != null)
 				MediaSingletonComponent.Singleton.TimeCodeFormat = (TimeCodeFormatType)timecodeFormatCombo.SelectedItem;
 			if (ProjectManager != null && (EditProjectAutoSave || EditProjectBackup))
+			{
 				ProjectManager.AutoSave = EditedAutoSave;
+				ProjectManager.SaveSettings();
+			}
 			return true;
 		}
 
@@ -165,7 +168,10 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		{
 			MediaSingletonComponent.Singleton.TimeCodeFormat = OriginalFormat;
 			if (ProjectManager != null)
+			{
 				ProjectManager.AutoSave = OriginalAutoSave;
+				ProjectManager.SaveSettings();
+			}
 			Setup();
 		}
 

@@ -556,5 +556,46 @@ namespace ProdrenalinApplication.Tests
                 File.Delete(file);
             }
         }
+
+        /// <summary>
+        /// A 25 fps clip opened after a 30 fps one: the pathology drawn at once still has the old
+        /// rate; the media service's next property tick rebuilds it at the clip's rate and tells
+        /// the chart, so it spans the whole clip.
+        /// </summary>
+        [Fact]
+        public void PathologyFollowsTheRateOfTheClipOpenedAfterAClipOfAnotherRate()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            try
+            {
+                string a30 = Path.Combine(dir, "a30.mov");
+                using (Process p = Process.Start(new ProcessStartInfo("ffmpeg", "-v error -f lavfi -i testsrc=size=64x48:rate=30 -frames:v 3 -c:v qtrle \"" + a30 + "\"") { UseShellExecute = false }))
+                    p.WaitForExit();
+                string b25 = MakeJitterClip(dir);
+                var tick = typeof(MediaServiceComponent).GetMethod("propertyTimer_Tick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                using (var media = new MediaServiceComponent())
+                using (var service = NewService())
+                {
+                    service.MediaService = media;
+                    media.OpenFromFileName(new MediaClip(a30));
+                    tick.Invoke(media, new object[] { media, EventArgs.Empty });
+                    media.OpenFromFileName(new MediaClip(b25));
+                    service.SetMercalliUnit(AnalyzedUnit(b25));
+                    // drawn at once, before the tick has seen the new clip
+                    Assert.Equal(10, service.Pathology.Count);
+                    int announced = 0;
+                    service.PathologyChanged += (s, e) => announced++;
+
+                    tick.Invoke(media, new object[] { media, EventArgs.Empty });
+                    Assert.Equal(1, announced);
+                    Assert.Equal(0.36, service.Pathology.GetTimeCodeAt(9).Time, 6);
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
 }
 }

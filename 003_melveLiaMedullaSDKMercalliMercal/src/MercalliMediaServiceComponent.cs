@@ -1068,7 +1068,8 @@ public partial class MercalliMediaServiceComponent
 	/// <summary>
 	/// Handler for the media service's PropertyTick. It flags a refresh only when the stream info
 	/// no longer equals the cached mVideoStreamInfo, so ticks with unchanged info cost only the
-	/// comparison.
+	/// comparison. The pathology, whose times follow the stream's rate, is then rebuilt and
+	/// announced again.
 	/// </summary>
 	private void OnMediaPropertyTick(object sender, EventArgs e)
 	{
@@ -1080,6 +1081,8 @@ public partial class MercalliMediaServiceComponent
 				mVideoStreamInfo = value;
 				NeedUpdateProperties = true;
 				NeedUpdateText = true;
+				RefreshPathology();
+				OnPathologyChanged(EventArgs.Empty);
 			}
 		}
 	}

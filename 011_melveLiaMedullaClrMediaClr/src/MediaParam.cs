@@ -151,6 +151,9 @@ namespace melveLia.MedullaClr.MediaClr
         public static readonly Guid ValueType_TimeCode = new Guid("d127e329-c94b-469e-97b3-98225c6a84b8");
         public static readonly Guid ID_SampleRate = new Guid("6adafcef-e91e-43e5-9554-71927ac7ed40");
         public static readonly Guid ID_TimeCode = new Guid("1d5b20fc-5a79-4ef8-98df-286c52ae3f5b");
+        public static readonly Guid ID_CodecName = new Guid("e29cde0d-d73f-47e7-88b9-855839e65346");
+        public static readonly Guid ID_Interlaced = new Guid("1fc20ca5-f803-4b95-bcdb-3e4c46311a3c");
+        public static readonly Guid ID_TopFieldFirst = new Guid("4c895555-7d47-4042-b1f9-2af769aa72f3");
         public static readonly Guid ValueType_TimeBounds = new Guid("288a70cd-e2cb-467e-bc6d-1f2fa0c3ee65");
     }
 }

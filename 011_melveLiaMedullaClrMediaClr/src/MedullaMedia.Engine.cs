@@ -72,6 +72,9 @@ public partial class MedullaMedia
             return null;
         VideoStreamInfo info = new VideoStreamInfo();
         info.DeserializeValue(vs);
+        info.CodecName = vs.GetString(MediaParam.ID_CodecName);
+        info.Interlaced = vs.GetBool(MediaParam.ID_Interlaced);
+        info.TopFieldFirst = vs.GetBool(MediaParam.ID_TopFieldFirst);
         return info;
     }
 

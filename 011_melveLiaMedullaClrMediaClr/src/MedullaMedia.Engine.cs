@@ -74,6 +74,9 @@ public partial class MedullaMedia
         VideoStreamInfo info = new VideoStreamInfo();
         info.DeserializeValue(vs);
         MediaProperty.GuidReadFrom(out info.DisplayOrientation, vs, MediaParam.DisplayOrientation);
+        info.CodecName = vs.GetString(MediaParam.ID_CodecName);
+        info.Interlaced = vs.GetBool(MediaParam.ID_Interlaced);
+        info.TopFieldFirst = vs.GetBool(MediaParam.ID_TopFieldFirst);
         return info;
     }
 

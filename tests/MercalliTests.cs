@@ -526,10 +526,8 @@ namespace ProdrenalinApplication.Tests
             Directory.CreateDirectory(dir);
             try
             {
-                string a30 = Path.Combine(dir, "a30.mov");
-                using (Process p = Process.Start(new ProcessStartInfo("ffmpeg", "-v error -f lavfi -i testsrc=size=64x48:rate=30 -frames:v 3 -c:v qtrle \"" + a30 + "\"") { UseShellExecute = false }))
-                    p.WaitForExit();
-                string b25 = MakeJitterClip(dir);
+                string a30 = TestClips.MakeClip(Path.Combine(dir, "a30.mov"), "testsrc=size=64x48:rate=30", "-frames:v 3");
+                string b25 = TestClips.MakeJitterClip(dir);
                 var tick = typeof(MediaServiceComponent).GetMethod("propertyTimer_Tick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                 using (var media = new MediaServiceComponent())
                 using (var service = NewService())

@@ -7,6 +7,7 @@ using ComponentFactory.Krypton.Ribbon;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
+using melveLia.MedullaClr.MediaClr.FormControls;
 using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.MedullaClr.MediaClr.Krypton;
 using melveLia.MercalliUI;
@@ -554,6 +555,37 @@ namespace ProdrenalinApplication.Tests
             finally
             {
                 File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void StabilizerSettingIsUndoneByPickingTheLoggingRowBeforeIt()
+        {
+            using (var undo = new MedullaUndoServiceComponentClr())
+            using (var list = new UndoProtocolListViewControl { UndoService = undo })
+            using (var form = new System.Windows.Forms.Form())
+            using (var service = NewService())
+            {
+                undo.BeginInit();
+                undo.EndInit();
+                list.BeginInit();
+                list.EndInit();
+                form.Controls.Add(list);
+                form.Show();
+                MercalliUndoText.SetupLocalizedText(undo);
+                service.UndoService = undo;
+                service.SetMercalliUnit(MercalliMediaServiceComponent.NewUnit());
+
+                service.SetCameraSmoothEnabled(true);
+                service.TriggerPropertyChangedTimer();
+                Assert.True(service.CameraSmoothEnabled);
+                Assert.Equal(melveLia.MercalliUI.Localize.Title_Stabilization_7B0B18D5AE2B48BE8AE916A6E78CED7E, list.ListView.Items[1].SubItems[2].Text);
+
+                // row 0, the state before the entry, picked as a click does; the list applies it when idle
+                list.ListView.SelectedIndices.Add(0);
+                MedullaSingletonComponentClr.OnIdle(EventArgs.Empty);
+                service.TriggerPropertyChangedTimer();
+                Assert.False(service.CameraSmoothEnabled);
             }
         }
 }

@@ -212,10 +212,13 @@ namespace melveLia.MercalliUI
     {
       if(Service != null)
       {
+        // The method and the smoothing switch are one undo step.
+        Service.UndoService?.BeginSection(null);
         Service.SetProfile(profile.Key);
         // Picking a method also switches smoothing on, so a choice made while disabled takes
         // effect right away.
         Service.SetCameraSmoothEnabled(true);
+        Service.UndoService?.CommitSection();
       }
     }
 

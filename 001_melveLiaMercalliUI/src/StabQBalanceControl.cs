@@ -304,6 +304,8 @@ namespace melveLia.MercalliUI
          // 0.1..1.
          viewScale = (float)Math.Round(viewScale / ViewScaleViews) * ViewScaleViews;
          viewScale = Math.Min(1, Math.Max(MinimalViewScale, viewScale));
+         // The scale with the smoothing and border that follow it is one undo step.
+         this.Service.UndoService?.BeginSection(null);
          this.Service.SetViewScale(viewScale);
          // Translation smoothing is changed only while it lies within the balance range. A value
          // already set above the maximum is left as it is instead of being pulled down to 0.95.
@@ -325,6 +327,7 @@ namespace melveLia.MercalliUI
          {
             this.Service.SetBorder(border);
          }
+         this.Service.UndoService?.CommitSection();
          this.UpdateInfo();
       }
 

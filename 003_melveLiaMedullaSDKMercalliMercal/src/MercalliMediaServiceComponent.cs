@@ -4005,6 +4005,38 @@ public partial class MercalliMediaServiceComponent
 	}
 
 	/// <summary>
+	/// SetUnitValue as one undo step labelled undoText, with the line paramText where it is not
+	/// empty, when an undo service is linked, the unit is a clip's and the value differs from the
+	/// unit's (the fresh unit of no clip is dropped with the next SetMercalliUnit, so its settings
+	/// have nothing to undo); as in SetCurrentCameraIntrinsic, a failure is logged and the section
+	/// discarded.
+	/// </summary>
+	private unsafe void SetUnitValue(string name, object value, Guid undoText, Guid paramText)
+	{
+		if (this.UndoService == null || this.mMercalliUnit == null || (IntPtr) this.mDeshaker == IntPtr.Zero ||
+			object.Equals(CDeshaker_GetValue(this.mDeshaker, name), value))
+		{
+			this.SetUnitValue(name, value);
+			return;
+		}
+		try
+		{
+			this.UndoService.BeginSection(null);
+			this.UndoService.AddTextCmd(undoText, null);
+			if (paramText != Guid.Empty)
+				this.UndoService.AddTextCmd(paramText, null);
+			this.RecordUnitSettingsUndo();
+			this.SetUnitValue(name, value);
+			this.UndoService.CommitSection();
+		}
+		catch (Exception ex)
+		{
+			Medulla.VerboseException(ex);
+			this.UndoService.DiscardSection();
+		}
+	}
+
+	/// <summary>
 	/// The current unit's setting; fallback while it was never set (or no deshaker exists).
 	/// </summary>
 	private unsafe T UnitValue<T>(string name, T fallback)
@@ -4015,29 +4047,30 @@ public partial class MercalliMediaServiceComponent
 		return value is T typed ? typed : fallback;
 	}
 
-	public void SetProfile(Guid value) { this.SetUnitValue("Profile", value); }
-	public void SetRollingShutterMode(Guid value) { this.SetUnitValue("RollingShutterMode", value); }
-	public void SetRollingShutterCompenstationEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("RollingShutterCompenstationEnabled", value); }
-	public void SetCameraSmoothEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("CameraSmoothEnabled", value); }
-	public void SetDynamicCameraEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("DynamicCameraEnabled", value); }
-	public void SetZoomSmoothingEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("ZoomSmoothingEnabled", value); }
-	public void SetXRotationSmoothingEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("XRotationSmoothingEnabled", value); }
-	public void SetYRotationSmoothingEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("YRotationSmoothingEnabled", value); }
-	public void SetZRotationSmoothingEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("ZRotationSmoothingEnabled", value); }
+	public void SetProfile(Guid value) { this.SetUnitValue("Profile", value, MercalliParam.UndoText_VirtStabiCam, Guid.Empty); }
+	public void SetRollingShutterMode(Guid value) { this.SetUnitValue("RollingShutterMode", value, MercalliParam.UndoText_SetRollingShutterMode, value); }
+	public void SetRollingShutterCompenstationEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("RollingShutterCompenstationEnabled", value, MercalliParam.UndoText_SetRollingShutterMode, value ? Medulla.UndoText_On : Medulla.UndoText_Off); }
+	public void SetCameraSmoothEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("CameraSmoothEnabled", value, MercalliParam.UndoText_SetCameraSmoothMode, value ? Medulla.UndoText_On : Medulla.UndoText_Off); }
+	public void SetDynamicCameraEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("DynamicCameraEnabled", value, MercalliParam.UndoText_SetDynamicCamera, value ? Medulla.UndoText_On : Medulla.UndoText_Off); }
+	public void SetZoomSmoothingEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("ZoomSmoothingEnabled", value, MercalliParam.UndoText_SetZoomSmoothing, value ? Medulla.UndoText_On : Medulla.UndoText_Off); }
+	public void SetXRotationSmoothingEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("XRotationSmoothingEnabled", value, MercalliParam.UndoText_SetXRotationSmoothing, value ? Medulla.UndoText_On : Medulla.UndoText_Off); }
+	public void SetYRotationSmoothingEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("YRotationSmoothingEnabled", value, MercalliParam.UndoText_SetYRotationSmoothing, value ? Medulla.UndoText_On : Medulla.UndoText_Off); }
+	public void SetZRotationSmoothingEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("ZRotationSmoothingEnabled", value, MercalliParam.UndoText_SetZRotationSmoothing, value ? Medulla.UndoText_On : Medulla.UndoText_Off); }
 	public void SetSuppressEnabled([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("SuppressEnabled", value); }
 	public void SetVideoColorFilling([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("VideoColorFilling", value); }
-	public void SetUnjelloSensible([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("UnjelloSensible", value); }
-	public void SetViewScale(float value) { this.SetUnitValue("ViewScale", value); }
-	public void SetTranslationSmoothing(float value) { this.SetUnitValue("TranslationSmoothing", value); }
-	public void SetZoomSmoothing(float value) { this.SetUnitValue("ZoomSmoothing", value); }
-	public void SetXRotationSmoothing(float value) { this.SetUnitValue("XRotationSmoothing", value); }
-	public void SetYRotationSmoothing(float value) { this.SetUnitValue("YRotationSmoothing", value); }
-	public void SetZRotationSmoothing(float value) { this.SetUnitValue("ZRotationSmoothing", value); }
-	public void SetDynScaleFactor(float value) { this.SetUnitValue("DynScaleFactor", value); }
-	public void SetBorder(BorderMode value) { this.SetUnitValue("Border", value); }
-	public void SetColorEnhancer(ColorEnhancerMode value) { this.SetUnitValue("ColorEnhancer", value); }
-	public void SetUnjelloTRemoveWaves(UnjelloTRemoveWavesMode value) { this.SetUnitValue("UnjelloTRemoveWaves", value); }
-	public void SetUnjelloTRemoveVibration(UnjelloTRemoveVibrationMode value) { this.SetUnitValue("UnjelloTRemoveVibration", value); }
+	public void SetUnjelloSensible([MarshalAs(UnmanagedType.U1)] bool value) { this.SetUnitValue("UnjelloSensible", value, MercalliParam.UndoText_UnjelloSensible, value ? Medulla.UndoText_On : Medulla.UndoText_Off); }
+	public void SetViewScale(float value) { this.SetUnitValue("ViewScale", value, MercalliParam.UndoText_SetViewScale, Guid.Empty); }
+	public void SetTranslationSmoothing(float value) { this.SetUnitValue("TranslationSmoothing", value, MercalliParam.UndoText_SetTranslationSmoothing, Guid.Empty); }
+	public void SetZoomSmoothing(float value) { this.SetUnitValue("ZoomSmoothing", value, MercalliParam.UndoText_SetZoomSmoothing, Guid.Empty); }
+	public void SetXRotationSmoothing(float value) { this.SetUnitValue("XRotationSmoothing", value, MercalliParam.UndoText_SetXRotationSmoothing, Guid.Empty); }
+	public void SetYRotationSmoothing(float value) { this.SetUnitValue("YRotationSmoothing", value, MercalliParam.UndoText_SetYRotationSmoothing, Guid.Empty); }
+	public void SetZRotationSmoothing(float value) { this.SetUnitValue("ZRotationSmoothing", value, MercalliParam.UndoText_SetZRotationSmoothing, Guid.Empty); }
+	public void SetDynScaleFactor(float value) { this.SetUnitValue("DynScaleFactor", value, MercalliParam.UndoText_SetDynScaleFactor, Guid.Empty); }
+	public void SetBorder(BorderMode value) { this.SetUnitValue("Border", value, MercalliParam.UndoText_SetBorderMode, Guid.Empty); }
+	public void SetColorEnhancer(ColorEnhancerMode value) { this.SetUnitValue("ColorEnhancer", value, MediaParam.UndoText_ColorEnhancer,
+		value == ColorEnhancerMode.Disabled ? Medulla.UndoText_Off : value == ColorEnhancerMode.Intensive ? Medulla.UndoText_LevelStrong : Medulla.UndoText_LevelMedium); }
+	public void SetUnjelloTRemoveWaves(UnjelloTRemoveWavesMode value) { this.SetUnitValue("UnjelloTRemoveWaves", value, MercalliParam.UndoText_UnjelloTRemoveWavesMode, Guid.Empty); }
+	public void SetUnjelloTRemoveVibration(UnjelloTRemoveVibrationMode value) { this.SetUnitValue("UnjelloTRemoveVibration", value, MercalliParam.UndoText_UnjelloTRemoveVibration, Guid.Empty); }
 	public void SetSplitscreenMode(Guid value) { this.SetUnitValue("SplitscreenMode", value); }
 
 	/// <summary>

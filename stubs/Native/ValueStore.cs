@@ -1,5 +1,6 @@
 // Stand-in for the native engine's value set (IValueSet / IModifiedCounter / ITouchModified):
-// typed entries keyed by GUID, nested sets, a modified counter, and a binary form for files.
+// typed entries keyed by GUID, nested sets, a modified counter, and a binary form for files that
+// keeps byte data, nested sets and serialized data (SerializedBlob, e.g. a preset's).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -113,7 +114,7 @@ namespace NativeEngine
             w.Write(SetType.ToByteArray());
             var saved = new List<Guid>();
             foreach (Guid id in order)
-                if (entries[id].Data != null || entries[id].Child is ValueStore)
+                if (entries[id].Data != null || entries[id].Child is ValueStore || entries[id].Child is SerializedBlob)
                     saved.Add(id);
             w.Write(saved.Count);
             foreach (Guid id in saved)
@@ -125,6 +126,12 @@ namespace NativeEngine
                 {
                     w.Write((byte)1);
                     vs.Write(w);
+                }
+                else if (e.Child is SerializedBlob blob)
+                {
+                    w.Write((byte)2);
+                    w.Write(blob.Bytes.Length);
+                    w.Write(blob.Bytes);
                 }
                 else
                 {
@@ -143,8 +150,11 @@ namespace NativeEngine
             {
                 Guid id = new Guid(r.ReadBytes(16));
                 Guid type = new Guid(r.ReadBytes(16));
-                if (r.ReadByte() == 1)
+                byte kind = r.ReadByte();
+                if (kind == 1)
                     vs.SetChild(id, type, Read(r));
+                else if (kind == 2)
+                    vs.SetChild(id, type, new SerializedBlob { Bytes = r.ReadBytes(r.ReadInt32()) });
                 else
                     vs.SetData(id, type, r.ReadBytes(r.ReadInt32()));
             }

@@ -35,20 +35,34 @@ namespace ProdrenalinApplication.Tests
                 message.Close();
         }
 
-        [Fact]
-        public void TheStabilizerSettingsSavedAsAPresetComeBackWhenItIsApplied()
+        /// <summary>A one-second blue clip in the temp folder.</summary>
+        private static string MakeClip()
         {
             string clip = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mov");
             using (Process p = Process.Start(new ProcessStartInfo("ffmpeg",
                 "-v error -f lavfi -i color=c=blue:s=32x24:r=25:d=1 -c:v qtrle \"" + clip + "\"") { UseShellExecute = false }))
                 p.WaitForExit();
+            return clip;
+        }
+
+        /// <summary>The main window after its Load, its closing message answered.</summary>
+        private static FormProdrenalin ShownForm()
+        {
+            var form = new FormProdrenalin();
+            Application.Idle += CloseMessage;
+            form.Show();
+            Application.Idle -= CloseMessage;
+            return form;
+        }
+
+        [Fact]
+        public void TheStabilizerSettingsSavedAsAPresetComeBackWhenItIsApplied()
+        {
+            string clip = MakeClip();
             try
             {
-                using (var form = new FormProdrenalin())
+                using (FormProdrenalin form = ShownForm())
                 {
-                    Application.Idle += CloseMessage;
-                    form.Show();
-                    Application.Idle -= CloseMessage;
                     var service = Part<MercalliMediaServiceComponent>(form, "mercalliMediaService");
                     var presets = Part<PresetValueTreeService>(form, "presetService");
                     TreeView tree = Part<ValueTreeView>(form, "presetTreeView").TreeView;
@@ -108,6 +122,58 @@ namespace ProdrenalinApplication.Tests
                 view.TreeView.SelectedNode.EndEdit(false);
                 Guid key = tree.GetChildKeys(melveLia.MedullaClr.Medulla.ValueSetNodeID_Root)[0];
                 Assert.Equal("Holiday", view.GetNodeName(melveLia.MedullaClr.Medulla.ValueSetNodeID_Root, key));
+            }
+        }
+
+        [Fact]
+        public void APresetLoadedAgainFromItsFileSetsTheEffectValuesItWasMadeWith()
+        {
+            string clip = MakeClip();
+            string file = null;
+            byte[] kept = null;
+            try
+            {
+                // run 1 makes the preset and saves the presets as the program does when it closes
+                using (FormProdrenalin form = ShownForm())
+                {
+                    var service = Part<MercalliMediaServiceComponent>(form, "mercalliMediaService");
+                    var presets = Part<PresetValueTreeService>(form, "presetService");
+                    file = presets.Values.GetAutoFileName();
+                    kept = File.Exists(file) ? File.ReadAllBytes(file) : null;
+                    Part<MediaBinComponent>(form, "sourceMediaBin").AddMedia(clip);
+                    service.TriggerPropertyChangedTimer();
+                    service.ImageBrightness_Editor.SetFLOAT32(0.05f);
+                    Application.Idle += ConfirmFilterDialog;
+                    try
+                    {
+                        Part<ToolStripButton>(form, "newPresetToolStripButton").PerformClick();
+                    }
+                    finally
+                    {
+                        Application.Idle -= ConfirmFilterDialog;
+                    }
+                    presets.AutoSave();
+                }
+
+                // run 2 loads the presets from the file and applies the new one to a new clip
+                using (FormProdrenalin form = ShownForm())
+                {
+                    var service = Part<MercalliMediaServiceComponent>(form, "mercalliMediaService");
+                    TreeView tree = Part<ValueTreeView>(form, "presetTreeView").TreeView;
+                    Part<MediaBinComponent>(form, "sourceMediaBin").AddMedia(clip);
+                    service.TriggerPropertyChangedTimer();
+                    tree.SelectedNode = tree.Nodes[tree.Nodes.Count - 1];
+                    Part<PresetValueTreeService>(form, "presetService").ApplySelected();
+                    Assert.Equal(0.05f, service.ImageBrightness_Editor.GetFLOAT32());
+                }
+            }
+            finally
+            {
+                if (kept != null)
+                    File.WriteAllBytes(file, kept);
+                else if (file != null)
+                    File.Delete(file);
+                File.Delete(clip);
             }
         }
     }

@@ -1,7 +1,8 @@
 /*
  * The members of MercalliMediaServiceComponent that the rest of the class calls for presets,
  * camera intrinsics, the value editors' time, the external split-screen settings and the target
- * media, and the analysis of the current media. Presets hold the unit's stabilization settings as a value set (the serialization's
+ * media, and the analysis of the current media. Presets hold the unit's stabilization settings and
+ * the effect values of the groups their filter selects as a value set (the serialization's
  * metas); the user's own camera intrinsics are an XML file beside the Envarc settings, written in
  * the format of the favourites' import and export. Changes of the unit's settings made here are
  * recorded for undo by a memento of the unit's settings.
@@ -90,7 +91,8 @@ public partial class MercalliMediaServiceComponent
 	}
 
 	/// <summary>
-	/// Writes the unit's settings chosen by filter (null: all) into the serialization's metas;
+	/// Writes the unit's settings and effect values chosen by filter (null: all) into the
+	/// serialization's metas, each effect value keyed by its parameter id with its value type;
 	/// settings the unit never got are left out, so applying the preset keeps them.
 	/// </summary>
 	private unsafe void SavePreset(ComObject filter, MedullaSerialization writer)
@@ -120,6 +122,14 @@ public partial class MercalliMediaServiceComponent
 					else
 						metas.SetSINT32(setting.Key, Convert.ToInt32(value));
 				}
+				object unit = CDeshaker_GetUnit(this.mDeshaker);
+				foreach (KeyValuePair<Guid, Guid> effect in EffectPresetFilters)
+				{
+					byte[] data = CDeshaker_GetEffectValue(unit, effect.Key, out Guid type);
+					if (data != null && PresetFilterSelects(filterSet, effect.Value))
+						fixed (byte* p = data)
+							metas.SetData(effect.Key, type, new IntPtr(p), data.Length);
+				}
 			}
 		}
 		finally
@@ -131,10 +141,12 @@ public partial class MercalliMediaServiceComponent
 	}
 
 	/// <summary>
-	/// Sets every setting the preset holds on the current unit (recorded for undo when an undo
-	/// service is linked); the properties follow on the next tick.
+	/// Sets every setting and effect value the preset holds on the current unit (recorded for undo
+	/// when an undo service is linked: the settings by one memento, each effect value by its own);
+	/// the properties follow on the next tick, the effect editors and the target view on the
+	/// unit's change counters.
 	/// </summary>
-	private void ApplyPreset(MedullaSerialization reader)
+	private unsafe void ApplyPreset(MedullaSerialization reader)
 	{
 		this.RecordUnitSettingsUndo();
 		using (ValueSetObject metas = reader.ObtainMetas())
@@ -169,6 +181,19 @@ public partial class MercalliMediaServiceComponent
 				{
 					this.SetUnitValue(setting.Name, Enum.ToObject(setting.Type, metas.GetSINT32(setting.Key)));
 				}
+			}
+			object unit = this.CurrentUnit;
+			foreach (Guid id in EffectPresetFilters.Keys)
+			{
+				// An effect parameter keeps its value type, so the unit's tells the preset's.
+				if (unit == null || CDeshaker_GetEffectValue(unit, id, out Guid type) == null || !metas.Contains(id, type))
+					continue;
+				byte[] data = new byte[metas.GetData(id, type, IntPtr.Zero, 0)];
+				fixed (byte* p = data)
+					metas.GetData(id, type, new IntPtr(p), data.Length);
+				if (this.UndoService != null)
+					this.UndoService.AddMementoWrapper(new EffectValueMemento(unit, id));
+				CDeshaker_SetEffectValue(unit, id, type, data);
 			}
 		}
 		this.CurrentSourceCameraIntrinsicID = this.UnitValue("SourceCameraIntrinsicID", Guid.Empty);

@@ -1,6 +1,7 @@
-// Stand-in for the native stabilizer's effect parameters: their ids, the value each holds on a new
-// unit (its neutral value), and the engine's value editor of a parameter, which reads and writes
-// it on the unit the deshaker works on at that moment (see CDeshaker_SetUnit).
+// Stand-in for the native stabilizer's effect parameters: their ids with the preset filter group of
+// each, the value each holds on a new unit (its neutral value), and the engine's value editor of a
+// parameter, which reads and writes it on the unit the deshaker works on at that moment (see
+// CDeshaker_SetUnit).
 using System;
 using System.Collections.Generic;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
@@ -51,6 +52,52 @@ namespace melveLia.Medulla.SDK.Mercalli
         internal static readonly Guid EffectParam_SpotlightDarkening = new Guid("40741e19-4bd7-4973-aca0-56c92c716ceb");
         internal static readonly Guid EffectParam_EnhancerContrast = new Guid("5f0b16ec-02cc-4d25-a657-bef179c98df6");
         internal static readonly Guid EffectParam_EnhancerBrightness = new Guid("422c48d5-4b97-4105-8d8d-2c49d1c6dec2");
+
+        /// <summary>
+        /// The preset filter group of each effect parameter that a preset carries, as the effect
+        /// settings' sections and the preset filter page group them (StabiScale has no section).
+        /// </summary>
+        internal static readonly Dictionary<Guid, Guid> EffectPresetFilters = new Dictionary<Guid, Guid>
+        {
+            { EffectParam_EnhancerContrast, MercalliParam.ParameterFilter_ColorEnhancer },
+            { EffectParam_EnhancerBrightness, MercalliParam.ParameterFilter_ColorEnhancer },
+            { EffectParam_ImageWhitePoint, MercalliParam.ParameterFilter_WhiteBalance },
+            { EffectParam_ImageContrast, MercalliParam.ParameterFilter_ColorBasic },
+            { EffectParam_ImageExposure, MercalliParam.ParameterFilter_ColorBasic },
+            { EffectParam_ImageBrightness, MercalliParam.ParameterFilter_ColorBasic },
+            { EffectParam_ImageSaturation, MercalliParam.ParameterFilter_ColorBasic },
+            { EffectParam_ImageTemperatureV1, MercalliParam.ParameterFilter_ColorTune },
+            { EffectParam_ImageTintColor, MercalliParam.ParameterFilter_ColorTune },
+            { EffectParam_ImageColorShift, MercalliParam.ParameterFilter_ColorTune },
+            { EffectParam_ImageMasterShadow, MercalliParam.ParameterFilter_ColorToneCurve },
+            { EffectParam_ImageMasterDark, MercalliParam.ParameterFilter_ColorToneCurve },
+            { EffectParam_ImageMasterLight, MercalliParam.ParameterFilter_ColorToneCurve },
+            { EffectParam_ImageMasterHighlight, MercalliParam.ParameterFilter_ColorToneCurve },
+            { EffectParam_ImageShadowTone, MercalliParam.ParameterFilter_ColorSplitToning },
+            { EffectParam_ImageMiddleTone, MercalliParam.ParameterFilter_ColorSplitToning },
+            { EffectParam_ImageLightTone, MercalliParam.ParameterFilter_ColorSplitToning },
+            { EffectParam_ImageExposureComp, MercalliParam.ParameterFilter_ColorChannel },
+            { EffectParam_ImageContrastComp, MercalliParam.ParameterFilter_ColorChannel },
+            { EffectParam_ImageSaturationComp, MercalliParam.ParameterFilter_ColorChannel },
+            { EffectParam_VideoSharp, MercalliParam.ParameterFilter_ColorNoise },
+            { EffectParam_ImageScale, MercalliParam.ParameterFilter_Location },
+            { EffectParam_ImageRotation, MercalliParam.ParameterFilter_Location },
+            { EffectParam_ImageTranslate, MercalliParam.ParameterFilter_Location },
+            { EffectParam_ImageBorderFillMode, MercalliParam.ParameterFilter_Location },
+            { EffectParam_ImageVigneteAngle, MercalliParam.ParameterFilter_Vignette },
+            { EffectParam_ImageVigneteShapness, MercalliParam.ParameterFilter_Vignette },
+            { EffectParam_ImageVignetePar, MercalliParam.ParameterFilter_Vignette },
+            { EffectParam_ImageVigneteCenter, MercalliParam.ParameterFilter_Vignette },
+            { EffectParam_SpotlightColor, MercalliParam.ParameterFilter_SpotlightBasic },
+            { EffectParam_SpotlightSize, MercalliParam.ParameterFilter_SpotlightBasic },
+            { EffectParam_SpotlightDiffusion, MercalliParam.ParameterFilter_SpotlightBasic },
+            { EffectParam_SpotlightCenter, MercalliParam.ParameterFilter_SpotlightLocation },
+            { EffectParam_SpotlightPar, MercalliParam.ParameterFilter_SpotlightLocation },
+            { EffectParam_SpotlightDarkening, MercalliParam.ParameterFilter_SpotlightTint },
+            { EffectParam_SpotlightTintShadows, MercalliParam.ParameterFilter_SpotlightTint },
+            { EffectParam_SpotlightTintMiddles, MercalliParam.ParameterFilter_SpotlightTint },
+            { EffectParam_SpotlightTintLights, MercalliParam.ParameterFilter_SpotlightTint },
+        };
 
         /// <summary>The effect values of a new unit: each parameter at its neutral value.</summary>
         internal static ValueStore NewEffectValues()

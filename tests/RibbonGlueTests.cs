@@ -102,7 +102,7 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
-        public void EncoderSettingsOfTheExportMenuReachTheExportedFile()
+        public void ExportWithTheStandInActivationWritesATryoutFileWithTheExportMenusEncoderSettings()
         {
             using (var service = new MediaTranscodeServiceComponent())
             using (var app = new ApplicationServiceComponent())
@@ -119,6 +119,8 @@ namespace ProdrenalinApplication.Tests
                 size[0].Value = 16;
                 size[1].Value = 12;
                 grear.RibbonStartExportButton.PerformClick();
+                Assert.Single(targets);
+                Assert.Contains("-" + service.TryoutFileNameExtension, Path.GetFileName(targets[0].FileName));
                 using (Process p = Process.Start(new ProcessStartInfo("ffprobe", "-v error -show_entries stream=codec_name,width,height -of csv=p=0 \"" + targets[0].FileName + "\"")
                     { UseShellExecute = false, RedirectStandardOutput = true }))
                     Assert.Equal("mjpeg,16,12", p.StandardOutput.ReadToEnd().Trim());
@@ -132,22 +134,6 @@ namespace ProdrenalinApplication.Tests
                 yield return c;
                 foreach (Control d in Descendants(c))
                     yield return d;
-            }
-        }
-
-        [Fact]
-        public void ExportWithTheStandInActivationWritesOnlyTryoutFiles()
-        {
-            using (var service = new MediaTranscodeServiceComponent())
-            using (var app = new ApplicationServiceComponent())
-            using (var activation = new PAV2ServiceComponentClr { ApplicationService = app })
-            {
-                MediaClipCollection targets = LinkExport(service, app);
-                grear.RibbonStartExportButton.PerformClick();
-                Assert.Single(targets);
-                Assert.Contains("-" + service.TryoutFileNameExtension, Path.GetFileName(targets[0].FileName));
-                var written = new FileInfo(targets[0].FileName);
-                Assert.True(written.Exists && written.Length > 0);
             }
         }
 

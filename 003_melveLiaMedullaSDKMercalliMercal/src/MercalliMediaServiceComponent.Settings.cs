@@ -451,13 +451,21 @@ public partial class MercalliMediaServiceComponent
 
 	private void SetCurrentCameraIntrinsic(bool setSource, CameraIntrinsicInfo source, Guid sourceID, bool setTarget, CameraIntrinsicInfo target, Guid targetID, Guid undoText, Guid undoParamText, string undoParamsText)
 	{
-		if (!setSource && !setTarget)
-			return;
-		// As in ApplyPreset: with an undo service the change is one section, discarded (and
-		// logged) when it fails.
+		if (setSource || setTarget)
+			this.ChangeUnitSettings(undoText, undoParamText, undoParamsText,
+				() => this.ApplyCameraIntrinsic(setSource, source, sourceID, setTarget, target, targetID));
+	}
+
+	/// <summary>
+	/// Makes a change of the unit's settings; with an undo service it is one section with the text
+	/// undoText (with undoParamsText) and the line undoParamText where it is not empty, undone by
+	/// the settings' memento. As in ApplyPreset, a failure is logged and the section discarded.
+	/// </summary>
+	private void ChangeUnitSettings(Guid undoText, Guid undoParamText, string undoParamsText, Action change)
+	{
 		if (this.UndoService == null)
 		{
-			this.ApplyCameraIntrinsic(setSource, source, sourceID, setTarget, target, targetID);
+			change();
 			return;
 		}
 		try
@@ -467,7 +475,7 @@ public partial class MercalliMediaServiceComponent
 			if (undoParamText != Guid.Empty)
 				this.UndoService.AddTextCmd(undoParamText, null);
 			this.RecordUnitSettingsUndo();
-			this.ApplyCameraIntrinsic(setSource, source, sourceID, setTarget, target, targetID);
+			change();
 			this.UndoService.CommitSection();
 		}
 		catch (Exception ex)

@@ -4009,34 +4009,17 @@ public partial class MercalliMediaServiceComponent
 
 	/// <summary>
 	/// SetUnitValue as one undo step labelled undoText, with the line paramText where it is not
-	/// empty, when an undo service is linked, the unit is a clip's and the value differs from the
-	/// unit's (the fresh unit of no clip is dropped with the next SetMercalliUnit, so its settings
-	/// have nothing to undo); as in SetCurrentCameraIntrinsic, a failure is logged and the section
-	/// discarded.
+	/// empty (ChangeUnitSettings), when the unit is a clip's and the value differs from the unit's
+	/// (the fresh unit of no clip is dropped with the next SetMercalliUnit, so its settings have
+	/// nothing to undo).
 	/// </summary>
 	private unsafe void SetUnitValue(string name, object value, Guid undoText, Guid paramText)
 	{
-		if (this.UndoService == null || this.mMercalliUnit == null || (IntPtr) this.mDeshaker == IntPtr.Zero ||
+		if (this.mMercalliUnit == null || (IntPtr) this.mDeshaker == IntPtr.Zero ||
 			object.Equals(CDeshaker_GetValue(this.mDeshaker, name), value))
-		{
 			this.SetUnitValue(name, value);
-			return;
-		}
-		try
-		{
-			this.UndoService.BeginSection(null);
-			this.UndoService.AddTextCmd(undoText, null);
-			if (paramText != Guid.Empty)
-				this.UndoService.AddTextCmd(paramText, null);
-			this.RecordUnitSettingsUndo();
-			this.SetUnitValue(name, value);
-			this.UndoService.CommitSection();
-		}
-		catch (Exception ex)
-		{
-			Medulla.VerboseException(ex);
-			this.UndoService.DiscardSection();
-		}
+		else
+			this.ChangeUnitSettings(undoText, paramText, null, () => this.SetUnitValue(name, value));
 	}
 
 	/// <summary>

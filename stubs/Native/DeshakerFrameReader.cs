@@ -76,14 +76,7 @@ namespace NativeEngine
         {
             if (mDecoder != null)
             {
-                try
-                {
-                    if (!mDecoder.HasExited)
-                        mDecoder.Kill();
-                }
-                catch (InvalidOperationException)
-                {
-                }
+                FfmpegTools.Kill(mDecoder);
                 mDecoder.Dispose();
                 mDecoder = null;
             }

@@ -255,7 +255,7 @@ namespace NativeEngine
             StopDecoder();
             if (mEncoder != null)
             {
-                try { mEncoder.Kill(); } catch (InvalidOperationException) { }
+                FfmpegTools.Kill(mEncoder);
                 mEncoder.WaitForExit();
                 mEncoder.Dispose();
                 mEncoder = null;
@@ -267,14 +267,7 @@ namespace NativeEngine
         {
             if (mDecoder == null)
                 return;
-            try
-            {
-                if (!mDecoder.HasExited)
-                    mDecoder.Kill();
-            }
-            catch (InvalidOperationException)
-            {
-            }
+            FfmpegTools.Kill(mDecoder);
             mDecoder.WaitForExit();
             mDecoder.Dispose();
             mDecoder = null;

@@ -120,15 +120,8 @@ namespace NativeEngine
         /// <summary>Stops a detection still running.</summary>
         public void Dispose()
         {
-            try
-            {
-                if (!Finished)
-                    ffmpeg?.Kill();
-            }
-            catch (InvalidOperationException)
-            {
-                // ffmpeg had already ended
-            }
+            if (!Finished && ffmpeg != null)
+                FfmpegTools.Kill(ffmpeg);
             Thread.Join();
             ffmpeg?.Dispose();
         }

@@ -338,7 +338,10 @@ namespace ComponentFactory.Krypton.Toolkit
             {
                 Enabled = Enabled,
                 Checked = Checked,
-                ShortcutKeys = ShortcutKeys
+                // The shortcut is shown only: the ribbon's form runs it through ProcessShortcut. A
+                // Mono menu item with ShortcutKeys checks every key, and casts the top-level control
+                // of a text box in an open menu to Form, which ends the program.
+                ShortcutKeyDisplayString = ShortcutKeys == Keys.None ? null : new KeysConverter().ConvertToString(ShortcutKeys)
             };
             Color fore = StateNormal.ItemTextStandard.ShortText.Color1;
             if (!fore.IsEmpty)

@@ -143,8 +143,8 @@ public partial class MercalliMediaServiceComponent
 	/// <summary>
 	/// Sets every setting and effect value the preset holds on the current unit (recorded for undo
 	/// when an undo service is linked: the settings by one memento, each effect value by its own);
-	/// the properties follow on the next tick, the effect editors and the target view on the
-	/// unit's change counters.
+	/// the properties follow each setting, the effect editors and the target view the unit's
+	/// change counters.
 	/// </summary>
 	private unsafe void ApplyPreset(MedullaSerialization reader)
 	{

@@ -3994,8 +3994,9 @@ public partial class MercalliMediaServiceComponent
 	}
 
 	/// <summary>
-	/// Stores a stabilization setting on the current unit and flags a property update; the
-	/// property and its change event follow on the next tick, through UpdateProperties.
+	/// Stores a stabilization setting on the current unit; the property and its change event
+	/// follow at once through TriggerPropertyChangedTimer (on the next tick while notifications are
+	/// held or a refresh pass runs), so a caller reads the new value after setting it.
 	/// </summary>
 	private unsafe void SetUnitValue(string name, object value)
 	{
@@ -4004,6 +4005,7 @@ public partial class MercalliMediaServiceComponent
 		CDeshaker_SetValue(this.mDeshaker, name, value);
 		this.SettingsChangeCount++;
 		this.NeedUpdateProperties = true;
+		this.TriggerPropertyChangedTimer();
 		GC.KeepAlive((object) this);
 	}
 

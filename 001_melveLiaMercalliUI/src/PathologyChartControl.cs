@@ -11,7 +11,8 @@ namespace melveLia.MercalliUI
   /// <summary>
   /// Draws one measure of the service's pathology (the per-frame stabilization results) over
   /// time, on the time scale the time ruler sets through ITimeRulerMetrics, with the current
-  /// position as a vertical line. Chart selects the measure; None and InterestImage draw no curve.
+  /// position as a vertical line. Chart selects the measure; None draws no curve, InterestImage
+  /// (the chart a new or opened project starts with) the shake.
   /// </summary>
   public class PathologyChartControl :
     UserControl, ISupportInitialize, ITimeRulerMetrics
@@ -190,6 +191,7 @@ namespace melveLia.MercalliUI
         case PathologyChartType.RollershutterCorrection:
           return new[] { fi.RSTranslateX, fi.RSTranslateY };
         case PathologyChartType.Shake:
+        case PathologyChartType.InterestImage:
           // Length of the image motion in the picture plane.
           return new[] { (float)Math.Sqrt(fi.XTranslate * fi.XTranslate + fi.YTranslate * fi.YTranslate) };
         default:

@@ -78,6 +78,8 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		public void EndInit()
 		{
 			Initialized = true;
+			// The progress slot shows a task's percentage; until one runs it is empty.
+			SetLabel(StatusBarProgressLabel, "");
 		}
 
 		protected override void Dispose(bool disposing)

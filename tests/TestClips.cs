@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using System.IO;
-using melveLia.MedullaClr;
 
 namespace ProdrenalinApplication.Tests
 {
@@ -24,34 +23,6 @@ namespace ProdrenalinApplication.Tests
         public static string MakeJitterClip(string dir)
         {
             return MakeClip(Path.Combine(dir, "jitter.mov"), "testsrc=size=320x240:rate=25,trim=end_frame=1,loop=loop=-1:size=1,crop=160:120:x='40+6*mod(n\\,2)':y=60", "-frames:v 10");
-        }
-    }
-
-    /// <summary>A value that a SwapMemento records.</summary>
-    public sealed class Holder
-    {
-        public int Value;
-    }
-
-    /// <summary>Swaps the held value with the recorded one, as the project's mementos do.</summary>
-    public sealed class SwapMemento : IUndoMementoWrapperClr
-    {
-        private readonly Holder holder;
-        private int stored;
-
-        public SwapMemento(Holder holder) { this.holder = holder; }
-        public void Distroy() { }
-        public int Initialize() { stored = holder.Value; return 0; }
-        public int Undo() { return Swap(); }
-        public int Redo() { return Swap(); }
-        public int EqualTarget(IUndoMementoWrapperClr v) { return 1; }
-
-        private int Swap()
-        {
-            int live = holder.Value;
-            holder.Value = stored;
-            stored = live;
-            return 0;
         }
     }
 }

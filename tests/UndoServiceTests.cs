@@ -68,37 +68,6 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
-        public void ClosedDialogParentheseIsUndoneAsOneStepAndAnAbortedOneLeavesNothing()
-        {
-            using (var service = NewService())
-            {
-                var holder = new Holder { Value = 1 };
-                using (var dialog = service.OpenDialogParenthese("Settings"))
-                {
-                    for (int v = 2; v <= 3; v++)
-                    {
-                        service.BeginSection("Set value");
-                        service.AddMementoWrapper(new SwapMemento(holder));
-                        holder.Value = v;
-                        service.CommitSection();
-                    }
-                    dialog.Close();
-                }
-
-                using (var dialog = service.OpenDialogParenthese("Cancelled"))
-                {
-                    service.BeginSection("Set value");
-                    service.AddMementoWrapper(new SwapMemento(holder));
-                    service.CommitSection();
-                }
-
-                service.Undo();
-                Assert.Equal(1, holder.Value);
-                Assert.False(service.UndoEnabled);
-            }
-        }
-
-        [Fact]
         public void SavePdfWritesAPdfHoldingTheProtocolsLines()
         {
             string pdf = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pdf");

@@ -45,51 +45,6 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
-        public void TheStabilizerSettingsSavedAsAPresetComeBackWhenItIsApplied()
-        {
-            string clip = TestClips.MakeClip(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mov"));
-            try
-            {
-                using (FormProdrenalin form = ShownForm())
-                {
-                    var service = Part<MercalliMediaServiceComponent>(form, "mercalliMediaService");
-                    var presets = Part<PresetValueTreeService>(form, "presetService");
-                    TreeView tree = Part<ValueTreeView>(form, "presetTreeView").TreeView;
-                    ToolStripButton newPreset = Part<ToolStripButton>(form, "newPresetToolStripButton");
-                    int before = tree.Nodes.Count;
-
-                    // with no clip open there is nothing to take into a preset
-                    newPreset.PerformClick();
-                    Assert.Equal(before, tree.Nodes.Count);
-
-                    Part<MediaBinComponent>(form, "sourceMediaBin").AddMedia(clip);
-                    service.TriggerPropertyChangedTimer();
-                    service.SetTranslationSmoothing(0.4f);
-                    Application.Idle += ConfirmFilterDialog;
-                    try
-                    {
-                        newPreset.PerformClick();
-                    }
-                    finally
-                    {
-                        Application.Idle -= ConfirmFilterDialog;
-                    }
-                    Assert.Equal(before + 1, tree.Nodes.Count);
-
-                    service.SetTranslationSmoothing(0.9f);
-                    tree.SelectedNode = tree.Nodes[tree.Nodes.Count - 1];
-                    presets.ApplySelected();
-                    service.TriggerPropertyChangedTimer();
-                    Assert.Equal(0.4f, service.TranslationSmoothing);
-                }
-            }
-            finally
-            {
-                File.Delete(clip);
-            }
-        }
-
-        [Fact]
         public void ANewPresetFolderIsNamedByTheTextTypedIntoItsEditBox()
         {
             using (var tree = new melveLia.MedullaClr.MedullaValueTreeComponentClr())
@@ -115,7 +70,7 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
-        public void APresetLoadedAgainFromItsFileSetsTheEffectValuesItWasMadeWith()
+        public void APresetLoadedAgainFromItsFileSetsTheStabilizerAndEffectValuesItWasMadeWith()
         {
             string clip = TestClips.MakeClip(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mov"));
             string file = null;
@@ -127,15 +82,24 @@ namespace ProdrenalinApplication.Tests
                 {
                     var service = Part<MercalliMediaServiceComponent>(form, "mercalliMediaService");
                     var presets = Part<PresetValueTreeService>(form, "presetService");
+                    TreeView tree = Part<ValueTreeView>(form, "presetTreeView").TreeView;
+                    ToolStripButton newPreset = Part<ToolStripButton>(form, "newPresetToolStripButton");
                     file = presets.Values.GetAutoFileName();
                     kept = File.Exists(file) ? File.ReadAllBytes(file) : null;
+                    int before = tree.Nodes.Count;
+
+                    // with no clip open there is nothing to take into a preset
+                    newPreset.PerformClick();
+                    Assert.Equal(before, tree.Nodes.Count);
+
                     Part<MediaBinComponent>(form, "sourceMediaBin").AddMedia(clip);
                     service.TriggerPropertyChangedTimer();
+                    service.SetTranslationSmoothing(0.4f);
                     service.ImageBrightness_Editor.SetFLOAT32(0.05f);
                     Application.Idle += ConfirmFilterDialog;
                     try
                     {
-                        Part<ToolStripButton>(form, "newPresetToolStripButton").PerformClick();
+                        newPreset.PerformClick();
                     }
                     finally
                     {
@@ -153,6 +117,8 @@ namespace ProdrenalinApplication.Tests
                     service.TriggerPropertyChangedTimer();
                     tree.SelectedNode = tree.Nodes[tree.Nodes.Count - 1];
                     Part<PresetValueTreeService>(form, "presetService").ApplySelected();
+                    service.TriggerPropertyChangedTimer();
+                    Assert.Equal(0.4f, service.TranslationSmoothing);
                     Assert.Equal(0.05f, service.ImageBrightness_Editor.GetFLOAT32());
                 }
             }

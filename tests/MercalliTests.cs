@@ -12,6 +12,7 @@ using melveLia.MedullaClr.MediaClr.Krypton;
 using melveLia.MercalliUI;
 using melveLia.pProject;
 using Xunit;
+using static ProdrenalinApplication.Tests.MercalliUITests;
 
 namespace ProdrenalinApplication.Tests
 {
@@ -273,15 +274,6 @@ namespace ProdrenalinApplication.Tests
                 service.TriggerPropertyChangedTimer();
                 Assert.Equal(1, raised);
             }
-        }
-
-        private static MercalliMediaServiceComponent NewService()
-        {
-            var service = new MercalliMediaServiceComponent();
-            service.OwnCameraIntrinsicInfosFileName = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            service.BeginInit();
-            service.EndInit();
-            return service;
         }
 
         [Fact]
@@ -578,8 +570,7 @@ namespace ProdrenalinApplication.Tests
                 Assert.Equal(melveLia.MercalliUI.Localize.Title_Stabilization_7B0B18D5AE2B48BE8AE916A6E78CED7E, list.ListView.Items[1].SubItems[2].Text);
 
                 // row 0, the state before the entry, picked as a click does; the list applies it when idle
-                list.ListView.SelectedIndices.Add(0);
-                MedullaSingletonComponentClr.OnIdle(EventArgs.Empty);
+                UndoServiceTests.Pick(list, 0);
                 service.TriggerPropertyChangedTimer();
                 Assert.False(service.CameraSmoothEnabled);
             }

@@ -14,7 +14,7 @@ namespace ProdrenalinApplication.Tests
 {
     public class MercalliUITests
     {
-        private static MercalliMediaServiceComponent NewService()
+        internal static MercalliMediaServiceComponent NewService()
         {
             var service = new MercalliMediaServiceComponent();
             service.OwnCameraIntrinsicInfosFileName = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
@@ -23,15 +23,15 @@ namespace ProdrenalinApplication.Tests
             return service;
         }
 
-        private static T Find<T>(Control root) where T : Control
+        /// <summary>The controls under parent, each before its own children.</summary>
+        internal static IEnumerable<Control> Descendants(Control parent)
         {
-            foreach (Control c in root.Controls)
+            foreach (Control c in parent.Controls)
             {
-                if (c is T t) return t;
-                T inner = Find<T>(c);
-                if (inner != null) return inner;
+                yield return c;
+                foreach (Control d in Descendants(c))
+                    yield return d;
             }
-            return null;
         }
 
         private static void Click(PerformanceChooserControl chooser, int level)
@@ -46,14 +46,14 @@ namespace ProdrenalinApplication.Tests
             using (var service = NewService())
             {
                 using (var menu = new UnjelloSmartSettingsMenuControl { Service = service })
-                    Click(Find<PerformanceChooserControl>(menu), 3);
+                    Click(Descendants(menu).OfType<PerformanceChooserControl>().First(), 3);
                 service.TriggerPropertyChangedTimer();
 
                 Assert.Equal(MercalliParam.RollingShutter_T, service.RollingShutterMode);
                 using (var menu = new UnjelloSmartSettingsMenuControl { Service = service })
                 {
                     menu.UpdateControlStates(false);
-                    Assert.Equal(3, Find<PerformanceChooserControl>(menu).Value);
+                    Assert.Equal(3, Descendants(menu).OfType<PerformanceChooserControl>().First().Value);
                 }
             }
         }
@@ -77,7 +77,7 @@ namespace ProdrenalinApplication.Tests
                 service.TriggerPropertyChangedTimer();
 
                 Assert.Equal(((KeyValuePair<Guid, string>)item.Tag).Key, service.RollingShutterMode);
-                Assert.Contains(((KeyValuePair<Guid, string>)item.Tag).Value.Split('[')[0].Trim(), Find<KryptonDropButton>(button).Text);
+                Assert.Contains(((KeyValuePair<Guid, string>)item.Tag).Value.Split('[')[0].Trim(), Descendants(button).OfType<KryptonDropButton>().First().Text);
             }
         }
 

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -113,7 +112,7 @@ namespace ProdrenalinApplication.Tests
                 var item = new EncodeSettingsToolStripItem { TranscodeService = service };
                 item.ConfigTypeA();
                 item.Control.PixelSizeVisible = true;
-                Control[] controls = Descendants(item.Control).ToArray();
+                Control[] controls = MercalliUITests.Descendants(item.Control).ToArray();
                 controls.OfType<EncodeFormatCombobox>().First().SelectedItem = MediaEncodeFormat.MovVideoMJpeg;
                 NumericUpDown[] size = controls.OfType<NumericUpDown>().ToArray();
                 size[0].Value = 16;
@@ -124,16 +123,6 @@ namespace ProdrenalinApplication.Tests
                 using (Process p = Process.Start(new ProcessStartInfo("ffprobe", "-v error -show_entries stream=codec_name,width,height -of csv=p=0 \"" + targets[0].FileName + "\"")
                     { UseShellExecute = false, RedirectStandardOutput = true }))
                     Assert.Equal("mjpeg,16,12", p.StandardOutput.ReadToEnd().Trim());
-            }
-        }
-
-        private static IEnumerable<Control> Descendants(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control d in Descendants(c))
-                    yield return d;
             }
         }
 

@@ -20,7 +20,7 @@ namespace ProdrenalinApplication.Tests
             return service;
         }
 
-        private static void Pick(UndoProtocolListViewControl list, int row)
+        internal static void Pick(UndoProtocolListViewControl list, int row)
         {
             list.ListView.SelectedIndices.Clear();
             list.ListView.SelectedIndices.Add(row);

@@ -1784,19 +1784,21 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		{
 			get
 			{
-				return MakeText(TextID.VideoFieldOrder, delegate (VideoStreamInfo vi)
-				{
-					if (vi.Interlaced)
-					{
-						if (!vi.TopFieldFirst)
-						{
-							return Localize.Status_BottomFieldFirst_2C24933BDAE1448BB684DC1000253C0C;
-						}
-						return Localize.Status_TopFieldFirst_06D3FEA5D7F24C57928B2C8F0CEA3B85;
-					}
-					return Localize.Status_ProgressiveVideo_CB5664A6E21A41CAAED27442F5E5CB3A;
-				});
+				return MakeText(TextID.VideoFieldOrder, FieldOrderText);
 			}
+		}
+		/// <summary> The field order text of a video stream (the status bar shows it for the caret clip). </summary>
+		public static string FieldOrderText(VideoStreamInfo vi)
+		{
+			if (vi.Interlaced)
+			{
+				if (!vi.TopFieldFirst)
+				{
+					return Localize.Status_BottomFieldFirst_2C24933BDAE1448BB684DC1000253C0C;
+				}
+				return Localize.Status_TopFieldFirst_06D3FEA5D7F24C57928B2C8F0CEA3B85;
+			}
+			return Localize.Status_ProgressiveVideo_CB5664A6E21A41CAAED27442F5E5CB3A;
 		}
 		[Browsable(false)]
 		public string VidFramePackingText

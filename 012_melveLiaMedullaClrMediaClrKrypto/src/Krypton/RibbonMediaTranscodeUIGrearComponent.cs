@@ -738,8 +738,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			VideoStreamInfo info = CaretMediaService.Media?.VideoStreamInf;
 			SetLabel(StatusBarVideoFormatLabel, info == null ? "" : info.Size.Width + "x" + info.Size.Height + " " + info.CodecName);
 			SetLabel(StatusBarVideoRateLabel, info == null || info.FrameRate.Den == 0 ? "" : info.FrameRate.ToDouble().ToString("0.###") + " fps");
-			SetLabel(StatusBarVideoFieldOrderLabel, info == null ? "" : !info.Interlaced ? Service.Localize.Status_ProgressiveVideo_CB5664A6E21A41CAAED27442F5E5CB3A
-				: info.TopFieldFirst ? Service.Localize.Status_TopFieldFirst_06D3FEA5D7F24C57928B2C8F0CEA3B85 : Service.Localize.Status_BottomFieldFirst_2C24933BDAE1448BB684DC1000253C0C);
+			SetLabel(StatusBarVideoFieldOrderLabel, info == null ? "" : MediaPropertyComponent.FieldOrderText(info));
 			SetLabel(StatusBarMediaDurationLabel, info == null ? "" : TimeSpan.FromSeconds(info.Duration.Time).ToString(@"hh\:mm\:ss\.ff"));
 			RefreshCanvasVideo?.Invoke(this, EventArgs.Empty);
 		}

@@ -589,8 +589,8 @@ namespace ProdrenalinApplication {
             // exportMediaRibbonGroupButton
             // 
             this.exportMediaRibbonGroupButton.ButtonType = ComponentFactory.Krypton.Ribbon.GroupButtonType.Split;
-            this.exportMediaRibbonGroupButton.KryptonContextMenu = this.exportSettingsContextMenu;
             this.exportMediaRibbonGroupButton.KeyTip = "E";
+            this.exportMediaRibbonGroupButton.KryptonContextMenu = this.exportSettingsContextMenu;
             this.exportMediaRibbonGroupButton.TextLine1 = "Export";
             // 
             // kryptonRibbonGroupLines6

@@ -1720,8 +1720,8 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             // resulting SelectedIndexChanged events aren't pushed back to the bin. In Standard
             // mode, each selected clip's row is selected (the Details view sorts its rows, so row
             // idx need not show bin clip idx; in virtual mode, where the row map is empty, it
-            // does), and only rows that exist are selected. In Checkbox mode, the rows of the old checked clips and of the new
-            // selected clips are queued so that both redraw.
+            // does), and only rows that exist are selected. In Checkbox mode, the rows of the old
+            // checked clips and of the new selected clips are queued so that both redraw.
             if ((BinClips != null) && (SelectedClips != null))
             {
                 DisableNotifyCount++;

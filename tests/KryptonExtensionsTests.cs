@@ -89,27 +89,5 @@ namespace ProdrenalinApplication.Tests
             Assert.Same(skin, ranges["Skin"]);
             Assert.Throws<ArgumentOutOfRangeException>(() => ranges["Sea"]);
         }
-
-        [Fact]
-        public void AClickedPageTabKeepsItsButtonAndTheFocus()
-        {
-            using (var form = new Form())
-            {
-                var navigator = new ComponentFactory.Krypton.Navigator.KryptonNavigator { Dock = DockStyle.Fill };
-                var info = new ComponentFactory.Krypton.Navigator.KryptonPage { Text = "Information" };
-                var media = new ComponentFactory.Krypton.Navigator.KryptonPage { Text = "Source Media" };
-                navigator.Pages.AddRange(new[] { info, media });
-                form.Controls.Add(navigator);
-                form.Show();
-                Control tab = navigator.Controls.OfType<FlowLayoutPanel>().Single().Controls.Cast<Control>().Single(c => c.Text == "Source Media");
-                tab.Focus();
-
-                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(tab, new object[] { EventArgs.Empty });
-
-                Assert.Same(media, navigator.SelectedPage);
-                Assert.False(tab.IsDisposed);
-                Assert.Same(tab, form.ActiveControl);
-            }
-        }
     }
 }

@@ -13,7 +13,7 @@ namespace ProdrenalinApplication.Tests
     /// <summary>The presets panel of the main window, with the services the window links it to.</summary>
     public class PresetTests
     {
-        private static T Part<T>(FormProdrenalin form, string name)
+        internal static T Part<T>(FormProdrenalin form, string name)
         {
             return (T)typeof(FormProdrenalin).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
@@ -35,7 +35,7 @@ namespace ProdrenalinApplication.Tests
         }
 
         /// <summary>The main window after its Load, its closing message answered.</summary>
-        private static FormProdrenalin ShownForm()
+        internal static FormProdrenalin ShownForm()
         {
             var form = new FormProdrenalin();
             Application.Idle += CloseMessage;

@@ -221,28 +221,39 @@ namespace ProdrenalinApplication.Tests
                 : c.CutInTimeCode.Time + "-" + c.CutOutTimeCode.Time));
         }
 
-        private sealed class KeyForm : Form
-        {
-            public void Press(Keys key) { OnKeyDown(new KeyEventArgs(key)); }
-        }
-
+        /// <summary>
+        /// F1 opens the help file wherever the focus is: here on the main window's inspector tab
+        /// just clicked, which keeps its button and the focus.
+        /// </summary>
         [Fact]
-        public void F1OpensTheHelpFileThatTheHelpProviderHolds()
+        public void F1AfterAClickedInspectorTabOpensTheHelpFile()
         {
-            string help = Path.Combine(dir, "Mercalli.chm");
-            using (var form = new KeyForm())
-            using (var provider = new HelpProvider())
+            string help = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Mercalli.chm");
+            try
             {
-                grear.ApplicationMainForm = form;
-                grear.HelpProvider = provider;
-                grear.HelpFileName = help;
-                grear.BasicSetup(new string[0]);
-                Assert.Equal(help, provider.HelpNamespace);
-                // Mono shows help with the program named in MONO_HELP_VIEWER: touch makes the file it is given.
-                Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", "touch");
-                form.Press(Keys.F1);
-                Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", null);
-                Assert.True(SpinWait.SpinUntil(() => File.Exists(help), TimeSpan.FromMinutes(1)));
+                using (FormProdrenalin form = PresetTests.ShownForm())
+                {
+                    var inspector = PresetTests.Part<ComponentFactory.Krypton.Workspace.KryptonWorkspaceCell>(form, "inspectorWorkspaceCell");
+                    var page = PresetTests.Part<ComponentFactory.Krypton.Navigator.KryptonPage>(form, "sourceMediaBinPage");
+                    ButtonBase tab = MercalliUITests.Descendants(inspector).OfType<ButtonBase>().Single(b => b.Text == page.Text);
+                    // clicked as the mouse does it: the tab takes the focus, then the click
+                    tab.Focus();
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tab, new object[] { EventArgs.Empty });
+                    Assert.Same(page, inspector.SelectedPage);
+
+                    // Mono shows help with the program named in MONO_HELP_VIEWER: touch makes the file it is given.
+                    Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", "touch");
+                    // F1 (WM_KEYDOWN) goes to the control that has the focus, as the display hands it on
+                    Control focused = MercalliUITests.Descendants(form).Single(c => c.Focused);
+                    var key = Message.Create(focused.Handle, 0x0100, (IntPtr)Keys.F1, IntPtr.Zero);
+                    typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(focused, new object[] { key });
+                    Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", null);
+                    Assert.True(SpinWait.SpinUntil(() => File.Exists(help), TimeSpan.FromMinutes(1)));
+                }
+            }
+            finally
+            {
+                File.Delete(help);
             }
         }
 

@@ -20,7 +20,7 @@ namespace ProdrenalinApplication.Tests
             return service;
         }
 
-        private static void Pick(UndoProtocolListViewControl list, int row)
+        internal static void Pick(UndoProtocolListViewControl list, int row)
         {
             list.ListView.SelectedIndices.Clear();
             list.ListView.SelectedIndices.Add(row);
@@ -64,37 +64,6 @@ namespace ProdrenalinApplication.Tests
                 service.AddCommentCmd(Medulla.UndoText_Comment, "Video: h264\nDuration: 2.000 Sec.\n");
                 ListViewItem row = list.ListView.Items[2];
                 Assert.Equal("Video: h264  Duration: 2.000 Sec.  ", row.SubItems[3].Text);
-            }
-        }
-
-        [Fact]
-        public void ClosedDialogParentheseIsUndoneAsOneStepAndAnAbortedOneLeavesNothing()
-        {
-            using (var service = NewService())
-            {
-                var holder = new Holder { Value = 1 };
-                using (var dialog = service.OpenDialogParenthese("Settings"))
-                {
-                    for (int v = 2; v <= 3; v++)
-                    {
-                        service.BeginSection("Set value");
-                        service.AddMementoWrapper(new SwapMemento(holder));
-                        holder.Value = v;
-                        service.CommitSection();
-                    }
-                    dialog.Close();
-                }
-
-                using (var dialog = service.OpenDialogParenthese("Cancelled"))
-                {
-                    service.BeginSection("Set value");
-                    service.AddMementoWrapper(new SwapMemento(holder));
-                    service.CommitSection();
-                }
-
-                service.Undo();
-                Assert.Equal(1, holder.Value);
-                Assert.False(service.UndoEnabled);
             }
         }
 

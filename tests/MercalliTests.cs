@@ -463,23 +463,36 @@ namespace ProdrenalinApplication.Tests
             }
         }
 
+        /// <summary>
+        /// An analysed clip read back from a project keeps its unit: its settings, and its analysis,
+        /// whose shake curve the chart that an opened project starts with draws.
+        /// </summary>
         [Fact]
         public void BinClipsSavedAndLoadedKeepTheirStabilizationUnit()
         {
-            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, "project");
             try
             {
                 using (var pm = new ProjectManagerComponent())
                 using (var bin = new MediaBinComponent())
                 using (var service = NewService())
                 using (var projectService = NewProjectService(pm, bin, service))
+                using (var chart = new PathologyChartControl { Service = service, Chart = PathologyChartType.InterestImage, Size = new Size(60, 40) })
+                using (var picture = new Bitmap(60, 40))
                 {
-                    var clip = new MediaClip("a.mov");
+                    var clip = new MediaClip(TestClips.MakeJitterClip(dir));
                     clip.CutInTimeCode = TimeCode.From(5, 1, 25);
                     clip.SetMediaInfos(new MediaFileInfo { CaptureDateTime = new MedullaDateTime(637000000000000000, 1, 36000000000) }, null, null);
                     bin.BinClips.Add(clip);
                     bin.CaretClip = clip;
                     service.SetTranslationSmoothing(0.4f);
+                    using (var action = new MercalliClipTranscoderAnalyzeAction(clip, null, projectService.MercalliUnitFor(clip), MercalliAnalyzeRangeMode.Process))
+                    {
+                        action.Begin();
+                        while (action.MoveNext()) { }
+                    }
                     MedullaSerialization writer = MedullaSerialization.CreateBinaryWriter();
                     bin.SerializeBinClips(writer);
                     service.SerializeMediaBinClips(writer);
@@ -494,6 +507,8 @@ namespace ProdrenalinApplication.Tests
                     service.Refresh();
 
                     Assert.Equal(0.4f, service.TranslationSmoothing);
+                    chart.DrawToBitmap(picture, new Rectangle(0, 0, 60, 40));
+                    Assert.Contains(Enumerable.Range(0, 60 * 40).Select(i => picture.GetPixel(i % 60, i / 60)), c => c.R > 200 && c.G < 150 && c.B < 100);
                     MediaClip back = bin.BinClips.FindByGID(clip.GID);
                     Assert.NotSame(clip, back);
                     Assert.Equal(5, back.CutInTimeCode.FrameNumber);
@@ -503,7 +518,37 @@ namespace ProdrenalinApplication.Tests
             }
             finally
             {
-                File.Delete(file);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        /// <summary> "+" of the stabilization group: its percentage follows the new smoothing at once. </summary>
+        [Fact]
+        public void BalancePlusShowsTheNewPercentageAtOnce()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            try
+            {
+                string source = TestClips.MakeJitterClip(dir);
+                using (SuperMedia media = SuperMedia.FromPath(source))
+                using (var service = NewService())
+                using (var balance = new StabQBalanceControl { Service = service })
+                {
+                    service.Media = media;
+                    service.SetMercalliUnit(AnalyzedUnit(source));
+                    service.SetTranslationSmoothing(0.1f);
+                    service.SetZRotationSmoothing(0.1f);
+                    service.TriggerPropertyChangedTimer();
+
+                    typeof(StabQBalanceControl).GetMethod("upButton_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(balance, new object[] { null, EventArgs.Empty });
+                    // smoothing 0.15 and roll 0.13 at full view scale
+                    Assert.Equal("37 %", Descendants(balance).OfType<ComponentFactory.Krypton.Toolkit.KryptonLabel>().Single().Text);
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
             }
         }
 

@@ -1063,7 +1063,6 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                     case MediaBinListViewStyle.TranscodeSource:
                         {
                             lvi.UseItemStyleForSubItems = true;
-                            lvi.BackColor = this.BackColor; // the row's text colour on the list's own background
                             if (ExportClipRequest.TranscodeRequired(clip, null))
                             {
                                 lvi.ForeColor = ExportTextColor;
@@ -1077,7 +1076,6 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                     case MediaBinListViewStyle.TranscodeTarget:
                         {
                             lvi.UseItemStyleForSubItems = true;
-                            lvi.BackColor = this.BackColor;
                             if (ExportClipRequest.TranscodeRequired(clip, null))
                             {
                                 lvi.ForeColor = GrayTextColor;

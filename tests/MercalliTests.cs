@@ -145,11 +145,12 @@ namespace ProdrenalinApplication.Tests
 
         /// <summary>
         /// The Vertical Split button as the main window links it: the transcode service takes its
-        /// mode, the window hands that to the clip's unit, and the target view shows the jittering
-        /// source on the left beside the stabilized picture on the right.
+        /// mode, the window hands that to the stabilizer service, and the target view of a clip
+        /// chosen afterwards (a new unit) shows the jittering source on the left beside the
+        /// stabilized picture on the right.
         /// </summary>
         [Fact]
-        public void VerticalSplitButtonShowsTheSourceLeftOfTheStabilizedPicture()
+        public void VerticalSplitButtonShowsTheSourceLeftOfTheStabilizedPictureOfTheNextClip()
         {
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
@@ -162,7 +163,6 @@ namespace ProdrenalinApplication.Tests
                 using (var grear = new RibbonMediaTranscodeUIGrearComponent())
                 {
                     service.Media = media;
-                    service.SetMercalliUnit(AnalyzedUnit(source));
                     transcode.BeginInit();
                     transcode.EndInit();
                     transcode.SplitscreenChanged += (s, e) => service.SetSplitscreenMode(transcode.SplitscreenMode);
@@ -174,6 +174,7 @@ namespace ProdrenalinApplication.Tests
                     grear.RibbonSplitscreenVerticalButton.PerformClick();
                     Assert.True(grear.RibbonSplitscreenVerticalButton.Checked);
                     Assert.False(grear.RibbonSplitscreenTargetButton.Checked);
+                    service.SetMercalliUnit(AnalyzedUnit(source));
                     ISuperVidFrame f0 = service.ObtainTargetMedia().GetVideoFrame(0.16), f1 = service.ObtainTargetMedia().GetVideoFrame(0.2);
                     using (Bitmap b0 = f0.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
                     using (Bitmap b1 = f1.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))

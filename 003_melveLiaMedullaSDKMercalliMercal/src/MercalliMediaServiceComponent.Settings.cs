@@ -568,15 +568,6 @@ public partial class MercalliMediaServiceComponent
 		return new MercalliTargetMedia(this, stabilized);
 	}
 
-	/// <summary>
-	/// The current unit's split-screen mode, read at once (SplitscreenMode follows it on the next
-	/// tick, after the redraw that its change asks for).
-	/// </summary>
-	internal Guid CurrentSplitscreenMode
-	{
-		get { return this.UnitValue("SplitscreenMode", Guid.Empty); }
-	}
-
 	/// <summary>The unit the service works on now (null without a deshaker).</summary>
 	internal unsafe object CurrentUnit
 	{

@@ -4059,7 +4059,8 @@ public partial class MercalliMediaServiceComponent
 		value == ColorEnhancerMode.Disabled ? Medulla.UndoText_Off : value == ColorEnhancerMode.Intensive ? Medulla.UndoText_LevelStrong : Medulla.UndoText_LevelMedium); }
 	public void SetUnjelloTRemoveWaves(UnjelloTRemoveWavesMode value) { this.SetUnitValue("UnjelloTRemoveWaves", value, MercalliParam.UndoText_UnjelloTRemoveWavesMode, Guid.Empty); }
 	public void SetUnjelloTRemoveVibration(UnjelloTRemoveVibrationMode value) { this.SetUnitValue("UnjelloTRemoveVibration", value, MercalliParam.UndoText_UnjelloTRemoveVibration, Guid.Empty); }
-	public void SetSplitscreenMode(Guid value) { this.SetUnitValue("SplitscreenMode", value); }
+	/// <summary>The view's split-screen mode, one for every clip: the target view is drawn again in it.</summary>
+	public void SetSplitscreenMode(Guid value) { this.SplitscreenMode = value; this.OnRedrawRequired(EventArgs.Empty); }
 
 	/// <summary>
 	/// Mirrors the current unit into the properties (each raises its own change event). A setting
@@ -4097,7 +4098,6 @@ public partial class MercalliMediaServiceComponent
 		this.ColorEnhancer = this.UnitValue("ColorEnhancer", ColorEnhancerMode.Disabled);
 		this.UnjelloTRemoveWaves = this.UnitValue("UnjelloTRemoveWaves", UnjelloTRemoveWavesMode.MEDIUM);
 		this.UnjelloTRemoveVibration = this.UnitValue("UnjelloTRemoveVibration", UnjelloTRemoveVibrationMode.LOW);
-		this.SplitscreenMode = this.UnitValue("SplitscreenMode", Guid.Empty);
 		this.CurrentSourceCameraIntrinsicID = this.UnitValue("SourceCameraIntrinsicID", Guid.Empty);
 		this.CurrentTargetCameraIntrinsicID = this.UnitValue("TargetCameraIntrinsicID", Guid.Empty);
 		this.UpdateAutoSettings();

@@ -1,7 +1,7 @@
 /*
  * The target media of MercalliMediaServiceComponent (ObtainTargetMedia): it follows the service's
  * current media and hands out its frames, each rendered by the current unit's render engine when
- * the media is stabilized and shown in the unit's split-screen mode, so the target view shows what
+ * the media is stabilized and shown in the view's split-screen mode, so the target view shows what
  * a stabilizing export writes.
  */
 using System;
@@ -76,8 +76,8 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 				try
 				{
 					Bitmap rendered = CMercalliEngine_GetRenderOperator(engine).RenderFrame(tc, new Bitmap[] { input });
-					// shown in the unit's split-screen mode, as an export in that mode writes it
-					var splitscreen = (IMediaRenderFrameOperatorClr) Module1.CreateSplitscreenFrameOperator(mService.CurrentSplitscreenMode, null, null);
+					// shown in the view's split-screen mode, as an export in that mode writes it
+					var splitscreen = (IMediaRenderFrameOperatorClr) Module1.CreateSplitscreenFrameOperator(mService.SplitscreenMode, null, null);
 					using (Bitmap target = rendered)
 						rendered = splitscreen.RenderFrame(tc, new Bitmap[] { input, target });
 					return new RenderedFrame(frame, rendered);

@@ -45,8 +45,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		{
 			table = new TableLayoutPanel
 			{
-				Dock = DockStyle.Top,
-				AutoSize = true,
+				Dock = DockStyle.Fill,
 				ColumnCount = 2,
 				Padding = new Padding(2),
 			};

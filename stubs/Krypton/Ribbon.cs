@@ -236,8 +236,8 @@ namespace ComponentFactory.Krypton.Ribbon
 
         public GroupButtonType ButtonType { get; set; }
 
-        /// <summary>The drop-down menu of a split button: the button's right end, marked by an arrow,
-        /// opens it below the button.</summary>
+        /// <summary>The drop-down menu of a split button: the button's right end, marked by the arrow
+        /// that ends its right-aligned text, opens it below the button.</summary>
         public KryptonContextMenu KryptonContextMenu { get; set; }
 
         private bool HasDropDown { get { return ButtonType == GroupButtonType.Split && KryptonContextMenu != null; } }
@@ -273,7 +273,7 @@ namespace ComponentFactory.Krypton.Ribbon
 
         internal override Control CreateControl(GroupItemSize size)
         {
-            var button = (CheckBox)Button(new CheckBox { Appearance = Appearance.Button, AutoCheck = false }, size);
+            var button = (CheckBox)Button(new CheckBox { Appearance = Appearance.Button, AutoCheck = false, TextAlign = HasDropDown ? ContentAlignment.MiddleRight : ContentAlignment.MiddleLeft }, size);
             button.AutoSize = false;
             button.Click += (s, e) =>
             {

@@ -570,16 +570,19 @@ namespace ComponentFactory.Krypton.Ribbon
             FitHeight();
         }
 
-        private IEnumerable<KryptonRibbonGroupItem> AllItems()
+        /// <summary>All items of all tabs; with shownOnly, none that is hidden or inside a hidden container.</summary>
+        private IEnumerable<KryptonRibbonGroupItem> AllItems(bool shownOnly = false)
         {
-            return RibbonTabs.SelectMany(t => t.Groups).SelectMany(g => g.Items).SelectMany(Flatten);
+            return RibbonTabs.SelectMany(t => t.Groups).SelectMany(g => g.Items).SelectMany(i => Flatten(i, shownOnly));
         }
 
-        private static IEnumerable<KryptonRibbonGroupItem> Flatten(KryptonRibbonGroupItem item)
+        private static IEnumerable<KryptonRibbonGroupItem> Flatten(KryptonRibbonGroupItem item, bool shownOnly)
         {
+            if (shownOnly && !item.Visible)
+                yield break;
             yield return item;
             if (item is KryptonRibbonGroupContainer container)
-                foreach (KryptonRibbonGroupItem child in container.Items.SelectMany(Flatten))
+                foreach (KryptonRibbonGroupItem child in container.Items.SelectMany(c => Flatten(c, shownOnly)))
                     yield return child;
         }
 
@@ -615,8 +618,8 @@ namespace ComponentFactory.Krypton.Ribbon
         {
             if (RibbonAppButton.AppButtonMenuItems.Any(i => i.Visible && i.ProcessShortcut(keyData)))
                 return true;
-            KryptonRibbonGroupButton button = AllItems().OfType<KryptonRibbonGroupButton>()
-                .FirstOrDefault(b => b.ShortcutKeys == keyData && b.Visible && b.Enabled);
+            KryptonRibbonGroupButton button = AllItems(true).OfType<KryptonRibbonGroupButton>()
+                .FirstOrDefault(b => b.ShortcutKeys == keyData && b.Enabled);
             button?.PerformClick();
             return button != null;
         }

@@ -173,6 +173,37 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
+        public void TheThumbnailsAreLaidOutAgainAtTheirNewSizeAfterAResize()
+        {
+            using (var bin = new MediaBinComponent())
+            using (var form = new System.Windows.Forms.Form { ClientSize = new System.Drawing.Size(800, 200) })
+            using (var view = new melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewControl { Dock = System.Windows.Forms.DockStyle.Fill })
+            {
+                bin.BeginInit();
+                bin.EndInit();
+                view.BeginInit();
+                view.MediaBinService = bin;
+                view.View = System.Windows.Forms.View.LargeIcon;
+                view.EndInit();
+                form.Controls.Add(view);
+                form.Show();
+                foreach (string name in new[] { "a.mov", "b.mov", "c.mov" })
+                    bin.BinClips.Add(new MediaClip(Path.Combine(dir, name)));
+                while (!view.UpdateListViewItems()) { }
+                var tick = typeof(melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewControl).GetMethod("layoutTimer_Tick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                tick.Invoke(view, new object[] { null, EventArgs.Empty });
+
+                form.ClientSize = new System.Drawing.Size(800, 120);   // as the timer after the resize does
+                tick.Invoke(view, new object[] { null, EventArgs.Empty });
+
+                System.Drawing.Size size = view.ListView.LargeImageList.ImageSize;
+                var icons = Enumerable.Range(0, 3).Select(i => view.ListView.GetItemRect(i, System.Windows.Forms.ItemBoundsPortion.Icon)).ToArray();
+                Assert.All(icons, icon => Assert.Equal(size, icon.Size));
+                Assert.True(icons[0].Right <= icons[1].Left && icons[1].Right <= icons[2].Left, string.Join(" ", icons));
+            }
+        }
+
+        [Fact]
         public void TheClickedRowOfTheSortedDetailsViewIsTheHighlightedOne()
         {
             using (var bin = new MediaBinComponent())

@@ -4571,6 +4571,9 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                         width = Math.Max(1, Math.Min(maxSize, width));
                         height = Math.Max(1, Math.Min(maxSize, height));
                         largeImageList.ImageSize = new Size(width, height);
+                        // Mono's ListView keeps its items' places and sizes when the image size
+                        // changes, so they are laid out again at the new size.
+                        listView.ArrangeIcons();
                     }
                     // Repaints only if items were painted with the old size.
                     if (PaintItemCount > 0)

@@ -466,7 +466,8 @@ namespace ProdrenalinApplication.Tests
 
         /// <summary>
         /// An analysed clip read back from a project keeps its unit: its settings, and its analysis,
-        /// whose shake curve the chart that an opened project starts with draws.
+        /// whose shake curve the chart that an opened project starts with draws, until the bin is
+        /// cleared.
         /// </summary>
         [Fact]
         public void BinClipsSavedAndLoadedKeepTheirStabilizationUnit()
@@ -507,14 +508,22 @@ namespace ProdrenalinApplication.Tests
                     service.DeserializeMediaBinClips(reader, info.ClipInfos);
                     service.Refresh();
 
+                    Func<bool> curve = () =>
+                    {
+                        chart.DrawToBitmap(picture, new Rectangle(0, 0, 60, 40));
+                        return Enumerable.Range(0, 60 * 40).Select(i => picture.GetPixel(i % 60, i / 60)).Any(c => c.R > 200 && c.G < 150 && c.B < 100);
+                    };
                     Assert.Equal(0.4f, service.TranslationSmoothing);
-                    chart.DrawToBitmap(picture, new Rectangle(0, 0, 60, 40));
-                    Assert.Contains(Enumerable.Range(0, 60 * 40).Select(i => picture.GetPixel(i % 60, i / 60)), c => c.R > 200 && c.G < 150 && c.B < 100);
+                    Assert.True(curve());
                     MediaClip back = bin.BinClips.FindByGID(clip.GID);
                     Assert.NotSame(clip, back);
                     Assert.Equal(5, back.CutInTimeCode.FrameNumber);
                     Assert.Equal(637000000000000000, back.MediaFileInf.CaptureDateTime.Ticks);
                     Assert.Equal("+01:00", back.MediaFileInf.CaptureDateTime.GmtOffsetText());
+
+                    bin.ClearBin();   // as New does: the chart of the empty bin draws no curve
+                    service.Refresh();
+                    Assert.False(curve());
                 }
             }
             finally

@@ -2591,8 +2591,8 @@ namespace melveLia.MedullaClr.MediaClr.Service
             // changed. The Selected flags of removed clips are kept. With undo available and
             // allowed, clips are removed one at a time through PrivateRemMedia; otherwise both
             // collections are cleared directly. The caret is set again after notifications return,
-            // and PerformUpdateCaretMedia then closes the media, since the earlier assignment ran
-            // silently.
+            // and PerformUpdateCaretMedia then closes the media and the caret's listeners are told,
+            // since the earlier assignment ran silently.
             if (BinClips != null)
             {
                 Int32 bac = BinClips.ModifyCount;
@@ -2629,6 +2629,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
                 if (sac != SelectedClips.ModifyCount) SelectedClips.OnModifiled(EventArgs.Empty);
                 CaretClip = null;
                 PerformUpdateCaretMedia();
+                OnCaretClipChanged(EventArgs.Empty);
             }
         }
         #endregion

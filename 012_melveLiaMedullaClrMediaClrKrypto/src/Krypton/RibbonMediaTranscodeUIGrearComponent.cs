@@ -78,8 +78,10 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		public void EndInit()
 		{
 			Initialized = true;
-			// The progress slot shows a task's percentage; until one runs it is empty.
-			SetLabel(StatusBarProgressLabel, "");
+			// The slots show the caret clip's values and a task's percentage; until there are some
+			// they are empty.
+			foreach (ToolStripStatusLabel label in new[] { StatusBarVideoFormatLabel, StatusBarVideoRateLabel, StatusBarVideoFieldOrderLabel, StatusBarMediaDurationLabel, StatusBarMediaRangeLabel, StatusBarProgressLabel })
+				SetLabel(label, "");
 		}
 
 		protected override void Dispose(bool disposing)
@@ -742,6 +744,8 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			SetLabel(StatusBarVideoRateLabel, info == null || info.FrameRate.Den == 0 ? "" : info.FrameRate.ToDouble().ToString("0.###") + " fps");
 			SetLabel(StatusBarVideoFieldOrderLabel, info == null ? "" : MediaPropertyComponent.FieldOrderText(info));
 			SetLabel(StatusBarMediaDurationLabel, info == null ? "" : TimeSpan.FromSeconds(info.Duration.Time).ToString(@"hh\:mm\:ss\.ff"));
+			if (info == null)
+				SetLabel(StatusBarMediaRangeLabel, "");
 			RefreshCanvasVideo?.Invoke(this, EventArgs.Empty);
 		}
 

@@ -91,13 +91,14 @@ namespace melveLia.MercalliUI
 					case 0:
 					{
 						flighAmatureControl.LabelText = Localize.Title_CmosSensor_9C94C85A6EC143C2B67E972E03958341;
+						flighAmatureControl.AmatureType = FlighAmatureType.Sensor;
 						break;
 					}
 
 					case 1:
 					{
 						flighAmatureControl.LabelText = Localize.Title_CmosMap_2CEE4400CA4147299D5F22D3749E1841;
-						// Mode 0 keeps the Sensor type set in InitializeComponent.
+						// Each mode sets its own gauge type.
 						flighAmatureControl.AmatureType = FlighAmatureType.CmosMap;
 						break;
 					}
@@ -228,6 +229,7 @@ namespace melveLia.MercalliUI
 
 					if (Initialized)
 					{
+						((ISupportInitialize)this).EndInit();
 						Invalidate();
 					}
 				}
@@ -387,6 +389,8 @@ namespace melveLia.MercalliUI
 				    flighAmatureControl.ParamMapUY = null;
 				    flighAmatureControl.ParamMapVX = null;
 				    flighAmatureControl.ParamMapVY = null;
+				    flighAmatureControl.ParamMapUZ = null;
+				    flighAmatureControl.ImageA = null;
 			    	flighAmatureControl.TranslateXParam = 0.0f;
 			    	flighAmatureControl.TranslateYParam = 0.0f;
 			    	flighAmatureControl.ErrorParam = 0.0f;

@@ -51,6 +51,7 @@ namespace melveLia.MercalliUI
 			if (!base.DesignMode && !melveLia.MedullaClr.Medulla.IsInDesigner)
 			{
 				KryptonManager.GlobalPaletteChanged += new EventHandler(this.KryptonManager_GlobalPaletteChanged);
+				UpdateDesign();
 			}
 		}
 

@@ -218,6 +218,7 @@ namespace melveLia.MercalliUI
 								// Each map becomes a filled band around its strip's centre line.
 								// Mode 1 (signed square root) keeps large offsets from dominating.
 								var polygon = GetCrossMapedPolygon(matrix, null, paramMaps[i], 0, 00.0f, 1.0f, 0.0f, paramMaps[i].Length, true, 1);
+								matrix.Dispose();
 
 								// The clip stays set after the loop and affects later drawing with
 								// this Graphics.
@@ -281,12 +282,14 @@ namespace melveLia.MercalliUI
 							// unit of map value.
 							matrix.Scale(chartBounds.Width + edge*2, chartBounds.Height * 0.25f * Focus);
               var points = GetCrossMapedPolygon(matrix, null, Control.ParamMapUY, 0, 0.0f, 1.0f, 0.0f, Control.ParamMapUY.Length, true, 0);
+							matrix.Dispose();
 							g.DrawLines(plotPen, points);
 
 							matrix = new Matrix();
 							matrix.Translate(center.X, chartBounds.Top - edge);
 							matrix.Scale(chartBounds.Width * 0.25f * Focus, chartBounds.Height + edge*2);
 							points = GetCrossMapedPolygon(matrix, Control.ParamMapUX, null, 0, 0.0f, 0.0f, 1.0f, Control.ParamMapUX.Length, true, 0);
+							matrix.Dispose();
 							g.DrawLines(plotPen, points);
 						}
 					}
@@ -754,6 +757,12 @@ namespace melveLia.MercalliUI
 		{
 			Bitmap BlendBitmap;
 
+			public override void Dispose()
+			{
+				ClearBlendBitmap();
+				base.Dispose();
+			}
+
 			private void ClearBlendBitmap()
 			{
 				if (BlendBitmap != null)
@@ -815,6 +824,7 @@ namespace melveLia.MercalliUI
 						new Rectangle(0, 0, tmpImage.Width, tmpImage.Height),
 						0, 0, tmpImage.Width, tmpImage.Height,
 						GraphicsUnit.Pixel, imageAttr);
+					imageAttr.Dispose();
 				}
 
 				// Swaps in the faded copy and disposes the previous bitmap, so only one trail
@@ -1151,9 +1161,11 @@ namespace melveLia.MercalliUI
 				{
 					if (Control.Enabled && Control.Param2D != null && Control.Param2D.Length > 1)
 					{
-						// A trace with a flat X or Y range gives a zero width or height here, and
-						// the division below then produces a non-finite result.
+						// A trace with a flat X or Y range gives a zero width or height here, so a
+						// minimum extent of 0.05 keeps the division below finite.
 						var bounds2D = Control.GetParam2DBounds();
+						bounds2D.Width = Math.Max(0.05f, bounds2D.Width);
+						bounds2D.Height = Math.Max(0.05f, bounds2D.Height);
 
 						var unitPoints = new PointF[Control.Param2D.Length];
 
@@ -1318,6 +1330,7 @@ namespace melveLia.MercalliUI
 		{
 			RequestProperty = null;
 			Amature = null;
+			FlushCache();
 
 			if (mTitelFont != null)
 			{
@@ -2891,6 +2904,7 @@ namespace melveLia.MercalliUI
 				path.AddPolygon(points);
 				path.CloseFigure();
 				path.Transform(matrix);
+				matrix.Dispose();
 
 				g.SmoothingMode = SmoothingMode.AntiAlias;
 				g.FillPath(Brushes.Black, path);
@@ -2930,6 +2944,7 @@ namespace melveLia.MercalliUI
 				matrix.Rotate(rad);
 				path.AddPolygon(points);
 				path.Transform(matrix);
+				matrix.Dispose();
 
 				using (var framePen = new Pen(Color.Red, 2.0f))
 				{
@@ -3068,6 +3083,7 @@ namespace melveLia.MercalliUI
 				path.AddPolygon(points);
 				path.CloseFigure();
 				path.Transform(matrix);
+				matrix.Dispose();
 
 				g.SmoothingMode = SmoothingMode.AntiAlias;
 				g.FillPath(Brushes.Black, path);
@@ -3099,6 +3115,7 @@ namespace melveLia.MercalliUI
 				path.AddPolygon(points);
 				path.CloseFigure();
 				path.Transform(matrix);
+				matrix.Dispose();
 
 				g.SmoothingMode = SmoothingMode.AntiAlias;
 				using (var brush = new SolidBrush(Color.FromArgb(30, MajorDetailsColor)))
@@ -3170,6 +3187,7 @@ namespace melveLia.MercalliUI
 				path.AddPolygon(points);
 				path.CloseFigure();
 				path.Transform(matrix);
+				matrix.Dispose();
 
 				using (var brush = new SolidBrush(Color.FromArgb(30, MajorDetailsColor)))
 				{
@@ -3186,8 +3204,8 @@ namespace melveLia.MercalliUI
 
 		/// <summary>
 		/// Samples a map over u in [0, 1]. An empty map gives 0, u ≤ 0 gives the first entry and u
-		/// ≥ 1 gives the last. Otherwise index i = floor(u·num) and the fraction is r = u − i/num.
-		/// For example, num = 4 and u = 0.6 give i = 2, j = 3 and r = 0.1.
+		/// ≥ 1 gives the last. Otherwise index i = floor(u·num) and the fraction is r = u·num − i.
+		/// For example, num = 4 and u = 0.6 give i = 2, j = 3 and r = 0.4.
 		/// </summary>
 		static float LinearValue(float[] map, float u)
 		{
@@ -3211,7 +3229,7 @@ namespace melveLia.MercalliUI
 			int i = (int)Math.Floor(u * num);
 			int j = Math.Min(i + 1, num - 1);
 
-			float r = u - (float)i / num;
+			float r = u * num - i;
 
 			return map[i] + (float)((map[j] - map[i]) * r);
 		}

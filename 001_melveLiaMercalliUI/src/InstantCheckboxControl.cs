@@ -39,8 +39,7 @@ namespace melveLia.MercalliUI
             base.OnInitControl();
 
             // Option and Service are copied into the adapter here, because the adapter reads its
-            // own copies. A later Service change is forwarded by the Service setter, but a later
-            // Option change is not forwarded.
+            // own copies. A later Service or Option change is forwarded by its setter.
             PrvIES = new PrvInstantEditorService();
             PrvIES.Option = this.Option;
             PrvIES.Service = this.Service;
@@ -83,6 +82,12 @@ namespace melveLia.MercalliUI
                 if (this.mOption != value)
                 {
                     this.mOption = value;
+                    if (PrvIES != null)
+                    {
+                        PrvIES.Service = null;
+                        PrvIES.Option = this.mOption;
+                        PrvIES.Service = this.Service;
+                    }
 
                     // The label follows Option straight away. Selecting an unhandled option shows
                     // a marker text instead of throwing.
@@ -239,7 +244,8 @@ namespace melveLia.MercalliUI
 
             /// <summary>
             /// These gates run in order. With no service, processing off, analysis pending or
-            /// camera smoothing off, every option is disabled, so a dependent checkbox greys out as
+            /// camera smoothing off, every option other than camera smoothing itself is disabled,
+            /// so a dependent checkbox greys out as
             /// soon as its parent setting is cleared. Among the listed options only
             /// VideoColorFilling adds a further condition of its own.
             /// </summary>
@@ -250,7 +256,7 @@ namespace melveLia.MercalliUI
                     if (Service == null) return false;
                     if (Service.ProcessingEnabled == false) return false;
                     if (Service.AnalysisRequired == true) return false;
-                    if (Service.CameraSmoothEnabled == false) return false;
+                    if (Option != SettingsOption.CameraSmoothEnabled && Service.CameraSmoothEnabled == false) return false;
                     switch (Option)
                     {
                         case SettingsOption.None:

@@ -478,6 +478,15 @@ namespace melveLia.MercalliUI
 
                 mOption = value;
 
+                // The editor is detached from the service while its option changes, so that it
+                // unsubscribes from the old setting and subscribes to the new one.
+                if (PrvIES != null)
+                {
+                    PrvIES.Service = null;
+                    PrvIES.Option = mOption;
+                    PrvIES.Service = Service;
+                }
+
                 // Options without a case below keep an empty label.
                 string labelText = "";
                 switch (mOption)

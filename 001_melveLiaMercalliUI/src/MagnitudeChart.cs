@@ -497,10 +497,10 @@ namespace melveLia.MercalliUI
 			{
 				pen.DashStyle = DashStyle.Dot;
 				// Lines sit every 8 pixels outward from the centre in both directions. Starting at
-				// the full height and testing each side against Top and Bottom keeps only the
-				// lines that fall inside the bounds. At dy 0 the centre line is drawn once, since
-				// yn > Top is checked separately.
-				for (int dy = bounds.Height; dy >= 0; dy -= 8)
+				// the largest multiple of 8 within the height and testing each side against Top and
+				// Bottom keeps only the lines that fall inside the bounds. At dy 0 the centre line is
+				// drawn once, since yn > Top is checked separately.
+				for (int dy = bounds.Height / 8 * 8; dy >= 0; dy -= 8)
 				{
 					int yp = CenterY + dy;
 					int yn = CenterY - dy;
@@ -514,16 +514,18 @@ namespace melveLia.MercalliUI
 		}
 		void DrawRulerNonius(Graphics g, Rectangle bounds)
 		{
-			// Computing in decimal lets the large time offset be reduced modulo the width without
-			// float rounding drift. dx ends in [0, width), and the next step shifts it up by one
-			// width, so ticks start off the right edge and scroll in continuously.
-			decimal timeOffset = -Control.TimeOffset * (decimal)Speed;
-			var dx = (float)(timeOffset - Math.Floor(timeOffset / bounds.Width) * bounds.Width);
 			// The spacing is clamped to at least 1 pixel. A NoniusSpeed of zero or less would
 			// otherwise keep the loop from moving left.
 			var gap = Math.Max(1, NoniusSpeed);
-			if (dx < bounds.Width)
-				dx += bounds.Width;
+			// Computing in decimal lets the large time offset be reduced modulo the major division
+			// period without float rounding drift. dx ends in [0, period), and the next step shifts
+			// it up by whole periods to at least one width, so ticks start off the right edge and
+			// scroll in continuously.
+			decimal period = (decimal)(gap * 5);
+			decimal timeOffset = -Control.TimeOffset * (decimal)Speed;
+			var dx = (float)(timeOffset - Math.Floor(timeOffset / period) * period);
+			while (dx < bounds.Width)
+				dx += (float)period;
 			using (var pen = new Pen(Color.FromArgb(40, Color.DimGray)))
 			{
 				using (var hpen = new Pen(Color.FromArgb(70, Color.DimGray)))

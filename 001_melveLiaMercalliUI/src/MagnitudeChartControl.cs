@@ -138,7 +138,7 @@ namespace melveLia.MercalliUI
         int bottom = (int)(bounds.Top + bounds.Height * accWeight / totalWeight);
         // Each chart is one pixel wider to the left and two pixels taller than its margin box, so
         // neighbours overlap their borders.
-        Charts[i].Bounds = new Rectangle(bounds.Left + ChartMargin.Left - 1, top + ChartMargin.Top, bounds.Width - ChartMargin.Horizontal, bottom - top - ChartMargin.Vertical + 2);
+        Charts[i].Bounds = new Rectangle(bounds.Left + ChartMargin.Left - 1, top + ChartMargin.Top, bounds.Width - ChartMargin.Horizontal + 1, bottom - top - ChartMargin.Vertical + 2);
       }
     }
 

@@ -36,8 +36,8 @@ namespace melveLia.MercalliUI
             svr.AddLocalizeText(MercalliParam.UndoText_SetDynamicCamera, Localize.Checkbox_DynamicCamera_F1D2ECF47B7C4B759A927DDCC85A26F5);
             svr.AddLocalizeText(MercalliParam.UndoText_SetDynScaleFactor, Localize.Button_DynamicScale_E23332EC380E48F0BE30776D8FE542F7);
             svr.AddLocalizeText(MercalliParam.UndoText_SetZoomSmoothing, Localize.Button_ZoomSmoothing_608D7B2337AB4E509A9373355D26E08D);
-            svr.AddLocalizeText(MercalliParam.UndoText_SetXRotationSmoothing, Localize.Button_YRotationSmoothing_6FEAC76931074535995F9B53FFECF1DA);
-            svr.AddLocalizeText(MercalliParam.UndoText_SetYRotationSmoothing, Localize.Button_XRotationSmoothing_269C9B112BBB45998464B9C82423AE79);
+            svr.AddLocalizeText(MercalliParam.UndoText_SetXRotationSmoothing, Localize.Button_XRotationSmoothing_269C9B112BBB45998464B9C82423AE79);
+            svr.AddLocalizeText(MercalliParam.UndoText_SetYRotationSmoothing, Localize.Button_YRotationSmoothing_6FEAC76931074535995F9B53FFECF1DA);
             svr.AddLocalizeText(MercalliParam.UndoText_SetZRotationSmoothing, Localize.Button_ZRotationSmoothing_3A984FEDE0634B3AAD3D3D94BB02C9BF);
             svr.AddLocalizeText(MercalliParam.UndoText_SetTranslationSmoothing, Localize.Button_PanShotSmoothing_0EF5FCEA2CAF40F9A16512FE618E93C2);
             svr.AddLocalizeText(MercalliParam.UndoText_SetBorderMode, Localize.Standard_Border_CA9F5629F9244B89B25522DD172C1F99);

@@ -587,14 +587,20 @@ namespace melveLia.MercalliUI
 
         private void BuildMenuItems()
         {
-            DisableNotifyCount++;
-            contextMenu.Items.Clear();
-            if (Service != null)
+            try
             {
-                KryptonContextMenuItems menuItems = MakeMenuItems();
-                contextMenu.Items.Add(menuItems);
+                DisableNotifyCount++;
+                contextMenu.Items.Clear();
+                if (Service != null)
+                {
+                    KryptonContextMenuItems menuItems = MakeMenuItems();
+                    contextMenu.Items.Add(menuItems);
+                }
             }
-            DisableNotifyCount--;
+            finally
+            {
+                DisableNotifyCount--;
+            }
         }
 
         private void UpdateButton()
@@ -915,7 +921,7 @@ namespace melveLia.MercalliUI
         }
 
         [Browsable(true)]
-        [System.ComponentModel.DefaultValue(ProposeMode.Target)]
+        [System.ComponentModel.DefaultValue(ProposeMode.Both)]
         public ProposeMode Propose
         {
             get { return mPropose; }

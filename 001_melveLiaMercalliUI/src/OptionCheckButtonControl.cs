@@ -196,6 +196,10 @@ namespace melveLia.MercalliUI
             set
             {
                 base.Text = value;
+                if (Initialized && !Disposing)
+                {
+                    UpdateControlStyle();
+                }
             }
         }
 
@@ -442,7 +446,7 @@ namespace melveLia.MercalliUI
                         mService.SetDynamicCameraEnabled(value);
                         break;
                     case SettingsOption.Rs:
-                        mService.SetRollingShutterCompenstationEnabled(value);
+                        mService?.SetRollingShutterCompenstationEnabled(value);
                         break;
                     case SettingsOption.VirtualStabilization:
                         mService.SetCameraSmoothEnabled(value);

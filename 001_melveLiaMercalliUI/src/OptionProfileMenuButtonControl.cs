@@ -121,6 +121,7 @@ namespace melveLia.MercalliUI
           if(Initialized && !DesignMode)
           {
             UpdateButton();
+            UpdateEnable();
           }
         }
       }
@@ -309,8 +310,10 @@ namespace melveLia.MercalliUI
       {
         profileDropButton.StateNormal.Content.LongText.Color1 = KryptonManager.CurrentGlobalPalette.GetContentShortTextColor1(PaletteContentStyle.ButtonLowProfile, PaletteState.Disabled);
         profileDropButton.StateNormal.Back.Draw = InheritBool.False;
-        // The early return leaves the focus, default and tracking overrides with the colours of
-        // the last non-read-only state.
+        profileDropButton.OverrideFocus.Content.LongText.Color1 = profileDropButton.StateNormal.Content.LongText.Color1;
+        profileDropButton.OverrideDefault.Back.Draw = profileDropButton.StateNormal.Back.Draw;
+        // The early return leaves the tracking override with the colours of the last
+        // non-read-only state.
         return;
       }
       else if(highlight)
@@ -335,18 +338,24 @@ namespace melveLia.MercalliUI
 
     private void BuildMenuItems()
     {
-      DisableNotifyCount++;
-      // The menu is rebuilt on each opening, so checks, fonts and colours follow the service state
-      // at that moment.
-      contextMenu.Items.Clear();
-
-      if(Service != null)
+      try
       {
-        KryptonContextMenuItems panelItems = MakeMenuItems();
+        DisableNotifyCount++;
+        // The menu is rebuilt on each opening, so checks, fonts and colours follow the service state
+        // at that moment.
+        contextMenu.Items.Clear();
 
-        contextMenu.Items.Add(panelItems);
+        if(Service != null)
+        {
+          KryptonContextMenuItems panelItems = MakeMenuItems();
+
+          contextMenu.Items.Add(panelItems);
+        }
       }
-      DisableNotifyCount--;
+      finally
+      {
+        DisableNotifyCount--;
+      }
     }
 
     private void UpdateButton()

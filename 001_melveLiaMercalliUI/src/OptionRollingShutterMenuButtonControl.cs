@@ -431,15 +431,18 @@ namespace melveLia.MercalliUI {
 		/// empty.
 		/// </summary>
 		private void BuildMenuItems() {
-			DisableNotifyCount += 1; // make sure we don't fire any onclick
-			contextMenu.Items.Clear();
+			try {
+				DisableNotifyCount += 1; // make sure we don't fire any onclick
+				contextMenu.Items.Clear();
 
-			if (Service != null) {
-				KryptonContextMenuItems items = MakeMenuItems();
-				contextMenu.Items.Add(items);
+				if (Service != null) {
+					KryptonContextMenuItems items = MakeMenuItems();
+					contextMenu.Items.Add(items);
+				}
 			}
-
-			DisableNotifyCount -= 1; // enable onclick
+			finally {
+				DisableNotifyCount -= 1; // enable onclick
+			}
 		}
 
 
@@ -526,9 +529,9 @@ namespace melveLia.MercalliUI {
 				MedullaClr.Medulla.VerboseEvent("OptionRollingShutterMenuButtonControl::profileContextMenu_Opening");
 				BuildMenuItems();
 				// This runs after BuildMenuItems so the check marks apply to the newly built
-				// items. It assumes Service is set, because RollingShutterMode is read without a
-				// null check.
-				UpdateMenuItemState(Service.RollingShutterMode);
+				// items. It is skipped when no service is set, because the menu is then empty.
+				if (Service != null)
+					UpdateMenuItemState(Service.RollingShutterMode);
 			}
 		}
 

@@ -110,11 +110,12 @@ namespace melveLia.MercalliUI
                   this.mService.ViewScaleChanged += new EventHandler(this.MService_ViewScaleChanged);
                   this.mService.BorderChanged += new EventHandler(this.MService_BorderChanged);
                }
-               // Only the buttons are refreshed here; the label updates on the next service event
-               // or in EndInit.
+               // Buttons and label are refreshed here; during initialization they update in
+               // EndInit.
                if (this.Initialized && !this.DesignMode)
                {
                   this.UpdateButtons();
+                  this.UpdateInfo();
                }
             }
          }

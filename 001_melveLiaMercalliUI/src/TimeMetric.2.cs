@@ -56,7 +56,7 @@ namespace melveLia.MercalliUI
         public static float TimeToPixelPosition(double time, double displayStartTime, double displayEndTime, int leftPixel, int rightPixel, double noniusScale, double noniusOffset)
         {
             time -= noniusOffset;
-            double result = (rightPixel - leftPixel) * (time - displayStartTime) / Math.Max(1.0, (displayEndTime - displayStartTime));
+            double result = (rightPixel - leftPixel) * (time - displayStartTime) / ((displayEndTime - displayStartTime) > 0 ? (displayEndTime - displayStartTime) : 1.0);
             result = leftPixel + result * noniusScale;
             return (float)result;
         }

@@ -59,9 +59,9 @@ namespace melveLia.MercalliUI
 		public static float TimeToPixelPosition(double time, double displayStartTime, double displayEndTime, int leftPixel, int rightPixel, double noniusScale, double noniusOffset)
 		{
 			time -= noniusOffset;
-			// A span under one time unit is divided as 1, so an empty or reversed span cannot
+			// An empty or reversed span is divided as 1, so it cannot
 			// divide by zero.
-			double pos = (((rightPixel - leftPixel) * (time - displayStartTime)) / Math.Max(1.0, displayEndTime - displayStartTime));
+			double pos = (((rightPixel - leftPixel) * (time - displayStartTime)) / ((displayEndTime - displayStartTime) > 0.0 ? (displayEndTime - displayStartTime) : 1.0));
 			return (float)(leftPixel + pos * noniusScale);
 		}
 		

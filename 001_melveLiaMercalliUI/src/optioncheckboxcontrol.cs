@@ -362,7 +362,7 @@ namespace melveLia.MercalliUI
         }
 
         /// <summary>
-        /// RollingShutter and SmoothCamera are always available. The other processing options need
+        /// RollingShutter and SmoothCamera are available whenever a service is linked. The other processing options need
         /// a service with processing enabled. Colour filling follows its own enabled flag. None is
         /// never available.
         /// </summary>
@@ -374,7 +374,7 @@ namespace melveLia.MercalliUI
                     return false;
                 case SettingsOption.RollingShutter:
                 case SettingsOption.SmoothCamera:
-                    return true;
+                    return (this.Service != null);
                 case SettingsOption.DynamicCamera:
                 case SettingsOption.ZoomSmoothing:
                 case SettingsOption.XRotationSmoothing:

@@ -22,7 +22,7 @@ public class KryptonContextMenuComboBox : KryptonToolStripControlHost
         // Each handler attached here is detached again in Dispose; a handler added to one list
         // must be added to the other as well.
         KryptonComboBox comboBox = ComboBox;
-        comboBox.DragDrop += CB_DragDrop;
+        comboBox.DropDown += CB_DropDown;
         comboBox.DropDownClosed += CB_DropDownClosed;
         comboBox.SelectedIndexChanged += CB_SelectedIndexChanged;
         comboBox.SelectionChangeCommitted += CB_SelectionChangeCommitted;
@@ -42,7 +42,7 @@ public class KryptonContextMenuComboBox : KryptonToolStripControlHost
         if (disposing)
         {
             KryptonComboBox comboBox = ComboBox;
-            comboBox.DragDrop -= CB_DragDrop;
+            comboBox.DropDown -= CB_DropDown;
             comboBox.DropDownClosed -= CB_DropDownClosed;
             comboBox.SelectedIndexChanged -= CB_SelectedIndexChanged;
             comboBox.SelectionChangeCommitted -= CB_SelectionChangeCommitted;
@@ -94,6 +94,11 @@ public class KryptonContextMenuComboBox : KryptonToolStripControlHost
     }
 
     private void CB_DragDrop(object sender, DragEventArgs e)
+    {
+        OnDropDown(e);
+    }
+
+    private void CB_DropDown(object sender, EventArgs e)
     {
         OnDropDown(e);
     }

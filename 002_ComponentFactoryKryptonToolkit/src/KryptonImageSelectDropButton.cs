@@ -348,7 +348,7 @@ namespace ComponentFactory.Krypton.Toolkit
 		public PaletteBackStyle ImageBgPaletteStyle
 		{
 			get { return mImageBgPaletteStyle; }
-			set { mImageBgPaletteStyle = value; }
+			set { mImageBgPaletteStyle = value; Update(); }
 		}
 
 		/// <summary>
@@ -359,7 +359,7 @@ namespace ComponentFactory.Krypton.Toolkit
 		public PaletteContentStyle ImageFgPaletteStyle
 		{
 			get { return mImageFgPaletteStyle; }
-			set { mImageFgPaletteStyle = value; }
+			set { mImageFgPaletteStyle = value; Update(); }
 		}
 
 		/// <summary>
@@ -585,17 +585,21 @@ namespace ComponentFactory.Krypton.Toolkit
 		private Image ButtonImage()
 		{
 			Image ret;
+			Image bg = (BackgroundImage == null) ? MakeBackgroundImage() : BackgroundImage;
 
 			if (SelectedImage == null)
 			{
 				ret = UnselectedImage;
 				if (ret == null)
-					ret = ConvertButtonImage((BackgroundImage == null) ? MakeBackgroundImage() : BackgroundImage, null);
+					ret = ConvertButtonImage(bg, null);
 				else
 					ret = ConvertButtonImage(ret, null);
 			}
 			else
-				ret = ConvertButtonImage((BackgroundImage == null) ? MakeBackgroundImage() : BackgroundImage, SelectedImage);
+				ret = ConvertButtonImage(bg, SelectedImage);
+
+			if (bg != BackgroundImage)
+				bg.Dispose();
 
 			return ret;
 		}
@@ -608,7 +612,12 @@ namespace ComponentFactory.Krypton.Toolkit
 		{
 			// During initialisation we do not want images generated
 			if (Initialized)
+			{
+				Image old = base.Values.Image;
 				base.Values.Image = ButtonImage();
+				if (old != null)
+					old.Dispose();
+			}
 		}
 
 		public void CloseDropDownMenu()
@@ -673,6 +682,7 @@ namespace ComponentFactory.Krypton.Toolkit
 		{
 			// The image for the new palette
 			Update();
+			base.OnPaletteChanged(e);
 		}
 		#endregion
 

@@ -137,7 +137,8 @@ namespace ComponentFactory.Krypton.Toolkit
             else
             {
                 trackingTimer.Interval = Preferences.TrackingFirstTimerInterval;
-                ShowDelayTrackingCursor();
+                if (mTrackingSentObject != sender)
+                    ShowDelayTrackingCursor();
             }
 
             mTrackingObject = sender;
@@ -517,7 +518,7 @@ namespace ComponentFactory.Krypton.Toolkit
             UpdateCursor();
             // The timer stops itself once it has applied the normal cursor, so a cleared state
             // reaches the form on the tick after the clear.
-            if (Cursor == CursorType.Normal)
+            if (Cursor == CursorType.Normal && Form.ActiveForm != null)
                 cursorTimer.Stop();
         }
         #endregion

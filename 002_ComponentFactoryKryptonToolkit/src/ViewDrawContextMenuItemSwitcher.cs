@@ -17,6 +17,10 @@ namespace ComponentFactory.Krypton.Toolkit
         private KryptonContextMenuItemSwitcher SwitchMenuItems;
         private IContextMenuProvider ContextMenuProvider;
         private Boolean NeedMakeLayout = true;
+        private Object ParentObject;
+        private ViewLayoutStack Columns;
+        private Boolean StandardStyle;
+        private Boolean ImageColumn;
 
         #endregion
 
@@ -32,6 +36,10 @@ namespace ComponentFactory.Krypton.Toolkit
         {
             this.ContextMenuProvider = provider;
             this.SwitchMenuItems = switchItems;
+            this.ParentObject = parent;
+            this.Columns = columns;
+            this.StandardStyle = standardStyle;
+            this.ImageColumn = imageColumn;
             SwitchMenuItems.SelectedItemChanged += new EventHandler(SwitchMenuItems_SelectedItemChanged);
         }
         #endregion
@@ -72,9 +80,8 @@ namespace ComponentFactory.Krypton.Toolkit
             Clear();
             if (SwitchMenuItems.SelectedItem != null)
             {
-                // A fresh stack, used only for this call, is passed for both stack parameters.
-                ViewLayoutStack layoutScrap = new ViewLayoutStack(false);
-                ViewBase itemView = SwitchMenuItems.SelectedItem.GenerateView(this.ContextMenuProvider, layoutScrap, layoutScrap, true, false);
+                // The parent, columns and style given to this view are passed on to the item's view.
+                ViewBase itemView = SwitchMenuItems.SelectedItem.GenerateView(this.ContextMenuProvider, this.ParentObject, this.Columns, this.StandardStyle, this.ImageColumn);
                 Add(itemView);
             }
         }

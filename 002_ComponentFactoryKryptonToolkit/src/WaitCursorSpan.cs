@@ -20,6 +20,7 @@ namespace ComponentFactory.Krypton.Toolkit
         private static WaitCursorThread WaitThread;
         private Cursor WaitCursor;
         private bool Started;
+        private SynchronizationContext mContext;
 
         #endregion
 
@@ -68,7 +69,18 @@ namespace ComponentFactory.Krypton.Toolkit
 
         ~WaitCursorSpan()
         {
-            Stop();
+            // The cursor and forms belong to the UI thread, so the stop is posted there.
+            SynchronizationContext context = mContext;
+            if (context != null)
+            {
+                try
+                {
+                    context.Post(state => Stop(), null);
+                }
+                catch (InvalidOperationException)
+                {
+                }
+            }
         }
 
         #endregion
@@ -78,6 +90,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public WaitCursorSpan(Cursor waitCursor)
         {
             WaitCursor = waitCursor;
+            mContext = SynchronizationContext.Current;
             Start();
         }
 

@@ -1075,8 +1075,8 @@ public partial class MercalliMediaServiceComponent
 	{
 		if (Initialized && !DesignMode)
 		{
-			VideoStreamInfo value = this.Media.VideoStreamInf;
-			if (!value.Equals(mVideoStreamInfo))
+			VideoStreamInfo value = this.Media != null ? this.Media.VideoStreamInf : (VideoStreamInfo) null;
+			if (!object.Equals(value, mVideoStreamInfo))
 			{
 				mVideoStreamInfo = value;
 				NeedUpdateProperties = true;
@@ -3276,7 +3276,7 @@ public partial class MercalliMediaServiceComponent
 			// absent. A missing value leaves the current setting untouched. A malformed Guid
 			// string or a VirtCamEnabled that is not a DWORD throws and is logged, and whatever
 			// was applied before the throw stays applied.
-			RegistryKey registryKey = Application.UserAppDataRegistry.CreateSubKey("MercalliMediaServiceComponent");
+			using RegistryKey registryKey = Application.UserAppDataRegistry.CreateSubKey("MercalliMediaServiceComponent");
 			object value = registryKey.GetValue("VirtCam", null);
 			if (value != null)
 				this.SetProfile(new Guid((string) value));
@@ -3295,7 +3295,7 @@ public partial class MercalliMediaServiceComponent
 	{
 		try
 		{
-			RegistryKey registryKey = Application.UserAppDataRegistry.CreateSubKey("MercalliMediaServiceComponent");
+			using RegistryKey registryKey = Application.UserAppDataRegistry.CreateSubKey("MercalliMediaServiceComponent");
 			// Writes the profile as its Guid string and CameraSmoothEnabled as a DWORD 1 or 0, the
 			// format LoadVirtCamProfile reads back.
 			registryKey.SetValue("VirtCam", (object) this.Profile.ToString());
@@ -3313,7 +3313,7 @@ public partial class MercalliMediaServiceComponent
 	{
 		try
 		{
-			RegistryKey registryKey = Application.UserAppDataRegistry.CreateSubKey("MercalliMediaServiceComponent");
+			using RegistryKey registryKey = Application.UserAppDataRegistry.CreateSubKey("MercalliMediaServiceComponent");
 			// DeleteValue with false ignores values that do not exist, so a reset with nothing
 			// saved does not throw. The live settings return to Profile_Universal2D with smoothing
 			// on, the same pair GetVirtCamProfileSaveStatus treats as the default.
@@ -3340,7 +3340,8 @@ public partial class MercalliMediaServiceComponent
 		resetNeeded = false;
 		try
 		{
-			object value = Application.UserAppDataRegistry.CreateSubKey("MercalliMediaServiceComponent").GetValue("VirtCam", null);
+			using RegistryKey registryKey = Application.UserAppDataRegistry.CreateSubKey("MercalliMediaServiceComponent");
+			object value = registryKey.GetValue("VirtCam", null);
 			if (value == null)
 			{
 				if (!this.CameraSmoothEnabled || this.Profile != MercalliParam.Profile_Universal2D)
@@ -3364,7 +3365,7 @@ public partial class MercalliMediaServiceComponent
 	{
 		try
 		{
-			RegistryKey registryKey = Application.UserAppDataRegistry.CreateSubKey("MercalliMediaServiceComponent");
+			using RegistryKey registryKey = Application.UserAppDataRegistry.CreateSubKey("MercalliMediaServiceComponent");
 			Guid sourceId = Guid.Empty;
 			Guid targetId = Guid.Empty;
 			bool hasSource = false;
@@ -3400,7 +3401,7 @@ public partial class MercalliMediaServiceComponent
 	{
 		try
 		{
-			RegistryKey registryKey = Application.UserAppDataRegistry.CreateSubKey("MercalliMediaServiceComponent");
+			using RegistryKey registryKey = Application.UserAppDataRegistry.CreateSubKey("MercalliMediaServiceComponent");
 			// Writes both current ids as Guid strings, even when only one of them was changed.
 			registryKey.SetValue("SourceCameraIntrinsic", (object) this.CurrentSourceCameraIntrinsicID.ToString());
 			registryKey.SetValue("TargetCameraIntrinsic", (object) this.CurrentTargetCameraIntrinsicID.ToString());
@@ -3416,7 +3417,7 @@ public partial class MercalliMediaServiceComponent
 	{
 		try
 		{
-			RegistryKey registryKey = Application.UserAppDataRegistry.CreateSubKey("MercalliMediaServiceComponent");
+			using RegistryKey registryKey = Application.UserAppDataRegistry.CreateSubKey("MercalliMediaServiceComponent");
 			registryKey.DeleteValue("SourceCameraIntrinsic", false);
 			registryKey.DeleteValue("TargetCameraIntrinsic", false);
 			// After both values are deleted, the live choice goes through
@@ -3436,7 +3437,7 @@ public partial class MercalliMediaServiceComponent
 		resetNeeded = false;
 		try
 		{
-			RegistryKey registryKey = Application.UserAppDataRegistry.CreateSubKey("MercalliMediaServiceComponent");
+			using RegistryKey registryKey = Application.UserAppDataRegistry.CreateSubKey("MercalliMediaServiceComponent");
 			object sourceValue = registryKey.GetValue("SourceCameraIntrinsic", null);
 			object targetValue = registryKey.GetValue("TargetCameraIntrinsic", null);
 			// Stored ids count only when both values exist, and then any mismatch with the live
@@ -3469,7 +3470,7 @@ public partial class MercalliMediaServiceComponent
 	{
 		try
 		{
-			RegistryKey registryKey = Application.UserAppDataRegistry.CreateSubKey("MercalliMediaServiceComponent");
+			using RegistryKey registryKey = Application.UserAppDataRegistry.CreateSubKey("MercalliMediaServiceComponent");
 			// Same pattern as LoadVirtCamProfile: the mode and the enabled flag are each optional
 			// and applied only when present.
 			object value = registryKey.GetValue("RollingShutterMode", null);
@@ -3490,10 +3491,10 @@ public partial class MercalliMediaServiceComponent
 	{
 		try
 		{
-			RegistryKey registryKey = Application.UserAppDataRegistry.CreateSubKey("MercalliMediaServiceComponent");
-			// Stores DefaultRollingShutterMode as its Guid string and the compensation flag as a
+			using RegistryKey registryKey = Application.UserAppDataRegistry.CreateSubKey("MercalliMediaServiceComponent");
+			// Stores RollingShutterMode as its Guid string and the compensation flag as a
 			// DWORD 1 or 0.
-			registryKey.SetValue("RollingShutterMode", (object) this.DefaultRollingShutterMode.ToString());
+			registryKey.SetValue("RollingShutterMode", (object) this.RollingShutterMode.ToString());
 			int value = this.RollingShutterCompenstationEnabled ? 1 : 0;
 			registryKey.SetValue("RollingShutterEnabled", value, RegistryValueKind.DWord);
 		}
@@ -3508,7 +3509,7 @@ public partial class MercalliMediaServiceComponent
 	{
 		try
 		{
-			RegistryKey registryKey = Application.UserAppDataRegistry.CreateSubKey("MercalliMediaServiceComponent");
+			using RegistryKey registryKey = Application.UserAppDataRegistry.CreateSubKey("MercalliMediaServiceComponent");
 			registryKey.DeleteValue("RollingShutterMode", false);
 			registryKey.DeleteValue("RollingShutterEnabled", false);
 			// Live settings return to RollingShutter_RS with compensation on, the pair
@@ -3533,7 +3534,8 @@ public partial class MercalliMediaServiceComponent
 			// mode, a save is offered when the live state differs from the reset defaults. With a
 			// saved mode, a reset is offered, and a save only when the live RollingShutterMode
 			// differs from the saved one.
-			object value = Application.UserAppDataRegistry.CreateSubKey("MercalliMediaServiceComponent").GetValue("RollingShutterMode", null);
+			using RegistryKey registryKey = Application.UserAppDataRegistry.CreateSubKey("MercalliMediaServiceComponent");
+			object value = registryKey.GetValue("RollingShutterMode", null);
 			if (value == null)
 			{
 				if (!this.RollingShutterCompenstationEnabled || this.RollingShutterMode != MercalliParam.RollingShutter_RS)
@@ -3558,7 +3560,7 @@ public partial class MercalliMediaServiceComponent
 		// Serializes through a binary writer. SavePreset writes the settings chosen by filter,
 		// CommitFinished completes the stream, and only then is it turned into a ComObject, so
 		// these three calls must run in this order.
-		MedullaSerialization serialization = MedullaSerialization.CreateBinaryWriter();
+		using MedullaSerialization serialization = MedullaSerialization.CreateBinaryWriter();
 		this.SavePreset(filter, serialization);
 		serialization.CommitFinished();
 		ComObject comObject = serialization.SaveToObject();
@@ -3573,7 +3575,7 @@ public partial class MercalliMediaServiceComponent
 
 	public void ApplyPreset(ComObject preset, string presetName)
 	{
-		MedullaSerialization serialization = MedullaSerialization.BinaryLoadFromObject(preset);
+		using MedullaSerialization serialization = MedullaSerialization.BinaryLoadFromObject(preset);
 		// With an undo service, the preset is applied inside one undo section named after
 		// presetName, so a single undo reverts all of it. An exception is logged and the section
 		// discarded instead of committed, and the caller sees no error. Without an undo service,

@@ -377,9 +377,9 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
                     // the guard is restored even when a lookup throws.
                     OnMercalliUnitChanged_DisableCount++;
 
-                    // Requires both a project and a selected clip; otherwise the service is given
-                    // null.
-                    if (CurrentProject != null && CaretClip != null)
+                    // Requires a project with an installed mercalli extension and a selected clip;
+                    // otherwise the service is given null.
+                    if (CurrentProject != null && CaretClip != null && CurrentMercalliProject != null)
                     {
                         IMercalliProjectExt mUnit = CurrentMercalliProject;
 

@@ -45,10 +45,12 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			ImageCodecInfo encoderInfo = GetEncoder(ImageFormat.Jpeg);
 
 			var encoderQuality = System.Drawing.Imaging.Encoder.Quality;
-			EncoderParameters encoderPars = new EncoderParameters(1);
-			encoderPars.Param[0] = new EncoderParameter(encoderQuality, 97L);
+			using (EncoderParameters encoderPars = new EncoderParameters(1))
+			{
+				encoderPars.Param[0] = new EncoderParameter(encoderQuality, 97L);
 		
-			args.BM.Save(args.FileName, encoderInfo, encoderPars);
+				args.BM.Save(args.FileName, encoderInfo, encoderPars);
+			}
 			args.Status = StatusCode.Finished;
 		}
 

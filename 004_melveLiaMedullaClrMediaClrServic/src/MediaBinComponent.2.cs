@@ -1851,7 +1851,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
 				}
 				for (int t = 0; t < filenames.Count; t++)
 				{
+					int countBefore = BinClips.Count;
 					PrivateAddMedia(pathMap, insertIndex, filenames[t], selectClip, setCaret, TimeCode.Disabled, TimeCode.Disabled, ref modBin, ref modSelect, ref modCaret);
+					if (insertIndex >= 0 && BinClips.Count > countBefore) insertIndex++;
 					setCaret = false;
 				}
 			}
@@ -2088,6 +2090,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
 						newclip.CutOutTimeCode = timeBounds.End;
 					}
 					CopyExternalClipDataBySerializer(clip, newclip, moveExtraData);
+					// The mementos are recorded after adding so the order snapshot contains the
+					// copy; the copy is then moved directly behind the source.
+					BinClips.Add(newclip);
 					if (UndoService != null)
 					{
 						UndoService.AddMementoWrapper(new UndoMementoClip(this, newclip, UndoCmd.AddClip));
@@ -2095,9 +2100,6 @@ namespace melveLia.MedullaClr.MediaClr.Service
 						UndoService.AddMementoWrapper(new UndoMementoClip(this, UndoCmd.CaretClip));
 						holdBegin = true;
 					}
-					// The add memento is recorded before adding so its undo removes the copy; the
-					// copy is then moved directly behind the source.
-					BinClips.Add(newclip);
 					BinClips.MoveAfter(newclip, clip);
 					if (selectNewClip)
 					{

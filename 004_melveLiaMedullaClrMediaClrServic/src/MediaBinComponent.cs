@@ -1348,6 +1348,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
         /// </summary>
         private void PrvInit()
         {
+            this.Config_UndoRecord_MarkIO = true;
             this.Defaults();
         }
         /// <summary>
@@ -2717,7 +2718,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
                 
                 for (Int32 i=0; i<count; i++)
                 {
+                    Int32 countBefore = BinClips.Count;
                     PrivateAddMedia(pathMap, insertIndex, fns[i], selectClip, setCaret, TimeCode.Disabled, TimeCode.Disabled, ref bm, ref sm, ref cm);
+                    if (insertIndex >= 0 && BinClips.Count > countBefore) insertIndex++;
                     setCaret = false;
                     if (progress != null)
                         if ((i % factor) == 0)
@@ -2931,8 +2934,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
         /// <summary>
         /// The clone gets a unique output name and, when valid bounds are given, a new cut range.
         /// It receives a copy of the source's extra data, is added directly after the original, and
-        /// is optionally selected and made the caret. Mementos are added before the clip joins the
-        /// bin. Modify events stay suppressed until the end, and one Modifiled follows. Nothing
+        /// is optionally selected and made the caret. The clip joins the bin before the mementos
+        /// are added, so the order snapshot holds it. Modify events stay suppressed until the end,
+        /// and one Modifiled follows. Nothing
         /// happens when there is no caret.
         /// </summary>
         public MediaClip DuplicateCaretClip(Boolean selectNewClip, Boolean moveExtraData, TimeBounds timeBounds)
@@ -2955,6 +2959,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
                         newClip.CutOutTimeCode = timeBounds.End;
                     }
                     CopyExternalClipDataBySerializer(oldClip, newClip, moveExtraData);
+                    BinClips.Add(newClip);
                     if (UndoService != null)
                     {
                         UndoService.AddMementoWrapper(new UndoMementoClip(this, newClip, UndoCmd.AddClip));
@@ -2962,7 +2967,6 @@ namespace melveLia.MedullaClr.MediaClr.Service
                         UndoService.AddMementoWrapper(new UndoMementoClip(this, UndoCmd.CaretClip));
                         undoWrapped = true;
                     }
-                    BinClips.Add(newClip);
                     BinClips.MoveAfter(newClip, oldClip);
                     if (selectNewClip)
                     {
@@ -3567,6 +3571,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
         {
             if (disposing)
             {
+                MedullaSingletonComponentClr.Idle -= new EventHandler(MedullaSingleton_Idle);
                 this.PrvDispose();
             }
             if (disposing && (components != null))

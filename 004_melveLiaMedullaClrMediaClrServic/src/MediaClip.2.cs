@@ -821,11 +821,14 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		}
 
 		/// <summary>
-		/// Appends empty parts until index is valid. For example, with Count 1 and index 3, three
-		/// parts are added.
+		/// When create is true, appends empty parts until index is valid. For example, with Count 1
+		/// and index 3, three parts are added. Otherwise an index beyond the parts returns null.
 		/// </summary>
 		public MediaClipPart GetPartAt(int index, bool create)
 		{
+			if (!create && index >= mParts.Count) {
+				return null;
+			}
 			while (index >= mParts.Count) {
 				mParts.Add(new MediaClipPart());
 			}

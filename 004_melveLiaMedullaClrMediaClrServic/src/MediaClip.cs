@@ -926,8 +926,14 @@ namespace melveLia.MedullaClr.MediaClr.Service
         // Part holen (ggf. erstellen)
         public MediaClipPart GetPartAt(int index, bool create)
         {
-            // Appends empty parts until the index exists: with Count 1 and index 3 it adds three
-            // parts and returns the fourth. No Touch or PartsChanged follows.
+            // With create true, appends empty parts until the index exists: with Count 1 and index
+            // 3 it adds three parts and returns the fourth. With create false an index past the end
+            // gives null. No Touch or PartsChanged follows.
+            if (create == false && index >= this.mParts.Count)
+            {
+                return null;
+            }
+
             while (index >= this.mParts.Count)
             {
                 this.mParts.Add(new MediaClipPart());
@@ -1300,9 +1306,13 @@ namespace melveLia.MedullaClr.MediaClr.Service
                 keys.Remove(MediaParam.ID_SelectedTimeSlice);
             }
 
-            // The remaining keys include the data type, path and name entries the writer adds, so
-            // these land in Properties and are written back on the next save; the crypt keys also
-            // end up here, which makes CryptKey and CryptType readable.
+            // The data type, path and name entries the writer adds are rebuilt on every save, so
+            // they are kept out of Properties; the crypt keys end up here, which makes CryptKey
+            // and CryptType readable.
+            keys.Remove(Medulla.ValueKey_DataType);
+            keys.Remove(MediaParam.MediaObjectValue_Path);
+            keys.Remove(Medulla.ValueKey_Name);
+
             foreach (Guid key in keys)
             {
                 // The type tests run in the order string, SINT32, FLOAT32, FLOAT64, Guid and the

@@ -341,6 +341,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
 
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+				PrvDispose();
+
 			if (disposing && components != null)
 				components.Dispose();
 

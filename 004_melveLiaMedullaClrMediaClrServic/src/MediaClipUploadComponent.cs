@@ -281,7 +281,8 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			{
 				// The config path is quoted so that spaces survive; WaitForInputIdle blocks until
 				// the tool is ready for input.
-				System.Diagnostics.Process.Start(ul.ToolPath, "\"" + confPath + "\"").WaitForInputIdle();
+				using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(ul.ToolPath, "\"" + confPath + "\""))
+					p.WaitForInputIdle();
 			}
 			catch (Exception ex)
 			{
@@ -300,9 +301,11 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			{
 				// GetTempFileName creates an empty ".tmp" file, but the config is written to a new
 				// ".xml" path beside it.
-				string confFileName = Path.ChangeExtension(Path.GetTempFileName(), "xml");
+				string tmpFileName = Path.GetTempFileName();
+				string confFileName = Path.ChangeExtension(tmpFileName, "xml");
 
 				WriteUploaderConfFile(MediaBin.BinClips.ToArray(), confFileName);
+				File.Delete(tmpFileName);
 
 				foreach (MediaClipUploader ul in Uploaders)
 				{

@@ -57,6 +57,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 
 			SourceClipsChanged = null;
 			TargetClipsChanged = null;
+			TranscodeRequiredChanged = null;
 
 			// Clearing RootSourceClips and SourceMediaBin through their setters also removes the
 			// Modifiled and BinClipsChanged handlers from the source bin.
@@ -404,6 +405,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			{
 			if( disposing )
 				{
+				MedullaSingletonComponentClr.Idle -= new EventHandler(this.MedullaSingleton_Idle);
 				PrvDispose();
 				}
 			if( disposing )

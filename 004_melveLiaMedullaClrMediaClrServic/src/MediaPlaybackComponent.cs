@@ -44,6 +44,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
       PlayStatusChanged = null;
       PlaybackSpeedChanged = null;
       RepeatingChanged = null;
+      MediaPropertyService = null;
     }
 
     [Description("Property 'Playing' changed")]
@@ -107,6 +108,8 @@ namespace melveLia.MedullaClr.MediaClr.Service
           }
 
           // Designer runs skip this because the linked service may not be ready there.
+          if (!DesignMode && mMediaPropertyService != null)
+            ReadTimeValues();
           if (!DesignMode)
             UpdatePlayStatus();
         }

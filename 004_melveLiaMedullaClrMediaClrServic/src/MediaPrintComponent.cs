@@ -39,9 +39,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
       {
         int dx = DPI.X;
         int dy = DPI.Y;
-        // Scales the image width by the printer's X to Y DPI ratio so non-square printer pixels do
-        // not distort it, e.g. 600x300 DPI turns a 100-wide image into 200.
-        int imgx = image.Width * dx / dy;     // Korrektur auf ein dx = dy Verhältnis
+        // Page graphics use device-independent units, so the printer's X to Y DPI ratio needs no
+        // correction here.
+        int imgx = image.Width;
         int imgy = image.Height;
         int w = Bounds.Width;
         int h = Bounds.Height;

@@ -720,7 +720,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		{
 			TouchEvent_EditingClips = true;
 
-			StartUpdateTimer();
+			if(!Disposing) StartUpdateTimer();
 		}
 
 		public void Sync()

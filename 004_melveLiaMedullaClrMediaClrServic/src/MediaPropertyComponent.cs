@@ -216,6 +216,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			MediaTimeChanged = null;
 			OnlineChanged = null;
 			MediaChanged = null;
+			MediaRangeChanged = null;
 			MarkRangeChanged = null;
 			PlayingChanged = null;
 			MultiSelectedChanged = null;
@@ -2121,12 +2122,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
 				{
 					aiChanged = false;
 				}
-				// Nothing differs, so no event is raised and the cached texts stay valid.
-				if (!(miChanged || viChanged || aiChanged))
+				// When no info differs, StatusQuo and the cached texts stay valid.
+				if (miChanged || viChanged || aiChanged)
 				{
-					return;
-				}
-
 				StatusQuo = new StatusQuoInfo(((Media == null) ? null : Media.MediaFileInf),
 											   ((Media == null) ? null : Media.VideoStreamInf),
 											   ((Media == null) ? null : Media.AudioStreamInf));
@@ -2137,6 +2135,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 				TextModified = true;
 				// Every cached status text is built from StatusQuo, so all of them are stale now.
 				TextDict.Clear();
+				}
 
 				// save current state
 				TimeCode oldMT = MediaTimeCode,
@@ -2158,7 +2157,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 					Online = false;
 					MultiSelected = false;
 				}
-				else if (viChanged)
+				else
 				{
 					MediaOffsetTimeCode = CaretClip == null ? TimeCode.Disabled : CaretClip.OffsetTimeCode;
 					// After new media is loaded, enabled cut points are clamped into the new
@@ -2271,6 +2270,8 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			{
 				DisableNotifyCount++;
 				this.StatusQuo = new StatusQuoInfo(mediaFileInf, vidStreamInf, audStreamInf);
+				TextDict.Clear();
+				TextModified = true;
 				this.MediaOffsetTimeCode = offsetTimeCode;
 				// The position is clamped after StatusQuo is assigned, because the media end is
 				// taken from the new video info.

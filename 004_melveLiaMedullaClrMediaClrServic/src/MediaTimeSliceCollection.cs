@@ -300,6 +300,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 
 		public void DeserializeValue(ValueSet elements)
 		{
+			List<MediaTimeSlice> loaded = new List<MediaTimeSlice>();
 			using (MedullaEnumeratorGuidClr guids = elements.GetEnumeratorGuid())
 				while (guids.MoveNext())
 					using (ValueSet element = elements.GetValueSet(guids.Current))
@@ -308,11 +309,12 @@ namespace melveLia.MedullaClr.MediaClr.Service
 						s.DeserializeValue(element);
 						// Goes through base.Add, skipping the duplicate ID check while loading.
 						base.Add(s);
+						loaded.Add(s);
 					}
 
-			// Writes every slice back into elements after loading, including slices that were
-			// already in the collection before the load.
-			foreach (MediaTimeSlice s in this)
+			// Writes the slices read in this load back into elements; slices that were already
+			// in the collection before the load are not written.
+			foreach (MediaTimeSlice s in loaded)
 				using (ValueSetObject create = new ValueSetObject())
 				{
 					create.Create();

@@ -268,7 +268,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			CreateClipTranscoder = null;
 			ProgressChanged = null;
 			TargetPathModeChanged = null;
-			TargetDirectoryPath = null;
+			TargetDirectoryPathChanged = null;
+			PictureContainerFormatChanged = null;
+			VideoContainerFormatChanged = null;
 			BeginTranscoding = null;
 			EndTranscoding = null;
 			ProfileChanged = null;
@@ -2254,7 +2256,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 				if(!IOService.DriveAccessible(Path.GetDirectoryName(fileName)))
 				{
 					MessageBox.Show(Localize.Dialog_ExportDriveNotAvailable_EE4963B4B6444101A77BA7160E2956AE          + "\n\n" +
-									 Path.GetPathRoot(TargetDirectoryPath) + "\n\n(" + fileName + ")",
+									 Path.GetPathRoot(fileName) + "\n\n(" + fileName + ")",
 									Localize.Title_Error_7866AE3950D24762939DF1163877635E,
 									MessageBoxButtons.OK, MessageBoxIcon.Error);
 
@@ -2867,6 +2869,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			catch (Exception ex)
 			{
 				Medulla.ShowException(ex);
+				CurrentStatus = ProcessStatus.Aborting;
 			}
 			finally
 			{
@@ -2966,6 +2969,8 @@ namespace melveLia.MedullaClr.MediaClr.Service
 							if (it == null)
 								throw new Exception("Couldn't create Monolithic-Transcoder: " + monolithicTargetFileName);
 						}
+						else
+							return false;
 					}
 
 					List<TranscodeTask> lst;
@@ -3123,8 +3128,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		{
 			try
 			{
-				Microsoft.Win32.RegistryKey key = Application.UserAppDataRegistry.CreateSubKey(RegistryPersistentPath);
-				EncodeMovieSettings.Save(key);
+				using (Microsoft.Win32.RegistryKey appKey = Application.UserAppDataRegistry)
+				using (Microsoft.Win32.RegistryKey key = appKey.CreateSubKey(RegistryPersistentPath))
+					EncodeMovieSettings.Save(key);
 			}
 			catch (Exception ex)
 			{
@@ -3138,9 +3144,12 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			{
 				// CreateSubKey also creates a missing key. On any failure the defaults are
 				// returned together with false.
-				Microsoft.Win32.RegistryKey key = Application.UserAppDataRegistry.CreateSubKey(RegistryPersistentPath);
-				Settings = MediaEncodeSettings.Load(key, DefaultEncodeMovieSettings);
-				return true;
+				using (Microsoft.Win32.RegistryKey appKey = Application.UserAppDataRegistry)
+				using (Microsoft.Win32.RegistryKey key = appKey.CreateSubKey(RegistryPersistentPath))
+				{
+					Settings = MediaEncodeSettings.Load(key, DefaultEncodeMovieSettings);
+					return true;
+				}
 
 			}
 			catch (Exception ex)
@@ -3171,7 +3180,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		{
 			try
 			{
-				MediaEncodeSettings.DeleteValue(Application.UserAppDataRegistry.CreateSubKey(RegistryPersistentPath));
+				using (Microsoft.Win32.RegistryKey appKey = Application.UserAppDataRegistry)
+				using (Microsoft.Win32.RegistryKey key = appKey.CreateSubKey(RegistryPersistentPath))
+					MediaEncodeSettings.DeleteValue(key);
 				EncodeMovieSettings = this.DefaultEncodeMovieSettings;
 			}
 			catch (Exception ex)
@@ -3184,9 +3195,12 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		{
 			try 
 			{
-				Microsoft.Win32.RegistryKey key    = Application.UserAppDataRegistry.CreateSubKey(RegistryPersistentPath);
-				key.SetValue("CreateSingleFiles",      CreateSingleFiles      ? 1 : 0);
-				key.SetValue("UseSourceFileDateStamp", UseSourceFileDateStamp ? 1 : 0);
+				using (Microsoft.Win32.RegistryKey appKey = Application.UserAppDataRegistry)
+				using (Microsoft.Win32.RegistryKey key    = appKey.CreateSubKey(RegistryPersistentPath))
+				{
+					key.SetValue("CreateSingleFiles",      CreateSingleFiles      ? 1 : 0);
+					key.SetValue("UseSourceFileDateStamp", UseSourceFileDateStamp ? 1 : 0);
+				}
 			}
 			catch(Exception ex)
 			{
@@ -3198,16 +3212,19 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		{
 			try 
 			{
-				Microsoft.Win32.RegistryKey key    = Application.UserAppDataRegistry.CreateSubKey(RegistryPersistentPath);
-				object value;
+				using (Microsoft.Win32.RegistryKey appKey = Application.UserAppDataRegistry)
+				using (Microsoft.Win32.RegistryKey key    = appKey.CreateSubKey(RegistryPersistentPath))
+				{
+					object value;
 
-				value = key.GetValue("CreateSingleFiles", null);
-				// Values are expected as DWORD. Another type throws inside the try, and options
-				// after it are then not read.
-				if(value != null) CreateSingleFiles = ((int)value) != 0;
+					value = key.GetValue("CreateSingleFiles", null);
+					// Values are expected as DWORD. Another type throws inside the try, and options
+					// after it are then not read.
+					if(value != null) CreateSingleFiles = ((int)value) != 0;
 
-				value = key.GetValue("UseSourceFileDateStamp", null);
-				if(value != null) UseSourceFileDateStamp = ((int)value) != 0;
+					value = key.GetValue("UseSourceFileDateStamp", null);
+					if(value != null) UseSourceFileDateStamp = ((int)value) != 0;
+				}
 
 			}
 			catch(Exception ex)

@@ -1004,7 +1004,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 			}
 
 			// The metric is replaced only when the effective type changes. For non-spherical media
-			// the existing Metric is kept as it is.
+			// the normal metric is used.
 			if (this.RealDisplayType != mediaDisplayType) {
 				this.RealDisplayType = mediaDisplayType;
 				if (Spherical) {
@@ -1020,6 +1020,8 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 					} else {
 						Metric = new NormalMetric(this);
 					}
+				} else {
+					Metric = new NormalMetric(this);
 				}
 
 				invalidated = true;

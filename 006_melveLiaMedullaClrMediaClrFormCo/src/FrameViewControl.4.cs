@@ -196,6 +196,8 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                         if (HDC != System.IntPtr.Zero)
                         {
                             MedullaMedia.DrawBitmap(displayFrame.Frame, this.DisplayFieldType, HDC, this.LastDisplayOption.DrawBounds);
+                            GG.ReleaseHdc(HDC);
+                            HDC = System.IntPtr.Zero;
                             // The border is drawn only after the HDC draw, so it sits on top of
                             // the frame.
                             this.PaintBorder(GG);
@@ -866,6 +868,13 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                 if (displayFrame == null ||
                     displayedTimeCode == displayFrame.TimeCode)
                 {
+                    if (displayFrame != null)
+                    {
+                        lock (this.CS)
+                        {
+                            this.DelPlayFrames.Add(displayFrame);
+                        }
+                    }
                     System.Threading.Thread.Sleep(15);
                 }
                 else

@@ -297,7 +297,8 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
           LastTC.Value += LastTC.Step * (int)mPlaybackFrameStep;
           if (PlaybackSpeed > 1)
           {
-            LastTC.Value += LastTC.Value % (long)(LastTC.Step * PlaybackSpeed);
+            long speedStep = (long)(LastTC.Step * PlaybackSpeed);
+            LastTC.Value += (speedStep - LastTC.Value % speedStep) % speedStep;
           }
         }
 

@@ -93,9 +93,8 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 
 			public override int GetHashCode()
 			{
-				// Hashes Progress even when not pending, so two statuses that compare equal can
-				// hash differently when neither is pending.
-				return this.Pending.GetHashCode() + this.Progress.GetHashCode();
+				// Hashes Progress only while pending, matching IsEqual.
+				return this.Pending ? this.Pending.GetHashCode() + this.Progress.GetHashCode() : this.Pending.GetHashCode();
 			}
 
 			public static bool IsEqual(DisplayFrameStatusType a, DisplayFrameStatusType b)

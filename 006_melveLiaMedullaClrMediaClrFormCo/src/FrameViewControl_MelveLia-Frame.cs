@@ -236,6 +236,9 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 
                 g.DrawImage(BackgroundImage, dest, 0, 0, BackgroundImage.Width, BackgroundImage.Height,
                     GraphicsUnit.Pixel, attr);
+
+                if (attr != null)
+                    attr.Dispose();
             }
         }
 
@@ -810,6 +813,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                     {
                         Editors[i].OnPaint(this, g);
                         g.Restore(gs);
+                        gs = g.Save();
                     }
                 }
             }

@@ -142,6 +142,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
         playbackStatMenuItem.Checked = FrameView.PlayDetailsViewVisible;
         highPlaybackRateMenuItem.Checked = FrameView.UseHighPlaybackRateEnabled;
         realTimeByDynFrameSizeMenuItem.Checked = FrameView.ReducePlaybackFrameSizeAtLowSpeedEnabled;
+        nonePlaybackLatencyMenuItem.Checked = FrameView.UseNonePlaybackLatency;
 
         // Playback options depend on the play thread. Without it they stay visible but cannot be
         // chosen.

@@ -103,7 +103,8 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             Padding adjPadding = ToPixelDisplay(padding);
             // The bitmap grows by the scaled padding; the image is drawn at the scaled size inside
             // it.
-            System.Drawing.Bitmap ret = new System.Drawing.Bitmap(sz.Width + adjPadding.Horizontal, sz.Height + adjPadding.Vertical, baseImage.PixelFormat);
+            System.Drawing.Bitmap ret = new System.Drawing.Bitmap(sz.Width + adjPadding.Horizontal, sz.Height + adjPadding.Vertical,
+                (baseImage.PixelFormat & System.Drawing.Imaging.PixelFormat.Indexed) != 0 ? System.Drawing.Imaging.PixelFormat.Format32bppArgb : baseImage.PixelFormat);
             using (Graphics g = Graphics.FromImage(ret))
             {
                 g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;

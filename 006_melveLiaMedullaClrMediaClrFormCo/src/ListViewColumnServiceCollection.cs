@@ -21,18 +21,18 @@ namespace melveLia.MedullaClr.MediaClr.FormControls {
         void Rebuild() {
             List<ListViewColumnDsc> LDsc = new List<ListViewColumnDsc>();
             ServMap.Clear();
-            // If one service throws or reports a duplicate column ID, Dictionary.Add throws and
-            // the loop stops. Columns gathered up to that point are still published, and later
-            // services are left out.
-            try {
-                foreach (IListViewColumnService S in Services) {
+            // If one service throws, the error is logged and the remaining services are still
+            // merged. A column whose ID is already taken by an earlier service is skipped.
+            foreach (IListViewColumnService S in Services) {
+                try {
                     ListViewColumnDsc[] S_Columns = S.Columns;
                     for (int i = 0; i < S_Columns.Length; i++) {
-                        LDsc.Add(S_Columns[i]);
+                        if (ServMap.ContainsKey(S_Columns[i].ID)) continue;
                         ServMap.Add(S_Columns[i].ID, S);
+                        LDsc.Add(S_Columns[i]);
                     }
-                }
-            } catch (Exception e) { Medulla.DebugException(e); }
+                } catch (Exception e) { Medulla.DebugException(e); }
+            }
             ColumnDsc = LDsc.ToArray();
         }
         void AutoRebuild() {

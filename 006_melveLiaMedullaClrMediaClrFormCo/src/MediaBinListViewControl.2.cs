@@ -608,6 +608,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls {
 					listView.ListViewItemSorter = listView.View == System.Windows.Forms.View.Details || SupportIconViewSorting ? Sorter : null;
 					if (!DesignMode && Initialized) {
 						UpdateColumnText();
+						UpdateViewMode();
 						layoutTimer.Start();
 						PaintItemCount = 0;
 						if (value == System.Windows.Forms.View.Details) {
@@ -1138,8 +1139,8 @@ namespace melveLia.MedullaClr.MediaClr.FormControls {
 			}
 		}
 		/// <summary>
-		/// Copies the bin's selection into the list view. Standard assumes item index equals bin
-		/// index, and items beyond the list are skipped. Checkbox queues both the old checked and
+		/// Copies the bin's selection into the list view. Standard maps each clip to its own item,
+		/// and clips without an item are skipped. Checkbox queues both the old checked and
 		/// the new selected clips so both repaint. None only repaints for the hatch.
 		/// </summary>
 		public void UpdateListViewSelection() {
@@ -1155,8 +1156,10 @@ namespace melveLia.MedullaClr.MediaClr.FormControls {
 					listView.SelectedIndices.Clear();
 					int n = BinClips.Count;
 					while (--n >= 0) { 
-						if (BinClips[n].Selected && n < listView.Items.Count) { 
-							listView.SelectedIndices.Add(n); 
+						ListViewItem lvi = listView.VirtualMode ? null : FindLVItem(BinClips[n]);
+						int idx = listView.VirtualMode ? n : (lvi == null ? -1 : lvi.Index);
+						if (BinClips[n].Selected && idx >= 0 && idx < listView.Items.Count) { 
+							listView.SelectedIndices.Add(idx); 
 						}
 					}
 					listView.EndUpdate();
@@ -1846,9 +1849,10 @@ namespace melveLia.MedullaClr.MediaClr.FormControls {
 					CaretClip = null;
 				}
 				else {
-					// Clamped to the last item when the deleted block was at the end.
+					// Clamped to the last item, then moved back past items whose clip was removed.
 					newcaret = Math.Min(newcaret + 1, listView.Items.Count - 1);
-					MediaClip newcaretclip = (MediaClip)listView.Items[newcaret].Tag;
+					while (newcaret >= 0 && !BinClips.ContainsGID(((MediaClip)listView.Items[newcaret].Tag).GID)) { newcaret--; }
+					MediaClip newcaretclip = newcaret >= 0 ? (MediaClip)listView.Items[newcaret].Tag : null;
 
 					UpdateListViewItems();
 					CaretClip = newcaretclip;
@@ -1944,6 +1948,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls {
 								e.ImageBounds.Height = img.Height;
 								e.Graphics.DrawImage(img, e.ImageBounds.X, e.ImageBounds.Y);
 								e.Offline = false;
+								img.Dispose();
 							}
 							vidFrame.Close();
 						}
@@ -1998,8 +2003,8 @@ namespace melveLia.MedullaClr.MediaClr.FormControls {
 					listView.FocusedItem = listView.Items[0];
 				}
 				if (notifyChange) { OnInteliSelectionChanged(); }
+				EndUpdate();
 			}
-			EndUpdate();
 		}
 		/// <summary>
 		/// Selects exactly the items whose clip's presence in SelectedClips equals checkedOn.
@@ -2028,8 +2033,8 @@ namespace melveLia.MedullaClr.MediaClr.FormControls {
 					listView.FocusedItem = listView.Items[0];
 				}
 				if (notifyChange) { OnInteliSelectionChanged(); }
+				EndUpdate();
 			}
-			EndUpdate();
 		}
 		new public void Invalidate() {
 			listView.Invalidate();
@@ -2082,6 +2087,9 @@ namespace melveLia.MedullaClr.MediaClr.FormControls {
 		#endregion
 		#region REGION IMAGE CACHE
 		public void ClearImageCache() {
+			foreach (ImageCacheItem item in ImageCache.Values) {
+				if (item.Image != null) { item.Image.Dispose(); }
+			}
 			ImageCache.Clear();
 		}
 		public bool RemoveCacheImageOf(MediaClip clip) {
@@ -2094,6 +2102,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls {
 		public bool RemoveCacheImageOf(Guid clipID) {
 			bool removed = false;
 			if (ImageCache.ContainsKey(clipID)) {
+				if (ImageCache[clipID].Image != null) { ImageCache[clipID].Image.Dispose(); }
 				ImageCache.Remove(clipID);
 				removed = true;
 			}
@@ -2486,9 +2495,9 @@ namespace melveLia.MedullaClr.MediaClr.FormControls {
 						List<MediaClip> newClips = new List<MediaClip>();
 						if (asc.MediaClipBin != null) {
 							// Clips from another control are cloned and inserted in order starting
-							// at targetIndex, with -1 meaning the top. The clones become the new
+							// at targetIndex, with -1 meaning the end. The clones become the new
 							// selection.
-							if (targetIndex < 0) { targetIndex = 0; }
+							if (targetIndex < 0) { targetIndex = MediaClipBin.BinClips.Count; }
 							foreach (Guid k in data.Keys) {
 								draggedClip = asc.MediaClipBin.BinClips.FindByGID(k);
 								if (draggedClip != null) {
@@ -2555,6 +2564,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls {
 		void Drag_MakeImage(ListViewItem[] dragItem) {
 			System.Windows.Forms.View view = View;
 			switch (view) {
+				case View.SmallIcon:
 				case View.LargeIcon: Drag_MakeImage_Icon(dragItem); break;
 				case View.Details: Drag_MakeImage_Details(dragItem); break;
 			}

@@ -866,6 +866,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                     listView.ListViewItemSorter = ((listView.View == View.Details) || SupportIconViewSorting) ? Sorter : null;
                     if (!DesignMode && Initialized)
                     {
+                        UpdateViewMode();
                         UpdateColumnText();
                         layoutTimer.Start();
                         PaintItemCount = 0;
@@ -1411,8 +1412,8 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
         private void UpdateViewMode()
         {
             // The icon views are owner-drawn, so DrawImageItem paints thumbnails, labels and the
-            // insertion mark. Details uses the ListView's default drawing. EndInit is the only
-            // caller.
+            // insertion mark. Details uses the ListView's default drawing. EndInit and the View
+            // setter call it.
             switch (listView.View)
             {
                 case View.LargeIcon:
@@ -2729,7 +2730,11 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                     else
                     {
                         idx = Math.Min(idx + 1, listView.Items.Count - 1);
-                        MediaClip nextCaretClip = (MediaClip)listView.Items[idx].Tag;
+                        while ((idx >= 0) && !BinClips.ContainsGID(((MediaClip)listView.Items[idx].Tag).GID))
+                        {
+                            idx--;
+                        }
+                        MediaClip nextCaretClip = (idx >= 0) ? (MediaClip)listView.Items[idx].Tag : null;
 
                         UpdateListViewItems();
                         CaretClip = nextCaretClip;
@@ -2866,21 +2871,29 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                             ISuperVidFrame videoFrame = media.GetVideoFrame(requestSize, tc, MediaParam.MediaFormat_BGR_UNIT8);
                             if (videoFrame != null)
                             {
-                                Bitmap image = videoFrame.CreateBitmap(MedullaMedia.DeinterlaceModeType.Weave);
-                                if (image != null)
+                                try
                                 {
-                                    // Centers the frame in Bounds. Example: bounds 160x90 and an
-                                    // image 120x90 give an X offset of 20.
-                                    e.ImageBounds.X = e.Bounds.X + (e.Bounds.Width - image.Width) / 2;
-                                    e.ImageBounds.Y = e.Bounds.Y + (e.Bounds.Height - image.Height) / 2;
-                                    e.ImageBounds.Width = image.Width;
-                                    e.ImageBounds.Height = image.Height;
+                                    using (Bitmap image = videoFrame.CreateBitmap(MedullaMedia.DeinterlaceModeType.Weave))
+                                    {
+                                        if (image != null)
+                                        {
+                                            // Centers the frame in Bounds. Example: bounds 160x90 and an
+                                            // image 120x90 give an X offset of 20.
+                                            e.ImageBounds.X = e.Bounds.X + (e.Bounds.Width - image.Width) / 2;
+                                            e.ImageBounds.Y = e.Bounds.Y + (e.Bounds.Height - image.Height) / 2;
+                                            e.ImageBounds.Width = image.Width;
+                                            e.ImageBounds.Height = image.Height;
 
-                                    e.Graphics.DrawImage(image, e.ImageBounds.X, e.ImageBounds.Y);
+                                            e.Graphics.DrawImage(image, e.ImageBounds.X, e.ImageBounds.Y);
 
-                                    e.Offline = false;
+                                            e.Offline = false;
+                                        }
+                                    }
                                 }
-                                videoFrame.Close();
+                                finally
+                                {
+                                    videoFrame.Close();
+                                }
                             }
                         }
                     }
@@ -2953,8 +2966,8 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                 {
                     OnInteliSelectionChanged();
                 }
+                EndUpdate();
             }
-            EndUpdate();
         }
         public void MarkCheckedItems(bool checkedOn)
         {
@@ -2994,8 +3007,8 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                 {
                     OnInteliSelectionChanged();
                 }
+                EndUpdate();
             }
-            EndUpdate();
         }
         public void Invalidate()
         {
@@ -3066,7 +3079,15 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 
         public void ClearImageCache()
         {
-            // Only the entries are dropped. The next paint renders each thumbnail again.
+            // The cached images are disposed and the entries dropped. The next paint renders each
+            // thumbnail again.
+            foreach (ImageCacheItem ci in ImageCache.Values)
+            {
+                if (ci.Image != null)
+                {
+                    ci.Image.Dispose();
+                }
+            }
             ImageCache.Clear();
         }
 
@@ -3087,6 +3108,11 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             bool removed = false;
             if (ImageCache.ContainsKey(clipID))
             {
+                ImageCacheItem ci = ImageCache[clipID];
+                if (ci.Image != null)
+                {
+                    ci.Image.Dispose();
+                }
                 ImageCache.Remove(clipID);
                 removed = true;
             }
@@ -3659,7 +3685,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                     // An import inserts at the mark's index, plus one when the drop goes after the
                     // item, and -1 means past the end. A Paste handler receives clipboard data
                     // made from the drag. Without a handler, clips from another list of this type
-                    // are cloned and inserted in order from that index (-1 becomes 0, the start),
+                    // are cloned and inserted in order from that index (-1 becomes the clip count, the end),
                     // and the pasted clips become the selection.
                     int idx = listView.InsertionMark.Index;
                     if (listView.InsertionMark.AppearsAfterItem)
@@ -3697,7 +3723,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                             {
                                 if (idx < 0)
                                 {
-                                    idx = 0;
+                                    idx = MediaClipBin.BinClips.Count;
                                 }
                                 foreach (Guid gid in data.Keys)
                                 {
@@ -3789,13 +3815,13 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 
         private void Drag_MakeImage(ListViewItem[] dragItem)
         {
-            // Only Details and LargeIcon build an image. View reports SmallIcon when small icons
-            // are emulated, and then imageListDrag keeps its previous contents.
+            // Details builds a row image; LargeIcon and the emulated SmallIcon build an icon image.
             switch (View)
             {
                 case View.Details:
                     Drag_MakeImage_Details(dragItem);
                     break;
+                case View.SmallIcon:
                 case View.LargeIcon:
                     Drag_MakeImage_Icon(dragItem);
                     break;

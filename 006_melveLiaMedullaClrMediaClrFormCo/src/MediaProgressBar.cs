@@ -203,7 +203,8 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             //
             bool asHorizontal = true;
             //
-            using (TextureBrush br = new TextureBrush (CreateMarqueeTexture (asHorizontal, rc.Size), System.Drawing.Drawing2D.WrapMode.Tile))
+            using (Image tex = CreateMarqueeTexture (asHorizontal, rc.Size))
+            using (TextureBrush br = new TextureBrush (tex, System.Drawing.Drawing2D.WrapMode.Tile))
                 {
                 Rectangle rectFill = rc;
                 //

@@ -194,6 +194,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
         private void OnProgressChanged ()
             {
             if (this.MediaTranscodeService != null
+            &&  this.CurrentProgressForm != null
             &&  this.ParentForm != null)
                 {
                 float progress = this.MediaTranscodeService.ProgressTotal;

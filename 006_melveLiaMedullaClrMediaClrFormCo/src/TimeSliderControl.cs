@@ -65,6 +65,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             mMediaProperty.MediaTimeChanged += MediaProperty_MediaTimeCodeChanged;
           }
           UpdateSlider();
+          MediaProperty_OnlineChanged(this, EventArgs.Empty);
         }
       }
     }

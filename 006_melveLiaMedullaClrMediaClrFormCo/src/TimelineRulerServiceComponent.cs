@@ -72,6 +72,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             TimeScrollbar					= null;
             Ruler							= null;
             Slave1							= null;
+            SyncDisplayMetricsFrom			= null;
             AppKeys							= null;
         }
 

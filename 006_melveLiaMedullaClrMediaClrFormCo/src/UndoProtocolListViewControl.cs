@@ -30,7 +30,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
     /// <summary>
     /// -1 while nothing is selected.
     /// </summary>
-    private int SelectedIndex = 0;
+    private int SelectedIndex = -1;
 
     private IContainer components;
 
@@ -262,7 +262,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
           name = memento.Name;
         }
         var nB = name.IndexOf('{');
-        var nE = name.IndexOf('}');
+        var nE = name.IndexOf('}', Math.Max(nB, 0));
 
         if (nB < 0)
         {
@@ -273,7 +273,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
           sName = name.Substring(0, nB);
           // Text inside braces goes to the Parameter column, with newlines replaced by two spaces:
           // "Cut{frame 10}" gives "Cut" and "frame 10".
-          sParameter = name.Substring(nB + 1, nE - nB - 1).Replace("\n", "  ");
+          sParameter = name.Substring(nB + 1, (nE < 0 ? name.Length : nE) - nB - 1).Replace("\n", "  ");
         }
       }
 

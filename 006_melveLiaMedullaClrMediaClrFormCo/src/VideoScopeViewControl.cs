@@ -115,7 +115,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 
     private void ApplyPerformer()
     {
-      Guid clsid = DefaultHistogramPerformerClsid;
+      Guid clsid = mHistogramPerformerClsid;
       switch (Type)
       {
         case ScopeType.None: break;

@@ -302,7 +302,10 @@ namespace ProdrenalinApplication
                     e.Graphics.FillRectangle(Brushes.Red, -100, 0, txtSize.Width + 200, txtSize.Height);
                     e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
                     // The text takes the form's back color, so it looks cut out of the red band.
-                    e.Graphics.DrawString(txt, fontTxtStd, new System.Drawing.SolidBrush(BackColor), 0, 0);
+                    using (System.Drawing.SolidBrush txtBrush = new System.Drawing.SolidBrush(BackColor))
+                    {
+                        e.Graphics.DrawString(txt, fontTxtStd, txtBrush, 0, 0);
+                    }
                     // This restores the transform and the text rendering hint, so later painting
                     // is not rotated.
                     e.Graphics.Restore(originalState);

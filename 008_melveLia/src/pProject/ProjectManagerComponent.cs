@@ -811,9 +811,9 @@ namespace melveLia.pProject
 				{
 						var envAppDataRegistryKey = Application.UserAppDataRegistry;
 						// The subkey is deleted and created again so that indexes from a longer
-						// earlier list do not remain; errors, including a missing subkey, are
-						// swallowed.
-						envAppDataRegistryKey.DeleteSubKey("RecentProjectNames");
+						// earlier list do not remain; a missing subkey is ignored and other
+						// errors are swallowed.
+						envAppDataRegistryKey.DeleteSubKey("RecentProjectNames", false);
 						using (var mainKey = envAppDataRegistryKey.CreateSubKey("RecentProjectNames"))
 						{
 								for (var i = 0; i < RecentNames.Count; i++)
@@ -1959,6 +1959,13 @@ namespace melveLia.pProject
 				{
 						// nop
 				}
+				finally
+				{
+						if (regKey != null)
+						{
+								regKey.Close();
+						}
+				}
 		}
 
 			public void SaveSettings()
@@ -2086,15 +2093,16 @@ namespace melveLia.pProject
 
 			protected override void Dispose(bool disposing)
 		{
+			var recentNames = mRecentNames;
 			if (disposing)
 			{
 				// custom free
 				PrvDispose();
 			}
 
-			if (disposing && (mRecentNames != null))
+			if (disposing && (recentNames != null))
 			{
-				mRecentNames.Dispose();
+				recentNames.Dispose();
 			}
 
 			if (disposing && (components != null))

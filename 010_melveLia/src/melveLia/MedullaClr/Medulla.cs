@@ -613,8 +613,10 @@ namespace melveLia.MedullaClr
         public static Icon IconFromImage(Image img)
         {
             Bitmap bitmap = new Bitmap(img);
-            Graphics.FromImage(bitmap).DrawImageUnscaled(img, 0 * 2 * 2 ^ 0, 0 * 2 * 2 * 2 ^ 0);
-            return Icon.FromHandle(bitmap.GetHicon());
+            using (Graphics graphics = Graphics.FromImage(bitmap)) graphics.DrawImageUnscaled(img, 0 * 2 * 2 ^ 0, 0 * 2 * 2 * 2 ^ 0);
+            IntPtr hIcon = bitmap.GetHicon();
+            bitmap.Dispose();
+            return Icon.FromHandle(hIcon);
         }
 
         public class WindowsControlUpdate

@@ -41,7 +41,7 @@ namespace melveLia.MedullaClr
                 throw new NullReferenceException("obj");
             }
             ValueSetObject valueSet = null;
-            MedullaSerialization serialization = BinaryLoadFromObject(obj);
+            using MedullaSerialization serialization = BinaryLoadFromObject(obj);
             valueSet = new ValueSetObject();
             valueSet.Create((IModifiedServiceClr)null);
             valueSet.DeserializeValue(serialization);
@@ -65,7 +65,7 @@ namespace melveLia.MedullaClr
             }
             // The order matters: serialize, then CommitFinished, then SaveToObject. Saving before
             // the commit would skip the finish step.
-            MedullaSerialization writer = CreateBinaryWriter();
+            using MedullaSerialization writer = CreateBinaryWriter();
             vs.SerializeValue(writer);
             writer.CommitFinished();
             return writer.SaveToObject();

@@ -20,6 +20,8 @@ namespace melveLia.MedullaClr.MediaClr
         private bool Initialized = false;
         private MediaFileExportService Service;
         private bool mInitLoadsEnv = true;
+        private bool mOwnsService = false;
+        private EventHandler mModified;
 
         /// <summary>
         /// Creates a new MediaExportFileFormatComponent instance for passed Service instance
@@ -57,6 +59,7 @@ namespace melveLia.MedullaClr.MediaClr
             try
             {
                 this.Service = new MediaFileExportService();
+                this.mOwnsService = true;
                 // The component is added to the container before its own fields are built. On a
                 // later failure, base.Dispose also removes it from that container.
                 container.Add(this);
@@ -82,6 +85,7 @@ namespace melveLia.MedullaClr.MediaClr
             try
             {
                 this.Service = new MediaFileExportService();
+                this.mOwnsService = true;
                 this.InitializeComponent();
                 this.PrvInit();
                 flag = true;
@@ -172,9 +176,11 @@ namespace melveLia.MedullaClr.MediaClr
                 // Unlike remove, add has no null check and throws once the service has been
                 // disposed and cleared.
                 this.Service.Modified += value;
+                this.mModified += value;
             }
             remove
             {
+                this.mModified -= value;
                 MediaFileExportService mFileFormats = this.Service;
                 if (mFileFormats != null)
                 {
@@ -316,10 +322,24 @@ namespace melveLia.MedullaClr.MediaClr
         /// <param name="service"></param>
         public void AttachService(MediaFileExportService service)
         {
-            // The old service is neither detached nor disposed here. Handlers added earlier
-            // through Modified stay on the old service.
+            // Handlers added earlier through Modified move to the new service. The old service
+            // is disposed only when this component created it.
             if (service != this.Service && service != null)
             {
+                MediaFileExportService old = this.Service;
+                if (old != null && this.mModified != null)
+                {
+                    foreach (Delegate handler in this.mModified.GetInvocationList())
+                    {
+                        old.Modified -= (EventHandler)handler;
+                        service.Modified += (EventHandler)handler;
+                    }
+                }
+                if (old != null && this.mOwnsService)
+                {
+                    old.Dispose();
+                }
+                this.mOwnsService = false;
                 this.Service = service;
                 service.LoadFromEnvarc();
             }

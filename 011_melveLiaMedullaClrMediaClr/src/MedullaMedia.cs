@@ -249,15 +249,17 @@ public partial class MedullaMedia
 
         System.Drawing.Bitmap newBitmap = new System.Drawing.Bitmap(image.Width, image.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
-        // The Graphics and the brush are never disposed here, so their GDI handles are held until
-        // finalization.
-        System.Drawing.Graphics newGraphics = System.Drawing.Graphics.FromImage(newBitmap);
+        // The Graphics and the brush are disposed once drawing is done, so their GDI handles are
+        // released right away.
+        using (System.Drawing.Graphics newGraphics = System.Drawing.Graphics.FromImage(newBitmap))
+        using (System.Drawing.SolidBrush backgroundBrush = new System.Drawing.SolidBrush(backgroundColor))
+        {
+            // Fill the new offscreen graphics with the background color
+            newGraphics.FillRectangle(backgroundBrush, rect);
 
-        // Fill the new offscreen graphics with the background color
-        newGraphics.FillRectangle(new System.Drawing.SolidBrush(backgroundColor), rect);
-
-        // Copy the pixels
-        newGraphics.DrawImage(image, rect, rect, System.Drawing.GraphicsUnit.Pixel);
+            // Copy the pixels
+            newGraphics.DrawImage(image, rect, rect, System.Drawing.GraphicsUnit.Pixel);
+        }
         return newBitmap;
     }
 

@@ -263,8 +263,8 @@ namespace melveLia.MedullaClr.MediaClr
 				}
 				if (err != null)
 				{
-					// The opened COM object is not released before this throw; the instance is
-					// left to its finalizer.
+					// The opened COM object is released before this throw.
+					media.Dispose();
 					throw new Exception(err);
 				}
 			}

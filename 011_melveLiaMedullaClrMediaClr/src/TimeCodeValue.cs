@@ -111,12 +111,11 @@ namespace melveLia.MedullaClr.MediaClr
         public static TimeCode FromRoundSeconds( double time, long step, long scale )
         {
             TimeCode v;
-            // Rounds to the nearest whole step: adds half a scale unit, divides by step,
+            // Rounds to the nearest whole step: adds half a step, divides by step,
             // truncates, then multiplies back. With scale 30000, step 1001 and time 1.0, (30000 +
-            // 0.5) / 1001 truncates to 29, so the value is 29029. The half unit is in scale units,
-            // not half a step, so values just under a half step still round down. Casting to long
+            // 500.5) / 1001 truncates to 30, so the value is 30030. Casting to long
             // truncates toward zero, so negative times round toward zero rather than down.
-            v._value = (long)( ( scale * time + 0.5 ) / step ) * ( step );
+            v._value = (long)( ( scale * time + step * 0.5 ) / step ) * ( step );
             v._step = step;
             v._scale = scale;
             return v;

@@ -61,6 +61,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
 
         ToolTip ColorToolTip;
         MedullaClr.DesktopBitmap PipetteBitmap;
+        Bitmap ColorPickerPreview;
         bool NeutralState;
 
         /// <summary>
@@ -1759,6 +1760,11 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
                 }
 
                 colorPickerButton.Values.Image = preview;
+                if (ColorPickerPreview != null)
+                {
+                    ColorPickerPreview.Dispose();
+                }
+                ColorPickerPreview = preview;
 
                 if (brush != null)
                 {
@@ -2210,6 +2216,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
                     EditCurrentColor(vt, value);
                     ApplyCurrentColor();
                     UpdateValueCtrlState();
+                    UpdateViewControls();
                     UpdateValueCtrls(numCtrl);
                 }
                 finally

@@ -55,8 +55,8 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
           mHideFirstRow = value;
 
           // These three share the first table row with the title; hiding them collapses that row.
-          // OnNeutralizeSupportedChanged can show the reset button again on its own.
-          resetButton.Visible = !value;
+          // The reset button is shown only while the row is visible and neutralize is supported.
+          resetButton.Visible = !value && NeutralizeSupported;
           titleLabel.Visible = !value;
           instantKeyframeGadget.Visible = !value;
         }
@@ -244,7 +244,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
     }
     public override void OnNeutralizeSupportedChanged()
     {
-      resetButton.Visible = NeutralizeSupported;
+      resetButton.Visible = NeutralizeSupported && !HideFirstRow;
     }
     public override void OnControlEnabledChanged()
     {

@@ -48,7 +48,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx {
             set {
                 if (mHideFirstRow != value) {
                     mHideFirstRow = value;
-                    resetButton.Visible = !value;
+                    resetButton.Visible = !value && NeutralizeSupported;
                     titleLabel.Visible = !value;
                     instantKeyframeGadget.Visible = !value;
                 }
@@ -228,7 +228,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx {
         }
 
         public override void OnNeutralizeSupportedChanged() {
-            resetButton.Visible = NeutralizeSupported;
+            resetButton.Visible = NeutralizeSupported && !mHideFirstRow;
 
             // Without a reset button the label takes over its cell and spans columns 0 and 1.
             tableLayoutPanel1.Controls.Remove(titleLabel);

@@ -636,8 +636,8 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
 
 		private void UpdateValueCtrlState()
 		{
-			// Only a neutral value gives Yes; any other gives Unknown, never No.
-			Neutralized = NeutralState ? TripleBoolean.Yes : TripleBoolean.Unknown;
+			// Only a neutral value gives Yes; any other gives No.
+			Neutralized = NeutralState ? TripleBoolean.Yes : TripleBoolean.No;
 		}
 
 		private void ApplyCurrentV3D()

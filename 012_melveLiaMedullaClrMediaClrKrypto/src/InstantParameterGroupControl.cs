@@ -17,7 +17,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
 		
 		private bool Initialized = true;
 		
-		private CManager Manager;
+		private CManager Manager = new CManager();
 		
 		private IInstantManager mRegisteredManager;
 		
@@ -48,9 +48,8 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
 		public void BeginInit()
 		{
 			Initialized = false;
-			// The CManager is only created here, so a panel that never goes through BeginInit
-			// gives its children a null manager when they are added.
-			Manager = new CManager();
+			// The CManager is created with the panel, so it is only made here if none exists yet.
+			if (Manager == null) Manager = new CManager();
 		}
 		/// <summary>
 		/// Initialize

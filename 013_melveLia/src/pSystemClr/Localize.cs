@@ -116,6 +116,11 @@ namespace melveLia.pSystemClr
                 }
             }
 
+            if (pMelveLiaKeyCU != null)
+                pMelveLiaKeyCU.Close();
+            if (pMelveLiaKeyLM != null)
+                pMelveLiaKeyLM.Close();
+
             return twoLetterISOName;
         }
 

@@ -64,14 +64,14 @@ namespace melveLia.MercalliUI
 					case 0:
 					{
 						flighAmatureControl.LabelText = Localize.Title_Shift_9BCC6B86A2934C9EBA524EF184349BDF;
+						flighAmatureControl.AmatureType = FlighAmatureType.PlaneTranslation;
 						break;
 					}
 
 					case 1:
 					{
 						flighAmatureControl.LabelText = Localize.Title_Tilt_ABCD67947D974589B8D685CE67E629C2;
-						// Mode 0 keeps the PlaneTranslation type set in InitializeComponent, so
-						// only Mode 1 changes it.
+						// Each mode sets its own gauge type.
 						flighAmatureControl.AmatureType = FlighAmatureType.Tilt;
 						break;
 					}
@@ -186,6 +186,7 @@ namespace melveLia.MercalliUI
 
 					if (Initialized)
 					{
+						((ISupportInitialize)this).EndInit();
 						Invalidate();
 					}
 				}

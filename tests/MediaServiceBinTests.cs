@@ -127,6 +127,38 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
+        public void CtrlAInTheEmptyListLeavesItFollowingItsBin()
+        {
+            using (var bin = new MediaBinComponent())
+            using (var form = new System.Windows.Forms.Form())
+            using (var view = new melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewControl())
+            {
+                view.BeginInit();
+                view.MediaBinService = bin;
+                view.EndInit();
+                form.Controls.Add(view);
+                form.Show();
+                view.MarkAll();
+                bin.BinClips.Add(new MediaClip("a.mov"));
+                for (int i = 0; i < 4; i++)
+                    MedullaSingletonComponentClr.OnIdle(EventArgs.Empty);
+                Assert.Equal(1, view.ListView.Items.Count);
+            }
+        }
+
+        [Fact]
+        public void FilesDroppedBetweenTwoRowsKeepTheirOrder()
+        {
+            using (var bin = new MediaBinComponent())
+            {
+                bin.AddMedia(Path.Combine(dir, "a.mov"));
+                bin.AddMedia(Path.Combine(dir, "b.mov"));
+                bin.InsertMediaRange(1, new[] { Path.Combine(dir, "x.mov"), Path.Combine(dir, "y.mov") });
+                Assert.Equal(new[] { "a", "x", "y", "b" }, bin.BinClips.Select(c => Path.GetFileNameWithoutExtension(c.FileName)));
+            }
+        }
+
+        [Fact]
         public void ATurnedClipsFrameIsDrawnTurned()
         {
             // the left half red: turned 90 degrees clockwise, red is the upper half

@@ -3,6 +3,7 @@ using melveLia.MedullaClr.MediaClr.ExportClr;
 using melveLia.MedullaClr.MediaClr.TimelineClr;
 using System.IO;
 using melveLia.MedullaClr.MediaClr;
+using melveLia.MedullaClr.MediaClr.Service;
 using Xunit;
 
 namespace ProdrenalinApplication.Tests
@@ -89,6 +90,17 @@ namespace ProdrenalinApplication.Tests
             Assert.True(back.PixelAspectRatio == new Rational(4, 3));
             Assert.Equal(new System.Drawing.Size(720, 480), back.Size);
             Assert.Equal(MediaParam.MediaFormat_BGRA_UNIT8, back.MediaFormat);
+        }
+
+        [Fact]
+        public void AClipLoadedAndMovedToAnotherFileIsSavedUnderItsNewPath()
+        {
+            var loaded = new MediaClip("z.mov");
+            using (ValueSetObject saved = new MediaClip("a.mov").CreateAsValueSet(null))
+                loaded.DeserializeValue(saved);
+            loaded.FileName = "b.mov";
+            using (ValueSetObject again = loaded.CreateAsValueSet(null))
+                Assert.Equal("b.mov", again.GetString(MediaParam.MediaObjectValue_Path));
         }
 
         [Fact]

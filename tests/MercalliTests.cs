@@ -33,6 +33,8 @@ namespace ProdrenalinApplication.Tests
             Assert.Equal(25f, x);
             Assert.Equal(12.5, TimeMetric.PixelPositionToTime((int)x, 10.0, 20.0, 0, 100, 1.0, 0.0), 9);
             Assert.Equal(1.0, TimeMetric.SnapTimeToNearFrame(1.03, 25.0), 9);
+            // a span under one second is divided by its own length, as PixelPositionToTime does
+            Assert.Equal(50f, TimeMetric.TimeToPixelPosition(0.25, 0.0, 0.5, 0, 100, 1.0, 0.0));
         }
 
         [Fact]
@@ -623,6 +625,9 @@ namespace ProdrenalinApplication.Tests
                 service.TriggerPropertyChangedTimer();
                 Assert.True(service.CameraSmoothEnabled);
                 Assert.Equal(melveLia.MercalliUI.Localize.Title_Stabilization_7B0B18D5AE2B48BE8AE916A6E78CED7E, list.ListView.Items[1].SubItems[2].Text);
+                service.SetXRotationSmoothingEnabled(true);
+                service.TriggerPropertyChangedTimer();
+                Assert.Equal(melveLia.MercalliUI.Localize.Button_XRotationSmoothing_269C9B112BBB45998464B9C82423AE79, list.ListView.Items[4].SubItems[2].Text);
 
                 // row 0, the state before the entry, picked as a click does; the list applies it when idle
                 UndoServiceTests.Pick(list, 0);

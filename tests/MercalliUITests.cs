@@ -78,6 +78,17 @@ namespace ProdrenalinApplication.Tests
 
                 Assert.Equal(((KeyValuePair<Guid, string>)item.Tag).Key, service.RollingShutterMode);
                 Assert.Contains(((KeyValuePair<Guid, string>)item.Tag).Value.Split('[')[0].Trim(), Descendants(button).OfType<KryptonDropButton>().First().Text);
+
+                // Save in the menu keeps a picked mode other than the default for the next load
+                var other = menu.Items.OfType<KryptonContextMenuItems>().SelectMany(g => g.Items.OfType<KryptonContextMenuItem>())
+                    .First(i => i.Tag is KeyValuePair<Guid, string> p && p.Key != MercalliParam.RollingShutter_RS);
+                typeof(KryptonContextMenuItem).GetMethod("PerformClick", flags).Invoke(other, null);
+                typeof(OptionRollingShutterMenuButtonControl).GetMethod("SaveItem_Click", flags).Invoke(button, new object[] { button, EventArgs.Empty });
+                service.SetRollingShutterMode(MercalliParam.RollingShutter_RS);
+                service.LoadRollingShutterMode();
+                service.TriggerPropertyChangedTimer();
+                Assert.Equal(((KeyValuePair<Guid, string>)other.Tag).Key, service.RollingShutterMode);
+                service.ResetRollingShutterMode();
             }
         }
 

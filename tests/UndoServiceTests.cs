@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
@@ -52,6 +53,24 @@ namespace ProdrenalinApplication.Tests
                 Assert.Null(clip.Properties[MediaParam.ID_Title]);
                 Pick(list, list.ListView.VirtualListSize - 1);
                 Assert.Equal("Sunrise", clip.Properties[MediaParam.ID_Title]);
+            }
+        }
+
+        [Fact]
+        public void UndoingADuplicateTakesTheCopyOutAgain()
+        {
+            using (var service = NewService())
+            using (var bin = new MediaBinComponent { UndoService = service })
+            {
+                var clip = new MediaClip("take.mov");
+                bin.BinClips.Add(clip);
+                bin.BinClips.Add(new MediaClip("next.mov"));
+                bin.CaretClip = clip;
+                bin.DuplicateCaretClip(false);
+                Assert.Equal(3, bin.BinClips.Count);
+
+                service.Undo();
+                Assert.Equal(new[] { "take.mov", "next.mov" }, bin.BinClips.Select(c => c.FileName));
             }
         }
 

@@ -356,7 +356,7 @@ namespace ProdrenalinApplication
 					// settings and the caret selection are left alone.
 					bool existingBinClips = sourceMediaBin.BinClips.Count > 0;
 
-					MedullaSerialization serialization = MedullaSerialization.LoadBinaryFile(e.FileName);
+					using MedullaSerialization serialization = MedullaSerialization.LoadBinaryFile(e.FileName);
 					ImportMediaClipCollectionInfo importClipCollectionInfo = new ImportMediaClipCollectionInfo();
 
 					medullaUndoService.Clear();
@@ -417,7 +417,7 @@ namespace ProdrenalinApplication
 			{
 				using (new WaitCursorSpan())
 				{
-					MedullaSerialization serialization = MedullaSerialization.CreateBinaryWriter();
+					using MedullaSerialization serialization = MedullaSerialization.CreateBinaryWriter();
 
 					// The write order has to match the read order in
 					// ProjectManager_ActionLoadProject: singleton settings, then bin clips, then

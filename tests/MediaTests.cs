@@ -27,6 +27,8 @@ namespace ProdrenalinApplication.Tests
             Assert.Equal(1001, TimeCode.FromRoundFloorFrame(tc, Rational.FrameStepNtsc2997).Value);
             Assert.Equal(2002, TimeCode.FromRoundCeilFrame(tc, Rational.FrameStepNtsc2997).Value);
             Assert.Equal(1001, TimeCode.FromRound(tc, Rational.FrameStepNtsc2997, TimeCode.TimeCodeRound.Frame).Value);
+            // 1 s is 29.97 NTSC frames and rounds to the nearest, the 30th
+            Assert.Equal(30030, TimeCode.FromRoundSeconds(1.0, Rational.FrameStepNtsc2997).Value);
             // plain rescaling keeps the time: 1500 units of 1/30000 s
             TimeCode r = TimeCode.FromRound(tc, Rational.FrameStepNtsc2997);
             Assert.Equal(1500, r.Value);

@@ -69,6 +69,20 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
+        public void ASavedProjectLeadsTheRecentListOfTheNextStart()
+        {
+            Application.UserAppDataRegistry.DeleteSubKeyTree("RecentProjectNames", false);
+            Pm.InteractiveSaveProject(File("b.prj"));
+            using (var next = new ProjectManagerComponent())
+            {
+                ((ISupportInitialize)next).BeginInit();
+                ((ISupportInitialize)next).EndInit();
+                next.LoadRecentName();
+                Assert.Equal(File("b.prj"), next.RecentNames[0]);
+            }
+        }
+
+        [Fact]
         public void NewReachesNewHandlerAndForgetsTheFileName()
         {
             Pm.InteractiveSaveProject(File("c.prj"));

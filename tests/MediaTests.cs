@@ -3,6 +3,7 @@ using melveLia.MedullaClr.MediaClr.ExportClr;
 using melveLia.MedullaClr.MediaClr.TimelineClr;
 using System.IO;
 using melveLia.MedullaClr.MediaClr;
+using melveLia.MedullaClr.MediaClr.Service;
 using Xunit;
 
 namespace ProdrenalinApplication.Tests
@@ -26,6 +27,8 @@ namespace ProdrenalinApplication.Tests
             Assert.Equal(1001, TimeCode.FromRoundFloorFrame(tc, Rational.FrameStepNtsc2997).Value);
             Assert.Equal(2002, TimeCode.FromRoundCeilFrame(tc, Rational.FrameStepNtsc2997).Value);
             Assert.Equal(1001, TimeCode.FromRound(tc, Rational.FrameStepNtsc2997, TimeCode.TimeCodeRound.Frame).Value);
+            // 1 s is 29.97 NTSC frames and rounds to the nearest, the 30th
+            Assert.Equal(30030, TimeCode.FromRoundSeconds(1.0, Rational.FrameStepNtsc2997).Value);
             // plain rescaling keeps the time: 1500 units of 1/30000 s
             TimeCode r = TimeCode.FromRound(tc, Rational.FrameStepNtsc2997);
             Assert.Equal(1500, r.Value);
@@ -89,6 +92,17 @@ namespace ProdrenalinApplication.Tests
             Assert.True(back.PixelAspectRatio == new Rational(4, 3));
             Assert.Equal(new System.Drawing.Size(720, 480), back.Size);
             Assert.Equal(MediaParam.MediaFormat_BGRA_UNIT8, back.MediaFormat);
+        }
+
+        [Fact]
+        public void AClipLoadedAndMovedToAnotherFileIsSavedUnderItsNewPath()
+        {
+            var loaded = new MediaClip("z.mov");
+            using (ValueSetObject saved = new MediaClip("a.mov").CreateAsValueSet(null))
+                loaded.DeserializeValue(saved);
+            loaded.FileName = "b.mov";
+            using (ValueSetObject again = loaded.CreateAsValueSet(null))
+                Assert.Equal("b.mov", again.GetString(MediaParam.MediaObjectValue_Path));
         }
 
         [Fact]

@@ -37,8 +37,6 @@ namespace melveLia.MedullaClr.MediaClr.Service
 
       public Rectangle GetBgImageRectangle(Image image)
       {
-        int dx = DPI.X;
-        int dy = DPI.Y;
         // Page graphics use device-independent units, so the printer's X to Y DPI ratio needs no
         // correction here.
         int imgx = image.Width;

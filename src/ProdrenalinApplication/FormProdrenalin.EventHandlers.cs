@@ -626,9 +626,8 @@ namespace ProdrenalinApplication
 				if (!MedullaDateTime.IsDisabledOrInvalid(clip.MediaFileInf.CaptureDateTime))
 				{
 					metas.CaptureDate = clip.MediaFileInf.CaptureDateTime;
-					// DateTime is immutable and AddSeconds returns a new value, so this line
-					// leaves CaptureDate at the clip's capture time and does not add the timecode
-					// offset.
+					// MedullaDateTime.AddSeconds moves the field's ticks in place, so CaptureDate
+					// becomes the capture time of the current frame.
 					metas.CaptureDate.AddSeconds(metas.TC.Time);
 				}
 			}

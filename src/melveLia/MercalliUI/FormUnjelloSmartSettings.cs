@@ -60,7 +60,7 @@ namespace melveLia.MercalliUI
 					// Close runs only when the user confirms and an undo service exists; on
 					// Cancel, or with no undo service, the group is only disposed by the using
 					// block.
-					if (formUnjelloSmartSettings.ShowDialog((IWin32Window)(object)parent) == DialogResult.OK && parenthese != null)
+					if (formUnjelloSmartSettings.ShowDialog(parent) == DialogResult.OK && parenthese != null)
 					{
 						parenthese.Close();
 					}
@@ -105,8 +105,8 @@ namespace melveLia.MercalliUI
 			((ISupportInitialize)kryptonPanel).BeginInit();
 			((Control)kryptonPanel).SuspendLayout();
 			((Control)this).SuspendLayout();
-			((Control)kryptonPanel).Controls.Add((Control)(object)cancelButton);
-			((Control)kryptonPanel).Controls.Add((Control)(object)okButton);
+			((Control)kryptonPanel).Controls.Add(cancelButton);
+			((Control)kryptonPanel).Controls.Add(okButton);
 			((Control)kryptonPanel).Dock = DockStyle.Bottom;
 			((Control)kryptonPanel).Location = new Point(0, 495);
 			((Control)kryptonPanel).Name = "kryptonPanel";
@@ -134,13 +134,13 @@ namespace melveLia.MercalliUI
 			((Control)unjelloSmartSettings).Name = "unjelloSmartSettings";
 			((Control)unjelloSmartSettings).Size = new Size(408, 495);
 			((Control)unjelloSmartSettings).TabIndex = 1;
-			base.AcceptButton = (IButtonControl)(object)okButton;
+			base.AcceptButton = okButton;
 			base.AutoScaleDimensions = new SizeF(6f, 13f);
 			base.AutoScaleMode = AutoScaleMode.Font;
-			base.CancelButton = (IButtonControl)(object)cancelButton;
+			base.CancelButton = cancelButton;
 			((Control)this).ClientSize = new Size(408, 536);
-			((Control)this).Controls.Add((Control)(object)unjelloSmartSettings);
-			((Control)this).Controls.Add((Control)(object)kryptonPanel);
+			((Control)this).Controls.Add(unjelloSmartSettings);
+			((Control)this).Controls.Add(kryptonPanel);
 			((Form)this).FormBorderStyle = FormBorderStyle.FixedDialog;
 			base.GroupBackStyle = (PaletteBackStyle)75;
 			base.GroupBorderStyle = (PaletteBorderStyle)68;

@@ -37,7 +37,7 @@ public partial class MercalliMediaServiceComponent
 				identity = sha.ComputeHash(CDeshaker_SaveUnit(unit));
 		}
 		this.ExportBinService.SetTargetFileIdentity(clip, ExportClipIdentityKey, identity, "Mercalli");
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	/// <summary>
@@ -75,7 +75,7 @@ public partial class MercalliMediaServiceComponent
 			}
 			page.CommitFinished();
 		}
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	/// <summary>
@@ -105,6 +105,6 @@ public partial class MercalliMediaServiceComponent
 		MediaClip caret = this.ProjectService.CaretClip;
 		if (caret != null)
 			this.SetMercalliUnit(project.GetMercalliUnitFor(caret.GID));
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 }

@@ -137,7 +137,7 @@ public partial class MercalliMediaServiceComponent
 			if (filterSet != null)
 				filterSet.Dispose();
 		}
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	/// <summary>
@@ -364,7 +364,7 @@ public partial class MercalliMediaServiceComponent
 			CameraIntrinsicInfo own = this.FindOwnCameraIntrinsicInfo(id);
 			name = own != null && !string.IsNullOrEmpty(own.Text) ? own.Text : id.ToString();
 		}
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 		return name;
 	}
 
@@ -547,7 +547,7 @@ public partial class MercalliMediaServiceComponent
 		if ((IntPtr) this.mDeshaker == IntPtr.Zero || this.MediaProperty == null)
 			return;
 		CDeshaker_SetEditTime(this.mDeshaker, this.MediaProperty.MediaTime);
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	/// <summary>Hands the split-screen mode to the external split-screen settings, if any are linked.</summary>
@@ -619,6 +619,6 @@ public partial class MercalliMediaServiceComponent
 			this.AbortingAnalyze = false;
 			this.InvalidateProperties();
 		}
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 }

@@ -446,7 +446,7 @@ public partial class MercalliMediaServiceComponent
 		{
 			this.Media = mMediaService.Media;
 		}
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	/// <summary>
@@ -1061,7 +1061,7 @@ public partial class MercalliMediaServiceComponent
 					this.Media = mediaServiceComponent != null ? mediaServiceComponent.Media : (ISuperMedia) null;
 				}
 			}
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 		}
 	}
 
@@ -1229,7 +1229,7 @@ public partial class MercalliMediaServiceComponent
 					this.SourceClips = this.mExportBinService.SourceClips;
 				}
 			}
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 		
 		}
 	}
@@ -1240,7 +1240,7 @@ public partial class MercalliMediaServiceComponent
 		// because the handler is only subscribed to a linked bin.
 		if (!this.DesignMode)
 			this.SourceClips = this.mExportBinService.SourceClips;
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	[DefaultValue(typeof (MediaBinListViewControl), "null"), Category("Linking")]
@@ -1262,7 +1262,7 @@ public partial class MercalliMediaServiceComponent
 				if (value != null)
 					value.SelectionChanged += new EventHandler(this.OnSourceBinListViewSelectionChanged);
 			}
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 		}
 	}
 
@@ -1301,7 +1301,7 @@ public partial class MercalliMediaServiceComponent
 				if (value != null)
 					value.NavigationChanged += new EventHandler(this.OnNavigationChanged);
 			}
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 		}
 	}
 
@@ -2093,7 +2093,7 @@ public partial class MercalliMediaServiceComponent
 			var result = (int) CDeshaker_GetMercalliCompModifiedCounter(this.mDeshaker);
 			// GC.KeepAlive after the native call keeps this instance, and with it mDeshaker, from
 			// being finalized while the call runs.
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 			return result;
 		}
 	}
@@ -2196,14 +2196,14 @@ public partial class MercalliMediaServiceComponent
 			if (this.MediaProperty == null)
 				return 0.0;
 			double mediaTime = this.MediaProperty.MediaTime;
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 			return mediaTime;
 		}
 		set
 		{
 			if (this.MediaProperty != null)
 				this.MediaProperty.MediaTime = value;
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 		}
 	}
 
@@ -2217,14 +2217,14 @@ public partial class MercalliMediaServiceComponent
 			if (this.MediaProperty == null)
 				return TimeCode.Ntsc2997Frame0;
 			TimeCode mediaTimeCode = this.MediaProperty.MediaTimeCode;
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 			return mediaTimeCode;
 		}
 		private set
 		{
 			if (this.MediaProperty != null)
 				this.MediaProperty.MediaTimeCode = value;
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 		}
 	}
 
@@ -2236,14 +2236,14 @@ public partial class MercalliMediaServiceComponent
 			if (this.MediaProperty == null)
 				return 0.0;
 			double mediaCutInTime = this.MediaProperty.MediaCutInTime;
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 			return mediaCutInTime;
 		}
 		set
 		{
 			if (this.MediaProperty != null)
 				this.MediaProperty.MediaCutInTime = value;
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 		}
 	}
 
@@ -2255,14 +2255,14 @@ public partial class MercalliMediaServiceComponent
 			if (this.MediaProperty == null)
 				return 0.0;
 			double mediaCutOutTime = this.MediaProperty.MediaCutOutTime;
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 			return mediaCutOutTime;
 		}
 		set
 		{
 			if (this.MediaProperty != null)
 				this.MediaProperty.MediaCutOutTime = value;
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 		}
 	}
 
@@ -2347,7 +2347,7 @@ public partial class MercalliMediaServiceComponent
 				if (value != null)
 					value.ItemInserted += new ContainerCollectionItemHandler<MediaClip>(this.OnSourceClipItemInserted);
 			}
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 		}
 	}
 
@@ -2379,7 +2379,7 @@ public partial class MercalliMediaServiceComponent
 		{
 			// False without a linked undo service; the same holds for RedoEnabled.
 			int enabled = this.UndoService != null ? (this.UndoService.UndoEnabled ? 1 : 0) : 0;
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 			return enabled != 0;
 		}
 	}
@@ -2390,7 +2390,7 @@ public partial class MercalliMediaServiceComponent
 		get
 		{
 			int enabled = this.UndoService != null ? (this.UndoService.RedoEnabled ? 1 : 0) : 0;
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 			return enabled != 0;
 		}
 	}
@@ -2403,14 +2403,14 @@ public partial class MercalliMediaServiceComponent
 			// Reads through a native call that takes no instance pointer, so it answers even
 			// before mDeshaker exists. MercalliService.FromGUID converts the native GUID.
 			Guid guid = MercalliService.FromGUID(CDeshaker_GetDefaultProfile());
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 			return guid;
 		}
 		set
 		{
 			// SetDefaultProfile writes here; the default lives on the native side, like the get.
 			CDeshaker_SetDefaultProfile((_GUID*) &value);
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 		}
 	}
 
@@ -2420,13 +2420,13 @@ public partial class MercalliMediaServiceComponent
 		get
 		{
 			Guid guid = MercalliService.FromGUID(CDeshaker_GetDefaultRollingShutterMode());
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 			return guid;
 		}
 		set
 		{
 			CDeshaker_SetDefaultRollingShutterMode((_GUID*) &value);
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 		}
 	}
 
@@ -2439,13 +2439,13 @@ public partial class MercalliMediaServiceComponent
 			// Default properties, the value lives on the native side and is not kept in a field
 			// here.
 			bool flag = CDeshaker_GetDefaultOperationEnabled();
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 			return flag;
 		}
 		[param: MarshalAs(UnmanagedType.U1)] set
 		{
 			CDeshaker_SetDefaultOperationEnabled(value);
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 		}
 	}
 
@@ -2457,13 +2457,13 @@ public partial class MercalliMediaServiceComponent
 			// InheritBool and InheritBool_Enum are converted by plain casts, so the two enums must
 			// keep matching numeric values.
 			InheritBool_Enum rollingShutterEnabled = CDeshaker_GetDefaultRollingShutterEnabled();
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 			return (InheritBool) rollingShutterEnabled;
 		}
 		set
 		{
 			CDeshaker_SetDefaultRollingShutterEnabled((InheritBool_Enum) value);
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 		}
 	}
 
@@ -2473,7 +2473,7 @@ public partial class MercalliMediaServiceComponent
 		get
 		{
 			Guid guid = MercalliService.FromGUID(CDeshaker_GetDefaultSourceCameraIntrinsic());
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 			return guid;
 		}
 	}
@@ -2484,7 +2484,7 @@ public partial class MercalliMediaServiceComponent
 		get
 		{
 			Guid guid = MercalliService.FromGUID(CDeshaker_GetDefaultTargetCameraIntrinsic());
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 			return guid;
 		}
 	}
@@ -3087,7 +3087,7 @@ public partial class MercalliMediaServiceComponent
 			this.NeedUpdateProperties = true;
 			CDeshaker_SetOperationEnabled(this.mDeshaker, value);
 		}
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	public unsafe void SetVideoSharpIntensity(float value)
@@ -3113,7 +3113,7 @@ public partial class MercalliMediaServiceComponent
 		this.SuperLoupeEnabled = v;
 		if ((IntPtr) this.mDeshaker != IntPtr.Zero)
 			CDeshaker_SetSuperLoupe(this.mDeshaker, v);
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	public unsafe void AddZAxisRotationOffset(float deltaRad, [MarshalAs(UnmanagedType.U1)] bool quadrant)
@@ -3145,7 +3145,7 @@ public partial class MercalliMediaServiceComponent
 			int analyzed = CDeshaker_GetAnalyzedFieldCount(this.mDeshaker);
 			count = analyzed < 0 ? count : analyzed;
 		}
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 		return count;
 	}
 
@@ -3169,7 +3169,7 @@ public partial class MercalliMediaServiceComponent
 		// result is not cached.
 		TimeCode timeCode = TimeCode.FromSeconds(time);
 		DeshakeFrameInfo deshakeFrameInfoAt = this.GetDeshakeFrameInfoAt(timeCode);
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 		return deshakeFrameInfoAt;
 	}
 
@@ -3192,7 +3192,7 @@ public partial class MercalliMediaServiceComponent
 		// Steps the local time code back by its own Step and queries that position, without
 		// caching. For example, Value 1000 with Step 40 queries Value 960.
 		codePosition.Value -= codePosition.Step;
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 		return this.GetDeshakeFrameInfoAt(codePosition);
 	}
 
@@ -3211,7 +3211,7 @@ public partial class MercalliMediaServiceComponent
 	{
 		TimeCode timeCode = TimeCode.FromSeconds(time);
 		UnjelloFrameInfo unjelloFrameInfoAt = this.GetUnjelloFrameInfoAt(timeCode);
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 		return unjelloFrameInfoAt;
 	}
 
@@ -3264,7 +3264,7 @@ public partial class MercalliMediaServiceComponent
 		// methods.
 		if (Medulla.Envwriteable)
 			Medulla.PersistentEnvarcSetBool(Envarc_Location.eEnvarcLocate_SettingsDir, MercalliParam.AppOption_ShadowVideoYUV10Bit, this.ShadowVideoYUV10Bit);
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	public void LoadVirtCamProfile()
@@ -3288,7 +3288,7 @@ public partial class MercalliMediaServiceComponent
 		{
 			Medulla.VerboseException(ex);
 		}
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	public void SaveVirtCamProfile()
@@ -3306,7 +3306,7 @@ public partial class MercalliMediaServiceComponent
 		{
 			Medulla.VerboseException(ex);
 		}
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	public void ResetVirtCamProfile()
@@ -3326,7 +3326,7 @@ public partial class MercalliMediaServiceComponent
 		{
 			Medulla.VerboseException(ex);
 		}
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	public void GetVirtCamProfileSaveStatus(ref bool saveNeeded, ref bool resetNeeded)
@@ -3358,7 +3358,7 @@ public partial class MercalliMediaServiceComponent
 		{
 			Medulla.VerboseException(ex);
 		}
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	public void LoadCameraIntrinsic()
@@ -3394,7 +3394,7 @@ public partial class MercalliMediaServiceComponent
 		{
 			Medulla.VerboseException(ex);
 		}
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	public void SaveCameraIntrinsic()
@@ -3410,7 +3410,7 @@ public partial class MercalliMediaServiceComponent
 		{
 			Medulla.VerboseException(ex);
 		}
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	public void ResetCameraIntrinsic()
@@ -3428,7 +3428,7 @@ public partial class MercalliMediaServiceComponent
 		{
 			Medulla.VerboseException(ex);
 		}
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	public void GetCameraIntrinsicSaveStatus(ref bool saveNeeded, ref bool resetNeeded)
@@ -3463,7 +3463,7 @@ public partial class MercalliMediaServiceComponent
 		{
 			Medulla.VerboseException(ex);
 		}
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	public void LoadRollingShutterMode()
@@ -3484,7 +3484,7 @@ public partial class MercalliMediaServiceComponent
 		{
 			Medulla.VerboseException(ex);
 		}
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	public void SaveRollingShutterMode()
@@ -3502,7 +3502,7 @@ public partial class MercalliMediaServiceComponent
 		{
 			Medulla.VerboseException(ex);
 		}
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	public void ResetRollingShutterMode()
@@ -3521,7 +3521,7 @@ public partial class MercalliMediaServiceComponent
 		{
 			Medulla.VerboseException(ex);
 		}
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	public void GetRollingShutterModeSaveStatus(ref bool saveNeeded, ref bool resetNeeded)
@@ -3552,7 +3552,7 @@ public partial class MercalliMediaServiceComponent
 		{
 			Medulla.VerboseException(ex);
 		}
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	public ComObject CreatePreset(ComObject filter)
@@ -3564,7 +3564,7 @@ public partial class MercalliMediaServiceComponent
 		this.SavePreset(filter, serialization);
 		serialization.CommitFinished();
 		ComObject comObject = serialization.SaveToObject();
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 		return comObject;
 	}
 
@@ -3599,7 +3599,7 @@ public partial class MercalliMediaServiceComponent
 				this.UndoService.DiscardSection();
 			}
 		}
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	public void ApplyPreset(ClipboardValueSetData preset)
@@ -3635,7 +3635,7 @@ public partial class MercalliMediaServiceComponent
 	{
 		if (this.ProjectService != null)
 			this.ProjectService.TouchProject();
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	public void Undo()
@@ -3653,7 +3653,7 @@ public partial class MercalliMediaServiceComponent
 				Medulla.VerboseException(ex);
 			}
 		}
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	public void Redo()
@@ -3669,7 +3669,7 @@ public partial class MercalliMediaServiceComponent
 				Medulla.VerboseException(ex);
 			}
 		}
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	public void EnableNotifing()
@@ -3709,7 +3709,7 @@ public partial class MercalliMediaServiceComponent
 				}
 			}
 		}
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 		return (CameraIntrinsicInfo) null;
 	}
 
@@ -3843,17 +3843,17 @@ public partial class MercalliMediaServiceComponent
 		if (hours > 0)
 		{
 			string str = string.Format("{0}h {1}m {2:0.00}s", (object) hours, (object) minutes, (object) timeValue);
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 			return str;
 		}
 		if (minutes > 0)
 		{
 			string str = string.Format("{0}m {1:0.00}s", (object) minutes, (object) timeValue);
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 			return str;
 		}
 		string str1 = string.Format("{0:0.000} {1}", (object) timeValue, (object) this.SecondUnitText);
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 		return str1;
 	}
 
@@ -3876,7 +3876,7 @@ public partial class MercalliMediaServiceComponent
 		this.propertyChangedTimer = new System.Windows.Forms.Timer(this.components);
 		this.propertyChangedTimer.Interval = 100;
 		this.propertyChangedTimer.Tick += new System.EventHandler(this.propertyChangedTimer_Tick);
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	private void propertyChangedTimer_Tick(object sender, EventArgs e)
@@ -4008,7 +4008,7 @@ public partial class MercalliMediaServiceComponent
 		this.SettingsChangeCount++;
 		this.NeedUpdateProperties = true;
 		this.TriggerPropertyChangedTimer();
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	/// <summary>
@@ -4124,7 +4124,7 @@ public partial class MercalliMediaServiceComponent
 			this.mMediaTimeModified = false;
 			this.OnTimePositionChanged(EventArgs.Empty);
 		}
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	/// <summary>
@@ -4156,7 +4156,7 @@ public partial class MercalliMediaServiceComponent
 			frameInfos[i] = new DeshakeFrameInfo { XTranslate = cx, YTranslate = cy, InRange = true };
 		}
 		this.mPathology.Set(timeCodes, frameInfos);
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	/// <summary>
@@ -4169,7 +4169,7 @@ public partial class MercalliMediaServiceComponent
 			if ((IntPtr) this.mDeshaker == IntPtr.Zero)
 				return 0u;
 			uint counter = CDeshaker_GetMercalliCompModifiedCounter(this.mDeshaker);
-			GC.KeepAlive((object) this);
+			GC.KeepAlive(this);
 			return counter;
 		}
 	}
@@ -4208,7 +4208,7 @@ public partial class MercalliMediaServiceComponent
 			info.XTranslate = dx;
 			info.YTranslate = dy;
 		}
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 		return info;
 	}
 
@@ -4227,7 +4227,7 @@ public partial class MercalliMediaServiceComponent
 			rate = info.FrameRate.Rate;
 		int index = (int) Math.Floor((tc.Time - CDeshaker_GetAnalysisStart(this.mDeshaker)) * rate + 1e-6);
 		int count = CDeshaker_GetAnalyzedFieldCount(this.mDeshaker);
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 		return index >= 0 && index < count ? index : -1;
 	}
 
@@ -4241,7 +4241,7 @@ public partial class MercalliMediaServiceComponent
 		if (index < 0)
 			return (DeshakeFrameInfo) null;
 		CDeshaker_GetFrameCorrection(this.mDeshaker, index, out float cx, out float cy);
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 		return new DeshakeFrameInfo { XTranslate = cx, YTranslate = cy, InRange = true };
 	}
 
@@ -4254,7 +4254,7 @@ public partial class MercalliMediaServiceComponent
 		int index = this.AnalyzedFrameIndexAt(tc);
 		if (index < 0 || !CDeshaker_GetUnjelloFrame(this.mDeshaker, index, out float meanError, out int iterations))
 			return (UnjelloFrameInfo) null;
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 		return new UnjelloFrameInfo { MeanError = meanError, Iterations = iterations };
 	}
 }

@@ -23,8 +23,8 @@ namespace melveLia.MedullaClr
 		/// </summary>
 		public void AddSeconds( double v )
 		{
-			const double  a2m = -10000000.0;
-			Ticks -= (long) (v * a2m);
+			const double  negativeTicksPerSecond = -10000000.0;
+			Ticks -= (long) (v * negativeTicksPerSecond);
 		}
 
 		public string GmtOffsetText()
@@ -34,8 +34,8 @@ namespace melveLia.MedullaClr
 			if( (Flags & haveGmtOffset) !=0 )
 			{
 				// 600,000,000 ticks are one minute; an offset of -330 minutes prints "-05:30".
-				const long a2m				= 600000000;
-				Int32	 mins				= (int) (GmtOffset / a2m);
+				const long ticksPerMinute	= 600000000;
+				Int32	 mins				= (int) (GmtOffset / ticksPerMinute);
 				Int32	 sign				= Math.Sign( mins );
 				Int32	 gmtMinutes			= Math.Abs( mins ) % 60;
 				Int32	 gmtHours			= Math.Abs( mins ) / 60;

@@ -127,6 +127,20 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
+        public void AnExportThatFailsOnTheWayEndsAbortedNotFinished()
+        {
+            using (var service = new MediaTranscodeServiceComponent())
+            using (var app = new ApplicationServiceComponent())
+            using (var activation = new PAV2ServiceComponentClr { ApplicationService = app })
+            {
+                LinkExport(service, app);
+                service.FinishedClipTranscoder += (s, e) => throw new IOException("disk full");
+                grear.RibbonStartExportButton.PerformClick();
+                Assert.Equal(MediaTranscodeServiceComponent.ProcessStatus.Aborted, service.CurrentStatus);
+            }
+        }
+
+        [Fact]
         public void ExpiredVersionRefusesTheExport()
         {
             using (var service = new MediaTranscodeServiceComponent())

@@ -53,6 +53,27 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
+        public void ImportedClipsSharingAnOutputNameGetUniqueOnes()
+        {
+            string file = Path.Combine(dir, "clips.bin");
+            using (var from = new MediaBinComponent())
+            using (var into = new MediaBinComponent())
+            {
+                from.AddMedia(Path.Combine(dir, "a.mov")).OutputFileName = "same.mov";
+                from.AddMedia(Path.Combine(dir, "b.mov")).OutputFileName = "same.mov";
+                MedullaSerialization writer = MedullaSerialization.CreateBinaryWriter();
+                from.SerializeBinClips(writer);
+                writer.CommitFinished();
+                writer.SaveFile(file);
+                into.AddMedia(Path.Combine(dir, "c.mov")).OutputFileName = "case.mov";
+                into.AddMedia(Path.Combine(dir, "d.mov")).OutputFileName = "CASE.mov";
+
+                into.DeserializeBinClips(MedullaSerialization.LoadBinaryFile(file), new ImportMediaClipCollectionInfo());
+                Assert.Equal(new[] { "case.mov", "CASE.mov", "same.mov", "same (2).mov" }, into.BinClips.Select(c => c.OutputFileName));
+            }
+        }
+
+        [Fact]
         public void PlayingAgainAfterAStopKeepsTheClipsMediaOpen()
         {
             string file = TestClips.MakeClip(Path.Combine(dir, "replay.mov"));

@@ -288,13 +288,14 @@ namespace melveLia.MedullaClr.MediaClr.Service
 
 			string fn = Clip.OutputFileName;
 			string ofn = fn;
-			// The lookup uses the lowercase set built before the import, so clips added earlier in
-			// the same import are not in it; FindUniqueOutputFileName still checks the live list.
+			// The lookup uses the lowercase set of the bin's names, which each clip of this import
+			// joins; FindUniqueOutputFileName checks the live list.
 			if (uniqueFileNames.ContainsKey(fn.ToLower()))
 				ofn = FindUniqueOutputFileName(this, fn);
 
 			if (fn != ofn)
 				Clip.OutputFileName = ofn;
+			uniqueFileNames[ofn.ToLower()] = 0;
 
 			// Set again because the GID may have been replaced above.
 			MI.CurrentGID = Clip.GID;
@@ -321,10 +322,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			int co = reader.GetCount();
 
 			Dictionary<string, int> uniqueFileNames = new Dictionary<string, int>();
-			// Dictionary.Add throws if two existing clips share an output name that differs only
-			// in case.
+			// Two existing clips may share an output name that differs only in case.
 			foreach (MediaClip mclip in this)
-				uniqueFileNames.Add(mclip.OutputFileName.ToLower(), 0);
+				uniqueFileNames[mclip.OutputFileName.ToLower()] = 0;
 			
 			try
 			{
@@ -367,7 +367,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 
 			Dictionary<string, int> uniqueFileNames = new Dictionary<string, int>();
 			foreach (MediaClip mclip in this)
-				uniqueFileNames.Add(mclip.OutputFileName.ToLower(), 0);
+				uniqueFileNames[mclip.OutputFileName.ToLower()] = 0;
 
 			using (MedullaEnumeratorGuidClr ge = collection.GetEnumeratorGuid())
 			{

@@ -24,6 +24,22 @@ namespace ProdrenalinApplication.Tests
         }
 
         [Fact]
+        public void AMeasureDigitSetsTheTimelineZoomBackToOne()
+        {
+            using (var ruler = new TimeRulerControl())
+            using (var service = new melveLia.MedullaClr.MediaClr.FormControls.TimelineRulerServiceComponent())
+            {
+                service.BeginInit();
+                service.Ruler = ruler;
+                service.EndInit();
+                service.ZoomIn();
+                Assert.Equal(1.5, ruler.NoniusScale, 9);
+                service.OnKeyCode(new AppKeyCodeEventArgs { SuperGroup = Keys.T, Code = Keys.D0 });
+                Assert.Equal(1.0, ruler.NoniusScale, 9);
+            }
+        }
+
+        [Fact]
         public void GroupIsNeutralOnlyWhileAllItsKnownChildrenAgree()
         {
             var group = new InstantParameterGroupControl();

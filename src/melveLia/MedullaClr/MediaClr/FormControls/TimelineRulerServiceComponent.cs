@@ -26,6 +26,11 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
         Keys											mSuperAppKey							= Keys.T;
         double											mTimelineScale							= 1;
         /// <summary>
+        /// The measure the zoom was last set up for; the singleton's own value may already have
+        /// moved on when its PropertyChanged arrives.
+        /// </summary>
+        TimeMeasureType									mMeasure;
+        /// <summary>
         /// Set on MediaChanged and consumed by the next MediaRangeChanged, so a newly loaded clip
         /// gets one zoom refresh once its range is known.
         /// </summary>
@@ -89,6 +94,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             if(DesignMode==false && Medulla.IsInDesigner==false)
             {
                 MediaSingletonComponent.Singleton.PropertyChanged	+=new EventHandler(Singleton_PropertyChanged);
+                mMeasure						= MediaSingletonComponent.Singleton.TimeMeasure;
                 UpdateTimeLevel();
                 UpdateMetric();
                 SyncDisplayMetric();
@@ -620,7 +626,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             {
                 DisableNotifyCount++;
 
-                if(MediaSingletonComponent.Singleton.TimeMeasure != mode)
+                if(mMeasure != mode || MediaSingletonComponent.Singleton.TimeMeasure != mode)
                 {
                     // Switching measure resets the zoom to 1 because the scale means something
                     // different in each measure.
@@ -628,6 +634,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                     zoom								= 1;
                     mTimelineScale						= zoom;
 
+                    mMeasure							= mode;
                     MediaSingletonComponent.Singleton.TimeMeasure						= mode;
 
                     UpdateMetric();

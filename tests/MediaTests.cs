@@ -119,6 +119,9 @@ namespace ProdrenalinApplication.Tests
                 Assert.Equal(4.0, m.AbsPixelPositionToTimeCode(110).Time, 9);
                 // 4.5 s lies in NTSC frame 134, which starts at 134 * 1001 / 30000 s
                 Assert.Equal(134 * 1001, m.ToRateFloorFrame(TimeCode.FromSeconds(4.5)).Value);
+                TimeCode[] marks = { TimeCode.From(3, 1, 1), TimeCode.From(1, 1, 1), TimeCode.From(2, 1, 1) };
+                Assert.Equal(3.0, m.TimeCodeSnapNearNeighbor(TimeCode.From(2, 1, 1), true, marks).Time, 9);
+                Assert.Equal(1.0, m.TimeCodeSnapNearNeighbor(TimeCode.From(2, 1, 1), false, marks).Time, 9);
             }
         }
 

@@ -329,28 +329,28 @@ namespace melveLia.MedullaClr.MediaClr.TimelineClr {
                 if(hitIndex >= 0) {
                     TimeCode cur;
                     if(seekForward == true) {
-                        // Forward means a lower index. That matches later times only if TimeCode
-                        // sorts in descending order; otherwise this walks toward earlier marks.
+                        // Moves toward higher indices, the later marks, until a mark lies
+                        // strictly after refTC, and gives up at the end of the list.
                         for(; ; ) {
                             cur = candidates[hitIndex];
                             if(refTC < cur) {
                                 break;
                             }
-                            if(--hitIndex < 0) {
+                            if(++hitIndex >= candidates.Count) {
                                 return result;
                             }
                         }
                         result = cur;
                     }
                     else {
-                        // Moves toward higher indices until a mark lies strictly before refTC, and
-                        // gives up at the end of the list.
+                        // Moves toward lower indices, the earlier marks, until a mark lies
+                        // strictly before refTC, and gives up at the start of the list.
                         for(; ; ) {
                             cur = candidates[hitIndex];
                             if(refTC > cur) {
                                 break;
                             }
-                            if(++hitIndex >= candidates.Count) {
+                            if(--hitIndex < 0) {
                                 return result;
                             }
                         }

@@ -834,8 +834,9 @@ namespace melveLia.MercalliUI
 			}
 
 			/// <summary>
-			/// Averages |x_i·y_(i−1) + y_i·x_(i−1)| over consecutive unit vectors. Fewer than two
-			/// vectors give 0, which avoids a division by zero.
+			/// Averages |x_i·y_(i−1) − y_i·x_(i−1)|, the sine of the turn between consecutive unit
+			/// vectors, so a straight trace gives 0 in any direction. Fewer than two vectors give
+			/// 0, which avoids a division by zero.
 			/// </summary>
 			float Amplitude(PointF[] deltas)
 			{
@@ -848,7 +849,7 @@ namespace melveLia.MercalliUI
 
 				for (int i = 1; i < deltas.Length; ++i)
 				{
-					sum += Math.Abs(deltas[i].X * deltas[i - 1].Y + deltas[i].Y * deltas[i - 1].X);
+					sum += Math.Abs(deltas[i].X * deltas[i - 1].Y - deltas[i].Y * deltas[i - 1].X);
 				}
 
 				return sum / (deltas.Length - 1);
